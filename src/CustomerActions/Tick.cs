@@ -1,0 +1,76 @@
+using System;
+using Microsoft.FSharp.Control;
+using Microsoft.FSharp.Core;
+using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
+
+namespace VelmeRix.NoUmbrellasAllowed.CustomerActions
+{
+    [CompilationMapping(SourceConstructFlags.Module)]
+    public static partial class Tick
+    {
+        /// <summary>
+        /// Exposes the one shared step that has the customer say "ToSilenceNagging"; callers reuse
+        /// the same instance rather than building a new one per tick.
+        /// </summary>
+        [CompilationMapping(SourceConstructFlags.Value)]
+        public static FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> ToSilenceNagging => StartupCode.NoUmbrellasAllowed.CustomerActions.Tick.toSilenceNagging;
+
+        /// <summary>
+        /// A haggle step that carries one line of speech and applies it through Haggle.customerSay.
+        /// The line is fixed at construction.
+        /// </summary>
+        [Serializable]
+        internal sealed class CustomerSayFunc : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
+        {
+            public string line;
+
+            internal CustomerSayFunc(string line)
+            {
+                this.line = line;
+            }
+
+            /// <summary>
+            /// Returns whatever customerSay produces for this line and haggle; the step adds
+            /// nothing of its own.
+            /// </summary>
+            public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
+            {
+                return Haggle.customerSay(line, h);
+            }
+        }
+
+        [Serializable]
+        internal sealed partial class PriceSayFunc : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
+        {
+            /// <summary>
+            /// Holds a price alongside a line, so one step can carry both together.
+            /// </summary>
+            public double price;
+
+            public string line;
+
+            internal PriceSayFunc(double price, string line)
+            {
+                this.price = price;
+                this.line = line;
+            }
+        }
+    }
+}
+namespace StartupCode.NoUmbrellasAllowed.CustomerActions
+{
+    static class Tick
+    {
+        internal static readonly FSharpFunc<VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle, VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle> toSilenceNagging;
+
+        internal static int initialized;
+
+        /// <summary>
+        /// Runs once, on first access, so every use of ToSilenceNagging sees the same instance.
+        /// </summary>
+        static Tick()
+        {
+            toSilenceNagging = new VelmeRix.NoUmbrellasAllowed.CustomerActions.Tick.CustomerSayFunc("ToSilenceNagging");
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Microsoft.FSharp.Core;
+using VelmeRix.NoUmbrellasAllowed;
+
+using DomainTypes;
+
+
+
+namespace VelmeRix.NoUmbrellasAllowed.Declaratives
+    {
+    public static class BegToBuy2
+        {
+
+        [CompilationArgumentCounts(new int[] { 1, 1 })]
+        public static FSharpOption<Haggle> ch(Card c, Haggle h)
+            {
+            // Matching is on the card's cdq string exactly; any other card returns null, meaning
+            // no handling here, so other hooks or the default mechanism decide.
+            switch (c.cdq)
+                {
+                case "blue_fakesign":
+                case "blue_art_good":
+                case "blue_art_bad":
+                    {
+                        // The chunk name is the card's own cdq, so each accepted card records a
+                        // distinct step.
+                        return FSharpOption<Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
+                                                               c.cdq, h)));
+                    }
+                case "blue_art_artist":
+                case "blue_art_best":
+                case "green_art_deceased":
+                    {
+                        // All three wrongly appraised cards share the single "deny" chunk.
+                        return FSharpOption<Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk(                       // - suggested card is incorrectly appraised
+                                                                      "deny", h)));
+                    }
+                default:
+                    {
+                        return null;
+                    }
+                }
+            }
+
+        public static Haggle customize(Haggle h)=>
+            Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<Card, Haggle, FSharpOption<Haggle>>(ch), h);
+
+
+        }
+    }

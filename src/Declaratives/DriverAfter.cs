@@ -1,0 +1,106 @@
+using System;
+using DomainTypes;
+using Microsoft.FSharp.Core;
+using Actions;
+using static Helpers.Verb.Helpers;
+namespace VelmeRix.NoUmbrellasAllowed.Declaratives
+{
+
+  public static partial class DriverAfter {
+
+    /// <summary>
+    /// Switch arms are tried in order, so "green_fakeBrand" gets "reason" even when its cdp is 4 or
+    /// more; other fakeBrand cards need cdp of at least 4, and anything else yields null.
+    /// </summary>
+    public static FSharpOption<Haggle> chd (Card c, Haggle h) {
+      var b = 
+      
+        c switch{
+
+          var i when i.cdq == "green_goodmovement" => Haggle.chunk("eye", Haggle.customerDeclineCard(c, h)),
+          var i when i.cdq == "green_fakeBrand" => Haggle.chunk("reason", Haggle.customerDeclineCard(c, h)),
+          var i when i.cdq.Contains("fakeBrand") && i.cdp >= 4 => Haggle.chunk("insane", Haggle.customerDeclineCard(c, h)),
+          _ => null
+        
+        };
+        
+        // A null from the switch becomes an F# null option (None), so an unmatched card reaches
+        // the hook as no result.
+        return b == null ? null : FSharpOption<Haggle>.Some(b);
+    }
+    
+        /// <summary>
+        /// Same as chd except a good-movement card is accepted instead of getting "eye"; this is
+        /// the set installed after "screw".
+        /// </summary>
+        public static FSharpOption<Haggle> chad (Card c, Haggle h) {
+      var b = 
+      
+        c switch{
+          var i when i.cdq == "green_goodmovement" => Haggle.chunk("accept", Haggle.customerAcceptCard(c, h)),
+          var i when i.cdq == "green_fakeBrand" => Haggle.chunk("reason", Haggle.customerDeclineCard(c, h)),
+          var i when i.cdq.Contains("fakeBrand") && i.cdp >= 4 => Haggle.chunk("insane", Haggle.customerDeclineCard(c, h)),
+          _ => null
+
+        };
+        
+        return b == null ? null : FSharpOption<Haggle>.Some(b);
+    }
+    
+    
+    /// <summary>
+    /// Only the tool text "screw" swaps in the accepting card hook and the phad price hook; any
+    /// other text gives None.
+    /// </summary>
+    public static FSharpOption<Haggle> th (String t, Haggle h){
+      
+      var b = t switch{
+        
+        
+        var i when i == "screw" => Haggle.onPlayerSuggestCardHook((c,h) => chad(c, h), Haggle.onPlayerSuggestPriceHook((p,h) => phad(p, h), h)),
+        _ => null
+        
+      };
+      
+
+      return b == null ? null : FSharpOption<Haggle>.Some(b);
+      
+      }
+    
+  
+  //We give up with no movement
+      
+      public static Haggle dh (Haggle h){
+        // With a good-movement card in cen.cee, declining fails the haggle; without one it only
+        // plays the give-up chunk.
+        return 
+          Infoscreen.has("green_goodmovement", h.cen.cee)
+          ? Haggle.failHaggle(h)
+          : Haggle.chunk("playerGiveUpWithoutMovement", h)
+          ;
+      }
+      
+      
+      /// <summary>
+      /// Hooks wrap inside out: the tool hook is applied first, then card, price, and decline on
+      /// the outside.
+      /// </summary>
+      public static Haggle customize(Haggle h){
+
+        return
+          Haggle.onPlayerDeclineDeal((h) => dh(h),
+            Haggle.onPlayerSuggestPriceHook((p, h) => phd1(p).Invoke(h),
+              Haggle.onPlayerSuggestCardHook((c, h) => chd(c, h), 
+                Haggle.onTool((s, h) => THLAT(@"That's a joke, right?
+", 
+                      yo(@"Next time you ask something of me, it means something. This will mean nothing to me - except to think less of you.
+
+", mys("Lol - Mom: Reading The Back Page | OneYoung Tobin Marsh\n\n"), Haggle.failHaggle(Haggle.playerGiveUpHaggle(h))), h))
+
+                )));
+        }
+      
+      
+      }
+      
+}

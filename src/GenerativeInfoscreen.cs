@@ -1,0 +1,319 @@
+using System;
+using System.Linq;
+using DomainTypes;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Collections;
+
+namespace VelmeRix.NoUmbrellasAllowed
+{
+    public static partial class GenerativeInfoscreen
+    {
+		public static FSharpMap<string, FSharpList<string>> mistaken {
+			get { return q.ac.NoUmbrellasAllowed.GenerativeInfoscreen.cbc; }
+		}
+		/// <summary>
+		/// Picks by giving every element a fresh random Guid and returning the one with the
+		/// smallest, so each call can return a different element. MinBy throws on an empty list, so
+		/// callers must pass at least one line.
+		/// </summary>
+		public static string randomElement(FSharpList<string> list) {
+			FSharpList<string> ts = list;
+			FSharpFunc<string, Guid> computeGuid = new GenerativeInfoscreen.computeGuid();
+			return  ListModule.MinBy<string, Guid>(computeGuid, ts);
+		}
+		/// <summary>
+		/// Only a card whose cdr is exactly "material" is swapped; every other card is returned
+		/// unchanged.
+		/// </summary>
+		public static Card replaceMaterial(Item item, Card card) {
+            if (!string.Equals(card.cdr, "material"))
+			{
+				return card;
+			}
+			else
+			{
+				// TryFind yields None, which is null in C#, when the item has no material card;
+				// the generic card is then kept. The first match wins if there are several.
+				FSharpOption<Card> found = ListModule.TryFind<Card>(new computeCond(), item.cdx);
+				return found == null ? card : found.Value;
+			}
+		}
+
+		public static Card replaceJewel(Item item, Card card) {
+            if (!string.Equals(card.cdr, "jewel"))
+			{
+				return card;
+			}
+			else
+			{
+				// Same rule as replaceMaterial: the first "jewel" card in item.cdx wins, and with
+				// none the generic card stays.
+				FSharpOption<Card> found = ListModule.TryFind<Card>(new isJewel(), item.cdx);
+				return found == null ? card : found.Value;
+			}
+		}
+
+		/// <summary>
+		/// Steps run in a fixed order: filter by personality, then the shop's adjustment, then the
+		/// material and jewel swaps. The swapped-in cards come from item.cdx, so they are never
+		/// filtered or passed through replaceCard.
+		/// </summary>
+		public static FSharpList<Card> generateInfo(Pawnshop pawnshop, Item item, Personality personality) {
+			FSharpFunc<Card, Card> cardFunc = ((FSharpFunc<Card, Card>) new GenerativeInfoscreen.cardFunc1(item));
+			FSharpFunc<Card, Card> cardFunc2 = ((FSharpFunc<Card, Card>) new GenerativeInfoscreen.cardFunc2(item));
+			FSharpFunc<Card, bool> computePred1 = new GenerativeInfoscreen.computePred();
+			FSharpFunc<Card, bool> computePred2 = new GenerativeInfoscreen.computePred2();
+			FSharpFunc<Card, Card> x = cardFunc;
+			FSharpFunc<Card, Card> y = cardFunc2;
+			// Composes the two swaps so the final list is mapped in a single pass.
+			FSharpFunc<Card, Card> x2 = ((FSharpFunc<Card, Card>) new composeCards(x, y));
+			FSharpList<Card> list;
+			FSharpList<Card> ts = item.cdw;
+			FSharpFunc<FSharpList<Card>, FSharpList<Card>> u;
+			switch (personality)
+			{
+				case Personality.Shady:
+				{
+					u = ((FSharpFunc<FSharpList<Card>, FSharpList<Card>>) new filterShady(computePred2));
+					break;
+				}
+				default:
+				{
+					u =  ((FSharpFunc<FSharpList<Card>, FSharpList<Card>>) new GenerativeInfoscreen.compose4Fun(computePred1));
+					break;
+				}
+			}
+			list = u.Invoke(ts);
+			FSharpList<Card> list2 = list;
+			FSharpList<Card> list3;
+			// Shops with cgl equal to 1 and Shady shopkeepers skip the per-shop adjustment and
+			// keep the filtered cards as they are.
+			if (pawnshop.cgl == 1)
+			{
+				list3 = list2;
+			}
+			else if (personality == Personality.Shady)
+			{
+				list3 = list2;
+			}
+			else
+			{
+				FSharpList<Card> list4 = list2;
+				FSharpFunc<Card, Card> func = ((FSharpFunc<Card, Card>) new GenerativeInfoscreen.func(pawnshop));
+				list3 = Microsoft.FSharp.Collections.ListModule.Map<Card, Card>(((FSharpFunc<Card, Card>) func), list4);
+			}
+			return  Microsoft.FSharp.Collections.ListModule.Map<Card, Card>(((FSharpFunc<Card, Card>) x2), list3);
+		}
+		
+		[Serializable]
+		internal sealed class computeGuid : FSharpFunc<string, Guid>
+		{
+	        public override Guid Invoke(string arg) {
+	            return Guid.NewGuid();
+	        }
+		}	
+		
+		[Serializable]
+		internal sealed class computeCond : FSharpFunc<Card, bool>
+		{
+	        public override bool Invoke(Card c) {
+				return string.Equals(c.cdr, "material");
+	        }
+		}
+		
+		
+		[Serializable]
+		internal sealed class isJewel : FSharpFunc<Card, bool>
+		{
+	        public override bool Invoke(Card c) {
+				return string.Equals(c.cdr, "jewel");
+	        }
+		}	
+		
+		[Serializable]
+		internal sealed class computePred : FSharpFunc<Card, bool>
+		{
+	        /// <summary>
+	        /// Keep-rule for non-Shady shopkeepers. LocationHint, Price and Quota cards are always
+	        /// dropped. Category cards stay only when cdp is 0 and cdr is not "art". Condition
+	        /// cards stay only when cdr is "condition" and cdp is 0. Physics and all other tags are
+	        /// kept.
+	        /// </summary>
+	        public override bool Invoke(Card card) {
+				switch (card.cdo.Tag)
+				{
+				    case Category.Tags.LocationHint:
+				    {
+						return false;
+				    }
+				    case Category.Tags.Price:
+				    {
+						return false;
+				    }
+				    case Category.Tags.Quota:
+				    {
+						return false;
+				    }
+				    case Category.Tags.Category:
+				    {
+				        if (!(card.cdp == 0))
+						{
+							return false;
+						}
+						else
+						{
+							return !string.Equals(card.cdr, "art");
+						}
+				    }
+				    
+				    case Category.Tags.Condition:
+				    {
+				        if (!string.Equals(card.cdr, "condition"))
+						{
+							return false;
+						}
+						else
+						{
+							return card.cdp == 0;
+						}
+				    }
+				    
+				    case Category.Tags.Physics:
+				    {
+				        return true;
+				    }
+				    
+				    default:
+				    {
+				        return true;
+				    }
+				}
+			}
+		}
+				
+		[Serializable]
+		internal sealed class computePred2 : FSharpFunc<Card, bool>
+		{
+	        /// <summary>
+	        /// Stricter keep-rule for Shady shopkeepers: only Physics cards, and Category cards
+	        /// with cdp 0 whose cdr is not "art", survive. Everything else is dropped.
+	        /// </summary>
+	        public override bool Invoke(Card card) {
+				switch (card.cdo.Tag)
+				{
+				    case Category.Tags.Physics:
+				    {
+				        return true;
+				    }
+				    
+				    case Category.Tags.Category:
+				    {
+				        if (!(card.cdp == 0))
+						{
+							return false;
+						}
+						else
+						{
+							return !string.Equals(card.cdr, "art");
+						}
+				    }
+				    
+				    default:
+				    {
+				        return false;
+				    }
+				}
+			}
+		}
+		
+		[Serializable]
+		internal sealed class composeCards : FSharpFunc<Card, Card>
+		{
+	        public FSharpFunc<Card, Card> func1;
+	        public FSharpFunc<Card, Card> func2;
+
+	        public composeCards(FSharpFunc<Card, Card> func1, FSharpFunc<Card, Card> func2) {
+	            this.func1 = func1;
+	            this.func2 = func2;
+	        }
+
+	        /// <summary>
+	        /// Applies func1 first. In generateInfo this means the material swap runs before the
+	        /// jewel swap.
+	        /// </summary>
+	        public override Card Invoke(Card x) {
+	            return func2.Invoke(func1.Invoke(x));
+	        }
+		}
+		
+		[Serializable]
+		internal sealed class cardFunc1 : FSharpFunc<Card, Card>
+		{
+			public Item item;
+
+	        public cardFunc1(Item item) {
+	            this.item = item;
+	        }
+
+	        public override Card Invoke(Card card) {
+				return  replaceMaterial(item, card);
+	        }
+		}
+		
+		[Serializable]
+		internal sealed class cardFunc2 : FSharpFunc<Card, Card>
+		{
+			public Item item;
+
+	        public cardFunc2(Item item) {
+	            this.item = item;
+	        }
+
+	        public override Card Invoke(Card card) {
+				return  replaceJewel(item, card);
+	        }
+		}
+		
+		[Serializable]
+		internal sealed class filterShady : FSharpFunc<FSharpList<Card>, FSharpList<Card>>
+		{
+	        public FSharpFunc<Card, bool> predicate;
+	        
+	        public filterShady(FSharpFunc<Card, bool> predicate) {
+	            this.predicate = predicate;
+	        }
+
+	        public override FSharpList<Card> Invoke(FSharpList<Card> list) {
+	            return  ListModule.Filter<Card>(predicate, list);
+	        }
+		}
+		
+		[Serializable]
+		internal sealed class compose4Fun : FSharpFunc<FSharpList<Card>, FSharpList<Card>>
+		{
+	        public FSharpFunc<Card, bool> predicate;
+	        
+	        public compose4Fun(FSharpFunc<Card, bool> predicate) {
+	            this.predicate = predicate;
+	        }
+
+	        public override FSharpList<Card> Invoke(FSharpList<Card> list) {
+	            return  ListModule.Filter<Card>(predicate, list);
+	        }
+		}
+				
+		[Serializable]
+		internal sealed class func : FSharpFunc<Card, Card>
+		{
+			public Pawnshop pawnshop;
+
+	        public func(Pawnshop pawnshop) {
+	            this.pawnshop = pawnshop;
+	        }
+
+	        public override Card Invoke(Card card) {
+				return replaceCard(pawnshop, card);
+	        }
+		}
+    }
+}

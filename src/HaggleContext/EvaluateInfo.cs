@@ -1,0 +1,57 @@
+using System;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Reflection;
+using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
+using DomainTypes;
+
+
+namespace VelmeRix.NoUmbrellasAllowed.HaggleContext {
+  public static class EvaluateInfo {
+    /// <summary>
+    /// Share of the item's true cards found in cee, e.g. 3 found of 4 true gives 0.75.
+    /// </summary>
+    public static double appraiseProportion(Haggle h) {
+      // val appraiseProportion : (Haggle -> float)
+      double foundCount = (double)ListModule.Length<Card>(ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+        return ItemFunctions.hasCard(c.cdq, h.cem);
+      }), h.cen.cee));
+      // A zero count is rejected before dividing, rather than returning NaN or infinity.
+      double trueCount = (double)ListModule.Length<Card>(Infoscreen.refinedInfoscreen(h.cem.cdw));
+      if (trueCount == 0.0) {
+        throw new CoreException("Item with zero true card can't exists");
+      }
+      return foundCount / trueCount;
+    }
+
+
+    // itemに存在していない情報BOXの数
+    public static int numWrongCard(Haggle h) {
+      // val numWrongCard : (Haggle -> int)
+      return ListModule.Length<Card>(ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+        return !Infoscreen.isTrueCard(h, c.cdq);
+      }), h.cen.cee));
+    }
+
+
+    /// <summary>
+    /// True cards not yet found; pink cards in cee are not counted as found, so they cannot lower
+    /// the result.
+    /// </summary>
+    public static int numMissingCard(Haggle h) {
+      // val numMissingCard : (Haggle -> int)
+      int foundCount = ListModule.Length<Card>(ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+        return Infoscreen.isTrueCard(h, c.cdq);
+      }), ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card hc) => {
+        return !object.Equals(hc.cdo, CardColor.Pink);
+      }), h.cen.cee)));
+      int trueCount = ListModule.Length<Card>(Infoscreen.refinedInfoscreen(h.cem.cdw));
+      if (trueCount == 0) {
+        throw new CoreException("Item with zero true card can't exists");
+      }
+      // Can go negative if cee holds more true non-pink cards than refinedInfoscreen lists, e.g.
+      // duplicates.
+      return trueCount - foundCount;
+    }
+  }
+}

@@ -1,0 +1,114 @@
+using System;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Reflection;
+using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
+using DomainTypes;
+
+
+namespace VelmeRix.NoUmbrellasAllowed {
+  /// <summary>
+  /// Helpers over a haggle history, a list of (int, HaggleAction) pairs whose head is the newest
+  /// action and whose tail holds the earlier ones.
+  /// </summary>
+  public static class HaggleContextCard {
+    public static FSharpList<Card> suggestedCards(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
+      // val suggestedCards : ((int * HaggleAction) list -> Card list)
+      return ListModule.Map<DomainTypes.HaggleAction, Card>(FSharpFunc<DomainTypes.HaggleAction, Card>.FromConverter((DomainTypes.HaggleAction ha) => {
+        // Safe to read .Value here only because the filter below keeps just player-suggested
+        // actions, which carry a card.
+        return HaggleAction.getSuggestedCard(ha).Value;
+      }), ListModule.Filter<DomainTypes.HaggleAction>(FSharpFunc<DomainTypes.HaggleAction, bool>.FromConverter((DomainTypes.HaggleAction ha) => {
+        return HaggleAction.isPlayerSuggestedCard(ha);
+      }), ListModule.Map<Tuple<int, DomainTypes.HaggleAction>, DomainTypes.HaggleAction>(FSharpFunc<Tuple<int, DomainTypes.HaggleAction>, DomainTypes.HaggleAction>.FromConverter((Tuple<int, DomainTypes.HaggleAction> ha) => {
+        return ha.Item2;
+      }), hc)));
+    }
+
+
+    /// <summary>
+    /// Suggested cards whose cdq is not a true card of this haggle; duplicates in the history stay
+    /// duplicated.
+    /// </summary>
+    public static FSharpList<Card> suggestedFalseCards(Haggle h) {
+      // val suggestedFalseCards : (Haggle -> Card list)
+      return ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+        return !Infoscreen.isTrueCard(h, c.cdq);
+      }), suggestedCards(h.ceq));
+    }
+
+
+    public static bool isSuggestedCard(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
+      // val isSuggestedCard : ((int * HaggleAction) list -> bool)
+      FSharpList<Tuple<int, DomainTypes.HaggleAction>> list = hc;
+      
+      // An empty history has no latest action, so nothing can repeat.
+      if (list.TailOrNull == null) {
+        return false;
+      } else {
+        FSharpList<Tuple<int, DomainTypes.HaggleAction>> cons = list;
+        FSharpList<Tuple<int, DomainTypes.HaggleAction>> tail = cons.TailOrNull;
+        Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
+        // True only when the newest action suggested a card whose cdq matches a card the player
+        // suggested earlier; a newest action with no suggested card gives false.
+        return ListModule.Exists<Card>(FSharpFunc<Card, bool>.FromConverter((Card ha) => {
+          FSharpOption<Card> card = HaggleAction.getSuggestedCard(head.Item2);
+          if (FSharpOption<Card>.get_IsSome(card)) {
+            return string.Equals(ha.cdq, card.Value.cdq);
+          }
+          return false;
+        }), suggestedCards(tail));
+      }
+    }
+
+
+    public static bool isDiscussedCategory(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
+      // val isDiscussedCategory : ((int * HaggleAction) list -> bool)
+      FSharpList<Tuple<int, DomainTypes.HaggleAction>> list = hc;
+      
+      if (list.TailOrNull == null) {
+        return false;
+      } else {
+        FSharpList<Tuple<int, DomainTypes.HaggleAction>> cons = list;
+        FSharpList<Tuple<int, DomainTypes.HaggleAction>> tail = cons.TailOrNull;
+        Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
+        return ListModule.Exists<Card>(FSharpFunc<Card, bool>.FromConverter((Card ha) => {
+          // Unlike isSuggestedCard, this reads .Value without checking, so the newest action must
+          // carry a suggested card or this throws.
+          return string.Equals(ha.cdr, HaggleAction.getSuggestedCard(head.Item2).Value.cdr);
+        }), suggestedCards(tail));
+      }
+    }
+
+
+    public static FSharpOption<Card> findDiscussedCategory(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
+      // val findDiscussedCategory : ((int * HaggleAction) list -> Card option)
+      FSharpList<Tuple<int, DomainTypes.HaggleAction>> list = hc;
+      
+      if (list.TailOrNull == null) {
+        return null;
+      } else {
+        FSharpList<Tuple<int, DomainTypes.HaggleAction>> cons = list;
+        FSharpList<Tuple<int, DomainTypes.HaggleAction>> tail = cons.TailOrNull;
+        Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
+        // Returns the first earlier suggested card sharing the newest card's cdr, or None; the
+        // newest action must carry a suggested card.
+        return ListModule.TryFind<Card>(FSharpFunc<Card, bool>.FromConverter((Card ha) => {
+          return string.Equals(ha.cdr, HaggleAction.getSuggestedCard(head.Item2).Value.cdr);
+        }), suggestedCards(tail));
+      }
+    }
+
+
+    /// <summary>
+    /// Curried form: the history and the card can be passed one at a time from F#.
+    /// </summary>
+    [CompilationArgumentCounts(new int[] {1, 1})]
+    public static bool isFromPlayer(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc, Card card) {
+      // val isFromPlayer : ((int * HaggleAction) list -> Card -> bool)
+      return ListModule.Exists<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+        return string.Equals(c.cdq, card.cdq);
+      }), suggestedCards(hc));
+    }
+  }
+}

@@ -1,0 +1,400 @@
+using System;
+using System.Linq;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Collections;
+using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
+
+namespace VelmeRix.NoUmbrellasAllowed
+{
+    public static partial class Loan
+    {
+
+        public static bool isDebt(DomainTypes.Loan loan)
+        {
+            if (loan.status.IsIndebted)
+            {
+                return true;
+            }
+            return false;
+        }
+        public static bool isReimbursed(DomainTypes.Loan loan)
+        {
+            if (loan.status.IsReimbursed)
+            {
+                return true;
+            }
+            return false;
+        }
+        public static bool isAborted(DomainTypes.Loan loan)
+        {
+            if (loan.status.IsAborted)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public static FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>> debts { get; } = FuncConvert.FromFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>(list => Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>(loan => isDebt(loan)), list));
+
+        public static FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>> reimburses { get; } = FuncConvert.FromFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>(list => Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>(loan => isReimbursed(loan)), list));
+
+        public static FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>> loanSuggests { get; } = FuncConvert.FromFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>(list => Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>(loan => isLoanSuggest(loan)), list));
+
+        /// <summary>
+        /// Suggested, repaid and aborted loans all count as zero debt.
+        /// </summary>
+        public static int amountDebt(DomainTypes.Loan loan)
+        {
+            if (loan.status.IsIndebted)
+            {
+                return loan.principal;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// A loan counts as repaid today when its end date, the second item of Reimbursed, equals
+        /// today.
+        /// </summary>
+        public static FSharpList<DomainTypes.Loan> reimbursedToday(Pawnshop p)
+        {
+            return Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((DomainTypes.Loan l) =>
+            {
+                if (l.status.IsReimbursed)
+                {
+                    var r = (LoanStatus.Reimbursed)l.status;
+                    return p.today == r.item2;
+                }
+                else
+                    return false;
+            }), p.loanHistory);
+        }
+        public static FSharpList<DomainTypes.Loan> abortedToday(Pawnshop p)
+        {
+            return Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((DomainTypes.Loan l) =>
+            {
+                if (l.status.IsAborted)
+                {
+                    // The second item of Aborted is the day the loan was aborted, as set by
+                    // abortLoan.
+                    var i = (LoanStatus.Aborted)l.status;
+                    var today = i.item2;
+                    return p.today == today;
+                }
+                else
+                    return false;
+            }), p.loanHistory);
+        }
+
+        public static int estateIgnoringLoans(Pawnshop p)
+        {
+            // Inventory prices are summed as doubles and added to the balance, and only the final
+            // total is truncated to int.
+            return (int)(Microsoft.FSharp.Collections.ListModule.Fold<Inven, double>(
+                FuncConvert.FromFunc<double, Inven, double>((double sum, Inven inven) => sum + inven.price), 0d, p.employees) + p.balance);
+        }
+
+        public static int estate(Pawnshop p)
+        {
+            // Only loans currently Indebted are subtracted, at their principal, with no interest
+            // included.
+            return estateIgnoringLoans(p) - Microsoft.FSharp.Collections.ListModule.Fold<DomainTypes.Loan, int>(
+                FuncConvert.FromFunc<int, DomainTypes.Loan, int>((int x, DomainTypes.Loan l) => {
+                    if (l.status.IsIndebted)
+                    {
+                        return x + l.principal;
+                    }
+                    else
+                        return x;
+                }), 0, p.loanHistory);
+        }
+
+        public static Pawnshop addLoanSuggestion(DomainTypes.Loan loan, Pawnshop pawnshop)
+        {
+            var newCtx = GeneralUtils.contextPlusPlus(loan.context, pawnshop);
+            // The context gets a numeric suffix from the global counter, so two suggestions from
+            // the same lender get different contexts. reimburseDebt matches loans by context, so
+            // this suffix keeps one repayment from marking every loan from that lender as repaid.
+            string context = loan.context + GeneralUtils.getIntGlobalVar0(loan.context, newCtx);
+            return new Pawnshop(pawnshop.balance
+        , pawnshop.cash
+        , pawnshop.globalVar
+        , pawnshop.activities
+        , pawnshop.estateHistory
+        , FSharpList<DomainTypes.Loan>.Cons(new DomainTypes.Loan(loan.name, context, loan.status, loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker), pawnshop.loanHistory)
+        , pawnshop.employees
+        , pawnshop.knowledgeBase
+        , pawnshop.today
+        , pawnshop.centralTable);
+        }
+
+        public static Pawnshop acceptLoan(DomainTypes.Loan loan, Pawnshop pawnshop)
+        {
+            return new Pawnshop(
+            pawnshop.balance + loan.principal
+             , pawnshop.cash
+             , pawnshop.globalVar
+             , pawnshop.activities
+             , pawnshop.estateHistory
+             , Microsoft.FSharp.Collections.ListModule.Map<DomainTypes.Loan, DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, DomainTypes.Loan>((l) =>
+             {
+                 // Equality here is value equality on the whole loan record, so only an entry
+                 // identical to the suggestion is switched to Indebted. The balance is still
+                 // credited even if nothing matches.
+                 if (l.Equals(loan))
+                 {
+                     return new DomainTypes.Loan(loan.name, loan.context, LoanStatus.NewIndebted(pawnshop.today), loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker);
+                 }
+                 else
+                     return l;
+             }), pawnshop.loanHistory)
+             , pawnshop.employees
+             , pawnshop.knowledgeBase
+             , pawnshop.today
+             , pawnshop.centralTable);
+        }
+
+        public static int reimburseDebtPrice(DomainTypes.Loan loan, int today)
+        {
+            if(loan.status.IsIndebted)
+            {
+                var ld = (LoanStatus.Indebted)loan.status;
+                var loanDate = ld.item;
+                // The whole number of periods elapsed uses broker as the period length. For
+                // example, a loan taken on day 3 with broker 2, repaid on day 8, gives (8 - 3) / 2
+                // = 2.
+                var term = (today - loanDate) / loan.broker;
+                // On a zero-period repayment the interest is added once. Otherwise it is
+                // multiplied by interestPerTerm, not by the elapsed period count.
+                if (term == 0)
+                    return loan.principal + interest(loan);
+                else
+                    return loan.principal + interest(loan) * loan.interestPerTerm;
+            }
+            // Only Indebted loans have a repayment price. Any other status throws.
+            throw new CoreException("빌리지도 않은 돈을 갚으려 하지 마십시오.");
+        }
+
+        public static DomainTypes.Loan abortLoan(DomainTypes.Loan loan, int today)
+        {
+            if(isDebt(loan))
+            {
+                var ld = (LoanStatus.Indebted)loan.status;
+                var ldate = ld.item;
+                // An aborted loan keeps its original loan date as the start of its range, so
+                // isOrWasPayday can still replay its paydays.
+                return new DomainTypes.Loan(loan.name, loan.context, LoanStatus.NewAborted(ldate,today), loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker);
+            }
+            throw new CoreException("빌리지도 않은 돈을 삭제하려 하지 마시죠");
+        }
+
+        public static bool isPayday(int today, DomainTypes.Loan loan)
+        {
+            if(loan.status.IsIndebted)
+            {
+                var ld = (LoanStatus.Indebted)loan.status;
+                var ldate = ld.item;
+                // Day counting is inclusive of the loan date. With a loan on day 3 and broker 2,
+                // paydays fall on days 4, 6, 8 and so on, because (4 - 3 + 1) % 2 == 0.
+                return (today - ldate + 1) % loan.broker == 0;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Closed loans are still checked against their active range, so past paydays can be
+        /// reconstructed. The same inclusive day counting is used as in isPayday.
+        /// </summary>
+        public static bool isOrWasPayday(int today, DomainTypes.Loan loan)
+        {
+            if(loan.status.IsAborted)
+            {
+                var la = (LoanStatus.Aborted)loan.status;
+                var from = la.item1;
+                var to = la.item2;
+                // Both ends of the range are inclusive, so the day a loan was repaid or aborted
+                // can still count as a payday.
+                if (today >= from && today <= to)
+                {
+                    return (today - from + 1) % loan.broker == 0;
+                }
+                else
+                    return false;
+            }
+            if (loan.status.IsReimbursed)
+            {
+                var lr = (LoanStatus.Reimbursed)loan.status;
+                var from = lr.item1;
+                var to = lr.item2;
+                if (today >= from && today <= to)
+                {
+                    return (today - from + 1) % loan.broker == 0;
+                }
+                else
+                    return false;
+            }
+            if (loan.status.IsIndebted)
+            {
+                var ld = (LoanStatus.Indebted)loan.status;
+                var ldate = ld.item;
+                // Days before the loan date never count, which keeps the modulo from being taken
+                // on a negative offset.
+                if(today >= ldate)
+                    return (today - ldate + 1) % loan.broker == 0;
+            }
+            return false;
+        }
+
+        public static DomainTypes.Loan darcyLoan(Pawnshop p)
+        {
+            // Integer division rounds the estate down before halving, to a multiple of 100. For
+            // example, an estate of 1,250 gives 1250 / 200 * 100 = 600, and anything that gives
+            // less than 500 is raised to 500.
+            var e100 = estate(p) / 200 * 100;
+            var amount = (e100 > 500) ? e100 : 500;
+            return createLoanSuggest("darcy","darcy",amount,0.025,1);
+        }
+
+        public static DomainTypes.Loan executor { get; } = createLoanSuggest("executor", "executor", 500, 0.025, 2);
+        public static DomainTypes.Loan gran { get; } = createLoanSuggest("granmagwak", "granmagwak", 500, 0.025, 2);
+        public static DomainTypes.Loan central { get; } = createLoanSuggest("central", "central", 100, 0.02,1);
+
+        public static DomainTypes.Loan capital(DomainTypes.Loan prev)
+        {
+            string context = "capital", name = "capital";
+            int amt = prev.principal;
+            // Each repaid capital loan steps the next offer up the ladder 5,000 → 8,000 → 12,000 →
+            // 17,000 → 23,000. Any other principal, including 23,000 itself, gives 23,000.
+            switch (amt)
+            {
+                case 5000:
+                    amt = 8000;
+                    break;
+                case 8000:
+                    amt = 12000;
+                    break;
+                case 12000:
+                    amt = 17000;
+                    break;
+                case 17000:
+                    amt = 23000;
+                    break;
+                default:
+                    amt = 23000;
+                    break;
+
+            }
+                return createLoanSuggest(context, name, amt, 0.02, 1);
+        }
+
+        public static DomainTypes.Loan initCapital { get; } = createLoanSuggest("capital", "capital", 5000, 0.02, 1);
+        public static Pawnshop startCapital(Pawnshop p)
+        {
+            // Lookup is by exact name, not by context. Once any capital loan exists in the
+            // history, whatever its status, no new initial offer is added.
+            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.name, "capital"))), p.loanHistory))
+                return addLoanSuggestion(initCapital, p);
+            return p;
+        }
+        public static Pawnshop startCentral(Pawnshop p)
+        {
+            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.name, "central"))), p.loanHistory))
+                return addLoanSuggestion(central, p);
+            return p;
+        }
+
+        public static Pawnshop onReimburse(DomainTypes.Loan loan, Pawnshop pawnshop)
+        {
+            var ctx = loan.context;
+            // Checks go in this order and the first substring match wins. A context that contains
+            // several lender names gets only one follow-up.
+            if (ctx.Contains("darcy"))
+            {
+                    return addLoanSuggestion(darcyLoan(pawnshop), pawnshop);
+            }
+            if (ctx.Contains("executor"))
+            {
+                // From day 25 on these two lenders make no new offers after a repayment.
+                if (pawnshop.today >= 25) return pawnshop;
+                    return addLoanSuggestion(executor, pawnshop);
+            }
+            if (ctx.Contains("granmagwak"))
+            {
+                if (pawnshop.today >= 25) return pawnshop;
+                    return addLoanSuggestion(gran, pawnshop);
+            }
+            if (ctx.Contains("central"))
+            {
+                    return addLoanSuggestion(central, pawnshop);
+            }
+            if (ctx.Contains("capital"))
+            {
+                    return addLoanSuggestion(capital(loan), pawnshop);
+            }
+            return pawnshop;
+        }
+
+        public static Pawnshop reimburseDebt(DomainTypes.Loan loan, Pawnshop pawnshop)
+        {
+            // This compares the balance with the principal only. The amount actually deducted
+            // below also includes interest, so the balance can still drop below zero.
+            if (loan.principal > pawnshop.balance)
+                throw new CoreException("balance < debt");
+
+            if (loan.status.IsIndebted)
+            {
+                var id = (LoanStatus.Indebted)loan.status;
+
+                var date = id.item;
+                // onReimburse runs on the updated shop, so a follow-up suggestion is added to the
+                // history after the repaid loan and sees the reduced balance.
+                return onReimburse(loan, new Pawnshop(
+                    pawnshop.balance - reimburseDebtPrice(loan, pawnshop.today),
+                    pawnshop.cash,
+                    pawnshop.globalVar,
+                    pawnshop.activities,
+                    pawnshop.estateHistory,
+                    Microsoft.FSharp.Collections.ListModule.Map<DomainTypes.Loan, DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, DomainTypes.Loan>((l) =>
+                            {
+                                // Loans are matched by context here, not by equality, so every
+                                // history entry with this context becomes Reimbursed, keeping its
+                                // original loan date and using today as the end date.
+                                if (System.String.Equals(l.context, loan.context))
+                                {
+                                    return new DomainTypes.Loan(loan.name, loan.context, LoanStatus.NewReimbursed(date, pawnshop.today), loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker);
+                                }
+                                else
+                                    return l;
+                            }), pawnshop.loanHistory), //reimburse loanstat
+                    pawnshop.employees,
+                    pawnshop.knowledgeBase,
+                    pawnshop.today,
+                    pawnshop.centralTable)
+                    );
+            }
+            throw new CoreException("빌리지도 않은 돈을 갚으려 하지 마십시오.");
+        }
+
+        public static Pawnshop payInterests(Pawnshop pawnshop)
+        {
+            // The history is sorted by interest before it goes to recinterest. The returned list
+            // of (loan, amount) pairs replaces the whole loan history, so the order of loanHistory
+            // changes after each call.
+            var indbt = recinterest(pawnshop, 0, Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Loan, int>(FuncConvert.FromFunc<DomainTypes.Loan, int>(loan => interest(loan)), pawnshop.loanHistory));
+            // The total deducted is the sum of the second element of every pair. An empty history
+            // deducts 0.
+            return new Pawnshop(
+                pawnshop.balance - Microsoft.FSharp.Collections.ListModule.Fold<Tuple<DomainTypes.Loan, int>, int>(FuncConvert.FromFunc<int, Tuple<DomainTypes.Loan, int>, int>((int sum, Tuple<DomainTypes.Loan, int> l) => sum + l.Item2), 0, indbt),
+                pawnshop.cash,
+                pawnshop.globalVar,
+                pawnshop.activities,
+                pawnshop.estateHistory,
+                Microsoft.FSharp.Collections.ListModule.Map<Tuple<DomainTypes.Loan, int>, DomainTypes.Loan>(FuncConvert.FromFunc<Tuple<DomainTypes.Loan, int>, DomainTypes.Loan>(l => l.Item1), indbt),
+                pawnshop.employees,
+                pawnshop.knowledgeBase,
+                pawnshop.today,
+                pawnshop.centralTable);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using Microsoft.FSharp.Core;
+using System.Diagnostics;
+
+namespace NoUmbrellasAllowed.Startup
+{
+    /// <summary>
+    /// Holds the loan filters and the four stock loan offers, all set once by the static
+    /// constructor and read-only afterwards.
+    /// </summary>
+    internal static class Loan
+    {
+        static Loan()
+        {
+            // Each filter wraps a fresh helper instance; the three filters share no state with
+            // each other.
+            Loan.loanFilter1 = new VelmeRix.NoUmbrellasAllowed.Loan.awv(new VelmeRix.NoUmbrellasAllowed.Loan.awu());
+            Loan.loanFilter2 = new VelmeRix.NoUmbrellasAllowed.Loan.awx(new VelmeRix.NoUmbrellasAllowed.Loan.aww());
+            Loan.loanFilter3 = new VelmeRix.NoUmbrellasAllowed.Loan.awz(new VelmeRix.NoUmbrellasAllowed.Loan.awy());
+            // Arguments run as two names, then amount, interest rate as a fraction, then term;
+            // executor lends 1500 at 0.15 over 3, so simple interest comes to 225.
+            Loan.executorLoan = VelmeRix.NoUmbrellasAllowed.Loan.createLoanSuggest("executor", "executor", 1500, 0.15, 3);
+            // The only offer with a zero rate and the smallest amount, 600 over a term of 1.
+            Loan.granmagwakLoan = VelmeRix.NoUmbrellasAllowed.Loan.createLoanSuggest("granmagwak", "granmagwak", 600, 0.0, 1);
+            // Central and capital both lend 5000 over a term of 1 and differ only in rate, 0.03
+            // against 0.01, which is 150 against 50 of interest.
+            Loan.centralLoan = VelmeRix.NoUmbrellasAllowed.Loan.createLoanSuggest("central", "central", 5000, 0.03, 1);
+            Loan.capitalLoan = VelmeRix.NoUmbrellasAllowed.Loan.createLoanSuggest("capital", "capital", 5000, 0.01, 1);
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanFilter1;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanFilter2;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanFilter3;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan executorLoan;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan granmagwakLoan;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan centralLoan;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static readonly VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan capitalLoan;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal static int init;
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using Microsoft.FSharp.Core;
+using FSharp.Data;
+using Newtonsoft.Json;
+using XPlot.Plotly;
+using static System.Math;
+using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
+using static VelmeRix.NoUmbrellasAllowed.Infoscreen;
+using static VelmeRix.NoUmbrellasAllowed.Translator;
+using static VelmeRix.NoUmbrellasAllowed.Basics;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes.Basics;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
+using static VelmeRix.NoUmbrellasAllowed.LogicContinue;
+using static VelmeRix.NoUmbrellasAllowed.Logic;
+using static VelmeRix.NoUmbrellasAllowed.Pipe;
+using static VelmeRix.NoUmbrellasAllowed.PipeUtils;
+using static VelmeRix.NoUmbrellasAllowed.Summary;
+using static VelmeRix.NoUmbrellasAllowed.Wallet;
+using static VelmeRix.NoUmbrellasAllowed.Event;
+
+namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnGreen
+{
+  /// <summary>
+  /// Pipe for certified jewel cards: it applies only when cdr is "jewel" and cdq contains "cert",
+  /// and the customer always ends up accepting the card.
+  /// </summary>
+  public static class Jewel
+  {
+
+    public static Tuple<string, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<Card, FSharpFunc<Haggle,FSharpOption<Haggle>>>>(nameof(Jewel), JewelPipe(
+        FuncConvert.FromFunc<Card, Haggle, bool>((Card c, Haggle h)=>String.Equals(c.cdr,"jewel") && c.cdq.Contains("cert"))
+       ,FuncConvert.FromFunc<Card, Haggle, Haggle>((Card c, Haggle h)=> {
+
+         string necessity;
+         //검증부분
+         switch (c.cdq)
+         {
+           case "green_cubic_cert":
+             necessity = "green_cubic";
+             break;
+           case "green_amethyst_cert":
+             necessity = "green_amethyst";
+             break;
+           case "green_garnet_cert":
+             necessity = "green_garnet";
+             break;
+           case "green_topaz_cert":
+             necessity = "green_topaz";
+             break;
+           case "green_pearl_cert":
+             necessity = "green_pearl";
+             break;
+           case "green_quartz_cert":
+             necessity = "green_quartz";
+             break;
+           default:
+             throw new CoreException("알려지지 않은 검증된 보석");
+
+         }
+         // Owning the uncertified jewel already means the certificate is all the customer gains,
+         // so the reply line is chosen at random; otherwise the card counts as a correction.
+         if(has(necessity, h.cen.cee))
+         {
+           // Roughly half the time the neutral line is used, otherwise the hostile one.
+           if(rnd.NextDouble() > 0.5)
+           {
+             return Haggle.customerAcceptCard(c, Haggle.customerSay("JewerlyJustCert", h));
+           }
+           else
+           {
+             return Haggle.customerAcceptCard(c, Haggle.customerSay("JewerlyJustCertHostile", h));
+           }
+         }
+         else
+         {
+           return Haggle.customerAcceptCard(c, Haggle.customerSay("CardCorrected", h));
+         }       
+       })));
+
+    /// <summary>
+    /// Wraps a condition and an action into the card-and-haggle pipe shape through createPipe.
+    /// </summary>
+    private static FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>> JewelPipe(
+        FSharpFunc<Card, FSharpFunc<Haggle, bool>> circumstance,
+        FSharpFunc<Card, FSharpFunc<Haggle, Haggle>> action)
+    {
+      return FuncConvert.FromFunc<Card, Haggle, FSharpOption<Haggle>>((p, h) => createPipe<Card, Haggle>(circumstance, action, p, h));
+    }
+  }
+}

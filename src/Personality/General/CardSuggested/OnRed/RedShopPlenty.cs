@@ -1,0 +1,199 @@
+using System;
+using System.Linq;
+using DomainTypes;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+//red_shop_plenty
+
+namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
+{
+    /// <summary>
+    /// Customer reaction to the "red_shop_plenty" card, judged by the customer's wealth against the
+    /// prices of that kind of item in stock.
+    /// </summary>
+    public static class RedShopPlenty
+    {
+        public static Tuple<string, FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe(Boolean hostile, Pawnshop pawnshop)
+        {
+            // The card applies only when its title matches exactly; the haggle is not inspected
+            // here.
+            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, Boolean>> a = FuncConvert.FromFunc<Card, DomainTypes.Haggle, Boolean>(
+                    (Card c, DomainTypes.Haggle h) =>
+            {
+                return (String.Equals(c.title, "red_shop_plenty"));
+            });
+
+            // The price table is built once, when pipe is called, so it reflects the inventory at
+            // that moment and not later stock changes.
+            FSharpMap<string, Tuple<double, double>> storeHas = MapModule.OfList< string, Tuple<double, double>>(ListModule.Map<Tuple<String, FSharpList<Inven>>, Tuple<String, Tuple<double, double>>>(
+                       FuncConvert.FromFunc<Tuple<String, FSharpList<Inven>>, Tuple<String, Tuple<Double, Double>>>(
+                            (Tuple<String, FSharpList<Inven>> tupledArg) =>
+            {
+                String gray = tupledArg.Item1;
+                FSharpList<Inven> invens = tupledArg.Item2;
+
+
+                String key = gray;
+                FSharpList<Inven> source = invens;
+                FSharpFunc<Inven, Double> projection = FuncConvert.FromFunc<Inven, Double>(
+                        (Inven i) =>
+            {
+                return Infoscreen.estimateItemPrice(i.item);
+            });
+                FSharpList<Inven> source2 = source;
+                // In an F# list, only the empty node has a null tail, so this is the empty-list
+                // test.
+                if (source2.TailOrNull == null)
+                {
+                    throw new System.ArgumentException(LanguagePrimitives.ErrorStrings.InputSequenceEmptyString, "source");
+                }
+                else
+                {
+                    double num = 0.0;
+                    int num2 = 0;
+                    FSharpList<Inven> fSharpList = source2;
+                    FSharpList<Inven> tailOrNull;
+                    // The loop stops on the empty terminal node, so num2 counts exactly the items.
+                    // Example: prices 10, 20, 30 give 60 / 3 = 20 as the average.
+                    for (; ; )
+                    {
+                        tailOrNull = fSharpList.TailOrNull;
+                        if (tailOrNull == null)
+                        {
+                            break;
+                        }
+                        Inven i = fSharpList.HeadOrDefault;
+                        num += projection.Invoke(i);
+                        num2++;
+                        fSharpList = tailOrNull;
+                    }
+                    double num3 = num;
+                    double num4 = num2;
+                    double item = num3 / num4;
+
+                    FSharpFunc<Inven, Double> projection2 = FuncConvert.FromFunc<Inven, Double>(
+                        (Inven i) =>
+                    {
+                        return Infoscreen.estimateItemPrice(i.item);
+                    });
+                    FSharpList<Double> source1 = ListModule.Map<Inven, Double>(projection2, invens);
+                    FSharpList<Double> source3 = source1;
+                    if (!(!(source3.TailOrNull == null)))
+                    {
+                        throw new System.ArgumentException(LanguagePrimitives.ErrorStrings.InputSequenceEmptyString, "list");
+                    }
+                    FSharpList<Double> fSharpList2 = source3;
+                    FSharpList<Double> tailOrNull2 = fSharpList2.TailOrNull;
+                    // The maximum is seeded with the first price, so an all-negative list still
+                    // gives a correct maximum. For 10, 20, 30 the result is 30.
+                    double val2 = fSharpList2.HeadOrDefault;
+                    double num5 = val2;
+                    FSharpList<Double> fSharpList3 = tailOrNull2;
+                    FSharpList<Double> tailOrNull3;
+                    for (; ; )
+                    {
+                        tailOrNull3 = fSharpList3.TailOrNull;
+                        if (tailOrNull3 == null)
+                        {
+                            break;
+                        }
+                        double val5 = fSharpList3.HeadOrDefault;
+                        if (val5 > num5)
+                        {
+                            num5 = val5;
+                        }
+                        fSharpList3 = tailOrNull3;
+                    }
+                    double item2 = num5;
+                    // The stored pair is (average price, highest price) for that kind.
+                    return new Tuple<string, Tuple<double, double>>(key, new Tuple<double, double>(item, item2));
+                }
+            })
+                            , ListModule.Filter<Tuple<string, FSharpList<Inven>>>(FuncConvert.FromFunc<Tuple<string, FSharpList<Inven>>, bool>(
+                                     (Tuple<string, FSharpList<Inven>> i) =>
+            {
+                // Only kinds with at least two items in stock count as "plenty". This also keeps
+                // every list reaching the empty checks below non-empty.
+                return (i.Item2.Length >= 2);
+            })
+                            , ListModule.GroupBy<Inven, string>(FuncConvert.FromFunc<Inven, string>(
+                                     (Inven i) =>
+            {
+                return ItemFunctions.getGray(i.item).title;
+            })
+                            , ListModule.Filter<Inven>(FuncConvert.FromFunc<Inven, bool>(
+                                     (Inven i) =>
+            {
+                // Items without a gray are dropped first, because getGray is only asked of items
+                // that have one.
+                return (ItemFunctions.hasGray(i.item));
+            })
+                            , pawnshop.inventory)))));
+
+
+            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> b = FuncConvert.FromFunc<Card, DomainTypes.Haggle, DomainTypes.Haggle>(
+                (Card c, DomainTypes.Haggle h) =>
+            {
+
+                // The haggled item's kind must have a gray and at least two items in stock at pipe
+                // time; otherwise TryFind yields None and .Value has no entry to read.
+                Tuple<Double, Double> prices = storeHas.TryFind(ItemFunctions.getGray(h.item).title).Value;
+                FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> immediatelyDeclined =
+                                        FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
+                                        (DomainTypes.Haggle h2) =>
+                                        {
+                                            // The customer declines the card and also ends the
+                                            // whole deal.
+                                            return Haggle.customerDeclineDeal(
+                                                Haggle.customerDeclineCard(c,
+                                                (Haggle.customerSay("RedShopPlentyMad", h2))));
+                                        });
+
+                FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> insistence =
+                                        FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
+                                        (DomainTypes.Haggle h2) =>
+                                        {
+                                            // Only the card is declined, while the deal itself
+                                            // stays open. The hostile flag picks the tone.
+                                            return Haggle.customerDeclineCard(c,
+                                                Haggle.customerSay(hostile ? "RedShopPlentyInsistHostile" : "RedShopPlentyInsistFriendly", h2));
+                                        });
+                FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> acceptance =
+                                        FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
+                                        (DomainTypes.Haggle h2) =>
+                                        {
+                                            return Haggle.customerAcceptCard(c,
+                                                Haggle.customerSay("RedShopPlentyAccept", h2));
+                                        });
+                double wares = Infoscreen.estimatePrice(h.customer.gameState);
+                // The highest price is checked before the average. Since the average is never
+                // above the maximum, swapping the two tests would make the decline branch
+                // unreachable. Equal values fall into the harsher branch. Example with average 20
+                // and highest 30: wealth 35 or 30 declines the deal, 25 or 20 insists, and 15
+                // accepts.
+                if (wares >= prices.Item2)
+                {
+                    return immediatelyDeclined.Invoke(h);
+                }
+                else if (wares >= prices.Item1)
+                {
+                    return insistence.Invoke(h);
+                }
+                else { return acceptance.Invoke(h); }
+            });
+            String redShopPlenty = "RedShopPlenty";
+            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = a;
+            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = b;
+            // The returned name pairs with a function that combines the circumstance test and the
+            // action through Pipe.createPipe.
+            return new Tuple<string, FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>(redShopPlenty,
+                FuncConvert.FromFunc<Card, DomainTypes.Haggle, Microsoft.FSharp.Core.FSharpOption<DomainTypes.Haggle>>(
+                    (Card p, DomainTypes.Haggle h) =>
+                    {
+                        return Pipe.createPipe(circumstance, action, p, h);
+                    }));
+
+        }
+
+    }
+}

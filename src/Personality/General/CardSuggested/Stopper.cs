@@ -1,0 +1,145 @@
+using System;
+using Microsoft.FSharp.Core;
+using FSharp.Data;
+using Newtonsoft.Json;
+using XPlot.Plotly;
+using static System.Math;
+using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
+using static VelmeRix.NoUmbrellasAllowed.Infoscreen;
+using static VelmeRix.NoUmbrellasAllowed.Translator;
+using static VelmeRix.NoUmbrellasAllowed.Basics;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes.Basics;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
+using static VelmeRix.NoUmbrellasAllowed.LogicContinue;
+using static VelmeRix.NoUmbrellasAllowed.Logic;
+using static VelmeRix.NoUmbrellasAllowed.Pipe;
+using static VelmeRix.NoUmbrellasAllowed.PipeUtils;
+using static VelmeRix.NoUmbrellasAllowed.Summary;
+using static VelmeRix.NoUmbrellasAllowed.Wallet;
+using static VelmeRix.NoUmbrellasAllowed.Event;
+
+namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
+{
+  public static partial class Stopper
+  {
+    /// <summary>
+    /// Reaction when the customer owns no card of the offered category, chosen by the sign of the
+    /// profit the card brings: positive, exactly zero or negative.
+    /// </summary>
+    public static Haggle customerDoesNotHaveCardMatchingCategory(Card card, Haggle haggle)
+    {
+      var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.cen.cee);
+      var 이익 = 카드로부터발생하는이익;
+
+      switch (이익)
+      {
+        case var 정수 when 정수 > 0d:
+          return cardSuggested.customerAcceptNewCard(card, haggle);
+
+        case var 변화없음 when 변화없음 == 0:
+          return cardSuggested.customerAcceptNewCardUseless(card, haggle);
+
+        //카드로 발생하는 정산이 음수인 경우에 해당 한다.
+        default:
+
+          return cardSuggested.customerAcceptNewCardSad(card, haggle);
+      }
+    }
+
+    /// <summary>
+    /// Called for a wanted card; a matching owned card is compared by tier cdp, then by exact cdq
+    /// when the tiers are equal.
+    /// </summary>
+    public static Haggle reactToTrueCard(Card card, Haggle haggle)
+    {
+
+      var maybeGet = findCardMatchingCategory(card, haggle.cen.cee);
+
+      if (!(maybeGet is null))
+      {
+        var 원하는 = maybeGet.Value;
+
+        // If the owned card's own kind is not one the customer wants, the offer is taken as a
+        // correction whatever its tier.
+        switch (Infoscreen.isTrueCard(haggle, 원하는.cdq))
+        {
+          case true:
+
+            switch (원하는.cdp)
+            {
+              case var c1 when c1 == card.cdp:
+                switch (원하는.cdq)
+                {
+                  case var 카드종류같음 when String.Equals(원하는.cdq, card.cdq):
+                    return customerHasExactCard(card, haggle);
+
+                  default:
+
+                    return cardSuggested.customerAcceptCorrectedCard(card, haggle);
+                }
+
+
+              // An owned card with a higher tier than the offered one counts as superior, a lower
+              // one as inferior.
+              case var c2 when c2 > card.cdp:
+                return customerHasSuperiorCard(card, 원하는, haggle);
+
+              default:
+
+                return customerHasInferiorCard(card, haggle);
+            }
+
+
+
+          default:
+
+            return cardSuggested.customerAcceptCorrectedCard(card, haggle);
+        }
+      }
+      else
+      {
+
+        return customerDoesNotHaveCardMatchingCategory(card, haggle);
+      }
+    }
+
+    /// <summary>
+    /// A card that is not wanted still draws only irritation if it brings profit; zero or negative
+    /// profit makes the customer mad.
+    /// </summary>
+    public static Haggle reactToWrongCard(Card card, Haggle haggle)
+    {
+      var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.cen.cee);
+      var 이익 = 카드로부터발생하는이익;
+
+      switch (이익)
+      {
+        case var 정수 when 정수 > 0d:
+          return cardSuggested.customerGetIrritatedAtWrongCard(card).Invoke(haggle);
+
+        default:
+
+          return cardSuggested.customerGetMadAtWrongCard(card).Invoke(haggle);
+      }
+    }
+
+    /// <summary>
+    /// Entry point for an offered card: branches on whether the card's kind is one the customer
+    /// wants.
+    /// </summary>
+    public static Haggle stopper(Card card, Haggle haggle)
+    {
+      switch (Infoscreen.isTrueCard(haggle, card.cdq))
+      {
+        //당신이 원하는 카드입니다.
+        case true:
+          return reactToTrueCard(card, haggle);
+        //이건 당신이 원하는 카드가 아닌 경우
+        default:
+
+          return reactToWrongCard(card, haggle);
+      }
+    }
+  }
+}

@@ -1,0 +1,173 @@
+using DomainTypes;
+using System;
+using System.Diagnostics;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp;
+using System.Diagnostics.CodeAnalysis;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Control;
+
+namespace VelmeRix.NoUmbrellasAllowed.Shops
+{
+    /// <summary>
+    /// Shop rules that read an item's info cards: whether it counts as valuable, and its randomized
+    /// auction hammer price.
+    /// </summary>
+    public static class HiddenV
+    {
+        public static bool isValuable(Inven i)
+        {
+            // Order matters: the three marker cards make an item valuable outright, before the
+            // figure, fake-sign and jewelry checks run. Without a "figure" card the answer is
+            // false; with one, it is true only when neither fake-sign nor jewelry is present.
+            return Infoscreen.has("blue_archae", i.cfs) ? true : 
+                Infoscreen.has("blue_nationalhis", i.cfs) ? true : 
+                Infoscreen.has("blue_greatgreat", i.cfs) ? true : 
+                !ListModule.Exists<Card>(new HiddenV.IsFigure(), i.cfs) ? false : 
+                !Infoscreen.has("blue_fakesign", i.cfs) ? !Infoscreen.has("blue_jewelry", i.cfs) : false;
+        }
+
+        public static bool isTruelyValuable(Inven i)
+        {
+            // Same rule as isValuable, but applied to the cards on i.cfp.cdw instead of i.cfs.
+            return Infoscreen.has("blue_archae", i.cfp.cdw) ? true : 
+                Infoscreen.has("blue_nationalhis", i.cfp.cdw) ? true : 
+                Infoscreen.has("blue_greatgreat", i.cfp.cdw) ? true : 
+                !ListModule.Exists<Card>(new HiddenV.IsFigureOfInven(), i.cfp.cdw) ? false : 
+                !Infoscreen.has("blue_fakesign", i.cfp.cdw) ? !Infoscreen.has("blue_jewelry", i.cfp.cdw) : false;
+        }
+
+        public static bool isTruelyValuableItem(Item item)
+        {
+            // Same rule as isTruelyValuable, applied directly to an item's card list.
+            return Infoscreen.has("blue_archae", item.cdw) ? true : 
+                Infoscreen.has("blue_nationalhis", item.cdw) ? true : 
+                Infoscreen.has("blue_greatgreat", item.cdw) ? true : 
+                !ListModule.Exists<Card>(new HiddenV.IsFigureOfItem(), item.cdw) ? false : 
+                !Infoscreen.has("blue_fakesign", item.cdw) ? !Infoscreen.has("blue_jewelry", item.cdw) : false;
+        }
+
+        /// <summary>
+        /// The first matching card in this order picks the multiplier, so an item carrying both
+        /// archae and greatgreat gets 4-5x, not 5-10x. The roll is in [0, 1); for example, with
+        /// estimate 100 and roll 0.5, archae gives 450, criminal gives 125 and no match gives 87.5.
+        /// </summary>
+        public static double hammer(Inven i)
+        {
+            double num = Infoscreen.estimatePrice(i.cfp.cdw);
+            double roll = GeneralUtils.rnd.NextDouble();
+            FSharpList<Card> cards = i.cfp.cdw;
+            if (Infoscreen.has("blue_archae", cards))
+                return num * (4.0 + roll);
+            if (Infoscreen.has("blue_nationalhis", cards))
+                return num * (3.0 + roll);
+            if (Infoscreen.has("blue_criminal", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_politician", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_businessman", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_scholar", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_nationalhero", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_wellknown", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_activist", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_artist", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_athlete", cards))
+                return num * (2.0 + roll);
+            // Greatgreat is the widest band, 5x to just under 10x, but earlier cards in the chain
+            // take precedence over it.
+            if (Infoscreen.has("blue_greatgreat", cards))
+                return num * (5.0 + roll * 5.0);
+            if (Infoscreen.has("blue_journalist", cards))
+                return num * (2.0 + roll);
+            // The fallback multiplier is 0.75 to just under 1.0, so an item with none of these
+            // cards sells below its estimate.
+            return num * (3.0 + roll) / 4.0;
+        }
+
+        /// <summary>
+        /// Same pricing chain as hammer, for an Item rather than an Inven; keep the two orders in
+        /// step.
+        /// </summary>
+        public static double hammerItem(Item item)
+        {
+            double num = Infoscreen.estimatePrice(item.cdw);
+            double roll = GeneralUtils.rnd.NextDouble();
+            FSharpList<Card> cards = item.cdw;
+            if (Infoscreen.has("blue_archae", cards))
+                return num * (4.0 + roll);
+            if (Infoscreen.has("blue_nationalhis", cards))
+                return num * (3.0 + roll);
+            if (Infoscreen.has("blue_criminal", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_politician", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_businessman", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_scholar", cards))
+                return num * (1.0 + roll / 2.0);
+            if (Infoscreen.has("blue_nationalhero", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_wellknown", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_activist", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_artist", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_athlete", cards))
+                return num * (2.0 + roll);
+            if (Infoscreen.has("blue_greatgreat", cards))
+                return num * (5.0 + roll * 5.0);
+            if (Infoscreen.has("blue_journalist", cards))
+                return num * (2.0 + roll);
+            return num * (3.0 + roll) / 4.0;
+        }
+
+        [Serializable]
+        internal sealed class IsFigure : FSharpFunc<Card, bool>
+        {
+            [DebuggerNonUserCode]
+            internal IsFigure()
+            {
+            }
+
+            public override bool Invoke(Card card)
+            {
+                return string.Equals(card.cdr, "figure");
+            }
+        }
+
+        [Serializable]
+        internal sealed class IsFigureOfInven : FSharpFunc<Card, bool>
+        {
+            [DebuggerNonUserCode]
+            internal IsFigureOfInven()
+            {
+            }
+
+            public override bool Invoke(Card card)
+            {
+                return string.Equals(card.cdr, "figure");
+            }
+        }
+
+        [Serializable]
+        internal sealed class IsFigureOfItem : FSharpFunc<Card, bool>
+        {
+            [DebuggerNonUserCode]
+            internal IsFigureOfItem()
+            {
+            }
+
+            public override bool Invoke(Card card)
+            {
+                return string.Equals(card.cdr, "figure");
+            }
+        }
+    }
+}

@@ -1,0 +1,68 @@
+namespace VelmeRix.NoUmbrellasAllowed.Shops
+{
+  using System;
+  using DomainTypes;
+  using Microsoft.FSharp.Core;
+  using Microsoft.FSharp.Collections;
+  using VelmeRix.NoUmbrellasAllowed;
+  using VelmeRix.NoUmbrellasAllowed.Runnable;
+
+  public static class RepairShop
+  {
+    /// <summary>
+    /// Totally wrecked always wins and is not fixable; otherwise fairly damaged or no-value items
+    /// are.
+    /// </summary>
+    public static bool fixable(Inven inven)
+    {
+      var t = Infoscreen.has("blue_totallyWrecked", inven.cfs);
+      return t ? false :(Infoscreen.has("blue_fairlydmg", inven.cfs) ? true : Infoscreen.has("blue_novalue", inven.cfs));
+    }
+
+    public enum FixCase
+    {
+      Light,
+      Fairly,
+      NoValue
+    }
+
+    public static FixCase getCase(Inven inven)
+    {
+      var c = inven.cfp.cdw;
+      // NoValue is checked before Fairly, so an item with both cards is handled as NoValue.
+      if (Infoscreen.has("blue_novalue", c)) return FixCase.NoValue;
+      if (Infoscreen.has("blue_fairlydmg", c)) return FixCase.Fairly;
+      return FixCase.Light;
+    }
+
+    public static Pawnshop fixItem(string id, Pawnshop p)
+    {
+      // The item is repaired wherever it appears, in the inventory and on display, so both copies
+      // stay the same.
+      return new Pawnshop(p.cgd, p.cge, p.cgf, p.cgg, p.cgh, p.cgi, ListModule.Map<Inven, Inven>(FSharpFunc<Inven, Inven>.FromConverter(i => string.Equals(i.cfp.cdt, id) ? OverwriteConditions.removeUselessCondition(p, i) : i), p.cgj), ListModule.Map<FSharpOption<Display>, FSharpOption<Display>>(FSharpFunc<FSharpOption<Display>, FSharpOption<Display>>.FromConverter(o => OptionModule.Map<Display, Display>(FSharpFunc<Display, Display>.FromConverter(d => new Display(string.Equals(d.cft.cfp.cdt, id) ? OverwriteConditions.removeUselessCondition(p, d.cft) : d.cft, d.cfu)), o)), p.cgk), p.cgl, p.cgm);
+    }
+
+    public static Pawnshop requestFix(string id, int no, Pawnshop p)
+    {
+      // Throws if the id is not in the inventory.
+      var item = ListModule.Find<Inven>(FSharpFunc<Inven, bool>.FromConverter(i => string.Equals(i.cfp.cdt, id)), p.cgj);
+      if (Infoscreen.has("blue_novalue", item.cfp.cdw))
+      {
+        // No-value items are not fixed now: the id is stored in a numbered slot, a pickup is
+        // flagged and the item leaves the display.
+        return NoUmbrellasAllowed.Pawnshop.removeItemFromDisplayById(id, NoUmbrellasAllowed.Pawnshop.setContextTrue("Repair.havePickup", GeneralUtils.saveGlobalVar("fixRequest" + no.ToString(), id, p)));
+      }
+
+      return fixItem(id, p);
+    }
+
+    public static Pawnshop resolveFix(Pawnshop p)
+    {
+      // A missing or empty slot leaves the shop unchanged; only slots 1 and 2 are ever read.
+      Func<int, Func<Pawnshop, Pawnshop>> f = n => current => current.cgf.TryFind("fixRequest" + n.ToString()) == null ? current : (string.Equals(current.cgf.TryFind("fixRequest" + n.ToString()).Value, "") ? current : RepairShop.fixItem(current.cgf.TryFind("fixRequest" + n.ToString()).Value, current));
+      // Slots are cleared to empty strings after fixing so a later call does not repair the same
+      // item again.
+      return GeneralUtils.saveGlobalVar("fixRequest2", "", GeneralUtils.saveGlobalVar("fixRequest1", "", NoUmbrellasAllowed.Pawnshop.setContextfalse("Repair.havePickup", f.Invoke(2).Invoke(f.Invoke(1).Invoke(p)))));
+    }
+  }
+}
