@@ -8,7 +8,6 @@ using System.Globalization;
 
 using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
 using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
-using static VelmeRix.NoUmbrellasAllowed.Dialogue;
 
 namespace VelmeRix.NoUmbrellasAllowed
 {
@@ -253,7 +252,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Example: raw 90 gives (45*10/90)+10 = 15, which is tier 3. Integer division truncates
         /// toward zero, so raw -1 to -1*10/15 gives 0, which is tier 2, not tier 1.
         /// </summary>
-        public static int getAppraised(Pawnshop p)
+        public static int getAppraised(DomainTypes.Pawnshop p)
         {
             var a = getAppraisedRaw(p);
             if (a < 0)
@@ -282,7 +281,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Piecewise and symmetric around zero. Raw 25 gives 15/3+5 = 10, and raw -25 gives -15/3-5
         /// = -10. Steeper raw bands (width 30, then 6 per point) compress extreme scores.
         /// </summary>
-        public static int getTrusted(Pawnshop p)
+        public static int getTrusted(DomainTypes.Pawnshop p)
         {
             var a = getTrustedRaw(p);
             if (a < -40)
@@ -307,20 +306,20 @@ namespace VelmeRix.NoUmbrellasAllowed
             }
         }
 
-        public static Pawnshop saveAppraisedRaw<T>(T i, Pawnshop p)
+        public static DomainTypes.Pawnshop saveAppraisedRaw<T>(T i, DomainTypes.Pawnshop p)
         {
             // Stored as text through ToString, so T's string form must be what the reader of this
             // variable parses back.
             return saveGlobalVar("Reputation.appraised", i.ToString(), p);
         }
 
-        public static Pawnshop saveRecommendedRaw<T>(T i, Pawnshop p)
+        public static DomainTypes.Pawnshop saveRecommendedRaw<T>(T i, DomainTypes.Pawnshop p)
         {
             return saveGlobalVar("Reputation.recommended", i.ToString(), p);
         }
 
 
-        public static Pawnshop saveTrustedRaw<T>(T i, Pawnshop p)
+        public static DomainTypes.Pawnshop saveTrustedRaw<T>(T i, DomainTypes.Pawnshop p)
         {
             return saveGlobalVar("Reputation.trusted", i.ToString(), p);
         }
@@ -375,19 +374,19 @@ namespace VelmeRix.NoUmbrellasAllowed
             }
         }
 
-        public static int appraisedTier(Pawnshop p)
+        public static int appraisedTier(DomainTypes.Pawnshop p)
         {
             var n = getAppraised(p);
             return appraisedTierFromPercent(n);
         }
 
-        public static int recommendedTier(Pawnshop p)
+        public static int recommendedTier(DomainTypes.Pawnshop p)
         {
             var n = getRecommended(p);
             return recommendedTierFromPercent(n);
         }
 
-        public static int trustedTier(Pawnshop p)
+        public static int trustedTier(DomainTypes.Pawnshop p)
         {
             var n = getTrusted(p);
             return trustedTierFromPercent(n);
@@ -468,6 +467,55 @@ namespace VelmeRix.NoUmbrellasAllowed
                 return 1;
             }
         }
+
+        /// <summary>
+        /// An estimate step that adds a to the price.
+        /// </summary>
+        public static double add(double a, double price) => price + a;
+
+        /// <summary>
+        /// An estimate step that multiplies the price by k (totallyWrecked uses 0.1).
+        /// </summary>
+        public static double mult(double k, double price) => price * k;
+
+        /// <summary>
+        /// The raw reputation scores that the save*Raw functions store; a score never set is 0.
+        /// </summary>
+        public static int getAppraisedRaw(DomainTypes.Pawnshop p) => getIntGlobalVar0("Reputation.appraised", p);
+
+        public static int getTrustedRaw(DomainTypes.Pawnshop p) => getIntGlobalVar0("Reputation.trusted", p);
+
+        public static int getRecommendedRaw(DomainTypes.Pawnshop p) => getIntGlobalVar0("Reputation.recommended", p);
+
+        /// <summary>
+        /// The raw recommended score (0 to 25, as saveGlobalVar clamps it) on the percent scale of
+        /// recommendedTierFromPercent (0 to 50).
+        /// </summary>
+        public static int getRecommended(DomainTypes.Pawnshop p) => getRecommendedRaw(p) * 2;
+
+        /// <summary>
+        /// What a blue or green card adds to a price of 0.
+        /// </summary>
+        public static double getAddEst(DomainTypes.Card c) => c.func.Invoke(0.0);
+
+        public static DomainTypes.Card createAppraised(DomainTypes.Pawnshop p) => createAppraisedFromValue(getAppraised(p));
+
+        public static DomainTypes.Card createRecommended(DomainTypes.Pawnshop p) => createRecommendedFromValue(getRecommended(p));
+
+        /// <summary>
+        /// The same card with an estimate that leaves the price as it is.
+        /// </summary>
+        public static DomainTypes.Card ignoreCard(DomainTypes.Card c) =>
+            new DomainTypes.Card(c.cardColor, c.addEst, c.id, c.name, FSharpFunc<double, double>.FromConverter(price => price));
+
+        public static bool isRecommended(string id) => id.Contains("pink_recommended");
+
+        /// <summary>
+        /// A card whose estimate at least doubles a price.
+        /// </summary>
+        public static bool isDoubling(DomainTypes.Card c) => c.func.Invoke(100.0) >= 200.0;
+
+        public static bool isFake(DomainTypes.Card c) => c.id.Contains("fakeBrand");
     }
 
     static class Flags

@@ -551,7 +551,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		[Serializable]
 		[CompilationMapping(SourceConstructFlags.RecordType)]
-		public sealed class Pawnshop
+		public sealed partial class Pawnshop
 		{
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 			internal double cashBalance;

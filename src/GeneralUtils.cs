@@ -26,7 +26,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// "100" and appraised "-20" as "-15". A value that is not an integer makes ParseInt32 throw.
     /// Map.Add replaces any value already stored under the key.
     /// </summary>
-    public static Pawnshop saveGlobalVar(string k, string v, Pawnshop p)
+    public static DomainTypes.Pawnshop saveGlobalVar(string k, string v, DomainTypes.Pawnshop p)
     {
       switch (k)
       {
@@ -56,7 +56,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// <summary>
     /// Only the spellings True, true and TRUE count as set; a missing key is false.
     /// </summary>
-    public static bool getBoolGlobalVar(string k, Pawnshop p)
+    public static bool getBoolGlobalVar(string k, DomainTypes.Pawnshop p)
     {
       FSharpOption<string> x = p.globalContext.TryFind(k);
       if (x == null)
@@ -69,7 +69,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// <summary>
     /// A missing key counts as 0, so the result is num itself.
     /// </summary>
-    public static Pawnshop contextPlus(string @string, int num, Pawnshop p)
+    public static DomainTypes.Pawnshop contextPlus(string @string, int num, DomainTypes.Pawnshop p)
     {
       FSharpOption<string> found = MapModule.TryFind(@string, p.globalContext);
       if (found == null)
@@ -77,7 +77,22 @@ namespace VelmeRix.NoUmbrellasAllowed
       return withGlobalContext(p, p.globalContext.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) + num).ToString()));
     }
 
-    public static Pawnshop contextMinus(string @string, int num, Pawnshop p)
+    /// <summary>
+    /// Adds one to the counter; a missing key becomes "1".
+    /// </summary>
+    public static DomainTypes.Pawnshop contextPlusPlus(string @string, DomainTypes.Pawnshop p) => contextPlus(@string, 1, p);
+
+    /// <summary>
+    /// The variable read as an int; a missing key throws, a value that is not an integer too.
+    /// </summary>
+    public static int getIntGlobalVar(string k, DomainTypes.Pawnshop p) => LanguagePrimitives.ParseInt32(p.globalContext[k]);
+
+    /// <summary>
+    /// The variable read as an int, 0 when the key is missing.
+    /// </summary>
+    public static int getIntGlobalVar0(string k, DomainTypes.Pawnshop p) => p.globalContext.ContainsKey(k) ? getIntGlobalVar(k, p) : 0;
+
+    public static DomainTypes.Pawnshop contextMinus(string @string, int num, DomainTypes.Pawnshop p)
     {
       FSharpOption<string> found = MapModule.TryFind(@string, p.globalContext);
       if (found == null)
@@ -89,7 +104,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// A missing key is created as "0". A stored "0" is left unchanged, so the counter stops at
     /// zero. A value that is already negative keeps going down.
     /// </summary>
-    public static Pawnshop contextMinusMinus(string @string, Pawnshop p)
+    public static DomainTypes.Pawnshop contextMinusMinus(string @string, DomainTypes.Pawnshop p)
     {
       FSharpOption<string> found = MapModule.TryFind(@string, p.globalContext);
       if (found == null)
@@ -99,9 +114,9 @@ namespace VelmeRix.NoUmbrellasAllowed
       return withGlobalContext(p, p.globalContext.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) - 1).ToString()));
     }
 
-    private static Pawnshop withGlobalContext(Pawnshop p, FSharpMap<string, string> globalContext)
+    private static DomainTypes.Pawnshop withGlobalContext(DomainTypes.Pawnshop p, FSharpMap<string, string> globalContext)
     {
-      return new Pawnshop(p.cash, p.debt, globalContext, p.inventory, p.customers, p.day, p.history, p.events, p.settings, p.statistics);
+      return new DomainTypes.Pawnshop(p.balance, p.visitors, globalContext, p.history, p.estates, p.loans, p.inven, p.display, p.date, p.cardList);
     }
   }
 }

@@ -17,82 +17,82 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Invoke, for example GrayCards.gray_plant.Invoke(100.0).
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_plant => GrayCardValues.gray_plant;
+        public static FSharpFunc<double, double> gray_plant => q.ac.NoUmbrellasAllowed.GrayCards.Card01;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_clothes => GrayCardValues.gray_clothes;
+        public static FSharpFunc<double, double> gray_clothes => q.ac.NoUmbrellasAllowed.GrayCards.Card02;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_bag_tutorial => GrayCardValues.gray_bag_tutorial;
+        public static FSharpFunc<double, double> gray_bag_tutorial => q.ac.NoUmbrellasAllowed.GrayCards.Card03;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_certificate => GrayCardValues.gray_certificate;
+        public static FSharpFunc<double, double> gray_certificate => q.ac.NoUmbrellasAllowed.GrayCards.Card04;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_prize => GrayCardValues.gray_prize;
+        public static FSharpFunc<double, double> gray_prize => q.ac.NoUmbrellasAllowed.GrayCards.Card05;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_plate => GrayCardValues.gray_plate;
+        public static FSharpFunc<double, double> gray_plate => q.ac.NoUmbrellasAllowed.GrayCards.Card06;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_chip => GrayCardValues.gray_chip;
+        public static FSharpFunc<double, double> gray_chip => q.ac.NoUmbrellasAllowed.GrayCards.Card07;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_machine => GrayCardValues.gray_machine;
+        public static FSharpFunc<double, double> gray_machine => q.ac.NoUmbrellasAllowed.GrayCards.Card08;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_bag => GrayCardValues.gray_bag;
+        public static FSharpFunc<double, double> gray_bag => q.ac.NoUmbrellasAllowed.GrayCards.Card09;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_gloves => GrayCardValues.gray_gloves;
+        public static FSharpFunc<double, double> gray_gloves => q.ac.NoUmbrellasAllowed.GrayCards.Card10;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_diary => GrayCardValues.gray_diary;
+        public static FSharpFunc<double, double> gray_diary => q.ac.NoUmbrellasAllowed.GrayCards.Card11;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cup => GrayCardValues.gray_cup;
+        public static FSharpFunc<double, double> gray_cup => q.ac.NoUmbrellasAllowed.GrayCards.Card12;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cat => GrayCardValues.gray_cat;
+        public static FSharpFunc<double, double> gray_cat => q.ac.NoUmbrellasAllowed.GrayCards.Card13;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cap => GrayCardValues.gray_cap;
+        public static FSharpFunc<double, double> gray_cap => q.ac.NoUmbrellasAllowed.GrayCards.Card14;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_canned => GrayCardValues.gray_canned;
+        public static FSharpFunc<double, double> gray_canned => q.ac.NoUmbrellasAllowed.GrayCards.Card15;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_bracelet => GrayCardValues.gray_bracelet;
+        public static FSharpFunc<double, double> gray_bracelet => q.ac.NoUmbrellasAllowed.GrayCards.Card16;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_badge => GrayCardValues.gray_badge;
+        public static FSharpFunc<double, double> gray_badge => q.ac.NoUmbrellasAllowed.GrayCards.Card17;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_baby => GrayCardValues.gray_baby;
+        public static FSharpFunc<double, double> gray_baby => q.ac.NoUmbrellasAllowed.GrayCards.Card18;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_ankle => GrayCardValues.gray_ankle;
+        public static FSharpFunc<double, double> gray_ankle => q.ac.NoUmbrellasAllowed.GrayCards.Card19;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_newspaper => GrayCardValues.gray_newspaper;
+        public static FSharpFunc<double, double> gray_newspaper => q.ac.NoUmbrellasAllowed.GrayCards.Card20;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_doll => GrayCardValues.gray_doll;
+        public static FSharpFunc<double, double> gray_doll => q.ac.NoUmbrellasAllowed.GrayCards.Card21;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_moon => GrayCardValues.gray_moon;
+        public static FSharpFunc<double, double> gray_moon => q.ac.NoUmbrellasAllowed.GrayCards.Card22;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_shoulderbag => GrayCardValues.gray_shoulderbag;
+        public static FSharpFunc<double, double> gray_shoulderbag => q.ac.NoUmbrellasAllowed.GrayCards.Card23;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_watch => GrayCardValues.gray_watch;
+        public static FSharpFunc<double, double> gray_watch => q.ac.NoUmbrellasAllowed.GrayCards.Card24;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_smartphone => GrayCardValues.gray_smartphone;
+        public static FSharpFunc<double, double> gray_smartphone => q.ac.NoUmbrellasAllowed.GrayCards.Card25;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_console => GrayCardValues.gray_console;
+        public static FSharpFunc<double, double> gray_console => q.ac.NoUmbrellasAllowed.GrayCards.Card26;
 
         /// <summary>
         /// Names that start with a digit after the underscore, like gray_3dArt and gray_2dArt, are
@@ -100,43 +100,43 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// the names varies from card to card, and callers must match each name exactly as written.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_3dArt => GrayCardValues.gray_3dArt;
+        public static FSharpFunc<double, double> gray_3dArt => q.ac.NoUmbrellasAllowed.GrayCards.Card27;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_score => GrayCardValues.gray_score;
+        public static FSharpFunc<double, double> gray_score => q.ac.NoUmbrellasAllowed.GrayCards.Card28;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_powder => GrayCardValues.gray_powder;
+        public static FSharpFunc<double, double> gray_powder => q.ac.NoUmbrellasAllowed.GrayCards.Card29;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_game => GrayCardValues.gray_game;
+        public static FSharpFunc<double, double> gray_game => q.ac.NoUmbrellasAllowed.GrayCards.Card30;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_paperbag => GrayCardValues.gray_paperbag;
+        public static FSharpFunc<double, double> gray_paperbag => q.ac.NoUmbrellasAllowed.GrayCards.Card31;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_post => GrayCardValues.gray_post;
+        public static FSharpFunc<double, double> gray_post => q.ac.NoUmbrellasAllowed.GrayCards.Card32;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_top => GrayCardValues.gray_top;
+        public static FSharpFunc<double, double> gray_top => q.ac.NoUmbrellasAllowed.GrayCards.Card33;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_ring => GrayCardValues.gray_ring;
+        public static FSharpFunc<double, double> gray_ring => q.ac.NoUmbrellasAllowed.GrayCards.Card34;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_earrings => GrayCardValues.gray_earrings;
+        public static FSharpFunc<double, double> gray_earrings => q.ac.NoUmbrellasAllowed.GrayCards.Card35;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_socks => GrayCardValues.gray_socks;
+        public static FSharpFunc<double, double> gray_socks => q.ac.NoUmbrellasAllowed.GrayCards.Card36;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_shoes => GrayCardValues.gray_shoes;
+        public static FSharpFunc<double, double> gray_shoes => q.ac.NoUmbrellasAllowed.GrayCards.Card37;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_satchel => GrayCardValues.gray_satchel;
+        public static FSharpFunc<double, double> gray_satchel => q.ac.NoUmbrellasAllowed.GrayCards.Card38;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cutlery => GrayCardValues.gray_cutlery;
+        public static FSharpFunc<double, double> gray_cutlery => q.ac.NoUmbrellasAllowed.GrayCards.Card39;
 
         /// <summary>
         /// This name is used exactly as written. Renaming any property breaks every F# and C#
@@ -144,19 +144,19 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// name and the function.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_angbuilgu => GrayCardValues.gray_angbuilgu;
+        public static FSharpFunc<double, double> gray_angbuilgu => q.ac.NoUmbrellasAllowed.GrayCards.Card40;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_modelphone => GrayCardValues.gray_modelphone;
+        public static FSharpFunc<double, double> gray_modelphone => q.ac.NoUmbrellasAllowed.GrayCards.Card41;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_wallet => GrayCardValues.gray_wallet;
+        public static FSharpFunc<double, double> gray_wallet => q.ac.NoUmbrellasAllowed.GrayCards.Card42;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_totebag => GrayCardValues.gray_totebag;
+        public static FSharpFunc<double, double> gray_totebag => q.ac.NoUmbrellasAllowed.GrayCards.Card43;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_necklace => GrayCardValues.gray_necklace;
+        public static FSharpFunc<double, double> gray_necklace => q.ac.NoUmbrellasAllowed.GrayCards.Card44;
 
         /// <summary>
         /// Properties are independent of one another. Their order in this class affects only
@@ -164,94 +164,94 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// reflecting over these properties should not rely on that order.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_umbrella => GrayCardValues.gray_umbrella;
+        public static FSharpFunc<double, double> gray_umbrella => q.ac.NoUmbrellasAllowed.GrayCards.Card45;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_mealbox => GrayCardValues.gray_mealbox;
+        public static FSharpFunc<double, double> gray_mealbox => q.ac.NoUmbrellasAllowed.GrayCards.Card46;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_clutch => GrayCardValues.gray_clutch;
+        public static FSharpFunc<double, double> gray_clutch => q.ac.NoUmbrellasAllowed.GrayCards.Card47;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_backpack => GrayCardValues.gray_backpack;
+        public static FSharpFunc<double, double> gray_backpack => q.ac.NoUmbrellasAllowed.GrayCards.Card48;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_briefcase => GrayCardValues.gray_briefcase;
+        public static FSharpFunc<double, double> gray_briefcase => q.ac.NoUmbrellasAllowed.GrayCards.Card49;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_book => GrayCardValues.gray_book;
+        public static FSharpFunc<double, double> gray_book => q.ac.NoUmbrellasAllowed.GrayCards.Card50;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_tennis => GrayCardValues.gray_tennis;
+        public static FSharpFunc<double, double> gray_tennis => q.ac.NoUmbrellasAllowed.GrayCards.Card51;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_chalk => GrayCardValues.gray_chalk;
+        public static FSharpFunc<double, double> gray_chalk => q.ac.NoUmbrellasAllowed.GrayCards.Card52;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_lobster => GrayCardValues.gray_lobster;
+        public static FSharpFunc<double, double> gray_lobster => q.ac.NoUmbrellasAllowed.GrayCards.Card53;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_tie => GrayCardValues.gray_tie;
+        public static FSharpFunc<double, double> gray_tie => q.ac.NoUmbrellasAllowed.GrayCards.Card54;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cookingtool => GrayCardValues.gray_cookingtool;
+        public static FSharpFunc<double, double> gray_cookingtool => q.ac.NoUmbrellasAllowed.GrayCards.Card55;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_deco => GrayCardValues.gray_deco;
+        public static FSharpFunc<double, double> gray_deco => q.ac.NoUmbrellasAllowed.GrayCards.Card56;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_sheet => GrayCardValues.gray_sheet;
+        public static FSharpFunc<double, double> gray_sheet => q.ac.NoUmbrellasAllowed.GrayCards.Card57;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_perfume => GrayCardValues.gray_perfume;
+        public static FSharpFunc<double, double> gray_perfume => q.ac.NoUmbrellasAllowed.GrayCards.Card58;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_idcard => GrayCardValues.gray_idcard;
+        public static FSharpFunc<double, double> gray_idcard => q.ac.NoUmbrellasAllowed.GrayCards.Card59;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_hoverboard => GrayCardValues.gray_hoverboard;
+        public static FSharpFunc<double, double> gray_hoverboard => q.ac.NoUmbrellasAllowed.GrayCards.Card60;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_lolli => GrayCardValues.gray_lolli;
+        public static FSharpFunc<double, double> gray_lolli => q.ac.NoUmbrellasAllowed.GrayCards.Card61;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_pencilcase => GrayCardValues.gray_pencilcase;
+        public static FSharpFunc<double, double> gray_pencilcase => q.ac.NoUmbrellasAllowed.GrayCards.Card62;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cheese => GrayCardValues.gray_cheese;
+        public static FSharpFunc<double, double> gray_cheese => q.ac.NoUmbrellasAllowed.GrayCards.Card63;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_instrument => GrayCardValues.gray_instrument;
+        public static FSharpFunc<double, double> gray_instrument => q.ac.NoUmbrellasAllowed.GrayCards.Card64;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_goggle => GrayCardValues.gray_goggle;
+        public static FSharpFunc<double, double> gray_goggle => q.ac.NoUmbrellasAllowed.GrayCards.Card65;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_dice => GrayCardValues.gray_dice;
+        public static FSharpFunc<double, double> gray_dice => q.ac.NoUmbrellasAllowed.GrayCards.Card66;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_candle => GrayCardValues.gray_candle;
+        public static FSharpFunc<double, double> gray_candle => q.ac.NoUmbrellasAllowed.GrayCards.Card67;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_poster => GrayCardValues.gray_poster;
+        public static FSharpFunc<double, double> gray_poster => q.ac.NoUmbrellasAllowed.GrayCards.Card68;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_pearl => GrayCardValues.gray_pearl;
+        public static FSharpFunc<double, double> gray_pearl => q.ac.NoUmbrellasAllowed.GrayCards.Card69;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_ai => GrayCardValues.gray_ai;
+        public static FSharpFunc<double, double> gray_ai => q.ac.NoUmbrellasAllowed.GrayCards.Card70;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_2dArt => GrayCardValues.gray_2dArt;
+        public static FSharpFunc<double, double> gray_2dArt => q.ac.NoUmbrellasAllowed.GrayCards.Card71;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_gizmo => GrayCardValues.gray_gizmo;
+        public static FSharpFunc<double, double> gray_gizmo => q.ac.NoUmbrellasAllowed.GrayCards.Card72;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_calendar => GrayCardValues.gray_calendar;
+        public static FSharpFunc<double, double> gray_calendar => q.ac.NoUmbrellasAllowed.GrayCards.Card73;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_towel => GrayCardValues.gray_towel;
+        public static FSharpFunc<double, double> gray_towel => q.ac.NoUmbrellasAllowed.GrayCards.Card74;
 
         /// <summary>
         /// The input and output are both double, so NaN and infinities pass through to whatever the
@@ -259,6 +259,92 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// the caller or in the backing function, not here.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_toy => GrayCardValues.gray_toy;
+        public static FSharpFunc<double, double> gray_toy => q.ac.NoUmbrellasAllowed.GrayCards.Card75;
+
+        /// <summary>
+        /// Closure for one gray card: the estimate step adds the card's constant to the price.
+        /// </summary>
+        [System.Serializable]
+        internal class AddConst : FSharpFunc<double, double>
+        {
+            internal readonly double k;
+            internal AddConst(double k) { this.k = k; }
+            public override double Invoke(double price) => price + k;
+        }
+        [System.Serializable] internal sealed class arw : AddConst { public arw(double k) : base(k) {} }
+        [System.Serializable] internal sealed class arx : AddConst { public arx(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ary : AddConst { public ary(double k) : base(k) {} }
+        [System.Serializable] internal sealed class arz : AddConst { public arz(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asa : AddConst { public asa(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asb : AddConst { public asb(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asc : AddConst { public asc(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asd : AddConst { public asd(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ase : AddConst { public ase(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asf : AddConst { public asf(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asg : AddConst { public asg(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ash : AddConst { public ash(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asi : AddConst { public asi(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asj : AddConst { public asj(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ask : AddConst { public ask(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asl : AddConst { public asl(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asm : AddConst { public asm(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asn : AddConst { public asn(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aso : AddConst { public aso(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asp : AddConst { public asp(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asq : AddConst { public asq(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asr : AddConst { public asr(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ass : AddConst { public ass(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ast : AddConst { public ast(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asu : AddConst { public asu(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asv : AddConst { public asv(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asw : AddConst { public asw(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asx : AddConst { public asx(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asy : AddConst { public asy(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asz : AddConst { public asz(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ata : AddConst { public ata(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atb : AddConst { public atb(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atc : AddConst { public atc(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atd : AddConst { public atd(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ate : AddConst { public ate(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atf : AddConst { public atf(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atg : AddConst { public atg(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ath : AddConst { public ath(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ati : AddConst { public ati(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atj : AddConst { public atj(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atk : AddConst { public atk(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atl : AddConst { public atl(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atm : AddConst { public atm(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atn : AddConst { public atn(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ato : AddConst { public ato(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atp : AddConst { public atp(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atq : AddConst { public atq(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atr : AddConst { public atr(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ats : AddConst { public ats(double k) : base(k) {} }
+        [System.Serializable] internal sealed class att : AddConst { public att(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atu : AddConst { public atu(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atv : AddConst { public atv(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atw : AddConst { public atw(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atx : AddConst { public atx(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aty : AddConst { public aty(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atz : AddConst { public atz(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aua : AddConst { public aua(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aub : AddConst { public aub(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auc : AddConst { public auc(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aud : AddConst { public aud(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aue : AddConst { public aue(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auf : AddConst { public auf(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aug : AddConst { public aug(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auh : AddConst { public auh(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aui : AddConst { public aui(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auj : AddConst { public auj(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auk : AddConst { public auk(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aul : AddConst { public aul(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aum : AddConst { public aum(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aun : AddConst { public aun(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auo : AddConst { public auo(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aup : AddConst { public aup(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auq : AddConst { public auq(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aur : AddConst { public aur(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aus : AddConst { public aus(double k) : base(k) {} }
     }
 }

@@ -2,7 +2,7 @@ using FSharp.Data;
 using Microsoft.FSharp.Core;
 
 namespace VelmeRix.NoUmbrellasAllowed {
-  internal static partial class GreenCards {
+  public static partial class GreenCards {
     /// <summary>
     /// Hidden from debugger variable windows, so inspecting the class shows none of the 101 cards.
     /// Read a card by naming its field in a watch expression instead.
@@ -335,5 +335,115 @@ namespace VelmeRix.NoUmbrellasAllowed {
       // invoking it would throw a NullReferenceException.
       Card101 = new arv(40d);
     }
+    /// <summary>
+    /// Closure for one green card: the estimate step adds the card's constant to the price.
+    /// </summary>
+    [System.Serializable]
+    internal class AddConst : FSharpFunc<double,double> {
+      internal readonly double k;
+      internal AddConst(double k) { this.k = k; }
+      public override double Invoke(double price) => price + k;
+    }
+    [System.Serializable] internal sealed class anz : AddConst { public anz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoa : AddConst { public aoa(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aob : AddConst { public aob(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoc : AddConst { public aoc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aod : AddConst { public aod(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoe : AddConst { public aoe(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aof : AddConst { public aof(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aog : AddConst { public aog(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoh : AddConst { public aoh(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoi : AddConst { public aoi(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoj : AddConst { public aoj(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aok : AddConst { public aok(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aol : AddConst { public aol(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aom : AddConst { public aom(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aon : AddConst { public aon(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoo : AddConst { public aoo(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aop : AddConst { public aop(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoq : AddConst { public aoq(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aor : AddConst { public aor(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aos : AddConst { public aos(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aot : AddConst { public aot(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aou : AddConst { public aou(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aov : AddConst { public aov(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aow : AddConst { public aow(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aox : AddConst { public aox(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoy : AddConst { public aoy(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aoz : AddConst { public aoz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apa : AddConst { public apa(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apb : AddConst { public apb(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apc : AddConst { public apc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apd : AddConst { public apd(double k) : base(k) {} }
+    [System.Serializable] internal sealed class ape : AddConst { public ape(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apf : AddConst { public apf(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apg : AddConst { public apg(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aph : AddConst { public aph(double k) : base(k) {} }
+    [System.Serializable] internal sealed class api : AddConst { public api(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apj : AddConst { public apj(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apk : AddConst { public apk(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apl : AddConst { public apl(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apm : AddConst { public apm(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apn : AddConst { public apn(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apo : AddConst { public apo(double k) : base(k) {} }
+    [System.Serializable] internal sealed class app : AddConst { public app(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apq : AddConst { public apq(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apr : AddConst { public apr(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aps : AddConst { public aps(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apt : AddConst { public apt(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apu : AddConst { public apu(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apv : AddConst { public apv(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apw : AddConst { public apw(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apx : AddConst { public apx(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apy : AddConst { public apy(double k) : base(k) {} }
+    [System.Serializable] internal sealed class apz : AddConst { public apz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqa : AddConst { public aqa(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqb : AddConst { public aqb(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqc : AddConst { public aqc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqd : AddConst { public aqd(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqe : AddConst { public aqe(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqf : AddConst { public aqf(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqg : AddConst { public aqg(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqh : AddConst { public aqh(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqi : AddConst { public aqi(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqj : AddConst { public aqj(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqk : AddConst { public aqk(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aql : AddConst { public aql(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqm : AddConst { public aqm(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqn : AddConst { public aqn(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqo : AddConst { public aqo(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqp : AddConst { public aqp(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqq : AddConst { public aqq(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqr : AddConst { public aqr(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqs : AddConst { public aqs(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqt : AddConst { public aqt(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqu : AddConst { public aqu(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqv : AddConst { public aqv(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqw : AddConst { public aqw(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqx : AddConst { public aqx(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqy : AddConst { public aqy(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aqz : AddConst { public aqz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class ara : AddConst { public ara(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arb : AddConst { public arb(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arc : AddConst { public arc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class ard : AddConst { public ard(double k) : base(k) {} }
+    [System.Serializable] internal sealed class are : AddConst { public are(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arf : AddConst { public arf(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arg : AddConst { public arg(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arh : AddConst { public arh(double k) : base(k) {} }
+    [System.Serializable] internal sealed class ari : AddConst { public ari(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arj : AddConst { public arj(double k) : base(k) {} }
+    [System.Serializable] internal sealed class ark : AddConst { public ark(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arl : AddConst { public arl(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arm : AddConst { public arm(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arn : AddConst { public arn(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aro : AddConst { public aro(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arp : AddConst { public arp(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arq : AddConst { public arq(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arr : AddConst { public arr(double k) : base(k) {} }
+    [System.Serializable] internal sealed class ars : AddConst { public ars(double k) : base(k) {} }
+    [System.Serializable] internal sealed class art : AddConst { public art(double k) : base(k) {} }
+    [System.Serializable] internal sealed class aru : AddConst { public aru(double k) : base(k) {} }
+    [System.Serializable] internal sealed class arv : AddConst { public arv(double k) : base(k) {} }
   }
 }

@@ -4,7 +4,8 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
 using VelmeRix.NoUmbrellasAllowed;
-using VelmeRix.NoUmbrellasAllowed.DomainTypes;
+using Card = VelmeRix.NoUmbrellasAllowed.DomainTypes.Card;
+using CardColor = VelmeRix.NoUmbrellasAllowed.DomainTypes.CardColor;
 
 namespace Registries
 {
