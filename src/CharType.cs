@@ -18,9 +18,9 @@ namespace VelmeRix.NoUmbrellasAllowed
                 return double.Parse(value?.Replace("_", ""), NumberStyles.Float, CultureInfo.InvariantCulture);
             };
             // Any character type other than B, C or D falls back to the charA score.
-            if (t.IsCharB) return x("charBscore");
-            if (t.IsCharC) return x("charCscore");
-            if (t.IsCharD) return x("charDscore");
+            if (t.IsB) return x("charBscore");
+            if (t.IsC) return x("charCscore");
+            if (t.IsD) return x("charDscore");
             return x("charAscore");
         }
 

@@ -1272,6 +1272,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             public FSharpMap<string, DomainTypes.Card> cgm => this.cardMap;
             public FSharpMap<string, DomainTypes.Card> centralTable => this.cardMap;
             public FSharpMap<string, DomainTypes.Card> Cards => this.cardMap;
+
+            /// <summary>
+            /// Marks the ability as gained: the flag "Ability." + id is set to "true".
+            /// </summary>
+            public DomainTypes.Pawnshop AddAbility(int id) => GeneralUtils.saveGlobalVar("Ability." + id, "true", this);
         }
     }
 }

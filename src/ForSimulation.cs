@@ -3,7 +3,7 @@ using System.Linq;
 using FSharp.Data.Runtime;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using XPlot.Plotly.Graph;
+using XPlot.Plotly;
 
 namespace VelmeRix.NoUmbrellasAllowed
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
 
 namespace VelmeRix.NoUmbrellasAllowed
@@ -48,7 +48,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             if (loan.status.IsIndebted)
             {
-                return loan.principal;
+                return loan.debt;
             }
             return 0;
         }
@@ -57,7 +57,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// A loan counts as repaid today when its end date, the second item of Reimbursed, equals
         /// today.
         /// </summary>
-        public static FSharpList<DomainTypes.Loan> reimbursedToday(Pawnshop p)
+        public static FSharpList<DomainTypes.Loan> reimbursedToday(DomainTypes.Pawnshop p)
         {
             return Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((DomainTypes.Loan l) =>
             {
@@ -70,7 +70,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                     return false;
             }), p.loanHistory);
         }
-        public static FSharpList<DomainTypes.Loan> abortedToday(Pawnshop p)
+        public static FSharpList<DomainTypes.Loan> abortedToday(DomainTypes.Pawnshop p)
         {
             return Microsoft.FSharp.Collections.ListModule.Filter<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((DomainTypes.Loan l) =>
             {
@@ -87,7 +87,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             }), p.loanHistory);
         }
 
-        public static int estateIgnoringLoans(Pawnshop p)
+        public static int estateIgnoringLoans(DomainTypes.Pawnshop p)
         {
             // Inventory prices are summed as doubles and added to the balance, and only the final
             // total is truncated to int.
@@ -95,7 +95,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 FuncConvert.FromFunc<double, Inven, double>((double sum, Inven inven) => sum + inven.price), 0d, p.employees) + p.balance);
         }
 
-        public static int estate(Pawnshop p)
+        public static int estate(DomainTypes.Pawnshop p)
         {
             // Only loans currently Indebted are subtracted, at their principal, with no interest
             // included.
@@ -103,37 +103,37 @@ namespace VelmeRix.NoUmbrellasAllowed
                 FuncConvert.FromFunc<int, DomainTypes.Loan, int>((int x, DomainTypes.Loan l) => {
                     if (l.status.IsIndebted)
                     {
-                        return x + l.principal;
+                        return x + l.debt;
                     }
                     else
                         return x;
                 }), 0, p.loanHistory);
         }
 
-        public static Pawnshop addLoanSuggestion(DomainTypes.Loan loan, Pawnshop pawnshop)
+        public static DomainTypes.Pawnshop addLoanSuggestion(DomainTypes.Loan loan, DomainTypes.Pawnshop pawnshop)
         {
-            var newCtx = GeneralUtils.contextPlusPlus(loan.context, pawnshop);
+            var newCtx = GeneralUtils.contextPlusPlus(loan.id, pawnshop);
             // The context gets a numeric suffix from the global counter, so two suggestions from
             // the same lender get different contexts. reimburseDebt matches loans by context, so
             // this suffix keeps one repayment from marking every loan from that lender as repaid.
-            string context = loan.context + GeneralUtils.getIntGlobalVar0(loan.context, newCtx);
-            return new Pawnshop(pawnshop.balance
-        , pawnshop.cash
+            string context = loan.id + GeneralUtils.getIntGlobalVar0(loan.id, newCtx);
+            return new DomainTypes.Pawnshop(pawnshop.balance
+        , pawnshop.visitors
         , pawnshop.globalVar
         , pawnshop.activities
         , pawnshop.estateHistory
-        , FSharpList<DomainTypes.Loan>.Cons(new DomainTypes.Loan(loan.name, context, loan.status, loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker), pawnshop.loanHistory)
+        , FSharpList<DomainTypes.Loan>.Cons(new DomainTypes.Loan(loan.creditor, context, loan.status, loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle), pawnshop.loanHistory)
         , pawnshop.employees
         , pawnshop.knowledgeBase
         , pawnshop.today
         , pawnshop.centralTable);
         }
 
-        public static Pawnshop acceptLoan(DomainTypes.Loan loan, Pawnshop pawnshop)
+        public static DomainTypes.Pawnshop acceptLoan(DomainTypes.Loan loan, DomainTypes.Pawnshop pawnshop)
         {
-            return new Pawnshop(
-            pawnshop.balance + loan.principal
-             , pawnshop.cash
+            return new DomainTypes.Pawnshop(
+            pawnshop.balance + loan.debt
+             , pawnshop.visitors
              , pawnshop.globalVar
              , pawnshop.activities
              , pawnshop.estateHistory
@@ -144,7 +144,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                  // credited even if nothing matches.
                  if (l.Equals(loan))
                  {
-                     return new DomainTypes.Loan(loan.name, loan.context, LoanStatus.NewIndebted(pawnshop.today), loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker);
+                     return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewIndebted(pawnshop.today), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
                  }
                  else
                      return l;
@@ -161,16 +161,16 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 var ld = (LoanStatus.Indebted)loan.status;
                 var loanDate = ld.item;
-                // The whole number of periods elapsed uses broker as the period length. For
-                // example, a loan taken on day 3 with broker 2, repaid on day 8, gives (8 - 3) / 2
+                // The whole number of periods elapsed uses cycle as the period length. For
+                // example, a loan taken on day 3 with cycle 2, repaid on day 8, gives (8 - 3) / 2
                 // = 2.
-                var term = (today - loanDate) / loan.broker;
+                var term = (today - loanDate) / loan.cycle;
                 // On a zero-period repayment the interest is added once. Otherwise it is
-                // multiplied by interestPerTerm, not by the elapsed period count.
+                // multiplied by overdue (the missed payments), not by the elapsed period count.
                 if (term == 0)
-                    return loan.principal + interest(loan);
+                    return loan.debt + interest(loan);
                 else
-                    return loan.principal + interest(loan) * loan.interestPerTerm;
+                    return loan.debt + interest(loan) * loan.overdue;
             }
             // Only Indebted loans have a repayment price. Any other status throws.
             throw new CoreException("빌리지도 않은 돈을 갚으려 하지 마십시오.");
@@ -184,7 +184,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 var ldate = ld.item;
                 // An aborted loan keeps its original loan date as the start of its range, so
                 // isOrWasPayday can still replay its paydays.
-                return new DomainTypes.Loan(loan.name, loan.context, LoanStatus.NewAborted(ldate,today), loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker);
+                return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewAborted(ldate,today), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
             }
             throw new CoreException("빌리지도 않은 돈을 삭제하려 하지 마시죠");
         }
@@ -195,9 +195,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 var ld = (LoanStatus.Indebted)loan.status;
                 var ldate = ld.item;
-                // Day counting is inclusive of the loan date. With a loan on day 3 and broker 2,
+                // Day counting is inclusive of the loan date. With a loan on day 3 and cycle 2,
                 // paydays fall on days 4, 6, 8 and so on, because (4 - 3 + 1) % 2 == 0.
-                return (today - ldate + 1) % loan.broker == 0;
+                return (today - ldate + 1) % loan.cycle == 0;
             }
             return false;
         }
@@ -217,7 +217,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 // can still count as a payday.
                 if (today >= from && today <= to)
                 {
-                    return (today - from + 1) % loan.broker == 0;
+                    return (today - from + 1) % loan.cycle == 0;
                 }
                 else
                     return false;
@@ -229,7 +229,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 var to = lr.item2;
                 if (today >= from && today <= to)
                 {
-                    return (today - from + 1) % loan.broker == 0;
+                    return (today - from + 1) % loan.cycle == 0;
                 }
                 else
                     return false;
@@ -241,12 +241,12 @@ namespace VelmeRix.NoUmbrellasAllowed
                 // Days before the loan date never count, which keeps the modulo from being taken
                 // on a negative offset.
                 if(today >= ldate)
-                    return (today - ldate + 1) % loan.broker == 0;
+                    return (today - ldate + 1) % loan.cycle == 0;
             }
             return false;
         }
 
-        public static DomainTypes.Loan darcyLoan(Pawnshop p)
+        public static DomainTypes.Loan darcyLoan(DomainTypes.Pawnshop p)
         {
             // Integer division rounds the estate down before halving, to a multiple of 100. For
             // example, an estate of 1,250 gives 1250 / 200 * 100 = 600, and anything that gives
@@ -263,7 +263,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.Loan capital(DomainTypes.Loan prev)
         {
             string context = "capital", name = "capital";
-            int amt = prev.principal;
+            int amt = prev.debt;
             // Each repaid capital loan steps the next offer up the ladder 5,000 → 8,000 → 12,000 →
             // 17,000 → 23,000. Any other principal, including 23,000 itself, gives 23,000.
             switch (amt)
@@ -289,24 +289,24 @@ namespace VelmeRix.NoUmbrellasAllowed
         }
 
         public static DomainTypes.Loan initCapital { get; } = createLoanSuggest("capital", "capital", 5000, 0.02, 1);
-        public static Pawnshop startCapital(Pawnshop p)
+        public static DomainTypes.Pawnshop startCapital(DomainTypes.Pawnshop p)
         {
             // Lookup is by exact name, not by context. Once any capital loan exists in the
             // history, whatever its status, no new initial offer is added.
-            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.name, "capital"))), p.loanHistory))
+            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.creditor, "capital"))), p.loanHistory))
                 return addLoanSuggestion(initCapital, p);
             return p;
         }
-        public static Pawnshop startCentral(Pawnshop p)
+        public static DomainTypes.Pawnshop startCentral(DomainTypes.Pawnshop p)
         {
-            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.name, "central"))), p.loanHistory))
+            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.creditor, "central"))), p.loanHistory))
                 return addLoanSuggestion(central, p);
             return p;
         }
 
-        public static Pawnshop onReimburse(DomainTypes.Loan loan, Pawnshop pawnshop)
+        public static DomainTypes.Pawnshop onReimburse(DomainTypes.Loan loan, DomainTypes.Pawnshop pawnshop)
         {
-            var ctx = loan.context;
+            var ctx = loan.id;
             // Checks go in this order and the first substring match wins. A context that contains
             // several lender names gets only one follow-up.
             if (ctx.Contains("darcy"))
@@ -335,11 +335,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             return pawnshop;
         }
 
-        public static Pawnshop reimburseDebt(DomainTypes.Loan loan, Pawnshop pawnshop)
+        public static DomainTypes.Pawnshop reimburseDebt(DomainTypes.Loan loan, DomainTypes.Pawnshop pawnshop)
         {
             // This compares the balance with the principal only. The amount actually deducted
             // below also includes interest, so the balance can still drop below zero.
-            if (loan.principal > pawnshop.balance)
+            if (loan.debt > pawnshop.balance)
                 throw new CoreException("balance < debt");
 
             if (loan.status.IsIndebted)
@@ -349,9 +349,9 @@ namespace VelmeRix.NoUmbrellasAllowed
                 var date = id.item;
                 // onReimburse runs on the updated shop, so a follow-up suggestion is added to the
                 // history after the repaid loan and sees the reduced balance.
-                return onReimburse(loan, new Pawnshop(
+                return onReimburse(loan, new DomainTypes.Pawnshop(
                     pawnshop.balance - reimburseDebtPrice(loan, pawnshop.today),
-                    pawnshop.cash,
+                    pawnshop.visitors,
                     pawnshop.globalVar,
                     pawnshop.activities,
                     pawnshop.estateHistory,
@@ -360,9 +360,9 @@ namespace VelmeRix.NoUmbrellasAllowed
                                 // Loans are matched by context here, not by equality, so every
                                 // history entry with this context becomes Reimbursed, keeping its
                                 // original loan date and using today as the end date.
-                                if (System.String.Equals(l.context, loan.context))
+                                if (System.String.Equals(l.id, loan.id))
                                 {
-                                    return new DomainTypes.Loan(loan.name, loan.context, LoanStatus.NewReimbursed(date, pawnshop.today), loan.interestPerTerm, loan.principal, loan.payPeriod, loan.borrower, loan.broker);
+                                    return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewReimbursed(date, pawnshop.today), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
                                 }
                                 else
                                     return l;
@@ -376,7 +376,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             throw new CoreException("빌리지도 않은 돈을 갚으려 하지 마십시오.");
         }
 
-        public static Pawnshop payInterests(Pawnshop pawnshop)
+        public static DomainTypes.Pawnshop payInterests(DomainTypes.Pawnshop pawnshop)
         {
             // The history is sorted by interest before it goes to recinterest. The returned list
             // of (loan, amount) pairs replaces the whole loan history, so the order of loanHistory
@@ -384,9 +384,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             var indbt = recinterest(pawnshop, 0, Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Loan, int>(FuncConvert.FromFunc<DomainTypes.Loan, int>(loan => interest(loan)), pawnshop.loanHistory));
             // The total deducted is the sum of the second element of every pair. An empty history
             // deducts 0.
-            return new Pawnshop(
+            return new DomainTypes.Pawnshop(
                 pawnshop.balance - Microsoft.FSharp.Collections.ListModule.Fold<Tuple<DomainTypes.Loan, int>, int>(FuncConvert.FromFunc<int, Tuple<DomainTypes.Loan, int>, int>((int sum, Tuple<DomainTypes.Loan, int> l) => sum + l.Item2), 0, indbt),
-                pawnshop.cash,
+                pawnshop.visitors,
                 pawnshop.globalVar,
                 pawnshop.activities,
                 pawnshop.estateHistory,

@@ -91,7 +91,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			DomainTypes.Item item = haggle.item;
 			DomainTypes.Item appraisedItem = new DomainTypes.Item(item.origId, item.imageId, item.name, Infoscreen.assume(Card.createAppraised(pawnshop), item.cardlist), item.info);
 			FSharpList<DomainTypes.Inven> inventory = FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, appraisedItem, false, false, cardlist), pawnshop.inventory);
-			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, history, pawnshop.estate, pawnshop.loans, inventory, pawnshop.displayed, pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, history, pawnshop.estate, pawnshop.loans, inventory, pawnshop.displayed, pawnshop.count, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -110,7 +110,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			FSharpList<Tuple<int, DomainTypes.Record>> list = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewSold(new DomainTypes.Sold(value.item, price))), pawnshop.history);
 			FSharpList<FSharpOption<DomainTypes.Display>> displayed = ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ForceSoldDisplay(value), pawnshop.displayed);
 			FSharpList<DomainTypes.Inven> inventory = ListModule.Filter<DomainTypes.Inven>(new SellKeepsOtherItem(itemId), pawnshop.inventory);
-			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, list, pawnshop.estate, pawnshop.loans, inventory, displayed, pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, list, pawnshop.estate, pawnshop.loans, inventory, displayed, pawnshop.count, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -125,7 +125,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 				return pawnshop;
 			}
 			DomainTypes.Inven value = found.Value;
-			return new DomainTypes.Pawnshop(pawnshop.balance + price, pawnshop.estateLevel, pawnshop.others, FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewDisposed(new DomainTypes.Disposed(value.item, price))), pawnshop.history), pawnshop.estate, pawnshop.loans, ListModule.Filter<DomainTypes.Inven>(new CollectKeepsOtherItem(itemId), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearCollectedDisplay(itemId), pawnshop.displayed), pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(pawnshop.balance + price, pawnshop.estateLevel, pawnshop.others, FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewDisposed(new DomainTypes.Disposed(value.item, price))), pawnshop.history), pawnshop.estate, pawnshop.loans, ListModule.Filter<DomainTypes.Inven>(new CollectKeepsOtherItem(itemId), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearCollectedDisplay(itemId), pawnshop.displayed), pawnshop.count, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -178,7 +178,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				refined = cards;
 			}
-			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, history, pawnshop.estate, pawnshop.loans, FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, item, false, false, Infoscreen.refinedInfoscreen(refined)), pawnshop.inventory), pawnshop.displayed, pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, history, pawnshop.estate, pawnshop.loans, FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, item, false, false, Infoscreen.refinedInfoscreen(refined)), pawnshop.inventory), pawnshop.displayed, pawnshop.count, pawnshop.cardList);
 		}
 
 		public static FSharpOption<int> firstEmptyNotRecommendDisplay(DomainTypes.Pawnshop p)
@@ -194,7 +194,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 		public static DomainTypes.Pawnshop removeItemFromDisplayById(string id, DomainTypes.Pawnshop pawnshop)
 		{
-			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new StripRecommended(id), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearDisplayById(id), pawnshop.displayed), pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new StripRecommended(id), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearDisplayById(id), pawnshop.displayed), pawnshop.count, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			FSharpOption<DomainTypes.Display>[] array = ListModule.ToArray<FSharpOption<DomainTypes.Display>>(pawnshop.displayed);
 			// The list is copied to an array only to set one index. An out-of-range i throws here.
 			array[i] = FSharpOption<DomainTypes.Display>.Some(new DomainTypes.Display(updated, false));
-			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, inventory, ArrayModule.ToList<FSharpOption<DomainTypes.Display>>(array), pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, inventory, ArrayModule.ToList<FSharpOption<DomainTypes.Display>>(array), pawnshop.count, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -283,7 +283,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop setItemPrice(string itemId, FSharpOption<double> price, DomainTypes.Pawnshop pawnshop)
 		{
-			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new SetInvenPrice(itemId, price), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new SetDisplayPrice(itemId, price), pawnshop.displayed), pawnshop.count, pawnshop.day);
+			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new SetInvenPrice(itemId, price), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new SetDisplayPrice(itemId, price), pawnshop.displayed), pawnshop.count, pawnshop.cardList);
 		}
 
 		public static FSharpFunc<b, Unit> mapInven<a, b>(a f, DomainTypes.Pawnshop p)
@@ -329,9 +329,9 @@ namespace VelmeRix.NoUmbrellasAllowed
 			if (balance < rent)
 			{
 				DomainTypes.Pawnshop failed = setContextTrue("failToPay", p);
-				return new DomainTypes.Pawnshop(rent, failed.estateLevel, failed.others, failed.history, failed.estate, failed.loans, failed.inventory, failed.displayed, failed.count, failed.day);
+				return new DomainTypes.Pawnshop(rent, failed.estateLevel, failed.others, failed.history, failed.estate, failed.loans, failed.inventory, failed.displayed, failed.count, failed.cardList);
 			}
-			return new DomainTypes.Pawnshop(balance - rent, p.estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.day);
+			return new DomainTypes.Pawnshop(balance - rent, p.estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
 		}
 
 		/// <summary>
@@ -367,13 +367,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				return p;
 			}
-			return new DomainTypes.Pawnshop(p.balance, p.estateLevel, p.others.Add("failByOverdue", "true"), p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.day);
+			return new DomainTypes.Pawnshop(p.balance, p.estateLevel, p.others.Add("failByOverdue", "true"), p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
 		}
 
 		public static DomainTypes.Pawnshop countDisplayedItems(DomainTypes.Pawnshop p)
 		{
 			int displayedItems = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsOccupiedDisplay(), p.displayed));
-			return new DomainTypes.Pawnshop(p.balance, p.estateLevel, p.others.Add("displayedItems", displayedItems.ToString()), p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.day);
+			return new DomainTypes.Pawnshop(p.balance, p.estateLevel, p.others.Add("displayedItems", displayedItems.ToString()), p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
 		}
 
 		/// <summary>
@@ -398,7 +398,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				text = value.Replace("_", "");
 			}
-			DomainTypes.Pawnshop updated = new DomainTypes.Pawnshop(p.balance, p.estateLevel + double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.day);
+			DomainTypes.Pawnshop updated = new DomainTypes.Pawnshop(p.balance, p.estateLevel + double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
 			return GeneralUtils.saveGlobalVar("visitorsToAdd", "0", updated);
 		}
 
@@ -590,7 +590,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				estateLevel = estateLevel / 2.0;
 			}
-			return new DomainTypes.Pawnshop(p.balance, estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.day);
+			return new DomainTypes.Pawnshop(p.balance, estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
 		}
 
 		/// <summary>
@@ -1127,9 +1127,9 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Loan l)
 			{
-				// Loan.day is compared as the number of days held. A loan counts as overdue from
+				// Loan.overdue counts the missed interest payments. A loan counts as overdue from
 				// 3.
-				return l.day >= 3;
+				return l.overdue >= 3;
 			}
 		}
 

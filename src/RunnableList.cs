@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using static DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 
 namespace VelmeRix.NoUmbrellasAllowed
 {
@@ -76,7 +76,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			FSharpOption<Tuple<int, Record>> sold2 = ListModule.TryFind(FSharpFunc<Tuple<int, Record>, bool>.FromConverter((Tuple<int, Record> h) => f.Invoke(h) == 1), p.cgg);
 			// An empty display slot is a None option, which is null at runtime, so the null test
 			// must come before reading d.Value.
-			bool v = ListModule.Exists(FSharpFunc<FSharpOption<Display>, bool>.FromConverter((FSharpOption<Display> d) => d != null && ItemFunctions.hasCard("gray_umbrella", d.Value.cft.cfp)), p.cgk);
+			bool v = ListModule.Exists(FSharpFunc<FSharpOption<DomainTypes.Display>, bool>.FromConverter((FSharpOption<DomainTypes.Display> d) => d != null && ItemFunctions.hasCard("gray_umbrella", d.Value.cft.cfp)), p.cgk);
 			Tuple<bool, FSharpOption<Tuple<int, Record>>> tuple2 = new Tuple<bool, FSharpOption<Tuple<int, Record>>>(v, sold2);
 			// A matching sale takes precedence over display, so the two keys are never both "1";
 			// only the sold case returns a count of 1.
@@ -95,7 +95,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 		public static Tuple<int, DomainTypes.Pawnshop> displayedGrayUmbrella(DomainTypes.Pawnshop p)
 		{
-			bool flag = ListModule.Exists(FSharpFunc<FSharpOption<Display>, bool>.FromConverter((FSharpOption<Display> d) => d != null && ItemFunctions.hasCard("gray_umbrella", d.Value.cft.cfp)), p.cgk);
+			bool flag = ListModule.Exists(FSharpFunc<FSharpOption<DomainTypes.Display>, bool>.FromConverter((FSharpOption<DomainTypes.Display> d) => d != null && ItemFunctions.hasCard("gray_umbrella", d.Value.cft.cfp)), p.cgk);
 			return flag ? new Tuple<int, DomainTypes.Pawnshop>(1, new DomainTypes.Pawnshop(p.cgd, p.cge, p.cgf.Add("displayedGrayUmbrella", "1"), p.cgg, p.cgh, p.cgi, p.cgj, p.cgk, p.cgl, p.cgm)) : new Tuple<int, DomainTypes.Pawnshop>(0, new DomainTypes.Pawnshop(p.cgd, p.cge, p.cgf.Add("displayedGrayUmbrella", "0"), p.cgg, p.cgh, p.cgi, p.cgj, p.cgk, p.cgl, p.cgm));
 		}
 	}

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.FSharp.Core;
 using DomainTypes = VelmeRix.NoUmbrellasAllowed.DomainTypes;
-using CardUtils = VelmeRix.NoUmbrellasAllowed.CardUtils;
 using GeneralUtils = VelmeRix.NoUmbrellasAllowed.GeneralUtils;
-using HaggleUtils = VelmeRix.NoUmbrellasAllowed.HaggleUtils;
 using ItemFunctions = VelmeRix.NoUmbrellasAllowed.ItemFunctions;
 
 namespace VelmeRix.NoUmbrellasAllowed.Reputation

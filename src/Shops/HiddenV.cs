@@ -1,4 +1,4 @@
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using System;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
@@ -23,7 +23,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             return Infoscreen.has("blue_archae", i.cfs) ? true : 
                 Infoscreen.has("blue_nationalhis", i.cfs) ? true : 
                 Infoscreen.has("blue_greatgreat", i.cfs) ? true : 
-                !ListModule.Exists<Card>(new HiddenV.IsFigure(), i.cfs) ? false : 
+                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigure(), i.cfs) ? false : 
                 !Infoscreen.has("blue_fakesign", i.cfs) ? !Infoscreen.has("blue_jewelry", i.cfs) : false;
         }
 
@@ -33,7 +33,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             return Infoscreen.has("blue_archae", i.cfp.cdw) ? true : 
                 Infoscreen.has("blue_nationalhis", i.cfp.cdw) ? true : 
                 Infoscreen.has("blue_greatgreat", i.cfp.cdw) ? true : 
-                !ListModule.Exists<Card>(new HiddenV.IsFigureOfInven(), i.cfp.cdw) ? false : 
+                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigureOfInven(), i.cfp.cdw) ? false : 
                 !Infoscreen.has("blue_fakesign", i.cfp.cdw) ? !Infoscreen.has("blue_jewelry", i.cfp.cdw) : false;
         }
 
@@ -43,7 +43,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             return Infoscreen.has("blue_archae", item.cdw) ? true : 
                 Infoscreen.has("blue_nationalhis", item.cdw) ? true : 
                 Infoscreen.has("blue_greatgreat", item.cdw) ? true : 
-                !ListModule.Exists<Card>(new HiddenV.IsFigureOfItem(), item.cdw) ? false : 
+                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigureOfItem(), item.cdw) ? false : 
                 !Infoscreen.has("blue_fakesign", item.cdw) ? !Infoscreen.has("blue_jewelry", item.cdw) : false;
         }
 
@@ -56,7 +56,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         {
             double num = Infoscreen.estimatePrice(i.cfp.cdw);
             double roll = GeneralUtils.rnd.NextDouble();
-            FSharpList<Card> cards = i.cfp.cdw;
+            FSharpList<DomainTypes.Card> cards = i.cfp.cdw;
             if (Infoscreen.has("blue_archae", cards))
                 return num * (4.0 + roll);
             if (Infoscreen.has("blue_nationalhis", cards))
@@ -98,7 +98,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         {
             double num = Infoscreen.estimatePrice(item.cdw);
             double roll = GeneralUtils.rnd.NextDouble();
-            FSharpList<Card> cards = item.cdw;
+            FSharpList<DomainTypes.Card> cards = item.cdw;
             if (Infoscreen.has("blue_archae", cards))
                 return num * (4.0 + roll);
             if (Infoscreen.has("blue_nationalhis", cards))
@@ -129,42 +129,42 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         }
 
         [Serializable]
-        internal sealed class IsFigure : FSharpFunc<Card, bool>
+        internal sealed class IsFigure : FSharpFunc<DomainTypes.Card, bool>
         {
             [DebuggerNonUserCode]
             internal IsFigure()
             {
             }
 
-            public override bool Invoke(Card card)
+            public override bool Invoke(DomainTypes.Card card)
             {
                 return string.Equals(card.cdr, "figure");
             }
         }
 
         [Serializable]
-        internal sealed class IsFigureOfInven : FSharpFunc<Card, bool>
+        internal sealed class IsFigureOfInven : FSharpFunc<DomainTypes.Card, bool>
         {
             [DebuggerNonUserCode]
             internal IsFigureOfInven()
             {
             }
 
-            public override bool Invoke(Card card)
+            public override bool Invoke(DomainTypes.Card card)
             {
                 return string.Equals(card.cdr, "figure");
             }
         }
 
         [Serializable]
-        internal sealed class IsFigureOfItem : FSharpFunc<Card, bool>
+        internal sealed class IsFigureOfItem : FSharpFunc<DomainTypes.Card, bool>
         {
             [DebuggerNonUserCode]
             internal IsFigureOfItem()
             {
             }
 
-            public override bool Invoke(Card card)
+            public override bool Invoke(DomainTypes.Card card)
             {
                 return string.Equals(card.cdr, "figure");
             }

@@ -1,11 +1,10 @@
 namespace VelmeRix.NoUmbrellasAllowed.Shops
 {
   using System;
-  using DomainTypes;
+  using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
   using Microsoft.FSharp.Core;
   using Microsoft.FSharp.Collections;
   using VelmeRix.NoUmbrellasAllowed;
-  using VelmeRix.NoUmbrellasAllowed.Runnable;
 
   public static class RepairShop
   {
@@ -35,14 +34,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
       return FixCase.Light;
     }
 
-    public static Pawnshop fixItem(string id, Pawnshop p)
+    public static DomainTypes.Pawnshop fixItem(string id, DomainTypes.Pawnshop p)
     {
       // The item is repaired wherever it appears, in the inventory and on display, so both copies
       // stay the same.
-      return new Pawnshop(p.cgd, p.cge, p.cgf, p.cgg, p.cgh, p.cgi, ListModule.Map<Inven, Inven>(FSharpFunc<Inven, Inven>.FromConverter(i => string.Equals(i.cfp.cdt, id) ? OverwriteConditions.removeUselessCondition(p, i) : i), p.cgj), ListModule.Map<FSharpOption<Display>, FSharpOption<Display>>(FSharpFunc<FSharpOption<Display>, FSharpOption<Display>>.FromConverter(o => OptionModule.Map<Display, Display>(FSharpFunc<Display, Display>.FromConverter(d => new Display(string.Equals(d.cft.cfp.cdt, id) ? OverwriteConditions.removeUselessCondition(p, d.cft) : d.cft, d.cfu)), o)), p.cgk), p.cgl, p.cgm);
+      return new DomainTypes.Pawnshop(p.cgd, p.cge, p.cgf, p.cgg, p.cgh, p.cgi, ListModule.Map<Inven, Inven>(FSharpFunc<Inven, Inven>.FromConverter(i => string.Equals(i.cfp.cdt, id) ? OverwriteConditions.removeUselessCondition(p, i) : i), p.cgj), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(FSharpFunc<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>.FromConverter(o => OptionModule.Map<DomainTypes.Display, DomainTypes.Display>(FSharpFunc<DomainTypes.Display, DomainTypes.Display>.FromConverter(d => new DomainTypes.Display(string.Equals(d.cft.cfp.cdt, id) ? OverwriteConditions.removeUselessCondition(p, d.cft) : d.cft, d.cfu)), o)), p.cgk), p.cgl, p.cgm);
     }
 
-    public static Pawnshop requestFix(string id, int no, Pawnshop p)
+    public static DomainTypes.Pawnshop requestFix(string id, int no, DomainTypes.Pawnshop p)
     {
       // Throws if the id is not in the inventory.
       var item = ListModule.Find<Inven>(FSharpFunc<Inven, bool>.FromConverter(i => string.Equals(i.cfp.cdt, id)), p.cgj);
@@ -56,10 +55,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
       return fixItem(id, p);
     }
 
-    public static Pawnshop resolveFix(Pawnshop p)
+    public static DomainTypes.Pawnshop resolveFix(DomainTypes.Pawnshop p)
     {
       // A missing or empty slot leaves the shop unchanged; only slots 1 and 2 are ever read.
-      Func<int, Func<Pawnshop, Pawnshop>> f = n => current => current.cgf.TryFind("fixRequest" + n.ToString()) == null ? current : (string.Equals(current.cgf.TryFind("fixRequest" + n.ToString()).Value, "") ? current : RepairShop.fixItem(current.cgf.TryFind("fixRequest" + n.ToString()).Value, current));
+      Func<int, Func<DomainTypes.Pawnshop, DomainTypes.Pawnshop>> f = n => current => current.cgf.TryFind("fixRequest" + n.ToString()) == null ? current : (string.Equals(current.cgf.TryFind("fixRequest" + n.ToString()).Value, "") ? current : RepairShop.fixItem(current.cgf.TryFind("fixRequest" + n.ToString()).Value, current));
       // Slots are cleared to empty strings after fixing so a later call does not repair the same
       // item again.
       return GeneralUtils.saveGlobalVar("fixRequest2", "", GeneralUtils.saveGlobalVar("fixRequest1", "", NoUmbrellasAllowed.Pawnshop.setContextfalse("Repair.havePickup", f.Invoke(2).Invoke(f.Invoke(1).Invoke(p)))));

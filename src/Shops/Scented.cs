@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using System;
 using System.Diagnostics;
 
@@ -14,7 +14,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         /// only when it equals slotNo; otherwise p is returned unchanged.
         /// </summary>
         [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-        public static Pawnshop checkSold(int i, int slotNo, Pawnshop p)
+        public static DomainTypes.Pawnshop checkSold(int i, int slotNo, DomainTypes.Pawnshop p)
         {
             // The key is built from i, so it reads slot i and compares its stored value with
             // slotNo.
@@ -30,7 +30,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1 })]
-        public static DomainTypes.Haggle checkFlower4(DomainTypes.Haggle haggle, Pawnshop p)
+        public static DomainTypes.Haggle checkFlower4(DomainTypes.Haggle haggle, DomainTypes.Pawnshop p)
         {
             // The effect applies only while flower type 4 is active and the item's tier-1
             // condition card matches the one on haggle.cen.cee.
@@ -47,12 +47,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             // unconditionally; the middle two go up a step with probability 0.6 and down
             // otherwise.
             double rnd = GeneralUtils.rnd.NextDouble();
-            FSharpOption<Card> condition = Infoscreen.getTier1Condition(haggle.cem.cdw);
+            FSharpOption<DomainTypes.Card> condition = Infoscreen.getTier1Condition(haggle.cem.cdw);
 
             if (condition == null)
                 throw new CoreException("Item with no condition");
 
-            Card card = condition.Value;
+            DomainTypes.Card card = condition.Value;
 
             if (string.Equals(card.cdq, "blue_novalue"))
                 return Haggle.overwriteItemAndInfoscreen(p.cgm["blue_fairlydmg"], haggle);
@@ -75,7 +75,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         /// Picks a uniformly random available flower by taking the minimum of a fresh Guid key for
         /// each one. This throws if the available list is empty.
         /// </summary>
-        public static int getFlower(Pawnshop p)
+        public static int getFlower(DomainTypes.Pawnshop p)
         {
             FSharpFunc<int, Guid> func = new Scented.RandomKey();
             FSharpList<int> source = getAvailableFlowers(p);
@@ -86,14 +86,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         /// A random shuffle via Guid sort keys; needs at least two available flowers, or the
         /// indexing throws.
         /// </summary>
-        public static Tuple<int, int> getTwoFlowers(Pawnshop p)
+        public static Tuple<int, int> getTwoFlowers(DomainTypes.Pawnshop p)
         {
             FSharpList<int> sorted = ListModule.SortBy<int, Guid>(new Scented.RandomSortKey(), getAvailableFlowers(p));
             return Tuple.Create(sorted[0], sorted[1]);
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1 })]
-        public static Pawnshop buyFlower(int i, Pawnshop p)
+        public static DomainTypes.Pawnshop buyFlower(int i, DomainTypes.Pawnshop p)
         {
             // Sets the active type and a life of 3, then clears every display slot (1 to 3) whose
             // stored value matches.
@@ -101,13 +101,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
-        public static Pawnshop saveFlowers(int slot1, int slot2, int slot3, Pawnshop p)
+        public static DomainTypes.Pawnshop saveFlowers(int slot1, int slot2, int slot3, DomainTypes.Pawnshop p)
         {
-            // These keys are lowercase "flower.slotN", while the readers use "Flower.slotN".
-            return GeneralUtils.saveGlobalVar("flower.slot3", slot3.ToString(), GeneralUtils.saveGlobalVar("flower.slot2", slot2.ToString(), GeneralUtils.saveGlobalVar("flower.slot1", slot1.ToString(), p)));
+            return GeneralUtils.saveGlobalVar("Flower.slot3", slot3.ToString(), GeneralUtils.saveGlobalVar("Flower.slot2", slot2.ToString(), GeneralUtils.saveGlobalVar("Flower.slot1", slot1.ToString(), p)));
         }
 
-        public static Tuple<int, int, int> getFlowerList(Pawnshop p)
+        public static Tuple<int, int, int> getFlowerList(DomainTypes.Pawnshop p)
         {
             int intGlobalVar0 = GeneralUtils.getIntGlobalVar0("Flower.slot1", p);
             int intGlobalVar0_2 = GeneralUtils.getIntGlobalVar0("Flower.slot2", p);
@@ -148,13 +147,13 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         /// <summary>
         /// Counts the flower's life down by one and clears the active type once it reaches 0.
         /// </summary>
-        public static Pawnshop checkFlower(Pawnshop p)
+        public static DomainTypes.Pawnshop checkFlower(DomainTypes.Pawnshop p)
         {
-            Pawnshop p2 = GeneralUtils.contextMinusMinus("Flower.life", p);
+            DomainTypes.Pawnshop p2 = GeneralUtils.contextMinusMinus("Flower.life", p);
             return GeneralUtils.getIntGlobalVar("Flower.life", p2) == 0 ? GeneralUtils.saveGlobalVar("Flower.type", "0", p2) : p2;
         }
 
-        public static Pawnshop displayFlowers(Pawnshop p)
+        public static DomainTypes.Pawnshop displayFlowers(DomainTypes.Pawnshop p)
         {
             int intGlobalVar0 = GeneralUtils.getIntGlobalVar0("Flower.slot1", p);
             int intGlobalVar0_2 = GeneralUtils.getIntGlobalVar0("Flower.slot2", p);
