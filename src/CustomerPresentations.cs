@@ -68,19 +68,19 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// price, the result is None even when a card comes later. The empty list ends the loop because
     /// its TailOrNull is null.
     /// </summary>
-    public static FSharpOption<Card> getSuggestingCard(FSharpList<CustomerPresentation> p)
+    public static FSharpOption<DomainTypes.Card> getSuggestingCard(FSharpList<CustomerPresentation> p)
     {
       while (p.TailOrNull != null)
       {
         if (p.HeadOrDefault is CustomerPresentation.CustomerSuggest customerSuggest)
         {
           if (customerSuggest.item is CustomerSuggest.Card card)
-            return FSharpOption<Card>.Some(card.item);
-          return FSharpOption<Card>.None;
+            return FSharpOption<DomainTypes.Card>.Some(card.item);
+          return FSharpOption<DomainTypes.Card>.None;
         }
         p = p.TailOrNull;
       }
-      return FSharpOption<Card>.None;
+      return FSharpOption<DomainTypes.Card>.None;
     }
   }
 }

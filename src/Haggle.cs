@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 
 namespace VelmeRix.NoUmbrellasAllowed
 {
-    public static class Haggle
+    public static partial class Haggle
     {
         public static FSharpList<DomainTypes.Card> createItemFromIdList(FSharpMap<String, DomainTypes.Card> cardList, FSharpList<String> l) =>
             ListModule.Map(

@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Reflection;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 
 
 namespace VelmeRix.NoUmbrellasAllowed {
@@ -12,9 +12,9 @@ namespace VelmeRix.NoUmbrellasAllowed {
   /// action and whose tail holds the earlier ones.
   /// </summary>
   public static class HaggleContextCard {
-    public static FSharpList<Card> suggestedCards(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
+    public static FSharpList<DomainTypes.Card> suggestedCards(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
       // val suggestedCards : ((int * HaggleAction) list -> Card list)
-      return ListModule.Map<DomainTypes.HaggleAction, Card>(FSharpFunc<DomainTypes.HaggleAction, Card>.FromConverter((DomainTypes.HaggleAction ha) => {
+      return ListModule.Map<DomainTypes.HaggleAction, DomainTypes.Card>(FSharpFunc<DomainTypes.HaggleAction, DomainTypes.Card>.FromConverter((DomainTypes.HaggleAction ha) => {
         // Safe to read .Value here only because the filter below keeps just player-suggested
         // actions, which carry a card.
         return HaggleAction.getSuggestedCard(ha).Value;
@@ -30,9 +30,9 @@ namespace VelmeRix.NoUmbrellasAllowed {
     /// Suggested cards whose cdq is not a true card of this haggle; duplicates in the history stay
     /// duplicated.
     /// </summary>
-    public static FSharpList<Card> suggestedFalseCards(Haggle h) {
+    public static FSharpList<DomainTypes.Card> suggestedFalseCards(DomainTypes.Haggle h) {
       // val suggestedFalseCards : (Haggle -> Card list)
-      return ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+      return ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
         return !Infoscreen.isTrueCard(h, c.cdq);
       }), suggestedCards(h.ceq));
     }
@@ -51,9 +51,9 @@ namespace VelmeRix.NoUmbrellasAllowed {
         Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
         // True only when the newest action suggested a card whose cdq matches a card the player
         // suggested earlier; a newest action with no suggested card gives false.
-        return ListModule.Exists<Card>(FSharpFunc<Card, bool>.FromConverter((Card ha) => {
-          FSharpOption<Card> card = HaggleAction.getSuggestedCard(head.Item2);
-          if (FSharpOption<Card>.get_IsSome(card)) {
+        return ListModule.Exists<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card ha) => {
+          FSharpOption<DomainTypes.Card> card = HaggleAction.getSuggestedCard(head.Item2);
+          if (FSharpOption<DomainTypes.Card>.get_IsSome(card)) {
             return string.Equals(ha.cdq, card.Value.cdq);
           }
           return false;
@@ -72,7 +72,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
         FSharpList<Tuple<int, DomainTypes.HaggleAction>> cons = list;
         FSharpList<Tuple<int, DomainTypes.HaggleAction>> tail = cons.TailOrNull;
         Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
-        return ListModule.Exists<Card>(FSharpFunc<Card, bool>.FromConverter((Card ha) => {
+        return ListModule.Exists<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card ha) => {
           // Unlike isSuggestedCard, this reads .Value without checking, so the newest action must
           // carry a suggested card or this throws.
           return string.Equals(ha.cdr, HaggleAction.getSuggestedCard(head.Item2).Value.cdr);
@@ -81,7 +81,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
     }
 
 
-    public static FSharpOption<Card> findDiscussedCategory(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
+    public static FSharpOption<DomainTypes.Card> findDiscussedCategory(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) {
       // val findDiscussedCategory : ((int * HaggleAction) list -> Card option)
       FSharpList<Tuple<int, DomainTypes.HaggleAction>> list = hc;
       
@@ -93,7 +93,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
         Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
         // Returns the first earlier suggested card sharing the newest card's cdr, or None; the
         // newest action must carry a suggested card.
-        return ListModule.TryFind<Card>(FSharpFunc<Card, bool>.FromConverter((Card ha) => {
+        return ListModule.TryFind<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card ha) => {
           return string.Equals(ha.cdr, HaggleAction.getSuggestedCard(head.Item2).Value.cdr);
         }), suggestedCards(tail));
       }
@@ -104,11 +104,18 @@ namespace VelmeRix.NoUmbrellasAllowed {
     /// Curried form: the history and the card can be passed one at a time from F#.
     /// </summary>
     [CompilationArgumentCounts(new int[] {1, 1})]
-    public static bool isFromPlayer(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc, Card card) {
+    public static bool isFromPlayer(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc, DomainTypes.Card card) {
       // val isFromPlayer : ((int * HaggleAction) list -> Card -> bool)
-      return ListModule.Exists<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+      return ListModule.Exists<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
         return string.Equals(c.cdq, card.cdq);
       }), suggestedCards(hc));
+    }
+
+    /// <summary>
+    /// The cards the player suggested, as suggestedCards, over a history with any tick type.
+    /// </summary>
+    public static FSharpList<DomainTypes.Card> cardsSuggests<T>(FSharpList<Tuple<T, DomainTypes.HaggleAction>> hc) {
+      return ListModule.Choose<Tuple<T, DomainTypes.HaggleAction>, DomainTypes.Card>(FSharpFunc<Tuple<T, DomainTypes.HaggleAction>, FSharpOption<DomainTypes.Card>>.FromConverter((Tuple<T, DomainTypes.HaggleAction> ha) => HaggleAction.getSuggestedCard(ha.Item2)), hc);
     }
   }
 }

@@ -1,8 +1,8 @@
 using System;
-using static DomainTypes.HaggleAction;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes.HaggleAction;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using type1 = System.Tuple<int, DomainTypes.HaggleAction>;
+using type1 = System.Tuple<int, VelmeRix.NoUmbrellasAllowed.DomainTypes.HaggleAction>;
 
 namespace VelmeRix.NoUmbrellasAllowed
 {

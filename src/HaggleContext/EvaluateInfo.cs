@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Reflection;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 
 
 namespace VelmeRix.NoUmbrellasAllowed.HaggleContext {
@@ -11,13 +11,13 @@ namespace VelmeRix.NoUmbrellasAllowed.HaggleContext {
     /// <summary>
     /// Share of the item's true cards found in cee, e.g. 3 found of 4 true gives 0.75.
     /// </summary>
-    public static double appraiseProportion(Haggle h) {
+    public static double appraiseProportion(DomainTypes.Haggle h) {
       // val appraiseProportion : (Haggle -> float)
-      double foundCount = (double)ListModule.Length<Card>(ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+      double foundCount = (double)ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
         return ItemFunctions.hasCard(c.cdq, h.cem);
       }), h.cen.cee));
       // A zero count is rejected before dividing, rather than returning NaN or infinity.
-      double trueCount = (double)ListModule.Length<Card>(Infoscreen.refinedInfoscreen(h.cem.cdw));
+      double trueCount = (double)ListModule.Length<DomainTypes.Card>(Infoscreen.refinedInfoscreen(h.cem.cdw));
       if (trueCount == 0.0) {
         throw new CoreException("Item with zero true card can't exists");
       }
@@ -26,9 +26,9 @@ namespace VelmeRix.NoUmbrellasAllowed.HaggleContext {
 
 
     // itemに存在していない情報BOXの数
-    public static int numWrongCard(Haggle h) {
+    public static int numWrongCard(DomainTypes.Haggle h) {
       // val numWrongCard : (Haggle -> int)
-      return ListModule.Length<Card>(ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+      return ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
         return !Infoscreen.isTrueCard(h, c.cdq);
       }), h.cen.cee));
     }
@@ -38,14 +38,14 @@ namespace VelmeRix.NoUmbrellasAllowed.HaggleContext {
     /// True cards not yet found; pink cards in cee are not counted as found, so they cannot lower
     /// the result.
     /// </summary>
-    public static int numMissingCard(Haggle h) {
+    public static int numMissingCard(DomainTypes.Haggle h) {
       // val numMissingCard : (Haggle -> int)
-      int foundCount = ListModule.Length<Card>(ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card c) => {
+      int foundCount = ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
         return Infoscreen.isTrueCard(h, c.cdq);
-      }), ListModule.Filter<Card>(FSharpFunc<Card, bool>.FromConverter((Card hc) => {
+      }), ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card hc) => {
         return !object.Equals(hc.cdo, CardColor.Pink);
       }), h.cen.cee)));
-      int trueCount = ListModule.Length<Card>(Infoscreen.refinedInfoscreen(h.cem.cdw));
+      int trueCount = ListModule.Length<DomainTypes.Card>(Infoscreen.refinedInfoscreen(h.cem.cdw));
       if (trueCount == 0) {
         throw new CoreException("Item with zero true card can't exists");
       }

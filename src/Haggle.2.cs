@@ -1,0 +1,125 @@
+using System;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+
+namespace VelmeRix.NoUmbrellasAllowed
+{
+    /// <summary>
+    /// The haggle's state updates: each takes a haggle and returns a new one. A customer's move is
+    /// consed at the head of the history (ceq) with the current tick (cek); what the customer shows
+    /// the player is appended to their presentations (cen.ceg), which popPresentation takes from
+    /// the front. The hook setters fill the handler slots the caller invokes for a player's move.
+    /// </summary>
+    public static partial class Haggle
+    {
+        private static DomainTypes.Haggle record(DomainTypes.HaggleAction a, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Cons(new Tuple<int, DomainTypes.HaggleAction>(h.cek, a), h.ceq), h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        private static DomainTypes.Haggle withKnownCards(FSharpList<DomainTypes.Card> cee, DomainTypes.Haggle h) =>
+            Customer.inHaggle(h, new DomainTypes.Character<DomainTypes.Haggle>(cee, h.cen.cef, h.cen.ceg));
+
+        /// <summary>Plays a scripted dialogue chunk: the customer shows the line with this key.</summary>
+        public static DomainTypes.Haggle chunk(string key, DomainTypes.Haggle h) => Customer.inHaggle(h, Customer.callChunk(key, h.cen));
+
+        public static DomainTypes.Haggle customerSay(string line, DomainTypes.Haggle h) => Customer.inHaggle(h, Customer.callChunk(line, h.cen));
+
+        /// <summary>Hue's line goes through the same presentation queue; its keys start with "Hue".</summary>
+        public static DomainTypes.Haggle hueSay(string line, DomainTypes.Haggle h) => Customer.inHaggle(h, Customer.callChunk(line, h.cen));
+
+        /// <summary>The customer takes the card into their cards, in place of their card of its category.</summary>
+        public static DomainTypes.Haggle customerAcceptCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
+            withKnownCards(Infoscreen.accept(c, h.cen.cee), record(DomainTypes.HaggleAction.NewCustomerAcceptCard(c), h));
+
+        public static DomainTypes.Haggle customerDeclineCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
+            record(DomainTypes.HaggleAction.NewCustomerDeclineCard(c), h);
+
+        /// <summary>The customer adds a card of their own, keeping the cards of its category.</summary>
+        public static DomainTypes.Haggle customerAddCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
+            withKnownCards(Infoscreen.asserted(c, h.cen.cee), record(DomainTypes.HaggleAction.NewCustomerAddCard(c), h));
+
+        /// <summary>The customer accepts the player's price: the deal is shown as accepted at it.</summary>
+        public static DomainTypes.Haggle customerAcceptPrice(double price, DomainTypes.Haggle h) =>
+            Customer.inHaggle(record(DomainTypes.HaggleAction.NewCustomerAcceptPrice(price), h), Customer.AcceptDeal(price, h.cen));
+
+        public static DomainTypes.Haggle customerDeclinePrice(double price, DomainTypes.Haggle h) =>
+            record(DomainTypes.HaggleAction.NewCustomerDeclinePrice(price), h);
+
+        /// <summary>The customer counter-offers: the line, then the price, which becomes the standing offer.</summary>
+        public static DomainTypes.Haggle customerSuggestPrice(double price, string line, DomainTypes.Haggle h)
+        {
+            DomainTypes.Haggle r = Customer.inHaggle(record(DomainTypes.HaggleAction.NewCustomerSuggestPrice(price), h), Customer.suggestPrice(price, line, h.cen));
+            return new DomainTypes.Haggle(r.cej, r.cek, r.cel, r.cem, r.cen, FSharpOption<double>.Some(price), r.cep, r.ceq, r.cer, r.ces, r.cet, r.ceu, r.cev, r.cew, r.cex, r.cey, r.cez, r.cfa, r.cfb, r.cfc, r.cfd, r.cfe);
+        }
+
+        /// <summary>The customer nags the player for a price (CeqEntry, counted by numCustomerNagging).</summary>
+        public static DomainTypes.Haggle customerAskForPriceSuggest(DomainTypes.Haggle h) => record(DomainTypes.HaggleAction.CeqEntry, h);
+
+        /// <summary>The customer walks away: the deal is shown as given up.</summary>
+        public static DomainTypes.Haggle customerDeclineDeal(DomainTypes.Haggle h) =>
+            Customer.inHaggle(record(DomainTypes.HaggleAction.CustomerDeclineDeal, h), Customer.DeclineDeal(h.cen));
+
+        public static DomainTypes.Haggle failHaggle(DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, DomainTypes.HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle playerGiveUpHaggle(DomainTypes.Haggle h) => record(DomainTypes.HaggleAction.PlayerGiveUp, h);
+
+        /// <summary>The player hides one of their cards: it leaves cep.</summary>
+        public static DomainTypes.Haggle playerHideCard(DomainTypes.Card c, DomainTypes.Haggle h)
+        {
+            DomainTypes.Haggle r = record(DomainTypes.HaggleAction.NewPlayerHideCard(c), h);
+            return new DomainTypes.Haggle(r.cej, r.cek, r.cel, r.cem, r.cen, r.ceo, Infoscreen.withoutCard(c.cdq, r.cep), r.ceq, r.cer, r.ces, r.cet, r.ceu, r.cev, r.cew, r.cex, r.cey, r.cez, r.cfa, r.cfb, r.cfc, r.cfd, r.cfe);
+        }
+
+        /// <summary>Empties the history (the context), so earlier moves no longer count.</summary>
+        public static DomainTypes.Haggle clearContext(DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Empty, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onPlayerSuggestCardHook(FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(f), h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onPlayerSuggestCardHook(Func<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> f, DomainTypes.Haggle h) => onPlayerSuggestCardHook(FuncConvert.FromFunc(f), h);
+
+        public static DomainTypes.Haggle onPlayerSuggestPriceHook(FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(f), h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onPlayerSuggestPriceHook(Func<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> f, DomainTypes.Haggle h) => onPlayerSuggestPriceHook(FuncConvert.FromFunc(f), h);
+
+        public static DomainTypes.Haggle onPlayerDeclineDeal(FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, f, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onPlayerDeclineDeal(Func<DomainTypes.Haggle, DomainTypes.Haggle> f, DomainTypes.Haggle h) => onPlayerDeclineDeal(FuncConvert.FromFunc(f), h);
+
+        public static DomainTypes.Haggle onPlayerAccept(FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, f, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onTool(FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, FSharpOption<FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(f), h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onTool(Func<string, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> f, DomainTypes.Haggle h) => onTool(FuncConvert.FromFunc(f), h);
+
+        public static DomainTypes.Haggle onHide(FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(f));
+
+        public static DomainTypes.Haggle onHide(Func<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> f, DomainTypes.Haggle h) => onHide(FuncConvert.FromFunc(f), h);
+
+        /// <summary>Replaces the whole list of tick pipes.</summary>
+        public static DomainTypes.Haggle onTick(FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipes, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, pipes, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle onTickHook(FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, FSharpOption<FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>.Some(f), h.cfe);
+
+        /// <summary>Sets the idle handler option as given; null (None) removes it.</summary>
+        public static DomainTypes.Haggle onIdle(FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> f, DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, f, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle removeCardHook(DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, null, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle removePriceHook(DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, null, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        public static DomainTypes.Haggle removeHideHook(DomainTypes.Haggle h) =>
+            new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, null);
+    }
+}
