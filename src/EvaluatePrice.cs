@@ -57,5 +57,12 @@ namespace VelmeRix.NoUmbrellasAllowed
                     // Average step between offers: 0.2 and 0.1 give 0.15.
                     return pPrime.Average();
                 }
+
+                /// <summary>
+                /// True when the price is more than ratio times the estimate of the cards.
+                /// </summary>
+                public static bool isAbove(double ratio, double p, FSharpList<DomainTypes.Card> @is) => ratioOf(p, @is) > ratio;
+
+                public static bool isBelow(double ratio, double p, FSharpList<DomainTypes.Card> @is) => ratioOf(p, @is) < ratio;
             }
         }

@@ -3,8 +3,6 @@ using Microsoft.FSharp.Core;
 using System;
 using System.Numerics;
 using DomainTypes = VelmeRix.NoUmbrellasAllowed.DomainTypes;
-using Infoscreen = VelmeRix.NoUmbrellasAllowed.Types.DomainOperations.Infoscreen;
-using ItemFunctions = VelmeRix.NoUmbrellasAllowed.Types.DomainOperations.ItemFunctions;
 
 namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
 {
@@ -57,7 +55,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         public static DomainTypes.Pawnshop checkForFixieSuccess(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
             switch (haggle.cen.cef) {
-                case DomainTypes.Expertise.Fixie:
+                case DomainTypes.Personality.Fixie:
                     return GeneralUtils.contextPlusPlus("dealWithFixieSuccess", pawnshop);
                 default:
                     return pawnshop;
@@ -67,7 +65,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         public static DomainTypes.Pawnshop checkForFixieFail(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
             switch (haggle.cen.cef) {
-                case DomainTypes.Expertise.Fixie:
+                case DomainTypes.Personality.Fixie:
                     return GeneralUtils.contextPlusPlus("dealWithFixieFail", pawnshop);
                 default:
                     return pawnshop;
