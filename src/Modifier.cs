@@ -5,9 +5,8 @@ using Microsoft.FSharp.Linq;
 using Newtonsoft.Json;
 using FSharp.Data;
 using XPlot.Plotly;
-using DomainTypes;
-using static DomainFunctions.GeneralUtils;
-using static DomainFunctions.ItemFunctions;
+using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
+using static VelmeRix.NoUmbrellasAllowed.ItemFunctions;
 using static VelmeRix.NoUmbrellasAllowed.HaggleContext.EvaluateInfo;
 
 namespace VelmeRix.NoUmbrellasAllowed
@@ -46,7 +45,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // Only precise when the "precise" global variable is set to something other than "0"
-    public static bool precise(Haggle h, Pawnshop p)
+    public static bool precise(DomainTypes.Haggle h, DomainTypes.Pawnshop p)
     {
       // A missing "precise" entry and a value of "0" both mean not precise; any other value,
       // including an empty string, enables the item-count comparison.
@@ -60,7 +59,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // checks if dialogue is recorded
-    public static bool cddRecording<T>(T h, Pawnshop p)
+    public static bool cddRecording<T>(T h, DomainTypes.Pawnshop p)
     {
       var recorded = p.globalVariables.TryFind("dialogueRecorded");
       if (recorded is null)
@@ -80,7 +79,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // checks if dialogue is not recorded
-    public static bool cddBlocked<T>(T h, Pawnshop p)
+    public static bool cddBlocked<T>(T h, DomainTypes.Pawnshop p)
     {
       var notRecorded = p.globalVariables.TryFind("dialogueNotRecorded");
       if (notRecorded is null)
@@ -97,17 +96,17 @@ namespace VelmeRix.NoUmbrellasAllowed
       }
     }
 
-    public static bool easy<T>(Haggle h, T p)
+    public static bool easy<T>(DomainTypes.Haggle h, T p)
     {
       // Both conditions are needed: appraiseProportion must be strictly above 0.7 and the
       // personality must be Active or Emotional.
-      return appraiseProportion(h) > 0.7 && (h.Customer.personality == Personality.Active || h.Customer.personality == Personality.Emotional); // Just make the Haggle relatively easier
+      return appraiseProportion(h) > 0.7 && (h.Customer.personality == DomainTypes.Personality.Active || h.Customer.personality == DomainTypes.Personality.Emotional); // Just make the Haggle relatively easier
     }
 
-    public static bool rain<T>(T _, Pawnshop p)
+    public static bool rain<T>(T _, DomainTypes.Pawnshop p)
     {
       // Rain Heavy
-      if (p.Cloudburst == 15 || p.Cloudburst == 20 || p.Cloudburst == 30 || p.Cloudburst == 35)
+      if (p.day == 15 || p.day == 20 || p.day == 30 || p.day == 35)
       {
         return true;
       }
@@ -118,7 +117,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // Create a busy Haggle from a deceiving customer
-    public static bool deceiveBusy<T>(Haggle h, T _)
+    public static bool deceiveBusy<T>(DomainTypes.Haggle h, T _)
     {
       // The draw must exceed 0.9, so a fake item gets this modifier about 10% of the time; genuine
       // items never do.
@@ -126,14 +125,14 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // Create a modified Haggle from a darcy Friend
-    public static bool darcyFriend<T>(T _, Pawnshop p)
+    public static bool darcyFriend<T>(T _, DomainTypes.Pawnshop p)
     {
       // Passing requires a draw above 0.95, about 5% once reporting has started.
       return reportingStarted(p) && rnd.NextDouble() > 0.95; // Personalised primarily but chance to use a different modifier instead
     }
 
     // the threshold a random draw must exceed for a reported modifier to apply
-    public static double reportedProb(Pawnshop p)
+    public static double reportedProb(DomainTypes.Pawnshop p)
     {
       // Only the exact spellings listed count as true; any other value falls through to the
       // week-based threshold.
@@ -164,7 +163,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // create a modified Haggle from a frightened customer
-    public static bool frightenedReported<T>(T _, Pawnshop p)
+    public static bool frightenedReported<T>(T _, DomainTypes.Pawnshop p)
     {
       // The draw must exceed the threshold, so with 0.9 roughly one haggle in ten passes this
       // check once reporting has started.
@@ -172,96 +171,96 @@ namespace VelmeRix.NoUmbrellasAllowed
     }
 
     // create a modified Haggle from a confused customer
-    public static bool confusedReported<T>(T _, Pawnshop p)
+    public static bool confusedReported<T>(T _, DomainTypes.Pawnshop p)
     {
       return reportingStarted(p) && (rnd.NextDouble() > reportedProb(p)); // Personalised primarily but chance to use a different modifier instead
     }
 
     // create a modified Haggle from an angry customer
-    public static bool angryReported<T>(T _, Pawnshop p)
+    public static bool angryReported<T>(T _, DomainTypes.Pawnshop p)
     {
       return reportingStarted(p) && (rnd.NextDouble() > reportedProb(p)); // Personalised primarily but chance to use a different modifier instead
     }
 
     // create a modified Haggle from a frustrated customer
-    public static bool frustratedReported<T>(T _, Pawnshop p)
+    public static bool frustratedReported<T>(T _, DomainTypes.Pawnshop p)
     {
       return reportingStarted(p) && (rnd.NextDouble() > reportedProb(p)); // Personalised primarily but chance to use a different modifier instead
     }
 
-    public static FSharpFunc<Haggle, FSharpFunc<Pawnshop, bool>> mapper(DomainTypes.Modifier m)
+    public static FSharpFunc<DomainTypes.Haggle, FSharpFunc<DomainTypes.Pawnshop, bool>> mapper(DomainTypes.Modifier m)
     {
       switch (m.Tag)
       {
         case (int)DomainTypes.Modifier.Tags.Busy:
           // This excludes fake items, so DeceivingAsBusy and Busy never apply to the same item;
           // the draw gives about 10% for eligible customers.
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>((h, p) => (h.Customer.personality == Personality.Active || h.Customer.personality == Personality.Emotional) && !isFake(h.HaggleItem) && rnd.NextDouble() > 0.9); // genuine Item and active or emotional personality
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>((h, p) => (h.Customer.personality == DomainTypes.Personality.Active || h.Customer.personality == DomainTypes.Personality.Emotional) && !isFake(h.HaggleItem) && rnd.NextDouble() > 0.9); // genuine Item and active or emotional personality
         // from List
         case (int)DomainTypes.Modifier.Tags.AddedCustomerToday:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(customerToday);
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(customerToday);
         // AddedCustomerTomorrow has a predicate but is absent from the modifiers list, so
         // selectModifier never evaluates it.
         case (int)DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(customerTomorrow);
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(customerTomorrow);
         case (int)DomainTypes.Modifier.Tags.DeceivingAsBusy:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(deceiveBusy); // fraudulant Item
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(deceiveBusy); // fraudulant Item
         case (int)DomainTypes.Modifier.Tags.Easy:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(easy); // high probability Item and active or emotional personality
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(easy); // high probability Item and active or emotional personality
         case (int)DomainTypes.Modifier.Tags.FrightenedReported:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(frightenedReported); // Haggle made if reporting has begun
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(frightenedReported); // Haggle made if reporting has begun
         case (int)DomainTypes.Modifier.Tags.ConfusedReported:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(confusedReported); // Haggle made if reporting has begun
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(confusedReported); // Haggle made if reporting has begun
         case (int)DomainTypes.Modifier.Tags.AngryReported:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(angryReported); // Haggle made if reporting has begun
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(angryReported); // Haggle made if reporting has begun
         case (int)DomainTypes.Modifier.Tags.FrustratedReported:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(frustratedReported); // Haggle made if reporting has begun
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(frustratedReported); // Haggle made if reporting has begun
         // DarcyFriend can be selected, but haggleModifiers has no case for it and returns None
         // through its default.
         case (int)DomainTypes.Modifier.Tags.DarcyFriend:
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>(darcyFriend);
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(darcyFriend);
         default:
           // Any modifier without a case here is never selected.
-          return FuncConvert.FromFunc<Haggle, Pawnshop, bool>((h, p) => false);
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>((h, p) => false);
       }
     }
 
     // modifies the Haggle for the given modifier
-    public static FSharpFunc<Pawnshop, FSharpFunc<Haggle, FSharpOption<Haggle>>> haggleModifiers(DomainTypes.Modifier m)
+    public static FSharpFunc<DomainTypes.Pawnshop, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> haggleModifiers(DomainTypes.Modifier m)
     {
       switch (m.Tag)
       {
         case (int)DomainTypes.Modifier.Tags.AddedCustomerToday:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.AddedCustomerToday.modifier); // from List
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.AddedCustomerToday.modifier); // from List
         case (int)DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
           // AddedCustomerTomorrow shares the AddedCustomerToday modifier function.
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.AddedCustomerToday.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.AddedCustomerToday.modifier);
         case (int)DomainTypes.Modifier.Tags.DeceivingAsBusy:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.DeceivingAsBusy.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.DeceivingAsBusy.modifier);
         case (int)DomainTypes.Modifier.Tags.Busy:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.Busy.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.Busy.modifier);
         case (int)DomainTypes.Modifier.Tags.Easy:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.Easy.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.Easy.modifier);
         case (int)DomainTypes.Modifier.Tags.FrightenedReported:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.FrightenedReported.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.FrightenedReported.modifier);
         case (int)DomainTypes.Modifier.Tags.ConfusedReported:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.ConfusedReported.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.ConfusedReported.modifier);
         case (int)DomainTypes.Modifier.Tags.AngryReported:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.AngryReported.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.AngryReported.modifier);
         case (int)DomainTypes.Modifier.Tags.FrustratedReported:
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>(PipeModifiers.FrustratedReported.modifier);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.FrustratedReported.modifier);
         default:
           // Returning None means the haggle is left without a modification for this modifier.
-          return FuncConvert.FromFunc<Pawnshop, Haggle, FSharpOption<Haggle>>((p, h) => FSharpOption<Haggle>.None);
+          return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) => FSharpOption<DomainTypes.Haggle>.None);
       }
     }
 
     // uses the set ordering in the modifiers list rather than being random: the first modifier whose condition holds is chosen
-    public static FSharpOption<DomainTypes.Modifier> selectModifier(Haggle h, Pawnshop p)
+    public static FSharpOption<DomainTypes.Modifier> selectModifier(DomainTypes.Haggle h, DomainTypes.Pawnshop p)
     {
       // Fixie customers return None before any predicate runs, so no random numbers are drawn for
       // them.
-      if (h.Customer.personality == Personality.Fixie) // Fixie have no modifiers! Ever.
+      if (h.Customer.personality == DomainTypes.Personality.Fixie) // Fixie have no modifiers! Ever.
       {
         return FSharpOption<DomainTypes.Modifier>.None;
       }
@@ -269,7 +268,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       // Every predicate in the list is evaluated before the head is taken, so each random draw is
       // consumed even for modifiers that lose to an earlier match; only the first passing entry in
       // list order is returned.
-      var selection = ListModule.Filter(FuncConvert.FromFunc<DomainTypes.Modifier, bool>(m => FSharpFunc<Haggle, Pawnshop>.InvokeFast(mapper(m), h, p)), modifiers);
+      var selection = ListModule.Filter(FuncConvert.FromFunc<DomainTypes.Modifier, bool>(m => FSharpFunc<DomainTypes.Haggle, DomainTypes.Pawnshop>.InvokeFast(mapper(m), h, p)), modifiers);
       if (selection.IsEmpty)
       {
         return FSharpOption<DomainTypes.Modifier>.None;

@@ -1,4 +1,3 @@
-using DomainTypes;
 using Microsoft.FSharp.Core;
 using System;
 using System.Diagnostics;
@@ -8,7 +7,7 @@ namespace VelmeRix.NoUmbrellasAllowed.PipeModifiers
   public static partial class DarcyFriend
   {
     [Serializable]
-    internal sealed partial class LabelledPipe : FSharpFunc<Haggle, Haggle>
+    internal sealed partial class LabelledPipe : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
     {
       /// <summary>
       /// The label is hidden from the debugger view.
@@ -21,20 +20,20 @@ namespace VelmeRix.NoUmbrellasAllowed.PipeModifiers
       }
     }
     [Serializable]
-    internal sealed partial class PlainPipe : FSharpFunc<Haggle, Haggle>
+    internal sealed partial class PlainPipe : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
     {
     }
     [Serializable]
-    internal sealed partial class ComposedPipe : FSharpFunc<Haggle, Haggle>
+    internal sealed partial class ComposedPipe : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
     {
       /// <summary>
       /// Holds two haggle functions for the composition; neither is null-checked here.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public FSharpFunc<Haggle, Haggle> func1;
+      public FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> func1;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public FSharpFunc<Haggle, Haggle> func2;
-      internal ComposedPipe(FSharpFunc<Haggle, Haggle> func1, FSharpFunc<Haggle, Haggle> func2)
+      public FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> func2;
+      internal ComposedPipe(FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> func1, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> func2)
       {
         this.func1 = func1;
         this.func2 = func2;
