@@ -48,6 +48,8 @@ namespace VelmeRix.NoUmbrellasAllowed
             Cautious = 2,
             Emotional = 3,
             Fixie = 4,
+            Accepting = 5,
+            Shady = 6,
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
@@ -25,7 +25,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// Only a card whose cdr is exactly "material" is swapped; every other card is returned
 		/// unchanged.
 		/// </summary>
-		public static Card replaceMaterial(Item item, Card card) {
+		public static DomainTypes.Card replaceMaterial(Item item, DomainTypes.Card card) {
             if (!string.Equals(card.cdr, "material"))
 			{
 				return card;
@@ -34,12 +34,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				// TryFind yields None, which is null in C#, when the item has no material card;
 				// the generic card is then kept. The first match wins if there are several.
-				FSharpOption<Card> found = ListModule.TryFind<Card>(new computeCond(), item.cdx);
+				FSharpOption<DomainTypes.Card> found = ListModule.TryFind<DomainTypes.Card>(new computeCond(), item.cdx);
 				return found == null ? card : found.Value;
 			}
 		}
 
-		public static Card replaceJewel(Item item, Card card) {
+		public static DomainTypes.Card replaceJewel(Item item, DomainTypes.Card card) {
             if (!string.Equals(card.cdr, "jewel"))
 			{
 				return card;
@@ -48,7 +48,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				// Same rule as replaceMaterial: the first "jewel" card in item.cdx wins, and with
 				// none the generic card stays.
-				FSharpOption<Card> found = ListModule.TryFind<Card>(new isJewel(), item.cdx);
+				FSharpOption<DomainTypes.Card> found = ListModule.TryFind<DomainTypes.Card>(new isJewel(), item.cdx);
 				return found == null ? card : found.Value;
 			}
 		}
@@ -58,51 +58,51 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// material and jewel swaps. The swapped-in cards come from item.cdx, so they are never
 		/// filtered or passed through replaceCard.
 		/// </summary>
-		public static FSharpList<Card> generateInfo(Pawnshop pawnshop, Item item, Personality personality) {
-			FSharpFunc<Card, Card> cardFunc = ((FSharpFunc<Card, Card>) new GenerativeInfoscreen.cardFunc1(item));
-			FSharpFunc<Card, Card> cardFunc2 = ((FSharpFunc<Card, Card>) new GenerativeInfoscreen.cardFunc2(item));
-			FSharpFunc<Card, bool> computePred1 = new GenerativeInfoscreen.computePred();
-			FSharpFunc<Card, bool> computePred2 = new GenerativeInfoscreen.computePred2();
-			FSharpFunc<Card, Card> x = cardFunc;
-			FSharpFunc<Card, Card> y = cardFunc2;
+		public static FSharpList<DomainTypes.Card> generateInfo(DomainTypes.Pawnshop pawnshop, Item item, DomainTypes.Personality personality) {
+			FSharpFunc<DomainTypes.Card, DomainTypes.Card> cardFunc = ((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) new GenerativeInfoscreen.cardFunc1(item));
+			FSharpFunc<DomainTypes.Card, DomainTypes.Card> cardFunc2 = ((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) new GenerativeInfoscreen.cardFunc2(item));
+			FSharpFunc<DomainTypes.Card, bool> computePred1 = new GenerativeInfoscreen.computePred();
+			FSharpFunc<DomainTypes.Card, bool> computePred2 = new GenerativeInfoscreen.computePred2();
+			FSharpFunc<DomainTypes.Card, DomainTypes.Card> x = cardFunc;
+			FSharpFunc<DomainTypes.Card, DomainTypes.Card> y = cardFunc2;
 			// Composes the two swaps so the final list is mapped in a single pass.
-			FSharpFunc<Card, Card> x2 = ((FSharpFunc<Card, Card>) new composeCards(x, y));
-			FSharpList<Card> list;
-			FSharpList<Card> ts = item.cdw;
-			FSharpFunc<FSharpList<Card>, FSharpList<Card>> u;
+			FSharpFunc<DomainTypes.Card, DomainTypes.Card> x2 = ((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) new composeCards(x, y));
+			FSharpList<DomainTypes.Card> list;
+			FSharpList<DomainTypes.Card> ts = item.cdw;
+			FSharpFunc<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>> u;
 			switch (personality)
 			{
-				case Personality.Shady:
+				case DomainTypes.Personality.Shady:
 				{
-					u = ((FSharpFunc<FSharpList<Card>, FSharpList<Card>>) new filterShady(computePred2));
+					u = ((FSharpFunc<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>>) new filterShady(computePred2));
 					break;
 				}
 				default:
 				{
-					u =  ((FSharpFunc<FSharpList<Card>, FSharpList<Card>>) new GenerativeInfoscreen.compose4Fun(computePred1));
+					u =  ((FSharpFunc<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>>) new GenerativeInfoscreen.compose4Fun(computePred1));
 					break;
 				}
 			}
 			list = u.Invoke(ts);
-			FSharpList<Card> list2 = list;
-			FSharpList<Card> list3;
+			FSharpList<DomainTypes.Card> list2 = list;
+			FSharpList<DomainTypes.Card> list3;
 			// Shops with cgl equal to 1 and Shady shopkeepers skip the per-shop adjustment and
 			// keep the filtered cards as they are.
 			if (pawnshop.cgl == 1)
 			{
 				list3 = list2;
 			}
-			else if (personality == Personality.Shady)
+			else if (personality == DomainTypes.Personality.Shady)
 			{
 				list3 = list2;
 			}
 			else
 			{
-				FSharpList<Card> list4 = list2;
-				FSharpFunc<Card, Card> func = ((FSharpFunc<Card, Card>) new GenerativeInfoscreen.func(pawnshop));
-				list3 = Microsoft.FSharp.Collections.ListModule.Map<Card, Card>(((FSharpFunc<Card, Card>) func), list4);
+				FSharpList<DomainTypes.Card> list4 = list2;
+				FSharpFunc<DomainTypes.Card, DomainTypes.Card> func = ((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) new GenerativeInfoscreen.func(pawnshop));
+				list3 = Microsoft.FSharp.Collections.ListModule.Map<DomainTypes.Card, DomainTypes.Card>(((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) func), list4);
 			}
-			return  Microsoft.FSharp.Collections.ListModule.Map<Card, Card>(((FSharpFunc<Card, Card>) x2), list3);
+			return  Microsoft.FSharp.Collections.ListModule.Map<DomainTypes.Card, DomainTypes.Card>(((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) x2), list3);
 		}
 		
 		[Serializable]
@@ -114,24 +114,24 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}	
 		
 		[Serializable]
-		internal sealed class computeCond : FSharpFunc<Card, bool>
+		internal sealed class computeCond : FSharpFunc<DomainTypes.Card, bool>
 		{
-	        public override bool Invoke(Card c) {
+	        public override bool Invoke(DomainTypes.Card c) {
 				return string.Equals(c.cdr, "material");
 	        }
 		}
 		
 		
 		[Serializable]
-		internal sealed class isJewel : FSharpFunc<Card, bool>
+		internal sealed class isJewel : FSharpFunc<DomainTypes.Card, bool>
 		{
-	        public override bool Invoke(Card c) {
+	        public override bool Invoke(DomainTypes.Card c) {
 				return string.Equals(c.cdr, "jewel");
 	        }
 		}	
 		
 		[Serializable]
-		internal sealed class computePred : FSharpFunc<Card, bool>
+		internal sealed class computePred : FSharpFunc<DomainTypes.Card, bool>
 		{
 	        /// <summary>
 	        /// Keep-rule for non-Shady shopkeepers. LocationHint, Price and Quota cards are always
@@ -139,7 +139,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 	        /// cards stay only when cdr is "condition" and cdp is 0. Physics and all other tags are
 	        /// kept.
 	        /// </summary>
-	        public override bool Invoke(Card card) {
+	        public override bool Invoke(DomainTypes.Card card) {
 				switch (card.cdo.Tag)
 				{
 				    case Category.Tags.LocationHint:
@@ -192,13 +192,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}
 				
 		[Serializable]
-		internal sealed class computePred2 : FSharpFunc<Card, bool>
+		internal sealed class computePred2 : FSharpFunc<DomainTypes.Card, bool>
 		{
 	        /// <summary>
 	        /// Stricter keep-rule for Shady shopkeepers: only Physics cards, and Category cards
 	        /// with cdp 0 whose cdr is not "art", survive. Everything else is dropped.
 	        /// </summary>
-	        public override bool Invoke(Card card) {
+	        public override bool Invoke(DomainTypes.Card card) {
 				switch (card.cdo.Tag)
 				{
 				    case Category.Tags.Physics:
@@ -227,12 +227,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}
 		
 		[Serializable]
-		internal sealed class composeCards : FSharpFunc<Card, Card>
+		internal sealed class composeCards : FSharpFunc<DomainTypes.Card, DomainTypes.Card>
 		{
-	        public FSharpFunc<Card, Card> func1;
-	        public FSharpFunc<Card, Card> func2;
+	        public FSharpFunc<DomainTypes.Card, DomainTypes.Card> func1;
+	        public FSharpFunc<DomainTypes.Card, DomainTypes.Card> func2;
 
-	        public composeCards(FSharpFunc<Card, Card> func1, FSharpFunc<Card, Card> func2) {
+	        public composeCards(FSharpFunc<DomainTypes.Card, DomainTypes.Card> func1, FSharpFunc<DomainTypes.Card, DomainTypes.Card> func2) {
 	            this.func1 = func1;
 	            this.func2 = func2;
 	        }
@@ -241,13 +241,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 	        /// Applies func1 first. In generateInfo this means the material swap runs before the
 	        /// jewel swap.
 	        /// </summary>
-	        public override Card Invoke(Card x) {
+	        public override DomainTypes.Card Invoke(DomainTypes.Card x) {
 	            return func2.Invoke(func1.Invoke(x));
 	        }
 		}
 		
 		[Serializable]
-		internal sealed class cardFunc1 : FSharpFunc<Card, Card>
+		internal sealed class cardFunc1 : FSharpFunc<DomainTypes.Card, DomainTypes.Card>
 		{
 			public Item item;
 
@@ -255,13 +255,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 	            this.item = item;
 	        }
 
-	        public override Card Invoke(Card card) {
+	        public override DomainTypes.Card Invoke(DomainTypes.Card card) {
 				return  replaceMaterial(item, card);
 	        }
 		}
 		
 		[Serializable]
-		internal sealed class cardFunc2 : FSharpFunc<Card, Card>
+		internal sealed class cardFunc2 : FSharpFunc<DomainTypes.Card, DomainTypes.Card>
 		{
 			public Item item;
 
@@ -269,49 +269,49 @@ namespace VelmeRix.NoUmbrellasAllowed
 	            this.item = item;
 	        }
 
-	        public override Card Invoke(Card card) {
+	        public override DomainTypes.Card Invoke(DomainTypes.Card card) {
 				return  replaceJewel(item, card);
 	        }
 		}
 		
 		[Serializable]
-		internal sealed class filterShady : FSharpFunc<FSharpList<Card>, FSharpList<Card>>
+		internal sealed class filterShady : FSharpFunc<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>>
 		{
-	        public FSharpFunc<Card, bool> predicate;
+	        public FSharpFunc<DomainTypes.Card, bool> predicate;
 	        
-	        public filterShady(FSharpFunc<Card, bool> predicate) {
+	        public filterShady(FSharpFunc<DomainTypes.Card, bool> predicate) {
 	            this.predicate = predicate;
 	        }
 
-	        public override FSharpList<Card> Invoke(FSharpList<Card> list) {
-	            return  ListModule.Filter<Card>(predicate, list);
+	        public override FSharpList<DomainTypes.Card> Invoke(FSharpList<DomainTypes.Card> list) {
+	            return  ListModule.Filter<DomainTypes.Card>(predicate, list);
 	        }
 		}
 		
 		[Serializable]
-		internal sealed class compose4Fun : FSharpFunc<FSharpList<Card>, FSharpList<Card>>
+		internal sealed class compose4Fun : FSharpFunc<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>>
 		{
-	        public FSharpFunc<Card, bool> predicate;
+	        public FSharpFunc<DomainTypes.Card, bool> predicate;
 	        
-	        public compose4Fun(FSharpFunc<Card, bool> predicate) {
+	        public compose4Fun(FSharpFunc<DomainTypes.Card, bool> predicate) {
 	            this.predicate = predicate;
 	        }
 
-	        public override FSharpList<Card> Invoke(FSharpList<Card> list) {
-	            return  ListModule.Filter<Card>(predicate, list);
+	        public override FSharpList<DomainTypes.Card> Invoke(FSharpList<DomainTypes.Card> list) {
+	            return  ListModule.Filter<DomainTypes.Card>(predicate, list);
 	        }
 		}
 				
 		[Serializable]
-		internal sealed class func : FSharpFunc<Card, Card>
+		internal sealed class func : FSharpFunc<DomainTypes.Card, DomainTypes.Card>
 		{
-			public Pawnshop pawnshop;
+			public DomainTypes.Pawnshop pawnshop;
 
-	        public func(Pawnshop pawnshop) {
+	        public func(DomainTypes.Pawnshop pawnshop) {
 	            this.pawnshop = pawnshop;
 	        }
 
-	        public override Card Invoke(Card card) {
+	        public override DomainTypes.Card Invoke(DomainTypes.Card card) {
 				return replaceCard(pawnshop, card);
 	        }
 		}
