@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static VelmeRix.NoUmbrellasAllowed.CharType;
@@ -36,7 +36,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// when the store is badly broken, fewer customers come
         /// </summary>
         /// <returns>the number of costomer coming</returns>
-        public static int todaysCustomer(Pawnshop pawnshop)
+        public static int todaysCustomer(DomainTypes.Pawnshop pawnshop)
         {
             // A broken level of 3 or more halves the day's visitors, from 4 to 2. Any lower level,
             // or a missing variable, gives 4 if getIntGlobalVar treats that as low.
@@ -69,15 +69,15 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// function to generate maximam difficulty of item allowed according to the variables in pawnshops
         /// </summary>
-        public static Tuple<int, int> itemDifficultyByPawnshop(Pawnshop p) =>
+        public static Tuple<int, int> itemDifficultyByPawnshop(DomainTypes.Pawnshop p) =>
             ((p) switch {
-                Pawnshop pp when pp.day >= 17 => (p.globalVars.TryFind("getScrew")) switch {FSharpOption<string> g when g.Value.Equals("true") => 11, FSharpOption<string> _ => 11, _ => 10},
-                Pawnshop pp when pp.day >= 16 => 8,
-                Pawnshop pp when pp.day >= 11 => 7,
-                Pawnshop pp when pp.day >= 8 => 6,
-                Pawnshop pp when pp.day >= 6 => 5,
-                Pawnshop pp when pp.day >= 5 => 4,
-                Pawnshop pp when pp.day >= 4 => 3,
+                DomainTypes.Pawnshop pp when pp.day >= 17 => (p.globalVars.TryFind("getScrew")) switch {FSharpOption<string> g when g.Value.Equals("true") => 11, FSharpOption<string> _ => 11, _ => 10},
+                DomainTypes.Pawnshop pp when pp.day >= 16 => 8,
+                DomainTypes.Pawnshop pp when pp.day >= 11 => 7,
+                DomainTypes.Pawnshop pp when pp.day >= 8 => 6,
+                DomainTypes.Pawnshop pp when pp.day >= 6 => 5,
+                DomainTypes.Pawnshop pp when pp.day >= 5 => 4,
+                DomainTypes.Pawnshop pp when pp.day >= 4 => 3,
                 _ => (p.globalVars.TryFind("dayOneItemDiff")) switch {FSharpOption<string> _ => 2, _ => 1},
             })
             switch
@@ -91,81 +91,81 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// function to generate if the customer is strict when saying back item
         /// </summary>
-        public static int customerDifficulty(Personality personality) =>
+        public static int customerDifficulty(DomainTypes.Personality personality) =>
             personality switch
             {
-                Personality.Accepting => 10,
+                DomainTypes.Personality.Accepting => 10,
                 _ => 1,
             };
         /// <summary>
         /// function to generate if the customer is aggressive at the beginning
         /// </summary>
-        public static string genHi(Personality p) =>
+        public static string genHi(DomainTypes.Personality p) =>
             (p) switch {
-                Personality.Active => "gen_HiActive", _ => "gen_HiNotActive",};
+                DomainTypes.Personality.Active => "gen_HiActive", _ => "gen_HiNotActive",};
         /// <returns>
         /// true if store has less than 4 items in the display and false if it has 4 or more
         /// </returns>
-        public static bool storeDisplayEmpty(Pawnshop p) => p.display.Where(d => FSharpOption<Display>.get_IsSome(d)).Count() <= 3;
+        public static bool storeDisplayEmpty(DomainTypes.Pawnshop p) => p.display.Where(d => FSharpOption<DomainTypes.Display>.get_IsSome(d)).Count() <= 3;
         /// <returns>
         /// true if store has more than or equal to 4 expensive items in the display and false if it has otherwise
         /// </returns>
-        public static bool storeDisplayExpensive(Pawnshop p) =>
+        public static bool storeDisplayExpensive(DomainTypes.Pawnshop p) =>
             p.display
              // display has inventory
-            .Where(d => FSharpOption<Display>.get_IsSome(d))
+            .Where(d => FSharpOption<DomainTypes.Display>.get_IsSome(d))
              // display has price
-            .Where(d => FSharpOption<double>.get_IsSome(d.Value.theft.price))
+            .Where(d => FSharpOption<double>.get_IsSome(d.Value.theft.customPrice))
              // display has price / cost
-            .Where(d => d.Value.theft.price.Value / estimateItemPrice(d.Value.theft.item) > 1.3)
+            .Where(d => d.Value.theft.customPrice.Value / estimateItemPrice(d.Value.theft.item) > 1.3)
             .Count() >= 4;
-        public static FSharpFunc<A, Unit> storeFailDealFail<A>(Pawnshop p) =>
+        public static FSharpFunc<A, Unit> storeFailDealFail<A>(DomainTypes.Pawnshop p) =>
             FSharpFunc<A, Unit>.FromConverter(_ => {return null;});
         /// <returns>
         /// true if store has more than or equal to 4 fairlyDmg or novalue marked items in the inventory and false if it has otherwise
         /// </returns>
-        public static bool storeFairlyDmg(Pawnshop p) =>
+        public static bool storeFairlyDmg(DomainTypes.Pawnshop p) =>
             p.inven.Where(i => hasCard("blue_fairlydmg", i.item) || hasCard("blue_novalue", i.item)).Count() >= 4;
         /// <returns>
         /// true if store has more than or equal to 4 unpop marked items in the inventory and false if it has otherwise
         /// </returns>
-        public static bool storeUnPop(Pawnshop p) =>
-            p.inven.Where(i => i.unPop).Count() >= 4;
+        public static bool storeUnPop(DomainTypes.Pawnshop p) =>
+            p.inven.Where(i => hasCard("blue_unpop", i.item)).Count() >= 4;
         /// <returns>
         /// true if store has more than or equal to 2 fake items in the inventory and false if it has otherwise
         /// </returns>
-        public static bool storeFake(Pawnshop p) =>
-            p.inven.Where(i => i.fake).Count() >= 2;
+        public static bool storeFake(DomainTypes.Pawnshop p) =>
+            p.inven.Where(i => isFake(i.item)).Count() >= 2;
         /// <summary>
         /// function to suggest the item according to the personality and the estimated price
         /// </summary>
-        public static string itemsuggest(Personality p, Item i, Pawnshop pawnshop) =>
+        public static string itemsuggest(DomainTypes.Personality p, Item i, DomainTypes.Pawnshop pawnshop) =>
             (p) switch {
-                Personality.Active => estimatePrice(generateInfo(pawnshop, i, p)) >= 500.0 ? "Gen_ItemActiveOver500" : "Gen_ItemActiveUnder500",
+                DomainTypes.Personality.Active => estimatePrice(generateInfo(pawnshop, i, p)) >= 500.0 ? "Gen_ItemActiveOver500" : "Gen_ItemActiveUnder500",
                 _ => estimatePrice(generateInfo(pawnshop, i, p)) >= 500.0 ? "Gen_ItemNotActiveOver500" : "Gen_ItemNotActiveUnder500"};
         /// <param name="p">personality</param>
-        public static string random(Personality p) =>
+        public static string random(DomainTypes.Personality p) =>
             (p) switch {
-                Personality.Active => "Gen_RandomActive",
+                DomainTypes.Personality.Active => "Gen_RandomActive",
                 _ => "Gen_RandomNotAcitve"};
         /// <summary>
         /// function to select a history of the day
         /// </summary>
-        public static string history(Pawnshop p) =>
+        public static string history(DomainTypes.Pawnshop p) =>
             ((p) switch {
-                Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.C) => p switch
+                DomainTypes.Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.C) => p switch
                 {
-                    Pawnshop pawnshop when pawnshop.day > 25 => "Gen_CharC2",
+                    DomainTypes.Pawnshop pawnshop when pawnshop.day > 25 => "Gen_CharC2",
                     _ => "Gen_CharC1"
                 },
-                Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.B) => p switch
+                DomainTypes.Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.B) => p switch
                 {
-                    Pawnshop pawnshop when pawnshop.day > 25 => "Gen_CharB2",
+                    DomainTypes.Pawnshop pawnshop when pawnshop.day > 25 => "Gen_CharB2",
                     _ => "Gen_CharB1"
                 },
-                Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.A) => p switch
+                DomainTypes.Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.A) => p switch
                 {
-                    Pawnshop pawnshop when pawnshop.day > 25 => (p.globalVars.TryFind("charA")) switch
+                    DomainTypes.Pawnshop pawnshop when pawnshop.day > 25 => (p.globalVars.TryFind("charA")) switch
                     {
                         FSharpOption<string> charA when charA.Value.Equals("true") => "Gen_CharA2",
                         _ => "Gen_CharA3",
@@ -177,7 +177,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// function to return weekly intro content for the weeks 1 to 8
         /// </summary>
-        public static FSharpList<string> weekly(Pawnshop p)
+        public static FSharpList<string> weekly(DomainTypes.Pawnshop p)
         {
             // This draw decides which of the three outcomes below is used. It is taken first, so
             // each call to weekly uses exactly one value from rnd.
@@ -245,20 +245,20 @@ namespace VelmeRix.NoUmbrellasAllowed
                 }
             }
         /// intro sentence for shop and customer default intro cashier conformation
-        public static Tuple<FSharpList<string>, Pawnshop> generateIntro(FSharpOption<Modifier> modifier, Personality personality, Item item, Pawnshop p)
+        public static Tuple<FSharpList<string>, DomainTypes.Pawnshop> generateIntro(FSharpOption<DomainTypes.Modifier> modifier, DomainTypes.Personality personality, Item item, DomainTypes.Pawnshop p)
         {
             // The order of these checks is the order in which the shop remarks appear. That
             // matters because historyAdder may keep only the first remark.
-            var Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => storeBroken(s)), "Gen_StoreBroken", FSharpList<string>.Empty);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => topReporter(s)), "Gen_TopReporter", Return);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => topReported(s)), "Gen_TopReported", Return);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => storeDisplayEmpty(s)), "Gen_StoreDisplayEmpty", Return);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => storeDisplayExpensive(s)), "Gen_StoreDisplayExpensive", Return);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => storeFairlyDmg(s)), "Gen_StoreFairlyDmg", Return);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => storeUnPop(s)), "Gen_StoreUnpop", Return);
-            Return = onPawnshop(p, FSharpFunc<Pawnshop, bool>.FromConverter(s => storeFake(s)), "Gen_StoreFake", Return);
+            var Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeBroken(s)), "Gen_StoreBroken", FSharpList<string>.Empty);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => topReporter(s)), "Gen_TopReporter", Return);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => topReported(s)), "Gen_TopReported", Return);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeDisplayEmpty(s)), "Gen_StoreDisplayEmpty", Return);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeDisplayExpensive(s)), "Gen_StoreDisplayExpensive", Return);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeFairlyDmg(s)), "Gen_StoreFairlyDmg", Return);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeUnPop(s)), "Gen_StoreUnpop", Return);
+            Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeFake(s)), "Gen_StoreFake", Return);
             // function to include history giving customer randomness
-            Func<Pawnshop, FSharpList<string>> historyAdder = pawnshop => (rnd.NextDouble(), maxChar(pawnshop) != getScore(pawnshop, DomainTypes.CharType.D) && pawnshop.day > 2) switch {
+            Func<DomainTypes.Pawnshop, FSharpList<string>> historyAdder = pawnshop => (rnd.NextDouble(), maxChar(pawnshop) != getScore(pawnshop, DomainTypes.CharType.D) && pawnshop.day > 2) switch {
                 (var a, true) when a > 0.5 => FSharpList<string>.Cons(history(pawnshop), FSharpList<string>.Empty),
                 _ when Return.Length >= 2 => FSharpList<string>.Cons(Return.Head, FSharpList<string>.Empty),
                 _ => Return,
@@ -266,10 +266,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             // historyAdder runs only when the shop is past day 2 and D is not the top character.
             // In that case it has a 50% chance to replace all shop remarks with a single history
             // key. Otherwise it keeps only the first remark when there are two or more.
-            Tuple<FSharpList<string>, Pawnshop> intro;
+            Tuple<FSharpList<string>, DomainTypes.Pawnshop> intro;
             switch (personality)
             {
-                case Personality.Fixie:
+                case DomainTypes.Personality.Fixie:
                     intro = Tuple.Create(FSharpList<string>.Cons("Gen_FixieHi", FSharpList<string>.Cons("Gen_FixieItemLoad", FSharpList<string>.Empty)), p);
                     break;
                 default:
@@ -292,26 +292,26 @@ namespace VelmeRix.NoUmbrellasAllowed
             // draws still happen.
             switch (modifier.Value.Tag)
             {
-                case Modifier.Tags.Busy:
-                case Modifier.Tags.InitialBusy:
+                case DomainTypes.Modifier.Tags.Busy:
+                case DomainTypes.Modifier.Tags.DeceivingAsBusy:
                     // For the busy modifiers, the busy line comes after "ItemSpecificIntro". For
                     // the add-customer modifiers, their line comes before it.
                     return Tuple.Create(FSharpList<string>.Cons(genHi(personality), FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Cons("ItemSpecificIntro", FSharpList<string>.Cons("Gen_InitialBusy", FSharpList<string>.Empty)))), p);
-                case Modifier.Tags.AddCustomerToday:
+                case DomainTypes.Modifier.Tags.AddedCustomerToday:
                     return Tuple.Create(FSharpList<string>.Cons(genHi(personality), FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Cons("Gen_addCustomerToday", FSharpList<string>.Cons("ItemSpecificIntro", FSharpList<string>.Empty)))), p);
-                case Modifier.Tags.AddCustomerTomorrow:
+                case DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
                     return Tuple.Create(FSharpList<string>.Cons(genHi(personality), FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Cons("Gen_addCustomerTomorrow", FSharpList<string>.Cons("ItemSpecificIntro", FSharpList<string>.Empty)))), p);
-                case Modifier.Tags.FrightenedReported:
+                case DomainTypes.Modifier.Tags.FrightenedReported:
                     // This badge line has no random chance, unlike the 60% draw in the default
                     // intro. It appears whenever badgeBadge holds.
                     return Tuple.Create(ListModule.Append(FSharpList<string>.Cons("Gen_FrightenedReportedHello", badgeBadge(p) ? FSharpList<string>.Cons("Gen_Badge_Badge", FSharpList<string>.Empty) : FSharpList<string>.Empty), FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Empty)), p);
-                case Modifier.Tags.Angry:
+                case DomainTypes.Modifier.Tags.AngryReported:
                     return Tuple.Create(FSharpList<string>.Cons("Gen_Angry_Hi", FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Empty)), p);
-                case Modifier.Tags.Confused:
+                case DomainTypes.Modifier.Tags.ConfusedReported:
                     return Tuple.Create(ListModule.Append(FSharpList<string>.Cons("Gen_Confused_Hi", badgeBadge(p) ? FSharpList<string>.Cons("Gen_Badge_Badge", FSharpList<string>.Empty) : FSharpList<string>.Empty), FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Empty)), p);
-                case Modifier.Tags.Frustrated:
+                case DomainTypes.Modifier.Tags.FrustratedReported:
                     return Tuple.Create(ListModule.Append(FSharpList<string>.Cons("Gen_Frustrated_Hi", badgeBadge(p) ? FSharpList<string>.Cons("Gen_Badge_Badge", FSharpList<string>.Empty) : FSharpList<string>.Empty), FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Empty)), p);
-                case Modifier.Tags.Darcy:
+                case DomainTypes.Modifier.Tags.DarcyFriend:
                     return Tuple.Create(FSharpList<string>.Cons("Gen_Hi_Darcy", FSharpList<string>.Cons(itemsuggest(personality, item, p), FSharpList<string>.Empty)), p);
                 // Any other modifier falls back to the normal intro.
                 default:
