@@ -1,0 +1,254 @@
+using System;
+using System.Linq;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+using VelmeRix.NoUmbrellasAllowed;
+using VelmeRix.NoUmbrellasAllowed.HaggleContext;
+using Xunit;
+using static GameLogic.Tests.Shop;
+
+namespace GameLogic.Tests
+{
+    public class HaggleTests
+    {
+        static DomainTypes.Card C(DomainTypes.CardColor col, int tier, string id, string cat, double k) =>
+            new DomainTypes.Card(col, tier, id, cat, FSharpFunc<double, double>.FromConverter(p => p + k));
+
+        static readonly DomainTypes.Card watch = Gray("gray_watch", 100);
+        static readonly DomainTypes.Card brand = C(DomainTypes.CardColor.Green, 1, "green_besch", "brand", 50);
+        static readonly DomainTypes.Card wrong = C(DomainTypes.CardColor.Green, 1, "green_oz", "brand", 80);
+        static readonly DomainTypes.Card slight = C(DomainTypes.CardColor.Blue, 0, "blue_slightdmg", "condition", -10);
+
+        static DomainTypes.Haggle H(DomainTypes.Personality who = DomainTypes.Personality.WishyWashy, FSharpList<DomainTypes.Card> known = null, FSharpList<DomainTypes.Card> player = null, bool fake = false)
+        {
+            var cards = fake ? L(watch, brand, C(DomainTypes.CardColor.Green, 1, "green_fakeBrand", "brand", 0)) : L(watch, brand);
+            var item = new DomainTypes.Item("w1", 1, "watch", cards, FSharpList<DomainTypes.Card>.Empty);
+            var customer = new DomainTypes.Character<DomainTypes.Haggle>(known ?? L(watch), who, FSharpList<DomainTypes.CustomerPresentation>.Empty);
+            return new DomainTypes.Haggle("c1", 0, DomainTypes.HaggleStatus.Haggling, item, customer, null, player ?? L(brand, wrong),
+                FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Empty, "dlg", null, null, null, null, null, null, null, null,
+                FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Empty, null, null, null, null);
+        }
+
+        // The caller records the player's own moves in the history, as the readers expect.
+        static DomainTypes.Haggle Player(DomainTypes.HaggleAction a, DomainTypes.Haggle h, int tick = 0) =>
+            new DomainTypes.Haggle(h.cej, tick, h.cel, h.cem, h.cen, h.ceo, h.cep, FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Cons(Tuple.Create(tick, a), h.ceq), h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+
+        static FSharpMap<string, string> Vars(params (string, string)[] kv) => MapModule.OfArray(kv.Select(x => Tuple.Create(x.Item1, x.Item2)).ToArray());
+
+        static string[] Lines(DomainTypes.Haggle h) =>
+            h.cen.ceg.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
+
+        // Job 3: a haggle's state moves and what the readers see afterwards.
+        [Fact]
+        public void Job3_StateMovesAreSeenByTheReaders()
+        {
+            var h = Haggle.customerSay("Hello", H());
+            h = Haggle.customerDeclinePrice(50, Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(50), h, 10));
+            h = Haggle.customerSuggestPrice(90, "AskForAll", h);
+            h = Haggle.customerAcceptCard(brand, Player(DomainTypes.HaggleAction.NewPlayerSuggestCard(brand), h, 20));
+            h = Haggle.customerDeclineCard(wrong, Player(DomainTypes.HaggleAction.NewPlayerSuggestCard(wrong), h, 30));
+            h = Haggle.customerAskForPriceSuggest(h);
+            h = Haggle.customerDeclineDeal(h);
+
+            Assert.True(h.ceq.Head.Item2.IsCustomerDeclineDeal);
+            Assert.Equal(30, h.ceq.Head.Item1);
+            Assert.Equal(90.0, h.ceo.Value);
+            Assert.Equal(1, HaggleContextPrice.timePlayerOffered(h.ceq));
+            Assert.Equal(2, HaggleContextPrice.timeOfferedEachOther<int>(h.ceq));
+            Assert.Equal(1, HaggleContextPrice.numCustomerNagging(h.ceq));
+            Assert.Equal(50.0, HaggleContextPrice.getLastPlayerSuggest(h.ceq).Value);
+            Assert.True(HaggleContextPrice.isFirstTimePlayerOffered(h.ceq));
+            Assert.Equal(new[] { 90.0 }, HaggleContextPrice.customerPriceOffers(h.ceq).ToArray());
+            Assert.Equal(new[] { "green_oz", "green_besch" }, HaggleContextCard.suggestedCards(h.ceq).Select(c => c.cdq).ToArray());
+            Assert.Equal(2, HaggleContextCard.cardsSuggests<int>(h.ceq).Length);
+            Assert.Equal(new[] { "green_oz" }, HaggleContextCard.suggestedFalseCards(h).Select(c => c.cdq).ToArray());
+            Assert.Equal(1.0, EvaluateInfo.appraiseProportion(h));
+            Assert.Equal(0, EvaluateInfo.numMissingCard(h));
+
+            // Presentations come out in the order they were made.
+            var c = h.cen;
+            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Head, "Hello"));
+            c = Customer.popPresentation(c);
+            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Head, "AskForAll"));
+            c = Customer.popPresentation(c);
+            Assert.True(CustomerPresentations.isPriceSuggest(c.ceg.Head));
+            Assert.Equal(90.0, CustomerPresentations.getSuggestedPrice(c.ceg.Head));
+            Assert.Equal("false", CustomerPresentations.getSuggestedCard(c.ceg.Head));
+            c = Customer.popPresentation(c);
+            Assert.True(c.ceg.Head is DomainTypes.CustomerPresentation.CustomerAction a && a.Item.IsGiveUpDeal);
+            c = Customer.popPresentation(c);
+            // Popping an empty queue is harmless: the same customer comes back.
+            Assert.Same(c, Customer.popPresentation(c));
+
+            Assert.True(Tick.goingToAccept(DomainTypes.TickPipe.GoingToAccept));
+            Assert.False(Tick.goingToAccept(DomainTypes.TickPipe.Nagging));
+        }
+
+        [Fact]
+        public void CardAcceptedByTheCustomerEndsThePriceRoundAndClearContextEmptiesTheHistory()
+        {
+            var h = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(40), H());
+            h = Haggle.customerSuggestPrice(120, "", h);
+            h = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), h);
+            Assert.True(HaggleContextPrice.isCounterSuggestFromPlayer(h.ceq));
+            Assert.Equal(1, HaggleContextPrice.countCustomerCounterSuggest(h.ceq));
+
+            // Accepting a card changes the customer's price, so earlier offers no longer pair up.
+            var after = Haggle.customerAcceptCard(brand, h);
+            Assert.False(HaggleContextPrice.isCounterSuggestFromPlayer(after.ceq));
+            Assert.True(HaggleContextPrice.isCounterSuggestFromPlayer(Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), Haggle.customerSuggestPrice(120, "", Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(40), after))).ceq));
+
+            var cleared = Haggle.clearContext(h);
+            Assert.True(cleared.ceq.IsEmpty);
+            Assert.Equal(0, HaggleContextPrice.timePlayerOffered(cleared.ceq));
+            Assert.Null(HaggleContextPrice.getLastPlayerSuggest(cleared.ceq));
+            Assert.False(HaggleContextPrice.isFirstTimePlayerOffered(cleared.ceq));
+        }
+
+        [Fact]
+        public void OfferedPricesRunOldestFirstSoCompromiseRateIsPositiveWhenTheCustomerComesDown()
+        {
+            var h = H(known: L(watch));
+            foreach (var p in new[] { 200.0, 160.0, 140.0 })
+                h = Haggle.customerSuggestPrice(p, "", h);
+            Assert.Equal(new[] { 200.0, 160.0, 140.0 }, HaggleContextPrice.offeredPrices<int>(h.ceq).ToArray());
+            // Estimate of the examined cards is 100: rates 2.0, 1.6, 1.4 step down by 0.4 and 0.2.
+            Assert.Equal(0.3, EvaluatePrice.compromiseRate(h), 6);
+            Assert.True(EvaluatePrice.isAbove(1.5, 160, L(watch)));
+            Assert.False(EvaluatePrice.isAbove(1.6, 160, L(watch)));
+            Assert.True(EvaluatePrice.isBelow(0.5, 49, L(watch)));
+            Assert.False(EvaluatePrice.isBelow(0.5, 50, L(watch)));
+        }
+
+        [Fact]
+        public void CardsAcceptedReplaceTheirCategoryAddedCardsDoNotAndHiddenCardsLeaveThePlayer()
+        {
+            var h = H(known: L(watch, wrong));
+            Assert.Equal(new[] { "gray_watch", "green_besch" }, Haggle.customerAcceptCard(brand, h).cen.cee.Select(c => c.cdq).OrderBy(x => x).ToArray());
+            var added = Haggle.customerAddCard(brand, h);
+            Assert.Equal(3, added.cen.cee.Length);
+            Assert.True(added.ceq.Head.Item2.IsCustomerAddCard);
+
+            var hidden = Haggle.playerHideCard(wrong, h);
+            Assert.Equal(new[] { "green_besch" }, hidden.cep.Select(c => c.cdq).ToArray());
+            Assert.True(hidden.ceq.Head.Item2.IsPlayerHideCard);
+
+            var failed = Haggle.failHaggle(Haggle.playerGiveUpHaggle(h));
+            Assert.True(failed.cel.IsFail);
+            Assert.True(Haggle.failed(failed));
+            Assert.True(failed.ceq.Head.Item2.IsPlayerGiveUp);
+
+            var accepted = Haggle.customerAcceptPrice(75, h);
+            Assert.True(accepted.ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(accepted.cen.ceg.Head is DomainTypes.CustomerPresentation.CustomerAction ca && ca.Item is DomainTypes.CustomerAction.AcceptDeal d && d.Item == 75);
+            Assert.Equal(new[] { "Hue_firstFake" }, Lines(Haggle.hueSay("Hue_firstFake", h)));
+        }
+
+        [Fact]
+        public void HookSettersFillAndClearTheirSlots()
+        {
+            var h = H();
+            h = Haggle.onPlayerSuggestCardHook((c, x) => FSharpOption<DomainTypes.Haggle>.Some(Haggle.chunk("card:" + c.cdq, x)), h);
+            h = Haggle.onPlayerSuggestPriceHook((p, x) => FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclinePrice(p, x)), h);
+            h = Haggle.onHide((c, x) => null, h);
+            h = Haggle.onTool((s, x) => null, h);
+            h = Haggle.onPlayerDeclineDeal(x => Haggle.failHaggle(x), h);
+            h = Haggle.onPlayerAccept(FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>((p, x) => Haggle.customerAcceptPrice(p, x)), h);
+            h = Haggle.onTickHook(FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>.FromConverter(x => null), h);
+            h = Haggle.onTick(L(Tuple.Create(DomainTypes.TickPipe.Nagging, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>.FromConverter(x => null))), h);
+            h = Haggle.onIdle(null, h);
+
+            Assert.Equal(new[] { "card:green_oz" }, Lines(h.ces.Value.Invoke(wrong).Invoke(h).Value));
+            Assert.True(h.cet.Value.Invoke(30).Invoke(h).Value.ceq.Head.Item2.IsCustomerDeclinePrice);
+            Assert.True(h.cex.Invoke(h).cel.IsFail);
+            Assert.True(h.cew.Invoke(80).Invoke(h).ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.NotNull(h.cfe);
+            Assert.NotNull(h.cfc);
+            Assert.NotNull(h.cfd);
+            Assert.Equal(1, h.cfa.Length);
+            Assert.Null(h.cfb);
+
+            var removed = Haggle.removeHideHook(Haggle.removePriceHook(Haggle.removeCardHook(h)));
+            Assert.Null(removed.ces);
+            Assert.Null(removed.cet);
+            Assert.Null(removed.cfe);
+            Assert.NotNull(removed.cfc);
+        }
+
+        [Fact]
+        public void CustomerPresentationsQueueInOrderAndAnEmptyLineIsLeftOut()
+        {
+            var c = H().cen;
+            c = Customer.suggestPrice(300, "", Customer.callChunk("good", c));
+            Assert.Equal(2, c.ceg.Length);
+            c = Customer.AcceptDeal(250, Customer.suggestPrice(280, "again", c));
+            Assert.Equal(5, c.ceg.Length);
+            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Tail.Tail.Head, "again"));
+            Assert.True(Customer.DeclineDeal(Customer.clearPresentation(c)).ceg.Head is DomainTypes.CustomerPresentation.CustomerAction);
+            var h = Customer.inSomeHaggle(H(), c).Value;
+            Assert.Same(c, h.cen);
+        }
+
+        // Job 2: pick a modifier for a haggle and apply it.
+        [Fact]
+        public void Job2_SelectAndApplyAModifier()
+        {
+            var p = Create(vars: Vars(("Modifier.addedCustomerToday", "true")));
+            for (int i = 0; i < 20; i++)
+                Assert.Equal(DomainTypes.Modifier.AddedCustomerToday, Modifier.selectModifier(H(DomainTypes.Personality.Active), p).Value);
+            var m = Modifier.selectModifier(H(), p).Value;
+            var applied = Modifier.haggleModifiers(m).Invoke(p).Invoke(H());
+            Assert.Equal(new[] { "AddedCustomerToday" }, Lines(applied.Value));
+            Assert.Equal(new[] { "Busy" }, Lines(Modifier.haggleModifiers(DomainTypes.Modifier.Busy).Invoke(p).Invoke(H()).Value));
+            Assert.Equal(new[] { "FrustratedReported" }, Lines(Modifier.haggleModifiers(DomainTypes.Modifier.FrustratedReported).Invoke(p).Invoke(H()).Value));
+            // Fixie never gets a modifier, and DarcyFriend changes nothing.
+            Assert.Null(Modifier.selectModifier(H(DomainTypes.Personality.Fixie), p));
+            Assert.Null(Modifier.haggleModifiers(DomainTypes.Modifier.DarcyFriend).Invoke(p).Invoke(H()));
+        }
+
+        [Fact]
+        public void ModifierRulesNeedTheirConditions()
+        {
+            var plain = Create();
+            // A calm customer with a genuine item, before reporting starts, never gets one.
+            for (int i = 0; i < 50; i++)
+                Assert.Null(Modifier.selectModifier(H(), plain));
+            Assert.False(Modifier.reportingStarted(plain));
+            Assert.True(Modifier.reportingStarted(Create(vars: Vars(("Report.week", "1")))));
+            Assert.Equal(0.9, Modifier.reportedProb(plain));
+            Assert.Equal(0.95, Modifier.reportedProb(Create(vars: Vars(("Report.week", "3")))));
+            Assert.Equal(0.97, Modifier.reportedProb(Create(vars: Vars(("Report.week", "3"), ("Report.topReporter", "TRUE")))));
+            Assert.True(Modifier.customerTomorrow(H(), Create(vars: Vars(("Modifier.addedCustomerTomorrow", "True")))));
+            Assert.True(Modifier.rain(0, Create(date: 15)));
+            // Rain has a predicate but no mapper case, so it is never selected.
+            Assert.False(Modifier.mapper(DomainTypes.Modifier.Rain).Invoke(H()).Invoke(Create(date: 15)));
+            // Easy: most true cards found and an outgoing customer.
+            Assert.True(Modifier.easy(H(DomainTypes.Personality.Emotional, known: L(watch, brand)), plain));
+            Assert.False(Modifier.easy(H(DomainTypes.Personality.Cautious, known: L(watch, brand)), plain));
+            Assert.False(Modifier.deceiveBusy(H(), plain));
+        }
+
+        // Job 1 (info screen part): the cards the customer claims.
+        [Fact]
+        public void Job1_CustomerInfoScreen()
+        {
+            var pink = C(DomainTypes.CardColor.Pink, 0, "pink_trusted", "trusted", 0);
+            var perfect = C(DomainTypes.CardColor.Blue, 0, "blue_perfect", "condition", 0);
+            var tier1 = C(DomainTypes.CardColor.Blue, 1, "blue_scarce", "rarity", 20);
+            var material = C(DomainTypes.CardColor.Green, 1, "green_gold", "material", 30);
+            var genericMaterial = C(DomainTypes.CardColor.Green, 0, "green_material", "material", 0);
+            var item = new DomainTypes.Item("w2", 1, "watch", L(watch, slight, tier1, pink, genericMaterial), L(material));
+            var cards = MapModule.OfArray(new[] { Tuple.Create("blue_perfect", perfect) });
+            DomainTypes.Pawnshop Shop(int date) => new DomainTypes.Pawnshop(1000, 1.0, MapModule.Empty<string, string>(), FSharpList<Tuple<int, DomainTypes.Record>>.Empty,
+                L(0), FSharpList<DomainTypes.Loan>.Empty, FSharpList<DomainTypes.Inven>.Empty, L<FSharpOption<DomainTypes.Display>>(null, null), date, cards);
+
+            // Day 1: filtered (pink and tier-1 blue dropped) and the generic material swapped.
+            Assert.Equal(new[] { "gray_watch", "blue_slightdmg", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(1), item, DomainTypes.Personality.WishyWashy).Select(c => c.cdq).ToArray());
+            // Later days: the customer mistakes the slight damage for a perfect condition.
+            Assert.Equal(new[] { "gray_watch", "blue_perfect", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Active).Select(c => c.cdq).ToArray());
+            // A shady customer keeps only the category and physical cards.
+            Assert.Equal(new[] { "gray_watch", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Shady).Select(c => c.cdq).ToArray());
+            Assert.Same(watch, GenerativeInfoscreen.replaceCard(Shop(3), watch));
+        }
+    }
+}
