@@ -22,6 +22,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 this.line = line;
             }
+
+            public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
+            {
+                return Haggle.customerSay(line, h);
+            }
         }
 
         [Serializable]
@@ -34,6 +39,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal AmountFunc(double amount)
             {
                 this.amount = amount;
+            }
+
+            public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
+            {
+                return Haggle.customerDeclinePrice(amount, h);
             }
         }
 
@@ -52,6 +62,28 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.func1 = func1;
                 this.func2 = func2;
             }
+
+            /// <summary>func1, then func2.</summary>
+            public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
+            {
+                return func2.Invoke(func1.Invoke(h));
+            }
+        }
+
+        public static DomainTypes.Haggle acceptPrice(double price, DomainTypes.Haggle h)
+        {
+            return Haggle.customerAcceptPrice(price, h);
+        }
+
+        public static DomainTypes.Haggle declinePrice(double price, DomainTypes.Haggle h)
+        {
+            return Haggle.customerDeclinePrice(price, h);
+        }
+
+        /// <summary>The customer asks for evidence of the fake claim and declines the price meanwhile.</summary>
+        public static FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> customerAskForEvidencePrice(double price)
+        {
+            return new ComposedFunc(new SayFunc("AskForEvidencePrice"), new AmountFunc(price));
         }
     }
 }

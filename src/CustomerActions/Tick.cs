@@ -1,4 +1,5 @@
 using System;
+using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
@@ -14,6 +15,19 @@ namespace VelmeRix.NoUmbrellasAllowed.CustomerActions
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
         public static FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> ToSilenceNagging => StartupCode.NoUmbrellasAllowed.CustomerActions.Tick.toSilenceNagging;
+
+        /// <summary>
+        /// Puts the tick pipe in the place of the haggle's pipe of the same TickPipe kind; last
+        /// when the haggle has none of that kind.
+        /// </summary>
+        public static DomainTypes.Haggle replaceTickPipe(DomainTypes.TickPipe kind, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> pipe, DomainTypes.Haggle h)
+        {
+            var entry = Tuple.Create(kind, pipe);
+            var pipes = ListModule.Exists(FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, bool>.FromConverter(x => x.Item1.Equals(kind)), h.cfa)
+                ? ListModule.Map(FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.FromConverter(x => x.Item1.Equals(kind) ? entry : x), h.cfa)
+                : ListModule.Append(h.cfa, ListModule.Singleton(entry));
+            return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, pipes, h.cfb, h.cfc, h.cfd, h.cfe);
+        }
 
         /// <summary>
         /// A haggle step that carries one line of speech and applies it through Haggle.customerSay.
@@ -53,6 +67,11 @@ namespace VelmeRix.NoUmbrellasAllowed.CustomerActions
             {
                 this.price = price;
                 this.line = line;
+            }
+
+            public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
+            {
+                return Haggle.customerSuggestPrice(price, line, h);
             }
         }
     }

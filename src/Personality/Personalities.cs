@@ -7,7 +7,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality
 {
     internal static partial class Personalities
     {
-        internal static readonly Tubing<Card, Haggle> pipeHead;
+        internal static readonly Tubing<DomainTypes.Card, DomainTypes.Haggle> pipeHead;
 
         /// <summary>
         /// Lists every value of the Personality enum.
@@ -19,12 +19,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality
             // The handlers are passed to setPipes in blue, red, green order, with the
             // Stopper-based step given separately as the last argument, so reordering this array
             // changes the order they are passed in.
-            pipeHead = Pipe.setPipes(ListModule.OfSeq(new Tuple<string, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>>[]
+            pipeHead = Pipe.setPipes(ListModule.OfSeq(new Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>[]
             {
                 Fixie.CardSuggested.OnBlue.pipe,
                 Fixie.CardSuggested.OnRed.pipe,
                 Fixie.CardSuggested.OnGreen.pipe,
-            }), Pipe.initStopper<Card, Haggle>(new Stopper()));
+            }), Pipe.initStopper<DomainTypes.Card, DomainTypes.Haggle>(new Stopper()));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
+using VelmeRix.NoUmbrellasAllowed.CustomerActions;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 {

@@ -7,7 +7,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
     using HueCheck = FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>;
     using HueRule = Tuple<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>;
 
-    public static class Pipes
+    public static partial class Pipes
     {
         public static FSharpOption<DomainTypes.Haggle> hueTest(DomainTypes.Haggle h)
         {
@@ -151,12 +151,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
 
         public static HueRule hueOnFirstFake { get; } = new HueRule("HueOnFirstFake", HueCheck.FromConverter(h =>
         {
-            var fakes = ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.name.Contains("fakeBrand")), h.deck.cards);
-            if (!fakes.IsEmpty && fakes.Tail.IsEmpty && fakes.Head.name == "blue_fakeBrand")
+            var fakes = ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.id.Contains("fakeBrand")), h.deck.cards);
+            if (!fakes.IsEmpty && fakes.Tail.IsEmpty && fakes.Head.id == "green_fakeBrand")
             {
                 if (!h.history.IsEmpty
                     && h.history.Head.Item2 is DomainTypes.HaggleAction.CustomerDeclineCard declined
-                    && declined.item.name == "blue_fakeBrand")
+                    && declined.item.id == "green_fakeBrand")
                 {
                     var nh = Haggle.hueSay("Hue_firstFake", h);
                     return FSharpOption<DomainTypes.Haggle>.Some(nh);
@@ -171,7 +171,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
             if (!h.history.IsEmpty
                 && h.history.Head.Item2 is DomainTypes.HaggleAction.CustomerDeclineCard f
                 && f.item.kind == "figure"
-                && Infoscreen.has(f.item.name, h.deck.usedCards)
+                && Infoscreen.has(f.item.id, h.deck.usedCards)
                 && !Infoscreen.has("blue_fakesign", h.deck.cards)
                 && !HaggleContextCard.isSuggestedCard(h.history))
             {
@@ -181,7 +181,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
             if (!h.history.IsEmpty
                 && h.history.Head.Item2 is DomainTypes.HaggleAction.CustomerAcceptCard a
                 && a.item.kind == "figure"
-                && Infoscreen.has(a.item.name, h.deck.usedCards)
+                && Infoscreen.has(a.item.id, h.deck.usedCards)
                 && !Infoscreen.has("blue_fakesign", h.deck.cards)
                 && !HaggleContextCard.isSuggestedCard(h.history))
             {

@@ -6,18 +6,9 @@ using XPlot.Plotly;
 using static System.Math;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static VelmeRix.NoUmbrellasAllowed.Infoscreen;
-using static VelmeRix.NoUmbrellasAllowed.Translator;
-using static VelmeRix.NoUmbrellasAllowed.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
-using static VelmeRix.NoUmbrellasAllowed.LogicContinue;
-using static VelmeRix.NoUmbrellasAllowed.Logic;
 using static VelmeRix.NoUmbrellasAllowed.Pipe;
-using static VelmeRix.NoUmbrellasAllowed.PipeUtils;
-using static VelmeRix.NoUmbrellasAllowed.Summary;
-using static VelmeRix.NoUmbrellasAllowed.Wallet;
-using static VelmeRix.NoUmbrellasAllowed.Event;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
 {
@@ -27,7 +18,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// Reaction when the customer owns no card of the offered category, chosen by the sign of the
     /// profit the card brings: positive, exactly zero or negative.
     /// </summary>
-    public static Haggle customerDoesNotHaveCardMatchingCategory(Card card, Haggle haggle)
+    public static DomainTypes.Haggle customerDoesNotHaveCardMatchingCategory(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
       var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.cen.cee);
       var 이익 = 카드로부터발생하는이익;
@@ -51,7 +42,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// Called for a wanted card; a matching owned card is compared by tier cdp, then by exact cdq
     /// when the tiers are equal.
     /// </summary>
-    public static Haggle reactToTrueCard(Card card, Haggle haggle)
+    public static DomainTypes.Haggle reactToTrueCard(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
 
       var maybeGet = findCardMatchingCategory(card, haggle.cen.cee);
@@ -108,7 +99,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// A card that is not wanted still draws only irritation if it brings profit; zero or negative
     /// profit makes the customer mad.
     /// </summary>
-    public static Haggle reactToWrongCard(Card card, Haggle haggle)
+    public static DomainTypes.Haggle reactToWrongCard(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
       var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.cen.cee);
       var 이익 = 카드로부터발생하는이익;
@@ -128,7 +119,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// Entry point for an offered card: branches on whether the card's kind is one the customer
     /// wants.
     /// </summary>
-    public static Haggle stopper(Card card, Haggle haggle)
+    public static DomainTypes.Haggle stopper(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
       switch (Infoscreen.isTrueCard(haggle, card.cdq))
       {

@@ -1,28 +1,14 @@
 using System;
 using VelmeRix.NoUmbrellasAllowed;
-using VelmeRix.NoUmbrellasAllowed.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using Microsoft.FSharp.Core;
 using XPlot.Plotly;
 using static VelmeRix.NoUmbrellasAllowed.Infoscreen;
-using static VelmeRix.NoUmbrellasAllowed.Translator;
-using static VelmeRix.NoUmbrellasAllowed.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
-using static VelmeRix.NoUmbrellasAllowed.LogicContinue;
-using static VelmeRix.NoUmbrellasAllowed.Logic;
 using static VelmeRix.NoUmbrellasAllowed.Pipe;
-using static VelmeRix.NoUmbrellasAllowed.PipeUtils;
-using static VelmeRix.NoUmbrellasAllowed.Summary;
-using static VelmeRix.NoUmbrellasAllowed.Wallet;
-using static VelmeRix.NoUmbrellasAllowed.Event;
-using static VelmeRix.NoUmbrellasAllowed.PriceSuggested;
-using static VelmeRix.NoUmbrellasAllowed.CardSuggested;
-using static VelmeRix.NoUmbrellasAllowed.Translation;
-using static VelmeRix.NoUmbrellasAllowed.Priceline;
 using static System.Math;
 using static Microsoft.FSharp.Core.Operators;
-using static VelmeRix.NoUmbrellasAllowed.Grader;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 {
@@ -37,7 +23,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     /// the order perfect, slightdmg, fairlydmg, novalue; returns false when no owned card matches
     /// or either value is outside that list.
     /// </summary>
-    public static bool hasWorseConditionCardThen(Card c, Haggle h)
+    public static bool hasWorseConditionCardThen(DomainTypes.Card c, DomainTypes.Haggle h)
     {
       var maybe获取 = findCardMatchingCategory(c, h.cen.cee);
 
@@ -111,7 +97,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     /// True only when an owned card of the same category exists and its condition string equals the
     /// offered card's exactly; false when none is found.
     /// </summary>
-    public static bool hasSameConditon(Card c, Haggle h)
+    public static bool hasSameConditon(DomainTypes.Card c, DomainTypes.Haggle h)
     {
       
 
@@ -138,7 +124,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     /// Returns None for any card that is not a "condition" card or has a cdp above zero, so later
     /// pipes can handle it; otherwise always returns Some.
     /// </summary>
-    public static Tuple<string, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<Card, FSharpFunc<Haggle,FSharpOption< Haggle>>>>("Condition", FuncConvert.FromFunc<Card, Haggle, FSharpOption<Haggle>>((card,h) => {
+    public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle,FSharpOption< DomainTypes.Haggle>>>>("Condition", FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((card,h) => {
       {
         //명시된 조건과 일치할경우 손님이 카드를 수용한 결과를 반환한다.
 
@@ -162,9 +148,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             switch(multiplier)
             {
               case var 그리디계수1 when 그리디계수1 > 10:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerBeingGreedyOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerBeingGreedyOnCondition(card, h));
               default:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeOnCondition(card, h));
             }
 
           case "blue_slightdmg":
@@ -172,9 +158,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             switch (multiplier)
             {
               case var 그리디계수2 when 그리디계수2 <= 5:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerDisagreeOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerDisagreeOnCondition(card, h));
               case var 그리디계수3 when 그리디계수3 > 30:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerBeingGreedyOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerBeingGreedyOnCondition(card, h));
               default:
 
                 // The same-condition check runs first, so an equal card gives plain agreement and
@@ -183,11 +169,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                 switch (card)
                 {
                   case var c1 when Condition.hasSameConditon(c1, h):
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeOnCondition(c1, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeOnCondition(c1, h));
                   case var c2 when Condition.hasWorseConditionCardThen(c2, h):
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeGladOnCondition(c2, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeGladOnCondition(c2, h));
                   default:
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeDisappointedOnCondition(card, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeDisappointedOnCondition(card, h));
 
 
                 }                
@@ -198,19 +184,19 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             switch (multiplier)
             {
               case var 그리디계수2 when 그리디계수2 <= 25:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerDisagreeOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerDisagreeOnCondition(card, h));
               case var 그리디계수3 when 그리디계수3 > 60:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerBeingGreedyOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerBeingGreedyOnCondition(card, h));
               default:
 
                 switch (card)
                 {
                   case var c1 when Condition.hasSameConditon(c1, h):
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeOnCondition(c1, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeOnCondition(c1, h));
                   case var c2 when Condition.hasWorseConditionCardThen(c2, h):
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeGladOnCondition(c2, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeGladOnCondition(c2, h));
                   default:
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeDisappointedOnCondition(card, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeDisappointedOnCondition(card, h));
 
 
                 }
@@ -220,21 +206,21 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             switch (multiplier)
             {
               case var 그리디계수2 when 그리디계수2 <= 50:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerDisagreeOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerDisagreeOnCondition(card, h));
               // Unlike the other conditions, a multiplier above 60 ends in agreement here rather
               // than the greedy reaction.
               case var 그리디계수3 when 그리디계수3 > 60:
-                return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeOnCondition(card, h));
+                return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeOnCondition(card, h));
               default:
 
                 switch (card)
                 {
                   case var c1 when Condition.hasSameConditon(c1, h):
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeOnCondition(c1, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeOnCondition(c1, h));
                   case var c2 when Condition.hasWorseConditionCardThen(c2, h):
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeGladOnCondition(c2, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeGladOnCondition(c2, h));
                   default:
-                    return FSharpOption<Haggle>.Some(cardSuggested.customerAgreeDisappointedOnCondition(card, h));
+                    return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerAgreeDisappointedOnCondition(card, h));
 
 
                 }

@@ -6,7 +6,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 {
     public static partial class Pop
     {
-        public static FSharpOption<Haggle> f(Card card, Haggle h)
+        /// <summary>The pipe's id, the same one f removes the pipe by.</summary>
+        public static string id => "Pop";
+
+        public static FSharpOption<DomainTypes.Haggle> f(DomainTypes.Card card, DomainTypes.Haggle h)
         {
             // Only cards whose cdr is exactly "popularity" and whose cdp is zero or below are
             // handled. Other cards get null (None), which leaves them to other pipes.
@@ -16,16 +19,16 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             }
 
             string id = Personality.General.OnBlue.Pop.id;
-            Haggle updated;
+            DomainTypes.Haggle updated;
             if (Infoscreen.isTrueCard(h, card.cdq))
             {
-                Haggle trueResult;
+                DomainTypes.Haggle trueResult;
                 string cardKind = card.cdq;
                 // Both "blue_minor" and "blue_pop" go to the favourable side: glad when true,
                 // greedy when false.
                 if (string.Equals(cardKind, "blue_minor") || string.Equals(cardKind, "blue_pop"))
                 {
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     trueResult = cardSuggested.customerAcceptPopularityGlad(card).Invoke(current);
                 }
                 else
@@ -37,18 +40,18 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                     {
                         throw new CoreException("예상하지 못한 1티어 인기 카드가 있습니다");
                     }
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     trueResult = cardSuggested.customerAcceptPopularityIrritated(card).Invoke(current);
                 }
                 updated = trueResult;
             }
             else
             {
-                Haggle falseResult;
+                DomainTypes.Haggle falseResult;
                 string cardKind = card.cdq;
                 if (string.Equals(cardKind, "blue_minor") || string.Equals(cardKind, "blue_pop"))
                 {
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     falseResult = cardSuggested.customerAcceptPopularityGreedy(card).Invoke(current);
                 }
                 else
@@ -59,7 +62,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                     {
                         throw new CoreException("예상하지 못한 1티어 인기 카드가 있습니다");
                     }
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     falseResult = cardSuggested.customerDeclinePopularity(card).Invoke(current);
                 }
                 updated = falseResult;
@@ -67,12 +70,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
             // The reaction is applied before removal, so the reaction still sees the card's state.
             // The card is always removed under Pop's id once handled.
-            Haggle result = Pipe.removeCardPipe(id, updated);
+            DomainTypes.Haggle result = Pipe.removeCardPipe(id, updated);
 
-            return FSharpOption<Haggle>.Some(result);
+            return FSharpOption<DomainTypes.Haggle>.Some(result);
         }
 
-        public static Tuple<string, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>> pipe
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe
         {
             get
             {
@@ -81,13 +84,13 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
         }
 
         [Serializable]
-        internal sealed class PipeClosure : OptimizedClosures.FSharpFunc<Card, Haggle, FSharpOption<Haggle>>
+        internal sealed class PipeClosure : OptimizedClosures.FSharpFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             internal PipeClosure()
             {
             }
 
-            public override FSharpOption<Haggle> Invoke(Card card, Haggle h)
+            public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Card card, DomainTypes.Haggle h)
             {
                 return Pop.f(card, h);
             }

@@ -6,7 +6,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 {
     public static partial class Rare
     {
-        public static FSharpOption<Haggle> f(Card card, Haggle h)
+        /// <summary>The pipe's id, the same one f removes the pipe by.</summary>
+        public static string id => "Rare";
+
+        public static FSharpOption<DomainTypes.Haggle> f(DomainTypes.Card card, DomainTypes.Haggle h)
         {
             // Only cards whose cdr is exactly "rare" and whose cdp is zero or below are handled.
             // Anything else returns null, which F# reads as None, so other pipes can still take
@@ -17,16 +20,16 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             }
 
             string id = "Rare";
-            Haggle updated;
+            DomainTypes.Haggle updated;
             // Truth is checked against the card's cdq on the current haggle. The outcome picks the
             // reaction pair: glad or irritated when true, greedy or declining when false.
             if (Infoscreen.isTrueCard(h, card.cdq))
             {
-                Haggle trueResult;
+                DomainTypes.Haggle trueResult;
                 string cardKind = card.cdq;
                 if (string.Equals(cardKind, "blue_scarce"))
                 {
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     trueResult = cardSuggested.customerAcceptRarityGlad(card).Invoke(current);
                 }
                 else
@@ -38,18 +41,18 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                     {
                         throw new CoreException("예상하지 못한 1티어 인기 카드가 있습니다");
                     }
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     trueResult = cardSuggested.customerAcceptRarityIrritated(card).Invoke(current);
                 }
                 updated = trueResult;
             }
             else
             {
-                Haggle falseResult;
+                DomainTypes.Haggle falseResult;
                 string cardKind = card.cdq;
                 if (string.Equals(cardKind, "blue_scarce"))
                 {
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     falseResult = cardSuggested.customerAcceptRarityGreedy(card).Invoke(current);
                 }
                 else
@@ -61,7 +64,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                     {
                         throw new CoreException("예상하지 못한 1티어 인기 카드가 있습니다");
                     }
-                    Haggle current = h;
+                    DomainTypes.Haggle current = h;
                     falseResult = cardSuggested.customerDeclineRarity(card).Invoke(current);
                 }
                 updated = falseResult;
@@ -69,16 +72,16 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
             // The customer reaction is applied first, then the card is taken off under this pipe's
             // id. Every handled card therefore leaves the table, whichever branch ran.
-            Haggle result = Pipe.removeCardPipe(id, updated);
+            DomainTypes.Haggle result = Pipe.removeCardPipe(id, updated);
 
-            return FSharpOption<Haggle>.Some(result);
+            return FSharpOption<DomainTypes.Haggle>.Some(result);
         }
 
         /// <summary>
         /// This is the (id, handler) pair published for the pipeline. It is built once by the
         /// static constructor below, so every read returns the same tuple.
         /// </summary>
-        public static Tuple<string, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>> pipe
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe
         {
             get
             {
@@ -87,7 +90,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
         }
 
         [Serializable]
-        internal sealed class PipeClosure : OptimizedClosures.FSharpFunc<Card, Haggle, FSharpOption<Haggle>>
+        internal sealed class PipeClosure : OptimizedClosures.FSharpFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             internal PipeClosure()
             {
@@ -97,7 +100,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             /// This adapts f to the curried F# function type, so callers can pass card and haggle
             /// in one call.
             /// </summary>
-            public override FSharpOption<Haggle> Invoke(Card card, Haggle h)
+            public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Card card, DomainTypes.Haggle h)
             {
                 return Rare.f(card, h);
             }

@@ -1,5 +1,5 @@
 using System;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using System.Linq;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -9,19 +9,19 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
 {
     public static class Fake
     {
-        public static FSharpMap<string, FSharpList<string>> fakeCategory => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.fakeCategory;
+        public static FSharpMap<string, FSharpList<string>> fakeCategory => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.fakeCategory;
 
-        public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> waitingForEvidencePrice => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.waitingForEvidencePrice;
+        public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> waitingForEvidencePrice => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.waitingForEvidencePrice;
 
-        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onAttemptToCorrect => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.onAttemptToCorrect;
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onAttemptToCorrect => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.onAttemptToCorrect;
 
-        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onFakeAgain => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.onFakeAgain;
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onFakeAgain => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.onFakeAgain;
 
-        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> waitingForEvidenceCard => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.waitingForEvidenceCard;
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> waitingForEvidenceCard => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.waitingForEvidenceCard;
 
-        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> discussedFake => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.discussedFake;
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> discussedFake => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.discussedFake;
 
-        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe => StartupCode.VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.pipe;
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe => StartupCode.NoUmbrellasAllowed.Personality.General.OnFake.Fake.pipe;
 
         internal static FSharpOption<DomainTypes.Haggle> askForEvidencePrice(double price, DomainTypes.Haggle h)
         {
@@ -42,8 +42,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
             DomainTypes.Card category = discussed.Value;
             // Revealed cards are matched by name only.
             bool revealed = ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => string.Equals(c.name, category.name)), h.item.revealedCards);
-            bool isTrue = Infoscreen.isTrueCard(h, card.name);
-            bool shown = Infoscreen.has(category.name, h.infoscreen.entries);
+            bool isTrue = Infoscreen.isTrueCard(h, card.id);
+            bool shown = Infoscreen.has(category.id, h.customer.entries);
             return !(shown && revealed && isTrue);
         }
 
@@ -57,7 +57,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
         /// </summary>
         internal static bool fakeAgainCircumstance<T>(DomainTypes.Card card, T h)
         {
-            return string.Equals(card.name, "green_fakeBrand");
+            return string.Equals(card.id, "green_fakeBrand");
         }
 
         internal static DomainTypes.Haggle fakeAgainAction(DomainTypes.Card card, DomainTypes.Haggle h)
@@ -69,7 +69,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
 
         internal static FSharpOption<DomainTypes.Haggle> askForEvidenceCard(DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            string name = card.name;
+            string name = card.id;
             // Fake-brand cards other than the generic one return None, so they fall through to
             // other handlers instead of prompting for evidence.
             if (!string.Equals(name, "green_fakeBrand") && name.Contains("fakeBrand"))
@@ -80,7 +80,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
 
         internal static bool discussedFakeCircumstance<T>(DomainTypes.Card card, T h)
         {
-            return string.Equals(card.name, "green_fakeBrand");
+            return string.Equals(card.id, "green_fakeBrand");
         }
 
         internal static DomainTypes.Haggle discussedFakeAction(DomainTypes.Card card, DomainTypes.Haggle h)
@@ -92,11 +92,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
         {
             // Cards without "fakeBrand" in their name are not handled here; None lets other pipes
             // try them.
-            if (!card.name.Contains("fakeBrand"))
+            if (!card.id.Contains("fakeBrand"))
                 return null;
 
             DomainTypes.Card gray = ItemFunctions.getGray(h.item);
-            FSharpList<DomainTypes.Card> fakes = ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.name.Contains("fakeBrand")), h.item.cards);
+            FSharpList<DomainTypes.Card> fakes = ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.id.Contains("fakeBrand")), h.item.cards);
 
             // The item carries no fake cards at all, so the customer is made mad before the card
             // is rejected.
@@ -112,11 +112,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
             if (fakes.Tail.IsEmpty)
             {
                 DomainTypes.Card brand = ItemFunctions.getBrand(h.item);
-                if (!string.Equals(card.name, "green_fakeBrand"))
+                if (!string.Equals(card.id, "green_fakeBrand"))
                     return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerRejectFakeRelavant(card).Invoke(h));
 
                 DomainTypes.Haggle declined = Haggle.customerSay("FakeBrandHalf", Haggle.customerDeclineCard(card, h));
-                string brandName = brand.name;
+                string brandName = brand.id;
                 // Substring(6) needs at least six characters, so a shorter brand name throws here
                 // rather than inside Substring.
                 if (brandName.Length < 6)
@@ -140,7 +140,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
 
             // With two or more fake cards, a card not proven true on the infoscreen is rejected;
             // the gray card's category decides which rejection wording applies.
-            if (!Infoscreen.isTrueCard(h, card.name))
+            if (!Infoscreen.isTrueCard(h, card.id))
             {
                 FSharpOption<FSharpList<string>> category = MapModule.TryFind(gray.name, fakeCategory);
                 // Every gray category that can hold fake cards must have an entry in fakeCategory;
@@ -150,7 +150,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
 
                 // A card listed under the gray category's name is rejected as unrelevant; any
                 // other card is rejected as relevant.
-                if (ListModule.Exists(FSharpFunc<string, bool>.FromConverter(c => string.Equals(c, card.name)), category.Value))
+                if (ListModule.Exists(FSharpFunc<string, bool>.FromConverter(c => string.Equals(c, card.id)), category.Value))
                     return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerRejectFakeUnrelevant(card).Invoke(h));
 
                 return FSharpOption<DomainTypes.Haggle>.Some(cardSuggested.customerRejectFakeRelavant(card).Invoke(h));
@@ -160,7 +160,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
             // "green_fakeBrand" case can push fresh ones without stacking duplicates.
             DomainTypes.Haggle cleared = Pipe.removePricePipe("WaitingForEvidence", Pipe.removeCardPipe("WaitingForEvidence", h));
             DomainTypes.Haggle result;
-            switch (card.name)
+            switch (card.id)
             {
                 case "green_fakeBrandSign":
                     result = Pipe.addCardPipeBefore("OnDiscussedCategory", onAttemptToCorrect.Item1, onAttemptToCorrect.Item2,
@@ -192,12 +192,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
                 // immutable.
                 case "green_fakeBrand":
                     DomainTypes.Haggle aborted = cardSuggested.customerAbortFakeBrand(card).Invoke(cleared);
-                    DomainTypes.Haggle waitingCard = new DomainTypes.Haggle(aborted.customer, aborted.personality, aborted.mood, aborted.item, aborted.infoscreen, aborted.offer, aborted.price, aborted.context, aborted.dialogue, aborted.hand, aborted.discarded,
+                    DomainTypes.Haggle waitingCard = new DomainTypes.Haggle(aborted.cej, aborted.cek, aborted.cel, aborted.cem, aborted.cen, aborted.ceo, aborted.cep, aborted.ceq, aborted.cer, aborted.ces, aborted.cet,
                         Pipe.pushPipe<DomainTypes.Card, DomainTypes.Haggle>(waitingForEvidenceCard.Item1, waitingForEvidenceCard.Item2, aborted.cardPipes),
-                        aborted.pricePipes, aborted.round, aborted.patience, aborted.interest, aborted.money, aborted.history, aborted.flags, aborted.events, aborted.log, aborted.state);
-                    result = new DomainTypes.Haggle(waitingCard.customer, waitingCard.personality, waitingCard.mood, waitingCard.item, waitingCard.infoscreen, waitingCard.offer, waitingCard.price, waitingCard.context, waitingCard.dialogue, waitingCard.hand, waitingCard.discarded, waitingCard.cardPipes,
+                        aborted.pricePipes, aborted.cew, aborted.cex, aborted.cey, aborted.cez, aborted.cfa, aborted.cfb, aborted.cfc, aborted.cfd, aborted.cfe);
+                    result = new DomainTypes.Haggle(waitingCard.cej, waitingCard.cek, waitingCard.cel, waitingCard.cem, waitingCard.cen, waitingCard.ceo, waitingCard.cep, waitingCard.ceq, waitingCard.cer, waitingCard.ces, waitingCard.cet, waitingCard.cardPipes,
                         Pipe.pushPipe<double, DomainTypes.Haggle>(waitingForEvidencePrice.Item1, waitingForEvidencePrice.Item2, waitingCard.pricePipes),
-                        waitingCard.round, waitingCard.patience, waitingCard.interest, waitingCard.money, waitingCard.history, waitingCard.flags, waitingCard.events, waitingCard.log, waitingCard.state);
+                        waitingCard.cew, waitingCard.cex, waitingCard.cey, waitingCard.cez, waitingCard.cfa, waitingCard.cfb, waitingCard.cfc, waitingCard.cfd, waitingCard.cfe);
                     break;
                 // Any other card containing "fakeBrand" that reaches this point is treated as a
                 // core error.

@@ -6,18 +6,9 @@ using XPlot.Plotly;
 using static System.Math;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static VelmeRix.NoUmbrellasAllowed.Infoscreen;
-using static VelmeRix.NoUmbrellasAllowed.Translator;
-using static VelmeRix.NoUmbrellasAllowed.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
-using static VelmeRix.NoUmbrellasAllowed.LogicContinue;
-using static VelmeRix.NoUmbrellasAllowed.Logic;
 using static VelmeRix.NoUmbrellasAllowed.Pipe;
-using static VelmeRix.NoUmbrellasAllowed.PipeUtils;
-using static VelmeRix.NoUmbrellasAllowed.Summary;
-using static VelmeRix.NoUmbrellasAllowed.Wallet;
-using static VelmeRix.NoUmbrellasAllowed.Event;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested
 {
@@ -30,7 +21,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested
     /// <summary>
     /// 제시한 가격에 동의하는지를 따진다.
     /// </summary>
-    public static Haggle RespondToSuggestedPrice(double p, Haggle h)
+    public static DomainTypes.Haggle RespondToSuggestedPrice(double p, DomainTypes.Haggle h)
     {
       var 카드가원하는가격 = Infoscreen.estimatePrice(h.cen.cee);
 

@@ -1,4 +1,4 @@
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using System;
@@ -8,13 +8,13 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
 {
     public static class Pipes
     {
-        public static FSharpList<Tuple<string, FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>>>> pipes(Pawnshop p)
+        public static FSharpList<Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>> pipes(DomainTypes.Pawnshop p)
         {
             // CreatePipes is an iterator, so its body runs only when ToList enumerates it here.
             // The flower setting is therefore read once per call, and the returned list is fixed
             // in this order.
             return SeqModule.ToList(CreatePipes());
-            System.Collections.Generic.IEnumerable<Tuple<string, FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>>>> CreatePipes()
+            System.Collections.Generic.IEnumerable<Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>> CreatePipes()
             {
                 yield return RepeatedSuggests.pipe;
                 // Exactly one opening stage is added: the flower variant only when the setting

@@ -7,18 +7,9 @@ using XPlot.Plotly;
 using static System.Math;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static VelmeRix.NoUmbrellasAllowed.Infoscreen;
-using static VelmeRix.NoUmbrellasAllowed.Translator;
-using static VelmeRix.NoUmbrellasAllowed.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.Basics;
-using static VelmeRix.NoUmbrellasAllowed.DomainTypes.DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using static VelmeRix.NoUmbrellasAllowed.GeneralUtils;
-using static VelmeRix.NoUmbrellasAllowed.LogicContinue;
-using static VelmeRix.NoUmbrellasAllowed.Logic;
 using static VelmeRix.NoUmbrellasAllowed.Pipe;
-using static VelmeRix.NoUmbrellasAllowed.PipeUtils;
-using static VelmeRix.NoUmbrellasAllowed.Summary;
-using static VelmeRix.NoUmbrellasAllowed.Wallet;
-using static VelmeRix.NoUmbrellasAllowed.Event;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnGreen
 {
@@ -29,9 +20,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnGreen
   public static class Jewel
   {
 
-    public static Tuple<string, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<Card, FSharpFunc<Haggle,FSharpOption<Haggle>>>>(nameof(Jewel), JewelPipe(
-        FuncConvert.FromFunc<Card, Haggle, bool>((Card c, Haggle h)=>String.Equals(c.cdr,"jewel") && c.cdq.Contains("cert"))
-       ,FuncConvert.FromFunc<Card, Haggle, Haggle>((Card c, Haggle h)=> {
+    public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle,FSharpOption<DomainTypes.Haggle>>>>(nameof(Jewel), JewelPipe(
+        FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, bool>((DomainTypes.Card c, DomainTypes.Haggle h)=>String.Equals(c.cdr,"jewel") && c.cdq.Contains("cert"))
+       ,FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, DomainTypes.Haggle>((DomainTypes.Card c, DomainTypes.Haggle h)=> {
 
          string necessity;
          //검증부분
@@ -82,11 +73,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnGreen
     /// <summary>
     /// Wraps a condition and an action into the card-and-haggle pipe shape through createPipe.
     /// </summary>
-    private static FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>> JewelPipe(
-        FSharpFunc<Card, FSharpFunc<Haggle, bool>> circumstance,
-        FSharpFunc<Card, FSharpFunc<Haggle, Haggle>> action)
+    private static FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> JewelPipe(
+        FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance,
+        FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action)
     {
-      return FuncConvert.FromFunc<Card, Haggle, FSharpOption<Haggle>>((p, h) => createPipe<Card, Haggle>(circumstance, action, p, h));
+      return FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) => createPipe<DomainTypes.Card, DomainTypes.Haggle>(circumstance, action, p, h));
     }
   }
 }

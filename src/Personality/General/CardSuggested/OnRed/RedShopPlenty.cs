@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 //red_shop_plenty
@@ -13,12 +13,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
     /// </summary>
     public static class RedShopPlenty
     {
-        public static Tuple<string, FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe(Boolean hostile, Pawnshop pawnshop)
+        public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe(Boolean hostile, DomainTypes.Pawnshop pawnshop)
         {
             // The card applies only when its title matches exactly; the haggle is not inspected
             // here.
-            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, Boolean>> a = FuncConvert.FromFunc<Card, DomainTypes.Haggle, Boolean>(
-                    (Card c, DomainTypes.Haggle h) =>
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, Boolean>> a = FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, Boolean>(
+                    (DomainTypes.Card c, DomainTypes.Haggle h) =>
             {
                 return (String.Equals(c.title, "red_shop_plenty"));
             });
@@ -131,8 +131,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                             , pawnshop.inventory)))));
 
 
-            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> b = FuncConvert.FromFunc<Card, DomainTypes.Haggle, DomainTypes.Haggle>(
-                (Card c, DomainTypes.Haggle h) =>
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> b = FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, DomainTypes.Haggle>(
+                (DomainTypes.Card c, DomainTypes.Haggle h) =>
             {
 
                 // The haggled item's kind must have a gray and at least two items in stock at pipe
@@ -182,13 +182,13 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                 else { return acceptance.Invoke(h); }
             });
             String redShopPlenty = "RedShopPlenty";
-            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = a;
-            FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = b;
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = a;
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = b;
             // The returned name pairs with a function that combines the circumstance test and the
             // action through Pipe.createPipe.
-            return new Tuple<string, FSharpFunc<Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>(redShopPlenty,
-                FuncConvert.FromFunc<Card, DomainTypes.Haggle, Microsoft.FSharp.Core.FSharpOption<DomainTypes.Haggle>>(
-                    (Card p, DomainTypes.Haggle h) =>
+            return new Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>(redShopPlenty,
+                FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, Microsoft.FSharp.Core.FSharpOption<DomainTypes.Haggle>>(
+                    (DomainTypes.Card p, DomainTypes.Haggle h) =>
                     {
                         return Pipe.createPipe(circumstance, action, p, h);
                     }));
