@@ -121,5 +121,47 @@ namespace VelmeRix.NoUmbrellasAllowed
 
         public static DomainTypes.Haggle removeHideHook(DomainTypes.Haggle h) =>
             new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, null);
+
+        /// <summary>
+        /// The player offers a price: the move goes into the history (the readers of
+        /// HaggleContextPrice find it there), then the price hook answers if it is set and answers,
+        /// else the price pipes and their stopper do.
+        /// </summary>
+        public static DomainTypes.Haggle playerSuggestPrice(double price, DomainTypes.Haggle h)
+        {
+            DomainTypes.Haggle r = record(DomainTypes.HaggleAction.NewPlayerSuggestPrice(price), h);
+            FSharpOption<DomainTypes.Haggle> hooked = r.cet == null ? null : FSharpFunc<double, DomainTypes.Haggle>.InvokeFast(r.cet.Value, price, r);
+            return hooked != null ? hooked.Value : Pipe.run(price, r, r.cev);
+        }
+
+        /// <summary>
+        /// The player shows a card: the move goes into the history, then the card hook answers if
+        /// it is set and answers, else the card pipes and their stopper do.
+        /// </summary>
+        public static DomainTypes.Haggle playerSuggestCard(DomainTypes.Card card, DomainTypes.Haggle h)
+        {
+            DomainTypes.Haggle r = record(DomainTypes.HaggleAction.NewPlayerSuggestCard(card), h);
+            FSharpOption<DomainTypes.Haggle> hooked = r.ces == null ? null : FSharpFunc<DomainTypes.Card, DomainTypes.Haggle>.InvokeFast(r.ces.Value, card, r);
+            return hooked != null ? hooked.Value : Pipe.run(card, r, r.ceu);
+        }
+
+        /// <summary>
+        /// One tick passes: the tick count goes up, then the tick hook answers if it is set and
+        /// answers, else the first tick pipe that answers; if none does, the haggle stays as it is.
+        /// </summary>
+        public static DomainTypes.Haggle tick(DomainTypes.Haggle h)
+        {
+            DomainTypes.Haggle r = new DomainTypes.Haggle(h.cej, h.cek + 1, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+            FSharpOption<DomainTypes.Haggle> hooked = r.cfd == null ? null : r.cfd.Value.Invoke(r);
+            if (hooked != null)
+                return hooked.Value;
+            foreach (Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> pipe in r.cfa)
+            {
+                FSharpOption<DomainTypes.Haggle> answer = pipe.Item2.Invoke(r);
+                if (answer != null)
+                    return answer.Value;
+            }
+            return r;
+        }
     }
 }
