@@ -173,7 +173,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             bool oneStepBetter =
                 (string.Equals(actual, "blue_slightdmg") && string.Equals(shown, "blue_perfect"))
                 || (string.Equals(actual, "blue_fairlydmg") && string.Equals(shown, "blue_slightdmg"))
-                || (string.Equals(actual, "blue_novalue") && string.Equals(shown, "blue_fairydmg"));
+                || (string.Equals(actual, "blue_novalue") && string.Equals(shown, "blue_fairlydmg"));
             if (!oneStepBetter)
             {
                 return null;
@@ -208,7 +208,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 {
                     return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousSlightDmg", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop)));
                 }
-                if (string.Equals(shownKey.Value, "blue_fairydmg"))
+                if (string.Equals(shownKey.Value, "blue_fairlydmg"))
                 {
                     return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousFairlyDmg", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop)));
                 }
