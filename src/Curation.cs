@@ -3,10 +3,9 @@ namespace VelmeRix.NoUmbrellasAllowed
   using System;
   using Microsoft.FSharp.Core;
   using Microsoft.FSharp.Collections;
-  using DomainTypes;
+  using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 
   using VelmeRix.NoUmbrellasAllowed;
-  using VelmeRix.NoUmbrellasAllowed.Runnable;
   using VelmeRix.NoUmbrellasAllowed.CurationDeclaratives;
 
   /// <summary>
