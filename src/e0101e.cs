@@ -1,4 +1,4 @@
-using DomainTypes;
+using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using System;
@@ -11,24 +11,24 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// Installs a two-stage offer handler. The first stage answers by price band and counters at
     /// 300; the second gives the final answers.
     /// </summary>
-    public static Haggle bml(Haggle h)
+    public static DomainTypes.Haggle bml(DomainTypes.Haggle h)
     {
-      FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>> finalOffer = new FinalOfferResponse();
-      FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>> offer = new OfferResponse(finalOffer);
-      var offerHandler = FSharpOption<FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>>>.Some(offer);
-      var tickPipes = FSharpList<Tuple<TickPipe, FSharpFunc<Haggle, FSharpOption<Haggle>>>>.Empty;
-      FSharpFunc<Haggle, Haggle> keep = new KeepHaggle();
+      FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> finalOffer = new FinalOfferResponse();
+      FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> offer = new OfferResponse(finalOffer);
+      var offerHandler = FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(offer);
+      var tickPipes = FSharpList<Tuple<TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Empty;
+      FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> keep = new KeepHaggle();
       // Tick pipes are reset to empty, and the keep function is an identity, so later steps leave
       // the haggle as it is.
-      return new Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces,
+      return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces,
         offerHandler, h.ceu, h.cev, new PlayerAcceptsOffer(), h.cex, h.cey, h.cez,
-        tickPipes, FSharpOption<FSharpFunc<Haggle, Haggle>>.Some(keep), h.cfc, h.cfd, h.cfe);
+        tickPipes, FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>>.Some(keep), h.cfc, h.cfd, h.cfe);
     }
 
     [Serializable]
-    internal sealed class FinalOfferResponse : OptimizedClosures.FSharpFunc<double, Haggle, FSharpOption<Haggle>>
+    internal sealed class FinalOfferResponse : OptimizedClosures.FSharpFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
     {
-      public override FSharpOption<Haggle> Invoke(double price, Haggle h)
+      public override FSharpOption<DomainTypes.Haggle> Invoke(double price, DomainTypes.Haggle h)
       {
         // At or below 230 the customer asks for less but keeps haggling. Up to 300 the deal is
         // declined after "good_final".
@@ -41,58 +41,58 @@ namespace VelmeRix.NoUmbrellasAllowed
       }
     }
     [Serializable]
-    internal sealed class KeepHaggle : FSharpFunc<Haggle, Haggle>
+    internal sealed class KeepHaggle : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
     {
-      public override Haggle Invoke(Haggle h)
+      public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
       {
         return h;
       }
     }
     [Serializable]
-    internal sealed class OfferResponse : OptimizedClosures.FSharpFunc<double, Haggle, FSharpOption<Haggle>>
+    internal sealed class OfferResponse : OptimizedClosures.FSharpFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
     {
-      public FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>> finalOffer;
+      public FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> finalOffer;
 
-      internal OfferResponse(FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>> finalOffer)
+      internal OfferResponse(FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> finalOffer)
       {
         this.finalOffer = finalOffer;
       }
 
-      public override FSharpOption<Haggle> Invoke(double price, Haggle h)
+      public override FSharpOption<DomainTypes.Haggle> Invoke(double price, DomainTypes.Haggle h)
       {
         // Bands are checked in ascending order. For example, 199 gives "very_low", 229 gives "low"
         // and 349 gives "high".
         if (price < 200d)
-          return FSharpOption<Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("very_low", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("very_low", h.cen)));
         if (price < 230d)
-          return FSharpOption<Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("low", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("low", h.cen)));
         // Only an exact 230 reaches this branch, because the comparisons are exact on doubles. A
         // value like 230.0001 falls into "high".
         if (price == 230d)
         {
-          Haggle r = Customer.inHaggle(h, Customer.suggestPrice(300d, "", Customer.callChunk("good", h.cen)));
+          DomainTypes.Haggle r = Customer.inHaggle(h, Customer.suggestPrice(300d, "", Customer.callChunk("good", h.cen)));
           // The offer handler is swapped to finalOffer, so every later offer uses the final bands.
-          Haggle next = new Haggle(r.cej, r.cek, r.cel, r.cem, r.cen, r.ceo, r.cep, r.ceq, r.cer, r.ces,
-            FSharpOption<FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>>>.Some(finalOffer),
+          DomainTypes.Haggle next = new DomainTypes.Haggle(r.cej, r.cek, r.cel, r.cem, r.cen, r.ceo, r.cep, r.ceq, r.cer, r.ces,
+            FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(finalOffer),
             r.ceu, r.cev, r.cew, r.cex, r.cey, r.cez, r.cfa, r.cfb, r.cfc, r.cfd, r.cfe);
-          return FSharpOption<Haggle>.Some(next);
+          return FSharpOption<DomainTypes.Haggle>.Some(next);
         }
         if (price < 350d)
-          return FSharpOption<Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("high", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("high", h.cen)));
         // Only an exact 350 gives "guideline"; anything above it is "too_high".
         if (price == 350d)
-          return FSharpOption<Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("guideline", h.cen)));
-        return FSharpOption<Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("too_high", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("guideline", h.cen)));
+        return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("too_high", h.cen)));
       }
     }
     [Serializable]
-    internal sealed class PlayerAcceptsOffer : OptimizedClosures.FSharpFunc<double, Haggle, Haggle>
+    internal sealed class PlayerAcceptsOffer : OptimizedClosures.FSharpFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>
     {
-      public override Haggle Invoke(double price, Haggle h)
+      public override DomainTypes.Haggle Invoke(double price, DomainTypes.Haggle h)
       {
         // Accepting the counter price still fails the deal. Unlike the other routine, the
         // presentation is not cleared first.
-        var failed = new Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+        var failed = new DomainTypes.Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
         return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", h.cen)));
       }
     }

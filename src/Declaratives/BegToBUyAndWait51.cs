@@ -1,7 +1,6 @@
 using Microsoft.FSharp.Core;
 using VelmeRix.NoUmbrellasAllowed;
 
-using DomainTypes;
 
 
 namespace VelmeRix.NoUmbrellasAllowed.Declaratives
@@ -10,7 +9,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         {
 
         [CompilationArgumentCounts(new int[] { 1, 1 })]
-        public static FSharpOption<Haggle> ch(Card c, Haggle h)
+        public static FSharpOption<DomainTypes.Haggle> ch(DomainTypes.Card c, DomainTypes.Haggle h)
             {
             // Unlisted cdq values return null and are left to other handlers.
             switch (c.cdq)
@@ -19,14 +18,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 case "blue_slightdmg":
                     {
                         // Accepted cards record a chunk named after their own cdq.
-                        return FSharpOption<Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
+                        return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
                                                                    c.cdq, h)));
                     }
                 case "blue_perfect":
                     {
                         // Unlike the other declines, this records the card id itself rather than a
                         // shared chunk.
-                        return FSharpOption<Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk(                       // - suggested card is incorrectly appraised
+                        return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk(                       // - suggested card is incorrectly appraised
                                                                       "blue_perfect", h)));
                     }
                 default:
@@ -36,9 +35,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 }
             }
        
-        public static Haggle customize(Haggle h) =>
+        public static DomainTypes.Haggle customize(DomainTypes.Haggle h) =>
 
-            Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<Card, Haggle, FSharpOption<Haggle>>(ch), h);
+            Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(ch), h);
 
 
         }

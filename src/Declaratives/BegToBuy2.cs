@@ -1,7 +1,6 @@
 using Microsoft.FSharp.Core;
 using VelmeRix.NoUmbrellasAllowed;
 
-using DomainTypes;
 
 
 
@@ -11,7 +10,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         {
 
         [CompilationArgumentCounts(new int[] { 1, 1 })]
-        public static FSharpOption<Haggle> ch(Card c, Haggle h)
+        public static FSharpOption<DomainTypes.Haggle> ch(DomainTypes.Card c, DomainTypes.Haggle h)
             {
             // Matching is on the card's cdq string exactly; any other card returns null, meaning
             // no handling here, so other hooks or the default mechanism decide.
@@ -23,7 +22,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                     {
                         // The chunk name is the card's own cdq, so each accepted card records a
                         // distinct step.
-                        return FSharpOption<Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
+                        return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
                                                                c.cdq, h)));
                     }
                 case "blue_art_artist":
@@ -31,7 +30,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 case "green_art_deceased":
                     {
                         // All three wrongly appraised cards share the single "deny" chunk.
-                        return FSharpOption<Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk(                       // - suggested card is incorrectly appraised
+                        return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk(                       // - suggested card is incorrectly appraised
                                                                       "deny", h)));
                     }
                 default:
@@ -41,8 +40,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 }
             }
 
-        public static Haggle customize(Haggle h)=>
-            Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<Card, Haggle, FSharpOption<Haggle>>(ch), h);
+        public static DomainTypes.Haggle customize(DomainTypes.Haggle h)=>
+            Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(ch), h);
 
 
         }

@@ -2,7 +2,6 @@ using Microsoft.FSharp.Core;
 using VelmeRix.NoUmbrellasAllowed;
 using System;
 
-using DomainTypes;
 
 
 namespace VelmeRix.NoUmbrellasAllowed.Declaratives
@@ -18,16 +17,16 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     public static class CityChatAngbuilgu
         {
         // Records a "mat" chunk whenever a material card is suggested
-        public static Haggle customize(Haggle h)
+        public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
             {
 
             // Only cards whose cdr is exactly "material" match; the comparison is ordinal and
             // case-sensitive.
-            FSharpFunc<Card, FSharpFunc<Haggle, bool>> circumstance = FuncConvert.FromFunc((Card c, Haggle _arg1) => string.Equals(c.cdr, "material"));
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = FuncConvert.FromFunc((DomainTypes.Card c, DomainTypes.Haggle _arg1) => string.Equals(c.cdr, "material"));
 
-            FSharpFunc<Card, FSharpFunc<Haggle, Haggle>> action = FuncConvert.FromFunc((Card _arg2, Haggle h2) => Haggle.chunk("mat", h2));
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = FuncConvert.FromFunc((DomainTypes.Card _arg2, DomainTypes.Haggle h2) => Haggle.chunk("mat", h2));
 
-            FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>> f = FuncConvert.FromFunc((Card p, Haggle h2) =>
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> f = FuncConvert.FromFunc((DomainTypes.Card p, DomainTypes.Haggle h2) =>
 
                 Pipe.createPipe(
                     circumstance,

@@ -86,10 +86,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
                     }
                 
                 case "blue_pop":
-                    switch (x) {
+                    switch (y) {
                         case 0:
                             // For this card the roles swap: x stays as the first argument and the
-                            // second slot carries the count, 1 after a decline and 2 after an
+                            // second slot, y, carries the count, 1 after a decline and 2 after an
                             // accept.
                             return global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle>.Some(Haggle.removePriceHook(Haggle.onPlayerSuggestCardHook(new CardClosureThree(x, 1), Haggle.chunk("hueStop", Haggle.customerDeclineCard(c, h)))));
                         case 1:

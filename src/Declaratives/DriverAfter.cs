@@ -1,7 +1,5 @@
 using System;
-using DomainTypes;
 using Microsoft.FSharp.Core;
-using Actions;
 using static Helpers.Verb.Helpers;
 namespace VelmeRix.NoUmbrellasAllowed.Declaratives
 {
@@ -12,7 +10,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     /// Switch arms are tried in order, so "green_fakeBrand" gets "reason" even when its cdp is 4 or
     /// more; other fakeBrand cards need cdp of at least 4, and anything else yields null.
     /// </summary>
-    public static FSharpOption<Haggle> chd (Card c, Haggle h) {
+    public static FSharpOption<DomainTypes.Haggle> chd (DomainTypes.Card c, DomainTypes.Haggle h) {
       var b = 
       
         c switch{
@@ -26,14 +24,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         
         // A null from the switch becomes an F# null option (None), so an unmatched card reaches
         // the hook as no result.
-        return b == null ? null : FSharpOption<Haggle>.Some(b);
+        return b == null ? null : FSharpOption<DomainTypes.Haggle>.Some(b);
     }
     
         /// <summary>
         /// Same as chd except a good-movement card is accepted instead of getting "eye"; this is
         /// the set installed after "screw".
         /// </summary>
-        public static FSharpOption<Haggle> chad (Card c, Haggle h) {
+        public static FSharpOption<DomainTypes.Haggle> chad (DomainTypes.Card c, DomainTypes.Haggle h) {
       var b = 
       
         c switch{
@@ -44,7 +42,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
 
         };
         
-        return b == null ? null : FSharpOption<Haggle>.Some(b);
+        return b == null ? null : FSharpOption<DomainTypes.Haggle>.Some(b);
     }
     
     
@@ -52,25 +50,25 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     /// Only the tool text "screw" swaps in the accepting card hook and the phad price hook; any
     /// other text gives None.
     /// </summary>
-    public static FSharpOption<Haggle> th (String t, Haggle h){
+    public static FSharpOption<DomainTypes.Haggle> th (String t, DomainTypes.Haggle h){
       
       var b = t switch{
         
         
-        var i when i == "screw" => Haggle.onPlayerSuggestCardHook((c,h) => chad(c, h), Haggle.onPlayerSuggestPriceHook((p,h) => phad(p, h), h)),
+        var i when i == "screw" => Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((c,h) => chad(c, h)), Haggle.onPlayerSuggestPriceHook(FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p,h) => phad(p, h)), h)),
         _ => null
         
       };
       
 
-      return b == null ? null : FSharpOption<Haggle>.Some(b);
+      return b == null ? null : FSharpOption<DomainTypes.Haggle>.Some(b);
       
       }
     
   
   //We give up with no movement
       
-      public static Haggle dh (Haggle h){
+      public static DomainTypes.Haggle dh (DomainTypes.Haggle h){
         // With a good-movement card in cen.cee, declining fails the haggle; without one it only
         // plays the give-up chunk.
         return 
@@ -85,17 +83,17 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       /// Hooks wrap inside out: the tool hook is applied first, then card, price, and decline on
       /// the outside.
       /// </summary>
-      public static Haggle customize(Haggle h){
+      public static DomainTypes.Haggle customize(DomainTypes.Haggle h){
 
         return
-          Haggle.onPlayerDeclineDeal((h) => dh(h),
-            Haggle.onPlayerSuggestPriceHook((p, h) => phd1(p).Invoke(h),
-              Haggle.onPlayerSuggestCardHook((c, h) => chd(c, h), 
-                Haggle.onTool((s, h) => THLAT(@"That's a joke, right?
+          Haggle.onPlayerDeclineDeal(FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>((h) => dh(h)),
+            Haggle.onPlayerSuggestPriceHook(FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) => phd1(p).Invoke(h)),
+              Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((c, h) => chd(c, h)), 
+                Haggle.onTool(FuncConvert.FromFunc<string, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((s, h) => THLAT(@"That's a joke, right?
 ", 
                       yo(@"Next time you ask something of me, it means something. This will mean nothing to me - except to think less of you.
 
-", mys("Lol - Mom: Reading The Back Page | OneYoung Tobin Marsh\n\n"), Haggle.failHaggle(Haggle.playerGiveUpHaggle(h))), h))
+", mys("Lol - Mom: Reading The Back Page | OneYoung Tobin Marsh\n\n"), Haggle.failHaggle(Haggle.playerGiveUpHaggle(h))), h)), h)
 
                 )));
         }

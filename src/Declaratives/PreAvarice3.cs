@@ -2,7 +2,6 @@ using Microsoft.FSharp.Core;
 using VelmeRix.NoUmbrellasAllowed;
 using System;
 
-using DomainTypes;
 
 
 // This module hides the PreAvarice card
@@ -17,7 +16,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     public static class PreAvarice3
         {
 
-        public static Haggle customize(Haggle h)
+        public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
             {
             // Starts the chain at stage 0; later stages are built lazily inside the action.
             var a = customPreAvarice(0);
@@ -25,7 +24,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
             }
 
         // create a card with customized behavior
-        static Tuple<String, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>> customPreAvarice(int n)
+        static Tuple<String, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> customPreAvarice(int n)
             {
 
             // Every stage uses the same pipe id, which lets replaceCardPipe swap the stage in
@@ -33,13 +32,13 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
             var pipeId = "PreAvarice"; // all the instances of PreAvarice card are now linked into one card
 
             // The pipe will get triggered when player suggest PreAvarice, if the following circumstane is true
-            FSharpFunc<Card, FSharpFunc<Haggle,bool>> circumstance = 
-                FuncConvert.FromFunc((Card p, Haggle h) => Infoscreen.isTrueCard(h,p.cdq));
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle,bool>> circumstance = 
+                FuncConvert.FromFunc((DomainTypes.Card p, DomainTypes.Haggle h) => Infoscreen.isTrueCard(h,p.cdq));
 
 
             // If the suggestion of PreAvarice is profitable, the first stage replaces the pipe with the next stage
-            FSharpFunc<Card,FSharpFunc<Haggle,Haggle>> action = 
-                FuncConvert.FromFunc((Card p,Haggle h) =>
+            FSharpFunc<DomainTypes.Card,FSharpFunc<DomainTypes.Haggle,DomainTypes.Haggle>> action = 
+                FuncConvert.FromFunc((DomainTypes.Card p,DomainTypes.Haggle h) =>
                 {
                     // A profit of exactly zero counts as profitable, so it takes the staged
                     // branch.
@@ -71,15 +70,15 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                      }
                     else // For Eddie, outvalued preavarice cards are rejected by default
                         return 
-                            Haggle.customerAcceptCard(p, Haggle.chunk("low", h));
+                            Haggle.customerDeclineCard(p, Haggle.chunk("low", h));
                         
                 });
 
             // from pipeId and circumstane and action, we create a handle function for this pipe
-            return new Tuple<String, FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>>>(
+            return new Tuple<String, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>(
                  pipeId,
                 FuncConvert.FromFunc(
-                     (Card p, Haggle h) => Pipe.createPipe(circumstance, action, p, h)));
+                     (DomainTypes.Card p, DomainTypes.Haggle h) => Pipe.createPipe(circumstance, action, p, h)));
 
 
 
@@ -93,7 +92,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         /// returned unchanged.
         /// </summary>
         [CompilationArgumentCounts(new int[] { 1, 1 })]
-        public static Pawnshop onSuccess(Haggle h, Pawnshop p) => h.cep.IsEmpty ?
+        public static DomainTypes.Pawnshop onSuccess(DomainTypes.Haggle h, DomainTypes.Pawnshop p) => h.cep.IsEmpty ?
             p :
             GeneralUtils.saveGlobalVar("PreAvarice3Hide", "true", p);
 

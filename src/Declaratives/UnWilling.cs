@@ -1,7 +1,6 @@
 using Microsoft.FSharp.Core;
 using VelmeRix.NoUmbrellasAllowed;
 
-using DomainTypes;
 
 
 
@@ -16,34 +15,34 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         {
 
 
-        public static Haggle customize(Haggle h)
+        public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
             {
 
             // Cards that satisfy the condition return null so normal accept/reject logic runs; any
             // other card ends the whole deal, not just the card.
-            FSharpFunc<Card, FSharpFunc<Haggle, FSharpOption<Haggle>>> a = FuncConvert.FromFunc(
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> a = FuncConvert.FromFunc(
 
-                (Card c, Haggle h2) => Infoscreen.isTrueCard(h2, c.cdq) ?
+                (DomainTypes.Card c, DomainTypes.Haggle h2) => Infoscreen.isTrueCard(h2, c.cdq) ?
                     null : // for card that make the condition true, let the card accepting/rejecting mechanism does the work
-                    FSharpOption<Haggle>.Some(Haggle.customerDeclineDeal(VelmeRix.NoUmbrellasAllowed.CustomerActions.expressFeeling.QuestionProfessionalism(
+                    FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(VelmeRix.NoUmbrellasAllowed.CustomerActions.expressFeeling.QuestionProfessionalism(
                             Haggle.customerDeclineCard(c, h2))))); // for card that does not make the condition true, reject the card and the deal
 
             // if both sides have already offered more than once, or the condition is missing
             // two or more cards, die quickly; otherwise reject prices that are too high
-            FSharpFunc<double, FSharpFunc<Haggle, FSharpOption<Haggle>>> b = FuncConvert.FromFunc(
+            FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> b = FuncConvert.FromFunc(
 
-                       (double p, Haggle h2) => HaggleContextPrice.timeOfferedEachOther<int>(h2.ceq) > 1 ?
+                       (double p, DomainTypes.Haggle h2) => HaggleContextPrice.timeOfferedEachOther<int>(h2.ceq) > 1 ?
 
-                       FSharpOption<Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("ItemNotAppreciated",
+                       FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("ItemNotAppreciated",
                             Haggle.customerDeclinePrice(p, h2)))) :
 
                        VelmeRix.NoUmbrellasAllowed.HaggleContext.EvaluateInfo.numMissingCard(h2) >= 2 ? // if two or more cards are still missing
-                       FSharpOption<Haggle>.Some(Haggle.customerDeclineDeal(VelmeRix.NoUmbrellasAllowed.CustomerActions.expressFeeling.QuestionProfessionalism(
+                       FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(VelmeRix.NoUmbrellasAllowed.CustomerActions.expressFeeling.QuestionProfessionalism(
                                     Haggle.customerSay("AppraisalNeeded",
                                         Haggle.customerDeclinePrice(p, h2))))) :
                        EvaluatePrice.ratioOf(p, h2.cen.cee) > 1.5 ?
 
-                       FSharpOption<Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("ItemNotAppreciated",
+                       FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("ItemNotAppreciated",
                             Haggle.customerDeclinePrice(p, h2)))) : 
                        null
                        );
