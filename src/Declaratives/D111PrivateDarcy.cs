@@ -22,7 +22,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     
     
     public static DomainTypes.Haggle customize (DomainTypes.Haggle h){
-        return Haggle.onHide(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((c, h) => hh(c, h)),h);
+        return Haggle.onHide((c, h) => hh(c, h),h);
       
     }
     

@@ -55,7 +55,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       var b = t switch{
         
         
-        var i when i == "screw" => Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((c,h) => chad(c, h)), Haggle.onPlayerSuggestPriceHook(FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p,h) => phad(p, h)), h)),
+        var i when i == "screw" => Haggle.onPlayerSuggestCardHook((c,h) => chad(c, h), Haggle.onPlayerSuggestPriceHook((p,h) => phad(p, h), h)),
         _ => null
         
       };
@@ -86,14 +86,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       public static DomainTypes.Haggle customize(DomainTypes.Haggle h){
 
         return
-          Haggle.onPlayerDeclineDeal(FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>((h) => dh(h)),
-            Haggle.onPlayerSuggestPriceHook(FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) => phd1(p).Invoke(h)),
-              Haggle.onPlayerSuggestCardHook(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((c, h) => chd(c, h)), 
-                Haggle.onTool(FuncConvert.FromFunc<string, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((s, h) => THLAT(@"That's a joke, right?
+          Haggle.onPlayerDeclineDeal((h) => dh(h),
+            Haggle.onPlayerSuggestPriceHook((p, h) => phd1(p).Invoke(h),
+              Haggle.onPlayerSuggestCardHook((c, h) => chd(c, h), 
+                Haggle.onTool((s, h) => THLAT(@"That's a joke, right?
 ", 
                       yo(@"Next time you ask something of me, it means something. This will mean nothing to me - except to think less of you.
 
-", mys("Lol - Mom: Reading The Back Page | OneYoung Tobin Marsh\n\n"), Haggle.failHaggle(Haggle.playerGiveUpHaggle(h))), h)), h)
+", mys("Lol - Mom: Reading The Back Page | OneYoung Tobin Marsh\n\n"), Haggle.failHaggle(Haggle.playerGiveUpHaggle(h))), h), h)
 
                 )));
         }
