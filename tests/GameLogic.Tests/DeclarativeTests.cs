@@ -85,5 +85,147 @@ namespace GameLogic.Tests
             foreach (var kv in DeclarativeLookup.HaggleDeclaratives)
                 Assert.NotNull(kv.Value.Invoke(H()));
         }
+
+        // Job 2: the special customers the e* customizers make.
+        [Fact]
+        public void Job2_SpecialCustomersOfTheEpisodes()
+        {
+            var bml = e0101e.bml(H());
+            bml = Price(250, Price(230, Price(199, bml)));
+            Assert.Equal(new[] { "very_low", "good", "good_final" }, Lines(bml));
+            Assert.True(GaveUp(bml));
+            var accepted = Accept(300, e0101e.bml(H()));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, accepted.cel);
+            Assert.Equal(new[] { "player_accept" }, Lines(accepted));
+
+            var bmk = e10e.bmk(Haggle.customerSay("hello", H()));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, Accept(100, bmk).cel);
+            Assert.Equal(new[] { "player_decline" }, Lines(bmk.cex.Invoke(bmk)));
+            Assert.Equal(new[] { "player_accept" }, Lines(bmk.cey.Invoke(100).Invoke(bmk)));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, bmk.cez.Invoke(bmk).cel);
+
+            var slight = C(DomainTypes.CardColor.Blue, "blue_slightdmg", "condition", -10);
+            var cowhide = C(DomainTypes.CardColor.Green, "green_besch_cowhide", "material", 30);
+            Assert.Equal(new[] { "slightdmg0105", "default" }, Lines(Show(vase, Show(slight, e0103.customize(H())))));
+
+            // e05e takes the cowhide first; the damage shown too early is declined and kept waiting.
+            var e05 = Show(slight, Show(cowhide, Show(slight, e05e.customize(H()))));
+            Assert.Equal(new[] { "CustomerDeclineCard", "CustomerAcceptCard", "CustomerAcceptCard" },
+                e05.ceq.Reverse().Select(t => t.Item2).Where(a => !a.IsPlayerSuggestCard).Select(a => a.GetType().Name).ToArray());
+            Assert.Contains(e05.cen.cee, c => c.cdq == "blue_slightdmg");
+
+            // e0103t: the first price between 50 and 70 becomes the floor of the second.
+            Assert.Equal(new[] { "toolow0102" }, Lines(Price(45, e0103t.customize(H()))));
+            Assert.Equal(new[] { "toomuch010201" }, Lines(Price(70, e0103t.customize(H()))));
+            var t = Price(55, e0103t.customize(H()));
+            Assert.Equal(new[] { "AskForMoreGenerous", "toolow01022" }, Lines(Price(54, t)));
+            Assert.Equal(new[] { "AskForMoreGenerous", "toomuch010202" }, Lines(Price(71, t)));
+            Assert.Equal(70.0, AcceptedAt(Price(70, t)));
+        }
+
+        [Fact]
+        public void DarcyChoiAndTumblbugsPriceRules()
+        {
+            var darcy = Price(190, Apply("D01_1_haggle_darcy", H()));
+            Assert.Equal("no", Lines(Price(190.0001, Apply("D01_1_haggle_darcy", H()))).Single());
+            Assert.Equal("e229", Lines(Price(188, darcy)).Last());
+            Assert.Equal("e239", Lines(Price(195, darcy)).Last());
+            Assert.Equal("e301", Lines(Price(239, darcy)).Last());
+            Assert.False(GaveUp(Price(239, darcy)));
+            Assert.True(GaveUp(Accept(240, darcy)));
+            Assert.Equal(darcy.cek + 1, Haggle.tick(darcy).cek);
+
+            // Choi: offers of twice the estimate (100) or more are refused for two rounds, then the deal ends.
+            var choi = Price(200, Price(250, Apply("D07_choi", H())));
+            Assert.Equal(new[] { "p100_1", "p100_2" }, Lines(choi));
+            Assert.False(GaveUp(choi));
+            choi = Price(300, choi);
+            Assert.Equal("p100_3", Lines(choi).Last());
+            Assert.True(GaveUp(choi));
+            Assert.Equal(45.0, AcceptedAt(Price(45, Apply("D07_choi", H()))));
+            Assert.Equal(new[] { "p30" }, Lines(Price(30, Apply("D07_choi", H()))));
+            Assert.True(GaveUp(Price(29, Apply("D07_choi", H()))));
+
+            // Tumblbugs' price bands by ratio to the estimate; the first low offer only gets a remark.
+            Assert.True(GaveUp(Price(50, Price(50, Apply("kanasian2", H())))));
+            Assert.Equal(new[] { "under70first" }, Lines(Price(60, Apply("kanasian2", H()))));
+            Assert.Equal(60.0, AcceptedAt(Price(60, Price(60, Apply("kanasian2", H())))));
+            Assert.Equal(90.0, AcceptedAt(Price(90, Apply("kanasian3", H()))));
+            Assert.Equal(new[] { "over100" }, Lines(Price(120, Apply("junar1", H()))));
+            // Giving up before any offer: with or without a card shown first.
+            Assert.Equal("refuseWithoutAppraisal", Lines(GiveUp(Apply("junar2", H()))).Last());
+            Assert.Equal("refuseWithAppraisal", Lines(GiveUp(Show(vase, Apply("junar2", H())))).Last());
+        }
+
+        [Fact]
+        public void CardHooksOfTheArtAndPrivateMoments()
+        {
+            DomainTypes.Card Art(string id) => C(DomainTypes.CardColor.Green, id, "art", 50);
+            // junar3: the artist the customer already knows is taken "again" once, then as a plain accept.
+            var junar = Apply("junar3", H(known: L(watch, Art("green_art_artist"))));
+            junar = Show(Art("green_art_artist"), Show(Art("green_art_artist"), junar));
+            Assert.Equal(new[] { "green_art_artistAgain", "green_art_artistAccept" }, Lines(junar));
+            Assert.Equal(new[] { "green_art_wrongArtist", "wrong" }, Lines(Show(vase, Show(Art("green_art_best"), Apply("junar3", H())))));
+
+            // D08_art_after: two wrong pieces are borne, the third ends the deal; the best piece on the third try.
+            var art = Apply("D08_art_after", H());
+            art = Show(Art("green_art_good"), Show(Art("green_art_bad"), art));
+            Assert.False(GaveUp(art));
+            Assert.True(GaveUp(Show(Art("green_art_worst"), art)));
+            var best = Show(Art("green_art_best"), Show(Art("green_art_best"), Show(Art("green_art_best"), Apply("D08_art_after", H()))));
+            Assert.Equal(new[] { "best", "best", "best2" }, Lines(best));
+            Assert.Equal(new[] { "art" }, Lines(Price(80, Apply("D08_art_after", H()))));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(Show(Art("green_art_deceased"), Apply("D08_art_after", H()))).cel);
+
+            // D11_private_after: each card is declined once and accepted the second time, pop as well.
+            var pop = C(DomainTypes.CardColor.Blue, "blue_pop", "pop", 10);
+            var his = C(DomainTypes.CardColor.Blue, "blue_nationalhis", "history", 10);
+            var priv = Show(pop, Show(pop, Apply("D11_private_after", H())));
+            Assert.Equal(new[] { "hueStop", "happy" }, Lines(priv));
+            priv = Show(his, Show(his, priv));
+            Assert.Equal(new[] { "hueStop", "happy", "hueStop", "happy" }, Lines(priv));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(priv).cel);
+            Assert.Equal(new[] { "more", "more", "default" }, Lines(Price(60, Price(60, Price(60, Apply("D11_private_after", H()))))));
+        }
+
+        [Fact]
+        public void PipesToolsAndHidesOfTheOtherMoments()
+        {
+            // PreAvarice: a true card that raises the value is taken twice over; one that lowers it is refused.
+            var up = C(DomainTypes.CardColor.Green, "green_gold", "material", 50);
+            var up2 = C(DomainTypes.CardColor.Green, "green_box", "box", 20);
+            var down = C(DomainTypes.CardColor.Blue, "blue_scratch", "condition", -30);
+            var avarice = Apply("D20_preAvarice301", H(trueCards: L(watch, up, up2, down)));
+            avarice = Show(up2, Show(up, avarice));
+            Assert.Equal(new[] { "high1", "high2" }, Lines(avarice));
+            var low = Show(down, Apply("D21_preAvarice302", H(trueCards: L(watch, up, down))));
+            Assert.Equal(new[] { "low" }, Lines(low));
+            Assert.True(low.ceq.Head.Item2.IsCustomerDeclineCard);
+            Assert.Equal(new[] { "default" }, Lines(Show(vase, Apply("D20_preAvarice301", H()))));
+
+            // driver_after: any tool is taken as a joke and ends the haggle; prices wait for the movement.
+            var driver = Apply("driver_after", H());
+            var joke = driver.cfc.Value.Invoke("screw").Invoke(driver).Value;
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, joke.cel);
+            Assert.Equal(3, Lines(joke).Length);
+            Assert.Equal(new[] { "price" }, Lines(Price(90, driver)));
+            Assert.Equal(new[] { "eye" }, Lines(Show(C(DomainTypes.CardColor.Green, "green_goodmovement", "movement", 20), driver)));
+            Assert.Equal(new[] { "playerGiveUpWithoutMovement" }, Lines(GiveUp(driver)));
+
+            // Hides: Darcy keeps green_vertivo in view; forVid answers two hides, then none.
+            var darcy = Apply("D11_privateslot_darcy", H(player: L(vase, Gray("green_vertivo", 0))));
+            Assert.Null(darcy.cfe.Value.Invoke(Gray("green_vertivo", 0)).Invoke(darcy));
+            Assert.Equal(new[] { "green_vertivo" }, darcy.cfe.Value.Invoke(vase).Invoke(darcy).Value.cep.Select(c => c.cdq).ToArray());
+            var vid = Apply("forVid", H(player: L(vase, watch)));
+            vid = vid.cfe.Value.Invoke(vase).Invoke(vid).Value;
+            vid = vid.cfe.Value.Invoke(watch).Invoke(vid).Value;
+            Assert.Empty(vid.cep);
+            Assert.Null(vid.cfe.Value.Invoke(watch).Invoke(vid));
+            Assert.Equal(new[] { "onHide", "onHide2", "on110" }, Lines(Price(110, vid)));
+
+            // Moments with no file leave the haggle as it was.
+            var plain = H();
+            Assert.Same(plain, Apply("D05_sign_after", plain));
+        }
     }
 }
