@@ -208,7 +208,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                     {
                         if (string.Equals(card.cdq, "green_art_artist")
                                 && Infoscreen.has("green_art_artist", haggle_.cen.cee)
-                                && !HaggleContextCard.isSuggestedCard(haggle_.ceq))
+                                && !HaggleContextCard.isSuggestedCard(h.ceq))
                         {
                             return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(card, Haggle.chunk("green_art_artistAgain", haggle_)));
                         }
