@@ -83,14 +83,23 @@ namespace VelmeRix.NoUmbrellasAllowed
     public static DomainTypes.Pawnshop contextPlusPlus(string @string, DomainTypes.Pawnshop p) => contextPlus(@string, 1, p);
 
     /// <summary>
-    /// The variable read as an int; a missing key throws, a value that is not an integer too.
+    /// The variable read as an int; a missing key counts as 0, a value that is not an integer throws.
     /// </summary>
-    public static int getIntGlobalVar(string k, DomainTypes.Pawnshop p) => LanguagePrimitives.ParseInt32(p.globalContext[k]);
+    public static int getIntGlobalVar(string k, DomainTypes.Pawnshop p)
+    {
+      FSharpOption<string> found = MapModule.TryFind(k, p.globalContext);
+      return found == null ? 0 : LanguagePrimitives.ParseInt32(found.Value);
+    }
 
     /// <summary>
-    /// The variable read as an int, 0 when the key is missing.
+    /// The variable read as an int, 0 when the key is missing or its value is not an integer.
     /// </summary>
-    public static int getIntGlobalVar0(string k, DomainTypes.Pawnshop p) => p.globalContext.ContainsKey(k) ? getIntGlobalVar(k, p) : 0;
+    public static int getIntGlobalVar0(string k, DomainTypes.Pawnshop p)
+    {
+      FSharpOption<string> found = MapModule.TryFind(k, p.globalContext);
+      int value;
+      return found != null && int.TryParse(found.Value, out value) ? value : 0;
+    }
 
     public static DomainTypes.Pawnshop contextMinus(string @string, int num, DomainTypes.Pawnshop p)
     {
