@@ -119,7 +119,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             string context = loan.id + GeneralUtils.getIntGlobalVar0(loan.id, newCtx);
             return new DomainTypes.Pawnshop(pawnshop.balance
         , pawnshop.visitors
-        , pawnshop.globalVar
+        , newCtx.globalVar
         , pawnshop.activities
         , pawnshop.estateHistory
         , FSharpList<DomainTypes.Loan>.Cons(new DomainTypes.Loan(loan.creditor, context, loan.status, loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle), pawnshop.loanHistory)

@@ -97,7 +97,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         {
             // Sets the active type and a life of 3, then clears every display slot (1 to 3) whose
             // stored value matches.
-            return checkSold(i, 3, checkSold(i, 2, checkSold(i, 1, GeneralUtils.saveGlobalVar("Flower.life", "3", GeneralUtils.saveGlobalVar("Flower.type", i.ToString(), p)))));
+            return checkSold(3, i, checkSold(2, i, checkSold(1, i, GeneralUtils.saveGlobalVar("Flower.life", "3", GeneralUtils.saveGlobalVar("Flower.type", i.ToString(), p)))));
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
