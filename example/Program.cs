@@ -40,7 +40,7 @@ public static class Program
             FSharpList<DomainTypes.Loan>.Empty, FSharpList<DomainTypes.Inven>.Empty,
             ListModule.OfArray(new FSharpOption<DomainTypes.Display>[] { null, null, null, null }), 1, cards);
 
-        for (int day = 0; day < 2; day++)
+        for (int day = 0; day < 3; day++)
         {
             Console.WriteLine($"== Day {p.date}: balance {p.balance}");
             p = PlayDay(p, items, day == 0 ? moment : null);

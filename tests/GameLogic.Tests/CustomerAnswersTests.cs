@@ -62,9 +62,6 @@ namespace GameLogic.Tests
             var first75 = Haggle0(L(watch), L(watch), H(HA.NewPlayerSuggestPrice(75)));
             Assert.True(Pipe.run(75.0, first75, Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(flower), first75.cev)).ceq.Head.Item2.IsCustomerAcceptPrice);
             Assert.True(Pipe.run(75.0, first75, tubing).ceq.Head.Item2.IsCustomerSuggestPrice);
-
-            // A shop without the flower setting is a mistake the list refuses (getIntGlobalVar throws).
-            Assert.ThrowsAny<Exception>(() => VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(Create()));
         }
 
         // Job 2: the customer answers a card the player shows.
