@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality
 {
-    internal static partial class Personalities
+    public static partial class Personalities
     {
         /// <summary>The card stopper as an F# function: General.CardSuggested.Stopper.stopper.</summary>
         [Serializable]

@@ -5,9 +5,9 @@ using static VelmeRix.NoUmbrellasAllowed.DomainTypes;
 
 namespace VelmeRix.NoUmbrellasAllowed.Personality
 {
-    internal static partial class Personalities
+    public static partial class Personalities
     {
-        internal static readonly Tubing<DomainTypes.Card, DomainTypes.Haggle> pipeHead;
+        public static readonly Tubing<DomainTypes.Card, DomainTypes.Haggle> pipeHead;
 
         /// <summary>
         /// Lists every value of the Personality enum.

@@ -250,5 +250,154 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "gray_watch", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Shady).Select(c => c.cdq).ToArray());
             Assert.Same(watch, GenerativeInfoscreen.replaceCard(Shop(3), watch));
         }
+
+        static DomainTypes.Item Itm(params DomainTypes.Card[] cs) => new DomainTypes.Item("i", 1, "thing", L(cs), FSharpList<DomainTypes.Card>.Empty);
+
+        // Job 1: how many customers come, which difficulty, and the intro lines.
+        [Fact]
+        public void Job1_TodaysCustomersDifficultyAndIntro()
+        {
+            Assert.Equal(2, GenerativeCustomer.todaysCustomer(Create(vars: Vars(("storeBrokenLevel", "3")))));
+            Assert.Equal(4, GenerativeCustomer.todaysCustomer(Create(vars: Vars(("storeBrokenLevel", "2")))));
+            Assert.Equal(Tuple.Create(1, 1), GenerativeCustomer.itemDifficultyByPawnshop(Create(date: 1)));
+            Assert.Equal(Tuple.Create(2, 2), GenerativeCustomer.itemDifficultyByPawnshop(Create(date: 1, vars: Vars(("dayOneItemDiff", "x")))));
+            Assert.Equal(Tuple.Create(2, 6), GenerativeCustomer.itemDifficultyByPawnshop(Create(date: 10)));
+            Assert.Equal(Tuple.Create(2, 10), GenerativeCustomer.itemDifficultyByPawnshop(Create(date: 17)));
+            Assert.Equal(Tuple.Create(2, 11), GenerativeCustomer.itemDifficultyByPawnshop(Create(date: 20, vars: Vars(("getScrew", "false")))));
+
+            var cond = C(DomainTypes.CardColor.Blue, 0, "blue_slightdmg", "condition", -10);
+            var hist = C(DomainTypes.CardColor.Green, 1, "green_history", "history", 5);
+            var lvl5 = Gray(ItemFunctions.level5.Head, 10);
+            var lvl10 = Gray(ItemFunctions.level10.Head, 10);
+            Assert.Equal(new[] { 11, 10, 5, 3, 2, 1 }, new[] { Itm(watch, lvl10), Itm(lvl10, cond), Itm(lvl5, hist), Itm(hist, cond), Itm(cond), Itm(Gray("gray_cup", 5)) }.Select(GenerativeCustomer.itemDifficulty).ToArray());
+
+            // Day 2, broken and top reporter, display not full: three shop remarks, only the first is kept.
+            var p = Create(vars: Vars(("storeBrokenLevel", "1"), ("Report.topReporter", "true")));
+            var item = Itm(watch, hist);
+            for (int i = 0; i < 20; i++)
+            {
+                var (lines, back) = GenerativeCustomer.generateIntro(null, DomainTypes.Personality.WishyWashy, item, p);
+                var ls = lines.ToArray();
+                Assert.Same(p, back);
+                Assert.Equal("gen_HiNotActive", ls[0]);
+                Assert.Equal("Gen_StoreBroken", ls[^1]);
+                Assert.Equal(new[] { "Gen_ItemNotActiveUnder500", "ItemSpecificIntro" }, ls[^3..^1]);
+                // A modifier with no intro of its own (Easy) is harmless: the normal intro is kept.
+                var easy = GenerativeCustomer.generateIntro(DomainTypes.Modifier.Easy, DomainTypes.Personality.WishyWashy, item, p).Item1.ToArray();
+                Assert.Equal("gen_HiNotActive", easy[0]);
+                Assert.Equal("Gen_StoreBroken", easy[^1]);
+            }
+            Assert.Equal(new[] { "Gen_FixieHi", "Gen_FixieItemLoad" }, GenerativeCustomer.generateIntro(null, DomainTypes.Personality.Fixie, item, p).Item1.ToArray());
+            Assert.Equal(new[] { "gen_HiActive", "Gen_ItemActiveUnder500", "ItemSpecificIntro", "Gen_InitialBusy" },
+                GenerativeCustomer.generateIntro(DomainTypes.Modifier.Busy, DomainTypes.Personality.Active, item, p).Item1.ToArray());
+        }
+
+        // Job 4: buy the item at the end of a haggle, stock it, then the flags and points the haggle sets.
+        [Fact]
+        public void Job4_StockTheBoughtItemAndSetTheHaggleFlags()
+        {
+            var red = C(DomainTypes.CardColor.Red, 0, "red_shopBalance", "red", 0);
+            var buyback = C(DomainTypes.CardColor.Yellow, 0, "yellow_buyback", "buyback", 0);
+            var trusted = C(DomainTypes.CardColor.Pink, 0, "pink_trusted", "trusted", 0);
+            var h = H(known: L(watch, wrong, red, buyback, trusted), player: L(brand), fake: true);
+            h = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), h, 5);
+            h = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), h, 6);
+            var p = Create(vars: Vars(("genHaggleNum", "4"), ("Mechanic.Reputation.appraised", "true")));
+
+            var s = Pawnshop.stockItem(60, h, p);
+            Assert.Equal(940, s.balance);
+            var inv = s.inventory.Head;
+            Assert.Equal(60, inv.cfn);
+            Assert.Null(inv.cfo);
+            // The player's brand replaces the customer's wrong one; red, yellow and pink_trusted are left out.
+            Assert.Equal(new[] { "gray_watch", "green_besch", "pink_appraised_0" }, inv.cfs.Select(c => c.cdq).OrderBy(x => x).ToArray());
+            var bought = Assert.IsType<DomainTypes.Record.Bought>(s.history.Head.Item2).Item;
+            Assert.Equal(("dlg", 60.0), (bought.dialogue, bought.price));
+
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForFirstFake(h, s);
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForRed(h, s);
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForBuyBack(h, s);
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForFraud(60, h, s);   // estimate 150: 60 is under half
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(h, s);
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForShakes(h, s);
+            s = VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(h, s);
+            var v = s.globalContext;
+            Assert.Equal("true", v["firstFake"]);
+            Assert.Equal(("1", "1", "1"), (v["redUsed"], v["buyBackPromise"], v["fraud"]));
+            Assert.Equal(("1", "1", "4"), (v["playerInsists"], v["InsistStack"], v["lastInsisted"]));
+            Assert.Equal("1", v["playerShakes"]);
+            // The customer kept a wrong card (green_oz): the penalty is the appraised tier.
+            Assert.Equal((-Card.appraisedTier(p)).ToString(), v["Reputation.appraised"]);
+        }
+
+        [Fact]
+        public void HaggleFlagsOnlyFireOnTheirConditionsAndInsistsStackOverConsecutiveHaggles()
+        {
+            var insisted = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(70), Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(70), H()));
+            var p = Create(vars: Vars(("genHaggleNum", "5"), ("lastInsisted", "4"), ("playerInsists", "2"), ("InsistStack", "1")));
+            var s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(insisted, p);
+            Assert.Equal(("3", "2", "5"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
+            // A gap between the insisting haggles restarts the stack.
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(insisted, GeneralUtils.saveGlobalVar("genHaggleNum", "7", s));
+            Assert.Equal(("4", "1", "7"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
+            // No insist lowers the tally and zeroes the stack; a missing tally starts at 0.
+            var plain = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(90), Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(70), H()));
+            s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(plain, s);
+            Assert.Equal(("3", "0", "7"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
+            Assert.Equal("0", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForShakes(H(), Create()).globalContext["playerShakes"]);
+
+            // Genuine item, no red or buy-back card, price at half the estimate: nothing is set.
+            var clean = H(known: L(watch, brand), player: L(brand));
+            var q = Create();
+            foreach (var f in new Func<DomainTypes.Pawnshop, DomainTypes.Pawnshop>[] {
+                x => VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForFirstFake(clean, x), x => VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForRed(clean, x),
+                x => VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForBuyBack(clean, x), x => VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForFraud(75, clean, x),
+                x => VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForFraud(10, H(player: FSharpList<DomainTypes.Card>.Empty), x),
+                x => VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, x) })
+                Assert.Same(q, f(q));
+
+            // With the mechanic on, a clean appraisal adds to the score, which is kept at most 375.
+            var on = Create(vars: Vars(("Mechanic.Reputation.appraised", "true"), ("Reputation.appraised", "373")));
+            Assert.Equal("375", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, on).globalContext["Reputation.appraised"]);
+            Assert.Equal("4", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, Create(vars: Vars(("Mechanic.Reputation.appraised", "true")))).globalContext["Reputation.appraised"]);
+        }
+
+        // The engine entry points, driven as the game drives a haggle.
+        [Fact]
+        public void EngineDrivesAHaggleThroughItsPipesAndTicks()
+        {
+            var p = Create(vars: Vars(("Flower.type", "0")));
+            var nag = VelmeRix.NoUmbrellasAllowed.Personality.General.OnTick.nagging();
+            var h = H(known: L(watch));
+            h = new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, null, null,
+                VelmeRix.NoUmbrellasAllowed.Personality.Personalities.pipeHead,
+                Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(p),
+                    Pipe.initStopper(FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>(VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested.Stopper.RespondToSuggestedPrice))),
+                h.cew, h.cex, h.cey, h.cez, L(nag), null, null, null, null);
+
+            // Ticks pass until the customer nags (once, within 150 ticks of silence).
+            int ticks = 0;
+            while (HaggleContextPrice.numCustomerNagging(h.ceq) == 0 && ticks < 200) { h = Haggle.tick(h); ticks++; }
+            Assert.InRange(ticks, 120, 149);
+            Assert.Equal(ticks, h.cek);
+            Assert.True(CustomerPresentations.isCustomerLine(h.cen.ceg.Head, "ToSilenceNagging"));
+
+            // First offer 40 against an estimate of 100: the customer counters halfway, at 70.
+            h = Haggle.playerSuggestPrice(40, h);
+            Assert.Equal(40.0, HaggleContextPrice.getLastPlayerSuggest(h.ceq).Value);
+            Assert.Equal(new[] { 70.0 }, HaggleContextPrice.customerPriceOffers(h.ceq).ToArray());
+            Assert.Equal(70.0, h.ceo.Value);
+            // The nag line is shown first, then the counter's line and price.
+            var c = Customer.popPresentation(h.cen);
+            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Head, "InitialSuggest"));
+            Assert.Equal(70.0, CustomerPresentations.getSuggestedPrice(Customer.popPresentation(c).ceg.Head));
+
+            // A card the customer lacks goes through the card pipes: it is taken into their cards.
+            h = Haggle.playerSuggestCard(brand, h);
+            Assert.Contains(h.ceq, t => t.Item2 is DomainTypes.HaggleAction.PlayerSuggestCard s && s.Item == brand);
+            Assert.Contains(brand, HaggleContextCard.suggestedCards(h.ceq));
+            Assert.Contains(h.cen.cee, x => x.cdq == "green_besch");
+            Assert.Equal(ticks, h.ceq.Head.Item1);
+        }
     }
 }
