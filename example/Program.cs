@@ -36,7 +36,7 @@ public static class Program
             t => new[] { t.Item1 }, new StreamReader(Csv("items.csv")), ",", '"', true, false, 0, false), cards);
         Console.WriteLine($"Catalogue: {cards.Count} cards, {items.Length} items");
         var vars = MapModule.OfList(ListModule.OfArray(new[] { Tuple.Create("Flower.type", "0"), Tuple.Create("payingRent", "true") }));
-        P p = new P(1000, 0, vars, FSharpList<Tuple<int, DomainTypes.Record>>.Empty, ListModule.OfArray(new[] { 1000 }),
+        P p = new P(1000, 2, vars, FSharpList<Tuple<int, DomainTypes.Record>>.Empty, ListModule.OfArray(new[] { 1000 }),
             FSharpList<DomainTypes.Loan>.Empty, FSharpList<DomainTypes.Inven>.Empty,
             ListModule.OfArray(new FSharpOption<DomainTypes.Display>[] { null, null, null, null }), 1, cards);
 
