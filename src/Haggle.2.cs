@@ -37,9 +37,15 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.Haggle customerAddCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
             withKnownCards(Infoscreen.asserted(c, h.cen.cee), record(DomainTypes.HaggleAction.NewCustomerAddCard(c), h));
 
-        /// <summary>The customer accepts the player's price: the deal is shown as accepted at it.</summary>
-        public static DomainTypes.Haggle customerAcceptPrice(double price, DomainTypes.Haggle h) =>
-            Customer.inHaggle(record(DomainTypes.HaggleAction.NewCustomerAcceptPrice(price), h), Customer.AcceptDeal(price, h.cen));
+        /// <summary>
+        /// The customer accepts the player's price: the deal is shown as accepted at it, and the
+        /// haggle is Sold (what Haggle.failed reads).
+        /// </summary>
+        public static DomainTypes.Haggle customerAcceptPrice(double price, DomainTypes.Haggle h)
+        {
+            DomainTypes.Haggle r = Customer.inHaggle(record(DomainTypes.HaggleAction.NewCustomerAcceptPrice(price), h), Customer.AcceptDeal(price, h.cen));
+            return new DomainTypes.Haggle(r.cej, r.cek, DomainTypes.HaggleStatus.Sold, r.cem, r.cen, r.ceo, r.cep, r.ceq, r.cer, r.ces, r.cet, r.ceu, r.cev, r.cew, r.cex, r.cey, r.cez, r.cfa, r.cfb, r.cfc, r.cfd, r.cfe);
+        }
 
         public static DomainTypes.Haggle customerDeclinePrice(double price, DomainTypes.Haggle h) =>
             record(DomainTypes.HaggleAction.NewCustomerDeclinePrice(price), h);

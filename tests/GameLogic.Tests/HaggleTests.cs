@@ -140,6 +140,8 @@ namespace GameLogic.Tests
 
             var accepted = Haggle.customerAcceptPrice(75, h);
             Assert.True(accepted.ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(accepted.cel.IsSold);
+            Assert.False(Haggle.failed(accepted));
             Assert.True(accepted.cen.ceg.Head is DomainTypes.CustomerPresentation.CustomerAction ca && ca.Item is DomainTypes.CustomerAction.AcceptDeal d && d.Item == 75);
             Assert.Equal(new[] { "Hue_firstFake" }, Lines(Haggle.hueSay("Hue_firstFake", h)));
         }
