@@ -261,90 +261,80 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.Value)]
         public static FSharpFunc<double, double> gray_toy => q.ac.NoUmbrellasAllowed.GrayCards.Card75;
 
-        /// <summary>
-        /// Closure for one gray card: the estimate step adds the card's constant to the price.
-        /// </summary>
-        [System.Serializable]
-        internal class AddConst : FSharpFunc<double, double>
-        {
-            internal readonly double k;
-            internal AddConst(double k) { this.k = k; }
-            public override double Invoke(double price) => price + k;
-        }
-        [System.Serializable] internal sealed class arw : AddConst { public arw(double k) : base(k) {} }
-        [System.Serializable] internal sealed class arx : AddConst { public arx(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ary : AddConst { public ary(double k) : base(k) {} }
-        [System.Serializable] internal sealed class arz : AddConst { public arz(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asa : AddConst { public asa(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asb : AddConst { public asb(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asc : AddConst { public asc(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asd : AddConst { public asd(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ase : AddConst { public ase(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asf : AddConst { public asf(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asg : AddConst { public asg(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ash : AddConst { public ash(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asi : AddConst { public asi(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asj : AddConst { public asj(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ask : AddConst { public ask(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asl : AddConst { public asl(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asm : AddConst { public asm(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asn : AddConst { public asn(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aso : AddConst { public aso(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asp : AddConst { public asp(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asq : AddConst { public asq(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asr : AddConst { public asr(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ass : AddConst { public ass(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ast : AddConst { public ast(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asu : AddConst { public asu(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asv : AddConst { public asv(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asw : AddConst { public asw(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asx : AddConst { public asx(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asy : AddConst { public asy(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asz : AddConst { public asz(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ata : AddConst { public ata(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atb : AddConst { public atb(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atc : AddConst { public atc(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atd : AddConst { public atd(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ate : AddConst { public ate(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atf : AddConst { public atf(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atg : AddConst { public atg(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ath : AddConst { public ath(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ati : AddConst { public ati(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atj : AddConst { public atj(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atk : AddConst { public atk(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atl : AddConst { public atl(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atm : AddConst { public atm(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atn : AddConst { public atn(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ato : AddConst { public ato(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atp : AddConst { public atp(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atq : AddConst { public atq(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atr : AddConst { public atr(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ats : AddConst { public ats(double k) : base(k) {} }
-        [System.Serializable] internal sealed class att : AddConst { public att(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atu : AddConst { public atu(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atv : AddConst { public atv(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atw : AddConst { public atw(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atx : AddConst { public atx(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aty : AddConst { public aty(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atz : AddConst { public atz(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aua : AddConst { public aua(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aub : AddConst { public aub(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auc : AddConst { public auc(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aud : AddConst { public aud(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aue : AddConst { public aue(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auf : AddConst { public auf(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aug : AddConst { public aug(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auh : AddConst { public auh(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aui : AddConst { public aui(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auj : AddConst { public auj(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auk : AddConst { public auk(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aul : AddConst { public aul(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aum : AddConst { public aum(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aun : AddConst { public aun(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auo : AddConst { public auo(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aup : AddConst { public aup(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auq : AddConst { public auq(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aur : AddConst { public aur(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aus : AddConst { public aus(double k) : base(k) {} }
+        [System.Serializable] internal sealed class arw : GreenCards.AddConst { public arw(double k) : base(k) {} }
+        [System.Serializable] internal sealed class arx : GreenCards.AddConst { public arx(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ary : GreenCards.AddConst { public ary(double k) : base(k) {} }
+        [System.Serializable] internal sealed class arz : GreenCards.AddConst { public arz(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asa : GreenCards.AddConst { public asa(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asb : GreenCards.AddConst { public asb(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asc : GreenCards.AddConst { public asc(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asd : GreenCards.AddConst { public asd(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ase : GreenCards.AddConst { public ase(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asf : GreenCards.AddConst { public asf(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asg : GreenCards.AddConst { public asg(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ash : GreenCards.AddConst { public ash(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asi : GreenCards.AddConst { public asi(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asj : GreenCards.AddConst { public asj(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ask : GreenCards.AddConst { public ask(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asl : GreenCards.AddConst { public asl(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asm : GreenCards.AddConst { public asm(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asn : GreenCards.AddConst { public asn(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aso : GreenCards.AddConst { public aso(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asp : GreenCards.AddConst { public asp(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asq : GreenCards.AddConst { public asq(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asr : GreenCards.AddConst { public asr(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ass : GreenCards.AddConst { public ass(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ast : GreenCards.AddConst { public ast(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asu : GreenCards.AddConst { public asu(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asv : GreenCards.AddConst { public asv(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asw : GreenCards.AddConst { public asw(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asx : GreenCards.AddConst { public asx(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asy : GreenCards.AddConst { public asy(double k) : base(k) {} }
+        [System.Serializable] internal sealed class asz : GreenCards.AddConst { public asz(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ata : GreenCards.AddConst { public ata(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atb : GreenCards.AddConst { public atb(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atc : GreenCards.AddConst { public atc(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atd : GreenCards.AddConst { public atd(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ate : GreenCards.AddConst { public ate(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atf : GreenCards.AddConst { public atf(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atg : GreenCards.AddConst { public atg(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ath : GreenCards.AddConst { public ath(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ati : GreenCards.AddConst { public ati(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atj : GreenCards.AddConst { public atj(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atk : GreenCards.AddConst { public atk(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atl : GreenCards.AddConst { public atl(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atm : GreenCards.AddConst { public atm(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atn : GreenCards.AddConst { public atn(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ato : GreenCards.AddConst { public ato(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atp : GreenCards.AddConst { public atp(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atq : GreenCards.AddConst { public atq(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atr : GreenCards.AddConst { public atr(double k) : base(k) {} }
+        [System.Serializable] internal sealed class ats : GreenCards.AddConst { public ats(double k) : base(k) {} }
+        [System.Serializable] internal sealed class att : GreenCards.AddConst { public att(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atu : GreenCards.AddConst { public atu(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atv : GreenCards.AddConst { public atv(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atw : GreenCards.AddConst { public atw(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atx : GreenCards.AddConst { public atx(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aty : GreenCards.AddConst { public aty(double k) : base(k) {} }
+        [System.Serializable] internal sealed class atz : GreenCards.AddConst { public atz(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aua : GreenCards.AddConst { public aua(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aub : GreenCards.AddConst { public aub(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auc : GreenCards.AddConst { public auc(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aud : GreenCards.AddConst { public aud(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aue : GreenCards.AddConst { public aue(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auf : GreenCards.AddConst { public auf(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aug : GreenCards.AddConst { public aug(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auh : GreenCards.AddConst { public auh(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aui : GreenCards.AddConst { public aui(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auj : GreenCards.AddConst { public auj(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auk : GreenCards.AddConst { public auk(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aul : GreenCards.AddConst { public aul(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aum : GreenCards.AddConst { public aum(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aun : GreenCards.AddConst { public aun(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auo : GreenCards.AddConst { public auo(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aup : GreenCards.AddConst { public aup(double k) : base(k) {} }
+        [System.Serializable] internal sealed class auq : GreenCards.AddConst { public auq(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aur : GreenCards.AddConst { public aur(double k) : base(k) {} }
+        [System.Serializable] internal sealed class aus : GreenCards.AddConst { public aus(double k) : base(k) {} }
     }
 }

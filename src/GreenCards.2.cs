@@ -336,13 +336,13 @@ namespace VelmeRix.NoUmbrellasAllowed {
       Card101 = new arv(40d);
     }
     /// <summary>
-    /// Closure for one green card: the estimate step adds the card's constant to the price.
+    /// Closure for one green or gray card: the estimate step adds the card's constant to the price.
     /// </summary>
     [System.Serializable]
     internal class AddConst : FSharpFunc<double,double> {
       internal readonly double k;
       internal AddConst(double k) { this.k = k; }
-      public override double Invoke(double price) => price + k;
+      public override double Invoke(double price) => Card.add(k, price);
     }
     [System.Serializable] internal sealed class anz : AddConst { public anz(double k) : base(k) {} }
     [System.Serializable] internal sealed class aoa : AddConst { public aoa(double k) : base(k) {} }

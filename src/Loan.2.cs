@@ -67,16 +67,19 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override bool Invoke(DomainTypes.Loan loan) => isDebt(loan);
         }
 
+        /// <summary>The list of the loans the predicate accepts.</summary>
         [Serializable]
-        internal sealed class awv : FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>
+        internal class LoanFilter : FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>
         {
             public FSharpFunc<DomainTypes.Loan, bool> predicate;
 
             [DebuggerNonUserCode]
-            internal awv(FSharpFunc<DomainTypes.Loan, bool> predicate) { this.predicate = predicate; }
+            internal LoanFilter(FSharpFunc<DomainTypes.Loan, bool> predicate) { this.predicate = predicate; }
 
             public override FSharpList<DomainTypes.Loan> Invoke(FSharpList<DomainTypes.Loan> list) => ListModule.Filter(predicate, list);
         }
+
+        [Serializable] internal sealed class awv : LoanFilter { internal awv(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
 
         [Serializable]
         internal sealed class aww : FSharpFunc<DomainTypes.Loan, bool>
@@ -87,16 +90,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override bool Invoke(DomainTypes.Loan loan) => isReimbursed(loan);
         }
 
-        [Serializable]
-        internal sealed class awx : FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>
-        {
-            public FSharpFunc<DomainTypes.Loan, bool> predicate;
-
-            [DebuggerNonUserCode]
-            internal awx(FSharpFunc<DomainTypes.Loan, bool> predicate) { this.predicate = predicate; }
-
-            public override FSharpList<DomainTypes.Loan> Invoke(FSharpList<DomainTypes.Loan> list) => ListModule.Filter(predicate, list);
-        }
+        [Serializable] internal sealed class awx : LoanFilter { internal awx(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
 
         [Serializable]
         internal sealed class awy : FSharpFunc<DomainTypes.Loan, bool>
@@ -107,15 +101,6 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override bool Invoke(DomainTypes.Loan loan) => isLoanSuggest(loan);
         }
 
-        [Serializable]
-        internal sealed class awz : FSharpFunc<FSharpList<DomainTypes.Loan>, FSharpList<DomainTypes.Loan>>
-        {
-            public FSharpFunc<DomainTypes.Loan, bool> predicate;
-
-            [DebuggerNonUserCode]
-            internal awz(FSharpFunc<DomainTypes.Loan, bool> predicate) { this.predicate = predicate; }
-
-            public override FSharpList<DomainTypes.Loan> Invoke(FSharpList<DomainTypes.Loan> list) => ListModule.Filter(predicate, list);
-        }
+        [Serializable] internal sealed class awz : LoanFilter { internal awz(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
     }
 }
