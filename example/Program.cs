@@ -169,7 +169,7 @@ public static class Program
     {
         foreach (var action in h.ceq.Select(a => a.Item2))
         {
-            if (action is DomainTypes.HaggleAction.CustomerAcceptPrice accepted)
+            if (action is DomainTypes.HaggleAction.CustomerAcceptDeal accepted)
                 return accepted.Item;
             if (action.IsCustomerDeclineDeal)
                 return -1;

@@ -332,17 +332,15 @@ namespace VelmeRix.NoUmbrellasAllowed
                 public const int PlayerSuggestCard = 2;
                 public const int CustomerAcceptCard = 3;
                 public const int CustomerDeclineCard = 4;
-                public const int CustomerAddCard = 5;
-                public const int CustomerAcceptPrice = 6;
-                public const int CustomerDeclinePrice = 7;
-                public const int PlayerDeclinePrice = 8;
-                public const int PlayerInsist = 9;
-                public const int CustomerAcceptDeal = 10;
-                public const int CustomerDeclineDeal = 11;
-                public const int PlayerGiveUp = 12;
-                public const int PlayerHideCard = 13;
-                public const int CeqEntry = 14;
-                public const int PriceStamp = 15;
+                public const int CustomerDeclinePrice = 5;
+                public const int PlayerDeclinePrice = 6;
+                public const int PlayerInsist = 7;
+                public const int CustomerAcceptDeal = 8;
+                public const int CustomerDeclineDeal = 9;
+                public const int PlayerGiveUp = 10;
+                public const int PlayerHideCard = 11;
+                public const int CeqEntry = 12;
+                public const int PriceStamp = 13;
             }
 
             internal readonly int _tag;
@@ -398,84 +396,64 @@ namespace VelmeRix.NoUmbrellasAllowed
                 [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 public DomainTypes.Card Item => this.item;
             }
-            public bool IsCustomerAddCard => this._tag == 5;
+            public bool IsCustomerDeclinePrice => this._tag == 5;
             [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
-            public static HaggleAction NewCustomerAddCard(DomainTypes.Card item) => new CustomerAddCard(item);
-            public sealed class CustomerAddCard : HaggleAction
-            {
-                internal readonly DomainTypes.Card item;
-                internal CustomerAddCard(DomainTypes.Card item) : base(5) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
-                public DomainTypes.Card Item => this.item;
-            }
-            public bool IsCustomerAcceptPrice => this._tag == 6;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
-            public static HaggleAction NewCustomerAcceptPrice(double item) => new CustomerAcceptPrice(item);
-            public sealed class CustomerAcceptPrice : HaggleAction
-            {
-                internal readonly double item;
-                internal CustomerAcceptPrice(double item) : base(6) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
-                public double Item => this.item;
-            }
-            public bool IsCustomerDeclinePrice => this._tag == 7;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
             public static HaggleAction NewCustomerDeclinePrice(double item) => new CustomerDeclinePrice(item);
             public sealed class CustomerDeclinePrice : HaggleAction
             {
                 internal readonly double item;
-                internal CustomerDeclinePrice(double item) : base(7) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
+                internal CustomerDeclinePrice(double item) : base(5) { this.item = item; }
+                [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
                 public double Item => this.item;
             }
-            public bool IsPlayerDeclinePrice => this._tag == 8;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
+            public bool IsPlayerDeclinePrice => this._tag == 6;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
             public static HaggleAction PlayerDeclinePrice { get; } = new _PlayerDeclinePrice();
-            internal sealed class _PlayerDeclinePrice : HaggleAction { internal _PlayerDeclinePrice() : base(8) { } }
-            public bool IsPlayerInsist => this._tag == 9;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 9)]
+            internal sealed class _PlayerDeclinePrice : HaggleAction { internal _PlayerDeclinePrice() : base(6) { } }
+            public bool IsPlayerInsist => this._tag == 7;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
             public static HaggleAction PlayerInsist { get; } = new _PlayerInsist();
-            internal sealed class _PlayerInsist : HaggleAction { internal _PlayerInsist() : base(9) { } }
-            public bool IsCustomerAcceptDeal => this._tag == 10;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 10)]
+            internal sealed class _PlayerInsist : HaggleAction { internal _PlayerInsist() : base(7) { } }
+            public bool IsCustomerAcceptDeal => this._tag == 8;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
             public static HaggleAction NewCustomerAcceptDeal(double item) => new CustomerAcceptDeal(item);
             public sealed class CustomerAcceptDeal : HaggleAction
             {
                 internal readonly double item;
-                internal CustomerAcceptDeal(double item) : base(10) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
+                internal CustomerAcceptDeal(double item) : base(8) { this.item = item; }
+                [CompilationMapping(SourceConstructFlags.Field, 8, 0)]
                 public double Item => this.item;
             }
-            public bool IsCustomerDeclineDeal => this._tag == 11;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 11)]
+            public bool IsCustomerDeclineDeal => this._tag == 9;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 9)]
             public static HaggleAction CustomerDeclineDeal { get; } = new _CustomerDeclineDeal();
-            internal sealed class _CustomerDeclineDeal : HaggleAction { internal _CustomerDeclineDeal() : base(11) { } }
-            public bool IsPlayerGiveUp => this._tag == 12;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
+            internal sealed class _CustomerDeclineDeal : HaggleAction { internal _CustomerDeclineDeal() : base(9) { } }
+            public bool IsPlayerGiveUp => this._tag == 10;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 10)]
             public static HaggleAction PlayerGiveUp { get; } = new _PlayerGiveUp();
-            internal sealed class _PlayerGiveUp : HaggleAction { internal _PlayerGiveUp() : base(12) { } }
-            public bool IsPlayerHideCard => this._tag == 13;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 13)]
+            internal sealed class _PlayerGiveUp : HaggleAction { internal _PlayerGiveUp() : base(10) { } }
+            public bool IsPlayerHideCard => this._tag == 11;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 11)]
             public static HaggleAction NewPlayerHideCard(DomainTypes.Card item) => new PlayerHideCard(item);
             public sealed class PlayerHideCard : HaggleAction
             {
                 internal readonly DomainTypes.Card item;
-                internal PlayerHideCard(DomainTypes.Card item) : base(13) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 13, 0)]
+                internal PlayerHideCard(DomainTypes.Card item) : base(11) { this.item = item; }
+                [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
                 public DomainTypes.Card Item => this.item;
             }
-            public bool IsCeqEntry => this._tag == 14;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 14)]
+            public bool IsCeqEntry => this._tag == 12;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
             public static HaggleAction CeqEntry { get; } = new _CeqEntry();
-            internal sealed class _CeqEntry : HaggleAction { internal _CeqEntry() : base(14) { } }
-            public bool IsPriceStamp => this._tag == 15;
-            [CompilationMapping(SourceConstructFlags.UnionCase, 15)]
+            internal sealed class _CeqEntry : HaggleAction { internal _CeqEntry() : base(12) { } }
+            public bool IsPriceStamp => this._tag == 13;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 13)]
             public static HaggleAction NewPriceStamp(double item) => new PriceStamp(item);
             public sealed class PriceStamp : HaggleAction
             {
                 internal readonly double item;
-                internal PriceStamp(double item) : base(15) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 15, 0)]
+                internal PriceStamp(double item) : base(13) { this.item = item; }
+                [CompilationMapping(SourceConstructFlags.Field, 13, 0)]
                 public double Item => this.item;
             }
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<HaggleAction, string>>(new PrintfFormat<FSharpFunc<HaggleAction, string>, Unit, string, string, HaggleAction>("%+A")).Invoke(this);

@@ -247,6 +247,9 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// intro sentence for shop and customer default intro cashier conformation
         public static Tuple<FSharpList<string>, DomainTypes.Pawnshop> generateIntro(FSharpOption<DomainTypes.Modifier> modifier, DomainTypes.Personality personality, Item item, DomainTypes.Pawnshop p)
         {
+            // Each generated customer is one more haggle: genHaggleNum counts them for the checks
+            // that compare haggles (back-to-back insisting).
+            p = contextPlusPlus("genHaggleNum", p);
             // The order of these checks is the order in which the shop remarks appear. That
             // matters because historyAdder may keep only the first remark.
             var Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeBroken(s)), "Gen_StoreBroken", FSharpList<string>.Empty);

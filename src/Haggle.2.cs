@@ -33,17 +33,20 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.Haggle customerDeclineCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
             record(DomainTypes.HaggleAction.NewCustomerDeclineCard(c), h);
 
-        /// <summary>The customer adds a card of their own, keeping the cards of its category.</summary>
+        /// <summary>
+        /// The customer adds a card of their own, keeping the cards of its category. It leaves no
+        /// entry, so the move before it stays at the head of the history.
+        /// </summary>
         public static DomainTypes.Haggle customerAddCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
-            withKnownCards(Infoscreen.asserted(c, h.cen.cee), record(DomainTypes.HaggleAction.NewCustomerAddCard(c), h));
+            withKnownCards(Infoscreen.asserted(c, h.cen.cee), h);
 
         /// <summary>
-        /// The customer accepts the player's price: the deal is shown as accepted at it, and the
-        /// haggle is Sold (what Haggle.failed reads).
+        /// The customer accepts the player's price: the deal is recorded and shown as accepted at
+        /// it, and the haggle is Sold (what Haggle.failed reads).
         /// </summary>
         public static DomainTypes.Haggle customerAcceptPrice(double price, DomainTypes.Haggle h)
         {
-            DomainTypes.Haggle r = Customer.inHaggle(record(DomainTypes.HaggleAction.NewCustomerAcceptPrice(price), h), Customer.AcceptDeal(price, h.cen));
+            DomainTypes.Haggle r = Customer.inHaggle(record(DomainTypes.HaggleAction.NewCustomerAcceptDeal(price), h), Customer.AcceptDeal(price, h.cen));
             return new DomainTypes.Haggle(r.cej, r.cek, DomainTypes.HaggleStatus.Sold, r.cem, r.cen, r.ceo, r.cep, r.ceq, r.cer, r.ces, r.cet, r.ceu, r.cev, r.cew, r.cex, r.cey, r.cez, r.cfa, r.cfb, r.cfc, r.cfd, r.cfe);
         }
 
@@ -130,14 +133,36 @@ namespace VelmeRix.NoUmbrellasAllowed
 
         /// <summary>
         /// The player offers a price: the move goes into the history (the readers of
-        /// HaggleContextPrice find it there), then the price hook answers if it is set and answers,
-        /// else the price pipes and their stopper do.
+        /// HaggleContextPrice find it there), stamped with the customer's estimate at that moment,
+        /// then the price hook answers if it is set and answers, else the price pipes and their
+        /// stopper do. Repeating the last price is insisting: that entry goes on top of the answer.
         /// </summary>
         public static DomainTypes.Haggle playerSuggestPrice(double price, DomainTypes.Haggle h)
         {
-            DomainTypes.Haggle r = record(DomainTypes.HaggleAction.NewPlayerSuggestPrice(price), h);
+            DomainTypes.Haggle r = record(DomainTypes.HaggleAction.NewPriceStamp(Infoscreen.estimatePrice(h.cen.cee)), record(DomainTypes.HaggleAction.NewPlayerSuggestPrice(price), h));
             FSharpOption<DomainTypes.Haggle> hooked = r.cet == null ? null : FSharpFunc<double, DomainTypes.Haggle>.InvokeFast(r.cet.Value, price, r);
-            return hooked != null ? hooked.Value : Pipe.run(price, r, r.cev);
+            DomainTypes.Haggle answered = hooked != null ? hooked.Value : Pipe.run(price, r, r.cev);
+            return HaggleContextPrice.playerInsistedOnPrice(r.ceq) ? record(DomainTypes.HaggleAction.PlayerInsist, answered) : answered;
+        }
+
+        /// <summary>The player takes the customer's standing offer: the accept handler answers.</summary>
+        public static DomainTypes.Haggle playerAcceptOffer(DomainTypes.Haggle h) => FSharpFunc<double, DomainTypes.Haggle>.InvokeFast(h.cew, h.ceo.Value, h);
+
+        /// <summary>The player gives the deal up: the move goes into the history, then the decline handler answers.</summary>
+        public static DomainTypes.Haggle playerDeclineDeal(DomainTypes.Haggle h) => h.cex.Invoke(playerGiveUpHaggle(h));
+
+        /// <summary>The player hides a card: the hide hook answers if it is set and answers, else the card is just hidden.</summary>
+        public static DomainTypes.Haggle playerHide(DomainTypes.Card card, DomainTypes.Haggle h)
+        {
+            FSharpOption<DomainTypes.Haggle> hooked = h.cfe == null ? null : FSharpFunc<DomainTypes.Card, DomainTypes.Haggle>.InvokeFast(h.cfe.Value, card, h);
+            return hooked != null ? hooked.Value : playerHideCard(card, h);
+        }
+
+        /// <summary>The player uses a tool: the tool hook answers if it is set and answers, else nothing happens.</summary>
+        public static DomainTypes.Haggle playerUseTool(string tool, DomainTypes.Haggle h)
+        {
+            FSharpOption<DomainTypes.Haggle> hooked = h.cfc == null ? null : FSharpFunc<string, DomainTypes.Haggle>.InvokeFast(h.cfc.Value, tool, h);
+            return hooked != null ? hooked.Value : h;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// A card the customer takes into their cards changes the price they expect; offers and
         /// refusals do not.
         /// </summary>
-        public static bool isPriceChangingAction(DomainTypes.HaggleAction ha) => ha.IsCustomerAcceptCard || ha.IsCustomerAddCard;
+        public static bool isPriceChangingAction(DomainTypes.HaggleAction ha) => ha.IsCustomerAcceptCard;
 
         /// <summary>
         /// The card the player suggested, or None for any other move.

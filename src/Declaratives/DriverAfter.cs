@@ -1,6 +1,5 @@
 using System;
 using Microsoft.FSharp.Core;
-using static Helpers.Verb.Helpers;
 namespace VelmeRix.NoUmbrellasAllowed.Declaratives
 {
 
@@ -89,11 +88,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
           Haggle.onPlayerDeclineDeal((h) => dh(h),
             Haggle.onPlayerSuggestPriceHook((p, h) => phd1(p).Invoke(h),
               Haggle.onPlayerSuggestCardHook((c, h) => chd(c, h), 
-                Haggle.onTool((s, h) => THLAT(@"That's a joke, right?
-", 
-                      yo(@"Next time you ask something of me, it means something. This will mean nothing to me - except to think less of you.
-
-", mys("Lol - Mom: Reading The Back Page | OneYoung Tobin Marsh\n\n"), Haggle.failHaggle(Haggle.playerGiveUpHaggle(h))), h), h)
+                Haggle.onTool((s, h) => th(s, h), h)
 
                 )));
         }

@@ -40,12 +40,12 @@ namespace GameLogic.Tests
         public void CustomerAnswersAPriceByEstimateAndByTheWishyWashyStages()
         {
             var h = Haggle0(L(watch), L(watch));   // the customer's cards are worth 100
-            Assert.True(Pipe.run(90.0, h, h.cev).ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(Pipe.run(90.0, h, h.cev).ceq.Head.Item2.IsCustomerAcceptDeal);
             Assert.True(Pipe.run(50.0, h, h.cev).ceq.Head.Item2.IsCustomerDeclinePrice);
             for (int i = 0; i < 50; i++)
             {
                 var a = PG.OnPriceSuggested.Stopper.RespondToSuggestedPrice(75.0, h).ceq.Head.Item2;
-                Assert.True(a.IsCustomerAcceptPrice || a.IsCustomerDeclinePrice);
+                Assert.True(a.IsCustomerAcceptDeal || a.IsCustomerDeclinePrice);
             }
 
             // The WishyWashy stages run in front of the stopper: the first offer of 60 is countered halfway to 100.
@@ -60,7 +60,7 @@ namespace GameLogic.Tests
             // Flower 1 makes the first offer acceptable from 0.7 of the estimate.
             var flower = Create(vars: MapModule.OfArray(new[] { Tuple.Create("Flower.type", "1") }));
             var first75 = Haggle0(L(watch), L(watch), H(HA.NewPlayerSuggestPrice(75)));
-            Assert.True(Pipe.run(75.0, first75, Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(flower), first75.cev)).ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(Pipe.run(75.0, first75, Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(flower), first75.cev)).ceq.Head.Item2.IsCustomerAcceptDeal);
             Assert.True(Pipe.run(75.0, first75, tubing).ceq.Head.Item2.IsCustomerSuggestPrice);
         }
 
@@ -137,7 +137,7 @@ namespace GameLogic.Tests
             // Price pipes: emptied, the stopper stays.
             var priced = Pipe.emptyPricePipe(stopped);
             Assert.Empty(priced.cev.ceh);
-            Assert.True(Pipe.run(90.0, priced, priced.cev).ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(Pipe.run(90.0, priced, priced.cev).ceq.Head.Item2.IsCustomerAcceptDeal);
         }
 
         // Job 3: time passes.

@@ -37,7 +37,7 @@ namespace GameLogic.Tests
         static DomainTypes.Haggle Apply(string moment, DomainTypes.Haggle h) => DeclarativeLookup.HaggleDeclaratives[moment].Invoke(h);
         static DomainTypes.Haggle Price(double p, DomainTypes.Haggle h) => Haggle.playerSuggestPrice(p, h);
         static DomainTypes.Haggle Show(DomainTypes.Card c, DomainTypes.Haggle h) => Haggle.playerSuggestCard(c, h);
-        static DomainTypes.Haggle GiveUp(DomainTypes.Haggle h) => h.cex.Invoke(h);
+        static DomainTypes.Haggle GiveUp(DomainTypes.Haggle h) => Haggle.playerDeclineDeal(h);
         static DomainTypes.Haggle Accept(double p, DomainTypes.Haggle h) => h.cew.Invoke(p).Invoke(h);
 
         static string[] Lines(DomainTypes.Haggle h) =>
@@ -124,6 +124,21 @@ namespace GameLogic.Tests
         }
 
         [Fact]
+        public void ThePlayersMovesRunTheHooksTheMomentsSet()
+        {
+            // Hiding: forVid answers with its line; without a hook the card is just hidden.
+            var vid = Haggle.playerHide(vase, Apply("forVid", H(player: L(vase, watch))));
+            Assert.Equal(new[] { "onHide" }, Lines(vid));
+            Assert.Equal(new[] { "gray_watch" }, vid.cep.Select(c => c.cdq).ToArray());
+            Assert.True(Haggle.playerHide(vase, H()).ceq.Head.Item2.IsPlayerHideCard);
+            // Giving up is recorded, then the moment's handler answers; taking the standing offer runs the accept handler.
+            var gaveUp = Haggle.playerDeclineDeal(Apply("driver_after", H()));
+            Assert.Equal(new[] { "playerGiveUpWithoutMovement" }, Lines(gaveUp));
+            Assert.True(gaveUp.ceq.Head.Item2.IsPlayerGiveUp);
+            Assert.True(GaveUp(Haggle.playerAcceptOffer(Price(239, Price(190, Apply("D01_1_haggle_darcy", H()))))));
+        }
+
+        [Fact]
         public void DarcyChoiAndTumblbugsPriceRules()
         {
             var darcy = Price(190, Apply("D01_1_haggle_darcy", H()));
@@ -203,13 +218,14 @@ namespace GameLogic.Tests
             Assert.True(low.ceq.Head.Item2.IsCustomerDeclineCard);
             Assert.Equal(new[] { "default" }, Lines(Show(vase, Apply("D20_preAvarice301", H()))));
 
-            // driver_after: any tool is taken as a joke and ends the haggle; prices wait for the movement.
+            // driver_after: prices wait for the movement, which is refused until the screw is used;
+            // then it is taken and prices go on to the pipes. Any other tool does nothing.
             var driver = Apply("driver_after", H());
-            var joke = driver.cfc.Value.Invoke("screw").Invoke(driver).Value;
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, joke.cel);
-            Assert.Equal(3, Lines(joke).Length);
+            var movement = C(DomainTypes.CardColor.Green, "green_goodmovement", "movement", 20);
             Assert.Equal(new[] { "price" }, Lines(Price(90, driver)));
-            Assert.Equal(new[] { "eye" }, Lines(Show(C(DomainTypes.CardColor.Green, "green_goodmovement", "movement", 20), driver)));
+            Assert.Equal(new[] { "eye" }, Lines(Show(movement, driver)));
+            Assert.Same(driver, Haggle.playerUseTool("hammer", driver));
+            Assert.Equal(new[] { "accept", "default" }, Lines(Price(90, Show(movement, Haggle.playerUseTool("screw", driver)))));
             Assert.Equal(new[] { "playerGiveUpWithoutMovement" }, Lines(GiveUp(driver)));
 
             // Hides: Darcy keeps green_vertivo in view; forVid answers two hides, then none.

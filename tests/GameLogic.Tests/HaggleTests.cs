@@ -127,7 +127,6 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "gray_watch", "green_besch" }, Haggle.customerAcceptCard(brand, h).cen.cee.Select(c => c.cdq).OrderBy(x => x).ToArray());
             var added = Haggle.customerAddCard(brand, h);
             Assert.Equal(3, added.cen.cee.Length);
-            Assert.True(added.ceq.Head.Item2.IsCustomerAddCard);
 
             var hidden = Haggle.playerHideCard(wrong, h);
             Assert.Equal(new[] { "green_besch" }, hidden.cep.Select(c => c.cdq).ToArray());
@@ -139,7 +138,7 @@ namespace GameLogic.Tests
             Assert.True(failed.ceq.Head.Item2.IsPlayerGiveUp);
 
             var accepted = Haggle.customerAcceptPrice(75, h);
-            Assert.True(accepted.ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(accepted.ceq.Head.Item2.IsCustomerAcceptDeal);
             Assert.True(accepted.cel.IsSold);
             Assert.False(Haggle.failed(accepted));
             Assert.True(accepted.cen.ceg.Head is DomainTypes.CustomerPresentation.CustomerAction ca && ca.Item is DomainTypes.CustomerAction.AcceptDeal d && d.Item == 75);
@@ -163,7 +162,7 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "card:green_oz" }, Lines(h.ces.Value.Invoke(wrong).Invoke(h).Value));
             Assert.True(h.cet.Value.Invoke(30).Invoke(h).Value.ceq.Head.Item2.IsCustomerDeclinePrice);
             Assert.True(h.cex.Invoke(h).cel.IsFail);
-            Assert.True(h.cew.Invoke(80).Invoke(h).ceq.Head.Item2.IsCustomerAcceptPrice);
+            Assert.True(h.cew.Invoke(80).Invoke(h).ceq.Head.Item2.IsCustomerAcceptDeal);
             Assert.NotNull(h.cfe);
             Assert.NotNull(h.cfc);
             Assert.NotNull(h.cfd);
@@ -278,9 +277,8 @@ namespace GameLogic.Tests
             var item = Itm(watch, hist);
             for (int i = 0; i < 20; i++)
             {
-                var (lines, back) = GenerativeCustomer.generateIntro(null, DomainTypes.Personality.WishyWashy, item, p);
+                var (lines, _) = GenerativeCustomer.generateIntro(null, DomainTypes.Personality.WishyWashy, item, p);
                 var ls = lines.ToArray();
-                Assert.Same(p, back);
                 Assert.Equal("gen_HiNotActive", ls[0]);
                 Assert.Equal("Gen_StoreBroken", ls[^1]);
                 Assert.Equal(new[] { "Gen_ItemNotActiveUnder500", "ItemSpecificIntro" }, ls[^3..^1]);
@@ -362,6 +360,93 @@ namespace GameLogic.Tests
             var on = Create(vars: Vars(("Mechanic.Reputation.appraised", "true"), ("Reputation.appraised", "373")));
             Assert.Equal("375", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, on).globalContext["Reputation.appraised"]);
             Assert.Equal("4", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, Create(vars: Vars(("Mechanic.Reputation.appraised", "true")))).globalContext["Reputation.appraised"]);
+        }
+
+        // A haggle as the example builds it: the Fixie card pipes and the WishyWashy price stages
+        // before their stoppers, the customer's accept and give-up handlers; the cards are worth 100.
+        static DomainTypes.Haggle Played(DomainTypes.Haggle h = null, bool stages = true)
+        {
+            h ??= H();
+            var stopper = Pipe.initStopper(FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>(VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested.Stopper.RespondToSuggestedPrice));
+            return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, null, null, VelmeRix.NoUmbrellasAllowed.Personality.Personalities.pipeHead,
+                stages ? Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(Create()), stopper) : stopper,
+                FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>(Haggle.customerAcceptPrice), FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>.FromConverter(Haggle.customerDeclineDeal),
+                h.cey, h.cez, h.cfa, null, null, null, null);
+        }
+
+        static DomainTypes.Haggle Offer(DomainTypes.Haggle h, params double[] prices) => prices.Aggregate(h, (x, p) => Haggle.playerSuggestPrice(p, x));
+
+        [Fact]
+        public void HuePraisesAGoodFirstOfferTheCustomerTookAndScoldsOnlyALowOneDeclined()
+        {
+            var accepted = Offer(Played(), 90);
+            Assert.True(accepted.ceq.Head.Item2 is DomainTypes.HaggleAction.CustomerAcceptDeal d && d.Item == 90);
+            Assert.Equal(new[] { "Hue_playerSuccessFirst15" }, Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInitialSuggest.Item2.Invoke(accepted).Value));
+            // Declined by the stopper alone: 30 of 100 is scolded, 69 of 100 is not.
+            Assert.Equal(new[] { "Hue_playerFailFirst60" }, Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInitialSuggest.Item2.Invoke(Offer(Played(stages: false), 30)).Value));
+            Assert.Null(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInitialSuggest.Item2.Invoke(Offer(Played(stages: false), 69)));
+        }
+
+        [Fact]
+        public void TheHalvedFakeBrandLeavesTheDeclineOnTopForHue()
+        {
+            var fake = H(fake: true).cem.cdw.Last();
+            var h = Pipe.pushCardPipe(VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.pipe.Item1, VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.pipe.Item2, Played(H(fake: true)));
+            var halved = Haggle.playerSuggestCard(fake, h);
+            Assert.True(Infoscreen.has("green_fakeBrandHalfbesch", halved.cen.cee));
+            Assert.Equal("Hue_firstFake", Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.hueOnFirstFake.Item2.Invoke(halved).Value).Last());
+        }
+
+        [Fact]
+        public void OfferingTheSamePriceAgainIsInsistingThatHueSees()
+        {
+            // 50 is countered at 75; 50 again is insisting, under 0.6 of the estimate: the customer leaves.
+            var insisted = Offer(Played(), 50, 50);
+            Assert.True(insisted.ceq.Head.Item2.IsPlayerInsist);
+            Assert.Contains(insisted.ceq, t => t.Item2.IsCustomerDeclineDeal);
+            Assert.Equal("Hue_playerInsistFailFirst", Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInsist(Create()).Item2.Invoke(insisted).Value).Last());
+            Assert.False(Offer(Played(), 50, 60).ceq.Head.Item2.IsPlayerInsist);
+        }
+
+        [Fact]
+        public void EachOfferIsStampedWithTheEstimateSoAnOfferUnder30PercentIsReported()
+        {
+            Assert.True(VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.reportForUnder30(Offer(Played(), 20), Create()));
+            Assert.False(VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.reportForUnder30(Offer(Played(), 62), Create()));
+        }
+
+        [Fact]
+        public void EachGeneratedCustomerIsANewHaggleSoInsistingTwiceInARowStacks()
+        {
+            var insisted = Offer(Played(), 50, 50);
+            var p = Create();
+            for (int i = 0; i < 2; i++)
+                p = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(insisted,
+                    GenerativeCustomer.generateIntro(null, DomainTypes.Personality.WishyWashy, insisted.cem, p).Item2);
+            Assert.Equal(("2", "2"), (p.globalContext["genHaggleNum"], p.globalContext["InsistStack"]));
+        }
+
+        [Fact]
+        public void EveryWishyWashyStageAnswersInItsOwnSituation()
+        {
+            // 40 is countered at 70; 60 covers two thirds of the gap: CompromisedSuggest takes it.
+            Assert.True(Offer(Played(), 40, 60).ceq.Head.Item2.IsCustomerAcceptDeal);
+            Assert.Equal("PlayerCurtail", Lines(Offer(Played(), 40, 30)).Last());
+            // After a card changed the customer's price, the next offer finds them weighing it
+            // (OnHesitate: 60 is under 0.7 of the new 150); raised after that, it is a resuggest.
+            var carded = Haggle.playerSuggestCard(brand, Offer(Played(), 40));
+            Assert.Equal("OnHesitate", Lines(Offer(carded, 60)).Last());
+            Assert.True(Offer(carded, 60, 110).ceq.Head.Item2.IsCustomerAcceptDeal);
+        }
+
+        [Fact]
+        public void FixieTakesAScarceCardGladlyOnlyOnce()
+        {
+            var scarce = C(DomainTypes.CardColor.Blue, 0, "blue_scarce", "rare", 10);
+            var item = new DomainTypes.Item("w1", 1, "watch", L(watch, scarce), FSharpList<DomainTypes.Card>.Empty);
+            var h = Played(H(DomainTypes.Personality.Fixie));
+            h = new DomainTypes.Haggle(h.cej, h.cek, h.cel, item, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+            Assert.Single(Lines(Haggle.playerSuggestCard(scarce, Haggle.playerSuggestCard(scarce, h))), l => l == "AcceptRarityGlad");
         }
 
         // The engine entry points, driven as the game drives a haggle.

@@ -89,7 +89,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
                 var d = HaggleContextPrice.getLastPlayerSuggest(h.history);
                 if (HaggleContextPrice.timeOfferedEachOther<int>(h.history) == 1)
                 {
-                    var ratio = EvaluatePrice.ratioOf(d.Value, h.deal.item);
+                    var ratio = EvaluatePrice.ratioOf(d.Value, h.deal.item) * 100.0;
                     if (ratio <= 40.0)
                     {
                         var nh = Haggle.hueSay("Hue_playerFailFirst60", h);
@@ -114,7 +114,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
                 var d = HaggleContextPrice.getLastPlayerSuggest(h.history);
                 if (HaggleContextPrice.timeOfferedEachOther<int>(h.history) == 1)
                 {
-                    var ratio = EvaluatePrice.ratioOf(d.Value, h.deal.item);
+                    var ratio = EvaluatePrice.ratioOf(d.Value, h.deal.item) * 100.0;
                     if (ratio >= 85.0 && ratio < 100.0)
                     {
                         var n = Haggle.hueSay("Hue_playerSuccessFirst15", h);

@@ -40,12 +40,17 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> flowerPipe { get; } = Tuple.Create("InitialSuggest", initial(0.7));
     }
 
-    /// <summary>The player offers again after a decline: taken from 0.7 of the estimate, else declined.</summary>
+    /// <summary>
+    /// The player offers again, their earlier offer not declined, and this is the only offer of
+    /// either side since the customer's cards last changed the price (the customer is still
+    /// weighing it): taken from 0.7 of the estimate, else declined. Offers answered by a counter
+    /// or a decline go on to the stages after this one.
+    /// </summary>
     public static class OnHesitate
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe(DomainTypes.Pawnshop shop) =>
             Tuple.Create("OnHesitate", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.playerSuggestedOnHesitate(h.ceq)
+                HaggleContextPrice.playerSuggestedOnHesitate(h.ceq) && HaggleContextPrice.priceOffers(HaggleContextPrice.takeUntilLastPriceChange(h.ceq)).Length == 1
                     ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.7 * Infoscreen.estimatePrice(h.cen.cee) ? priceSuggested.acceptPrice(p, h) : priceSuggested.declinePrice(p, Haggle.customerSay("OnHesitate", h)))
                     : null));
     }
