@@ -76,9 +76,10 @@ namespace VelmeRix.NoUmbrellasAllowed {
 
         public static bool brandStore(DomainTypes.Pawnshop p) {
             // The shop counts as a brand store when at least 4 entries of Card.brandAPlusPlus
-            // appear among the displayed items' cards. Duplicate entries in that list each count.
+            // appear among the shop's cards of the displayed items, forced ones left out.
+            // Duplicate entries in that list each count.
             return Card.brandAPlusPlus.Aggregate(0, (n, @string) => {
-                if (p.cgk.Any(d => OptionModule.IsSome(d) && d.Value.cft.cfp.cdw.Any(c => string.Equals(c.cdq, @string)))) {
+                if (p.cgk.Any(d => OptionModule.IsSome(d) && !d.Value.cfu && d.Value.cft.cfs.Any(c => string.Equals(c.cdq, @string)))) {
                     return n + 1;
                 } else {
                     return n;

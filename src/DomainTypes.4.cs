@@ -15,9 +15,9 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             public static class Tags
             {
-                public const int Blue = 0;
-                public const int Gray = 1;
-                public const int Green = 2;
+                public const int Gray = 0;
+                public const int Green = 1;
+                public const int Blue = 2;
                 public const int Pink = 3;
                 public const int Red = 4;
                 public const int Yellow = 5;
@@ -27,14 +27,14 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal CardColor(int tag) { this._tag = tag; }
             public int Tag => this._tag;
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            public static CardColor Blue { get; } = new CardColor(0);
-            public bool IsBlue => this._tag == 0;
+            public static CardColor Gray { get; } = new CardColor(0);
+            public bool IsGray => this._tag == 0;
             [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-            public static CardColor Gray { get; } = new CardColor(1);
-            public bool IsGray => this._tag == 1;
+            public static CardColor Green { get; } = new CardColor(1);
+            public bool IsGreen => this._tag == 1;
             [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-            public static CardColor Green { get; } = new CardColor(2);
-            public bool IsGreen => this._tag == 2;
+            public static CardColor Blue { get; } = new CardColor(2);
+            public bool IsBlue => this._tag == 2;
             [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
             public static CardColor Pink { get; } = new CardColor(3);
             public bool IsPink => this._tag == 3;
@@ -52,7 +52,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             public int CompareTo(CardColor obj) => obj == null ? 1 : this._tag.CompareTo(obj._tag);
             public int CompareTo(object obj) => this.CompareTo((CardColor)obj);
             public int CompareTo(object obj, IComparer comp) => this.CompareTo((CardColor)obj);
-            public override string ToString() => new[] { "Blue", "Gray", "Green", "Pink", "Red", "Yellow" }[this._tag];
+            public override string ToString() => new[] { "Gray", "Green", "Blue", "Pink", "Red", "Yellow" }[this._tag];
         }
 
         /// <summary>An info card: colour, tier (0 is tier 1), id, category and its estimate step.</summary>
@@ -1153,6 +1153,14 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class LoanStatus
         {
+            public static class Tags
+            {
+                public const int Suggested = 0;
+                public const int Indebted = 1;
+                public const int Reimbursed = 2;
+                public const int Aborted = 3;
+            }
+
             internal readonly int _tag;
             internal LoanStatus(int tag) { this._tag = tag; }
             public int Tag => this._tag;
@@ -1162,8 +1170,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             public bool IsIndebted => this._tag == 1;
             public bool IsReimbursed => this._tag == 2;
             public bool IsAborted => this._tag == 3;
+            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
             public static DomainTypes.LoanStatus NewIndebted(int item) => new Indebted(item);
+            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
             public static DomainTypes.LoanStatus NewReimbursed(int item1, int item2) => new Reimbursed(item1, item2);
+            [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
             public static DomainTypes.LoanStatus NewAborted(int item1, int item2) => new Aborted(item1, item2);
 
             [Serializable]
@@ -1182,6 +1193,10 @@ namespace VelmeRix.NoUmbrellasAllowed
                 internal readonly int item1;
                 internal readonly int item2;
                 internal Reimbursed(int item1, int item2) : base(2) { this.item1 = item1; this.item2 = item2; }
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
+                public int Item1 => this.item1;
+                [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
+                public int Item2 => this.item2;
             }
 
             [Serializable]
@@ -1191,6 +1206,10 @@ namespace VelmeRix.NoUmbrellasAllowed
                 internal readonly int item1;
                 internal readonly int item2;
                 internal Aborted(int item1, int item2) : base(3) { this.item1 = item1; this.item2 = item2; }
+                [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
+                public int Item1 => this.item1;
+                [CompilationMapping(SourceConstructFlags.Field, 3, 1)]
+                public int Item2 => this.item2;
             }
 
             internal partial class ReimbursedCase

@@ -13,9 +13,9 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             public static class Tags
             {
-                public const int Condition = 0;
-                public const int Category = 1;
-                public const int Physics = 2;
+                public const int Category = 0;
+                public const int Physics = 1;
+                public const int Condition = 2;
                 public const int Price = 3;
                 public const int LocationHint = 4;
                 public const int Quota = 5;

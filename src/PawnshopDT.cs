@@ -57,10 +57,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             DomainTypes.Item item = display.cft.cfp;
             double num2 = margin(display);
             Tuple<string, string, DomainTypes.Pawnshop> outcome;
-            // The customer buys when margin > roll - 0.3. With a margin of 0.1 that means a roll
-            // below 0.4, a 40% chance. A margin of 0.7 or more never buys, and -0.3 or less always
+            // The customer buys when margin < roll - 0.3. With a margin of 0.1 that means a roll
+            // above 0.4, a 60% chance. A margin of 0.7 or more never buys, and -0.3 or less always
             // buys.
-            if (num - 0.3 < num2)
+            if (num2 < num - 0.3)
             {
                 // The outcome label only picks the reaction: above 0.2 is dear, down to -0.2 is
                 // normal, and -0.2 or below is a bargain.

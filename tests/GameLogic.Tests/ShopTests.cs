@@ -20,12 +20,16 @@ namespace GameLogic.Tests
         static DomainTypes.Card Blue(string id, string category, double k) =>
             new DomainTypes.Card(DomainTypes.CardColor.Blue, 0, id, category, FSharpFunc<double, double>.FromConverter(p => p * k));
 
+        static DomainTypes.Card Brand(string id) =>
+            new DomainTypes.Card(DomainTypes.CardColor.Green, 3, id, "brand", FSharpFunc<double, double>.FromConverter(p => p + 100));
+
         static readonly FSharpMap<string, DomainTypes.Card> Cards = MapModule.OfSeq(new[]
         {
             Gray("gray_watch", 100), Gray("gray_umbrella", 40), Gray("gray_vase", 200),
             Blue("blue_perfect", "condition", 1.0), Blue("blue_slightdmg", "condition", 0.9),
             Blue("blue_fairlydmg", "condition", 0.6), Blue("blue_novalue", "condition", 0.2),
             Blue("blue_archae", "history", 1.0), Blue("blue_pop", "popularity", 1.1),
+            Brand("green_async"), Brand("green_oz"), Brand("green_besch"), Brand("green_realbird"),
         }.Select(c => Tuple.Create(c.cdq, c)));
 
         static DomainTypes.Item It(string id, params string[] cards) =>
@@ -155,6 +159,47 @@ namespace GameLogic.Tests
             DomainTypes.Pawnshop p = OnShow(1.2, items);
             Assert.Equal(new[] { "museum", "popularStore" }, Display.checkDisplays(p));
             Assert.Empty(Display.checkDisplays(Pawnshop.removeItemFromDisplay(1, p)));
+        }
+
+        [Fact]
+        public void Brand_store_counts_the_shop_cards_of_unsold_shelves()
+        {
+            var items = Card.brandAPlusPlus.Select(b => It("i_" + b, "gray_watch", b)).ToArray();
+            DomainTypes.Pawnshop p = OnShow(1.0, items);
+            Assert.True(Display.brandStore(p));
+            Assert.False(Display.brandStore(Pawnshop.sellItem(items[0].cdt, p)));   // a sold shelf is forced
+            DomainTypes.Pawnshop fake = items.Aggregate(Shop3(), (s, i) => Pawnshop.stockItemBruteWithCustomInfo(50, i, L("gray_watch"), s));
+            fake = Enumerable.Range(0, 4).Aggregate(fake, (s, k) => Pawnshop.displayItem(k + 1, Inv(s, items[k].cdt), s));
+            Assert.False(Display.brandStore(fake));   // the shop's cards show no brand
+        }
+
+        [Fact]
+        public void Walk_in_customers_buy_bargains_more_often_than_dear_items()
+        {
+            int Sold(double factor)
+            {
+                DomainTypes.Pawnshop p = OnShow(factor, It("w1", "gray_watch"));
+                return Enumerable.Range(0, 200).Count(_ => PawnshopDT.byPrice(p, p.displayed[1].Value).Value.Item1.StartsWith("sold"));
+            }
+            Assert.True(Sold(0.5) > Sold(2.0));
+        }
+
+        [Fact]
+        public void A_totally_wrecked_card_lowers_an_estimate()
+        {
+            Assert.Equal(28.0, Infoscreen.estimatePrice(L(Gray("gray_lobster", 280), Card.totallyWrecked)), 6);
+        }
+
+        [Fact]
+        public void A_loan_prints_in_every_state()
+        {
+            DomainTypes.Pawnshop p = Loan.startCapital(Shop3(balance: 100, date: 3));
+            Assert.Contains("status = Suggested", p.loans.Head.ToString());
+            p = Loan.acceptLoan(p.loans.Head, p);
+            DomainTypes.Loan debt = p.loans.First(l => l.status.IsIndebted);
+            Assert.Contains("status = Indebted 3", debt.ToString());
+            Assert.Contains("status = Reimbursed (3, 3)", Loan.reimburseDebt(debt, p).loans.First(l => l.status.IsReimbursed).ToString());
+            Assert.Contains("status = Aborted (3, 5)", Loan.abortLoan(debt, 5).ToString());
         }
 
         [Fact]
