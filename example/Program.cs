@@ -25,6 +25,11 @@ public static class Program
     public static void Main(string[] args)
     {
         string moment = args.Length > 0 ? args[0] : null;
+        if (moment != null && !DeclarativeLookup.HaggleDeclaratives.ContainsKey(moment))
+        {
+            Console.WriteLine($"No story moment is named {moment}; the names are the keys of DeclarativeLookup.HaggleDeclaratives.");
+            return;
+        }
 
         // 1. The catalogue and the shop.
         var cards = ForSimulation.cardList(CsvFile<Tuple<string, string, string, string, string, string>>.Create(
@@ -140,7 +145,9 @@ public static class Program
         if (Done(h) == null)
             h = Hue(Say(Haggle.playerSuggestPrice(Math.Round(estimate * 0.9), h)), p, personality, modifier);
         if (Done(h) == null && h.ceo != null)
-            h = Say(h.cew.Invoke(h.ceo.Value).Invoke(h));
+            h = Say(Haggle.playerAcceptOffer(h));
+        if (Done(h) == null)
+            h = Say(Haggle.playerDeclineDeal(h));
 
         // 5. The deal, or none.
         double? price = Done(h);
@@ -156,6 +163,14 @@ public static class Program
         p = EvaluateHaggle.checkForFirstFake(h, p);
         p = EvaluateHaggle.checkForRed(h, p);
         p = EvaluateHaggleContext.checkForShakes(h, EvaluateHaggleContext.checkForInsists(h, p));
+        if (moment != null && DeclarativeLookup.PawnshopDeclaratives.ContainsKey(moment))
+        {
+            // The moment's shop part, looked up in its own table, runs on the finished deal.
+            var before = p.globalVars;
+            p = DeclarativeLookup.PawnshopDeclaratives[moment].Invoke(h).Invoke(p);
+            var changed = p.globalVars.Where(kv => before.TryFind(kv.Key)?.Value != kv.Value).Select(kv => kv.Key + "=" + kv.Value);
+            Console.WriteLine($"   Shop part of {moment}: {(changed.Any() ? string.Join(", ", changed) : "nothing changed")}");
+        }
         var inven = p.inven.Head;
         var slot = Pawnshop.firstEmptyNotRecommendDisplay(p);
         p = Pawnshop.displayItem(slot == null ? 1 : slot.Value, inven, p);

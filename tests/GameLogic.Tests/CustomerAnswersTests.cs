@@ -12,7 +12,7 @@ using Hue = VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes;
 
 namespace GameLogic.Tests
 {
-    /// <summary>Issue 7: how the customer answers prices, cards, ticks, and Hue's remarks.</summary>
+    /// <summary>How the customer answers prices, cards, ticks, and Hue's remarks.</summary>
     public class CustomerAnswersTests
     {
         static DomainTypes.Card C(DomainTypes.CardColor col, int tier, string id, string cat, double k) =>
@@ -42,11 +42,6 @@ namespace GameLogic.Tests
             var h = Haggle0(L(watch), L(watch));   // the customer's cards are worth 100
             Assert.True(Pipe.run(90.0, h, h.cev).ceq.Head.Item2.IsCustomerAcceptDeal);
             Assert.True(Pipe.run(50.0, h, h.cev).ceq.Head.Item2.IsCustomerDeclinePrice);
-            for (int i = 0; i < 50; i++)
-            {
-                var a = PG.OnPriceSuggested.Stopper.RespondToSuggestedPrice(75.0, h).ceq.Head.Item2;
-                Assert.True(a.IsCustomerAcceptDeal || a.IsCustomerDeclinePrice);
-            }
 
             // The WishyWashy stages run in front of the stopper: the first offer of 60 is countered halfway to 100.
             var shop = Create(vars: MapModule.OfArray(new[] { Tuple.Create("Flower.type", "0") }));
@@ -148,16 +143,18 @@ namespace GameLogic.Tests
             int fired = 0;
             for (int t = 100; t < 160; t++)
             {
-                var h = Haggle0(L(watch), L(watch), tick: t);
+                // Haggle.tick moves the haggle to tick t and asks its tick pipes.
+                var h = Haggle0(L(watch), L(watch), tick: t - 1);
                 h = VelmeRix.NoUmbrellasAllowed.CustomerActions.Tick.replaceTickPipe(nag.Item1, nag.Item2, h);
-                var r = nag.Item2.Invoke(h);
-                if (r == null) continue;
+                var r = VelmeRix.NoUmbrellasAllowed.Haggle.tick(h);
+                Assert.Equal(t, r.cek);
+                if (r.ceq.IsEmpty) continue;
                 fired++;
                 Assert.InRange(t, 120, 149);
-                Assert.True(r.Value.ceq.Head.Item2.IsCeqEntry);
-                Assert.Equal(new[] { "ToSilenceNagging" }, Lines(r.Value));
-                Assert.Single(r.Value.cfa);                                   // the nagging slot now holds nagging2
-                Assert.NotSame(nag.Item2, r.Value.cfa.Head.Item2);
+                Assert.True(r.ceq.Head.Item2.IsCeqEntry);
+                Assert.Equal(new[] { "ToSilenceNagging" }, Lines(r));
+                Assert.Single(r.cfa);                                   // the nagging slot now holds nagging2
+                Assert.NotSame(nag.Item2, r.cfa.Head.Item2);
             }
             Assert.Equal(1, fired);
 

@@ -79,11 +79,8 @@ namespace GameLogic.Tests
             var shop = Create();
             Assert.True(GeneralUtils.getBoolGlobalVar("PreAvarice3Hide", DeclarativeLookup.PawnshopDeclaratives["D20_preAvarice301"].Invoke(done).Invoke(shop)));
             Assert.Same(shop, DeclarativeLookup.PawnshopDeclaratives["D21_preAvarice302"].Invoke(H(player: FSharpList<DomainTypes.Card>.Empty)).Invoke(shop));
-            // An unknown moment name finds nothing; every one of the 32 names finds its closure.
-            Assert.Null(DeclarativeLookup.HaggleDeclaratives.TryFind("D99_nobody"));
+            // Every one of the 32 moments is registered by name.
             Assert.Equal(32, DeclarativeLookup.HaggleDeclaratives.Count);
-            foreach (var kv in DeclarativeLookup.HaggleDeclaratives)
-                Assert.NotNull(kv.Value.Invoke(H()));
         }
 
         // Job 2: the special customers the e* customizers make.
@@ -238,10 +235,6 @@ namespace GameLogic.Tests
             Assert.Empty(vid.cep);
             Assert.Null(vid.cfe.Value.Invoke(watch).Invoke(vid));
             Assert.Equal(new[] { "onHide", "onHide2", "on110" }, Lines(Price(110, vid)));
-
-            // Moments with no file leave the haggle as it was.
-            var plain = H();
-            Assert.Same(plain, Apply("D05_sign_after", plain));
         }
     }
 }

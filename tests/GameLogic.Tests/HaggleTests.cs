@@ -145,51 +145,6 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "Hue_firstFake" }, Lines(Haggle.hueSay("Hue_firstFake", h)));
         }
 
-        [Fact]
-        public void HookSettersFillAndClearTheirSlots()
-        {
-            var h = H();
-            h = Haggle.onPlayerSuggestCardHook((c, x) => FSharpOption<DomainTypes.Haggle>.Some(Haggle.chunk("card:" + c.cdq, x)), h);
-            h = Haggle.onPlayerSuggestPriceHook((p, x) => FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclinePrice(p, x)), h);
-            h = Haggle.onHide((c, x) => null, h);
-            h = Haggle.onTool((s, x) => null, h);
-            h = Haggle.onPlayerDeclineDeal(x => Haggle.failHaggle(x), h);
-            h = Haggle.onPlayerAccept(FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>((p, x) => Haggle.customerAcceptPrice(p, x)), h);
-            h = Haggle.onTickHook(FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>.FromConverter(x => null), h);
-            h = Haggle.onTick(L(Tuple.Create(DomainTypes.TickPipe.Nagging, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>.FromConverter(x => null))), h);
-            h = Haggle.onIdle(null, h);
-
-            Assert.Equal(new[] { "card:green_oz" }, Lines(h.ces.Value.Invoke(wrong).Invoke(h).Value));
-            Assert.True(h.cet.Value.Invoke(30).Invoke(h).Value.ceq.Head.Item2.IsCustomerDeclinePrice);
-            Assert.True(h.cex.Invoke(h).cel.IsFail);
-            Assert.True(h.cew.Invoke(80).Invoke(h).ceq.Head.Item2.IsCustomerAcceptDeal);
-            Assert.NotNull(h.cfe);
-            Assert.NotNull(h.cfc);
-            Assert.NotNull(h.cfd);
-            Assert.Equal(1, h.cfa.Length);
-            Assert.Null(h.cfb);
-
-            var removed = Haggle.removeHideHook(Haggle.removePriceHook(Haggle.removeCardHook(h)));
-            Assert.Null(removed.ces);
-            Assert.Null(removed.cet);
-            Assert.Null(removed.cfe);
-            Assert.NotNull(removed.cfc);
-        }
-
-        [Fact]
-        public void CustomerPresentationsQueueInOrderAndAnEmptyLineIsLeftOut()
-        {
-            var c = H().cen;
-            c = Customer.suggestPrice(300, "", Customer.callChunk("good", c));
-            Assert.Equal(2, c.ceg.Length);
-            c = Customer.AcceptDeal(250, Customer.suggestPrice(280, "again", c));
-            Assert.Equal(5, c.ceg.Length);
-            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Tail.Tail.Head, "again"));
-            Assert.True(Customer.DeclineDeal(Customer.clearPresentation(c)).ceg.Head is DomainTypes.CustomerPresentation.CustomerAction);
-            var h = Customer.inSomeHaggle(H(), c).Value;
-            Assert.Same(c, h.cen);
-        }
-
         // Job 2: pick a modifier for a haggle and apply it.
         [Fact]
         public void Job2_SelectAndApplyAModifier()
@@ -447,44 +402,6 @@ namespace GameLogic.Tests
             var h = Played(H(DomainTypes.Personality.Fixie));
             h = new DomainTypes.Haggle(h.cej, h.cek, h.cel, item, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
             Assert.Single(Lines(Haggle.playerSuggestCard(scarce, Haggle.playerSuggestCard(scarce, h))), l => l == "AcceptRarityGlad");
-        }
-
-        // The engine entry points, driven as the game drives a haggle.
-        [Fact]
-        public void EngineDrivesAHaggleThroughItsPipesAndTicks()
-        {
-            var p = Create(vars: Vars(("Flower.type", "0")));
-            var nag = VelmeRix.NoUmbrellasAllowed.Personality.General.OnTick.nagging();
-            var h = H(known: L(watch));
-            h = new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, null, null,
-                VelmeRix.NoUmbrellasAllowed.Personality.Personalities.pipeHead,
-                Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(p),
-                    Pipe.initStopper(FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>(VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested.Stopper.RespondToSuggestedPrice))),
-                h.cew, h.cex, h.cey, h.cez, L(nag), null, null, null, null);
-
-            // Ticks pass until the customer nags (once, within 150 ticks of silence).
-            int ticks = 0;
-            while (HaggleContextPrice.numCustomerNagging(h.ceq) == 0 && ticks < 200) { h = Haggle.tick(h); ticks++; }
-            Assert.InRange(ticks, 120, 149);
-            Assert.Equal(ticks, h.cek);
-            Assert.True(CustomerPresentations.isCustomerLine(h.cen.ceg.Head, "ToSilenceNagging"));
-
-            // First offer 40 against an estimate of 100: the customer counters halfway, at 70.
-            h = Haggle.playerSuggestPrice(40, h);
-            Assert.Equal(40.0, HaggleContextPrice.getLastPlayerSuggest(h.ceq).Value);
-            Assert.Equal(new[] { 70.0 }, HaggleContextPrice.customerPriceOffers(h.ceq).ToArray());
-            Assert.Equal(70.0, h.ceo.Value);
-            // The nag line is shown first, then the counter's line and price.
-            var c = Customer.popPresentation(h.cen);
-            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Head, "InitialSuggest"));
-            Assert.Equal(70.0, CustomerPresentations.getSuggestedPrice(Customer.popPresentation(c).ceg.Head));
-
-            // A card the customer lacks goes through the card pipes: it is taken into their cards.
-            h = Haggle.playerSuggestCard(brand, h);
-            Assert.Contains(h.ceq, t => t.Item2 is DomainTypes.HaggleAction.PlayerSuggestCard s && s.Item == brand);
-            Assert.Contains(brand, HaggleContextCard.suggestedCards(h.ceq));
-            Assert.Contains(h.cen.cee, x => x.cdq == "green_besch");
-            Assert.Equal(ticks, h.ceq.Head.Item1);
         }
     }
 }

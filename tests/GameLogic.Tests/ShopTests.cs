@@ -13,7 +13,7 @@ using static GameLogic.Tests.Shop;
 namespace GameLogic.Tests
 {
     /// <summary>
-    /// Issue 3: the shop's own jobs, each through the real code.
+    /// The shop's own jobs, each through the real code.
     /// </summary>
     public class ShopTests
     {
