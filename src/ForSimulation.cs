@@ -10,13 +10,12 @@ namespace VelmeRix.NoUmbrellasAllowed
   public static class ForSimulation
   {
     /// <summary>
-    /// The x list holds three points but y holds a single element, a 3-tuple of 1400, 4000 and
-    /// 20000, so Plotly receives one y value for three x values.
+    /// The boundary line: y 1400, 4000 and 20000 at x 6, 11 and 20.
     /// </summary>
     private static readonly Scatter boundaryScatter = new Scatter
     {
       x = FSharpList<int>.Cons(6, FSharpList<int>.Cons(11, FSharpList<int>.Cons(20, FSharpList<int>.Empty))),
-      y = FSharpList<Tuple<int, int, int>>.Cons(new Tuple<int, int, int>(1400, 4000, 20000), FSharpList<Tuple<int, int, int>>.Empty),
+      y = FSharpList<int>.Cons(1400, FSharpList<int>.Cons(4000, FSharpList<int>.Cons(20000, FSharpList<int>.Empty))),
       mode = "lines"
     };
 

@@ -329,7 +329,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			if (balance < rent)
 			{
 				DomainTypes.Pawnshop failed = setContextTrue("failToPay", p);
-				return new DomainTypes.Pawnshop(rent, failed.estateLevel, failed.others, failed.history, failed.estate, failed.loans, failed.inventory, failed.displayed, failed.count, failed.cardList);
+				return new DomainTypes.Pawnshop(failed.balance, failed.estateLevel, failed.others, failed.history, failed.estate, failed.loans, failed.inventory, failed.displayed, failed.count, failed.cardList);
 			}
 			return new DomainTypes.Pawnshop(balance - rent, p.estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
 		}

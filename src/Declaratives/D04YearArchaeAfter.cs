@@ -22,14 +22,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       return Haggle.onPlayerDeclineDeal(
           FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
             (hd) => {
-              // A means the gray_poster card is not on the infoscreen, whatever else is there.
-              FSharpFunc<DomainTypes.Haggle, Boolean> is_A = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.session.infoscreen));
-              // B needs blue_archae present as well as gray_poster absent. Every B state is also
-              // an A state, so A must be tested first.
+              // A means neither gray_poster nor blue_archae is on the infoscreen.
+              FSharpFunc<DomainTypes.Haggle, Boolean> is_A = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.session.infoscreen) && !Infoscreen.has("blue_archae", x.session.infoscreen));
+              // B needs blue_archae present as well as gray_poster absent, so A and B never overlap.
               FSharpFunc<DomainTypes.Haggle, Boolean> is_B = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.session.infoscreen) && Infoscreen.has("blue_archae", x.session.infoscreen));
               DomainTypes.Haggle h1 = hd; DomainTypes.Haggle h2 = h1;
-              // Since A covers B, the playerGiveUpWithoutArchae branch is never reached while A is
-              // tested first. With gray_poster present, the haggle fails.
+              // With gray_poster present, the haggle fails.
               if (is_A.Invoke(h2))
                 return Haggle.chunk("playerGiveUpOnMindows", h2);
               else if (is_B.Invoke(h2))

@@ -80,7 +80,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
 
         public static DomainTypes.Pawnshop checkForUnder75(double price, DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
-            FSharpOption<string> fSharpOption = pawnshop.globalVariables.TryFind(" charCbokhoAsk");
+            FSharpOption<string> fSharpOption = pawnshop.globalVariables.TryFind("charCbokhoAsk");
             if (fSharpOption != null) {
                 FSharpOption<string> fSharpOption2 = fSharpOption;
                 // Only the exact strings "true" and "True" enable this check.

@@ -104,6 +104,12 @@ namespace GameLogic.Tests
             Assert.True(Infoscreen.has("green_fakeBrandHalfbesch", halved.cen.cee));
             Assert.Equal(new[] { "FakeAgain", "AttemptToCorrect" }, halved.ceu.ceh.Select(p => p.Item1).ToArray());
 
+            // red_shop_plenty: with two watches in stock a customer whose cards are worth as much gets mad; with fewer the pipe gives no answer.
+            var plenty = C(DomainTypes.CardColor.Red, 0, "red_shop_plenty", "shop", 0);
+            var stocked = new[] { "w1", "w2" }.Aggregate(Create(), (s, id) => Pawnshop.stockItemBruteWithCustomInfo(50, new DomainTypes.Item(id, 1, "watch", L(watch), FSharpList<DomainTypes.Card>.Empty), FSharpList<string>.Empty, s));
+            Assert.Equal(new[] { "RedShopPlentyMad" }, Lines(PG.CardSuggested.OnRed.RedShopPlenty.pipe(false, stocked).Item2.Invoke(plenty).Invoke(h).Value));
+            Assert.Null(PG.CardSuggested.OnRed.RedShopPlenty.pipe(false, Create()).Item2.Invoke(plenty).Invoke(h));
+
             // A condition card with an unknown kind is a mistake the condition pipe refuses.
             var odd = C(DomainTypes.CardColor.Blue, 0, "blue_odd", "condition", 0);
             Assert.Throws<DomainTypes.CoreException>(() => PG.OnBlue.Condition.pipe.Item2.Invoke(odd).Invoke(h));

@@ -198,6 +198,11 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "hueStop", "happy", "hueStop", "happy" }, Lines(priv));
             Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(priv).cel);
             Assert.Equal(new[] { "more", "more", "default" }, Lines(Price(60, Price(60, Price(60, Apply("D11_private_after", H()))))));
+
+            // D04_year_archae_after: giving up without the poster plays the Mindows line, or the archae line once blue_archae is known.
+            var archae = C(DomainTypes.CardColor.Blue, "blue_archae", "history", 10);
+            Assert.Equal(new[] { "playerGiveUpOnMindows" }, Lines(GiveUp(Apply("D04_year_archae_after", H()))));
+            Assert.Equal(new[] { "playerGiveUpWithoutArchae" }, Lines(GiveUp(Apply("D04_year_archae_after", H(known: L(watch, archae))))));
         }
 
         [Fact]

@@ -301,6 +301,9 @@ namespace GameLogic.Tests
             Assert.Equal(("3", "0", "7"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
             Assert.Equal("0", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForShakes(H(), Create()).globalContext["playerShakes"]);
 
+            // With the ask flag on, an offer under 75% of the customer's estimate of 100 is counted.
+            Assert.Equal("1", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForUnder75(74, H(), Create(vars: Vars(("charCbokhoAsk", "true")))).globalContext["under75"]);
+
             // Genuine item, no red or buy-back card, price at half the estimate: nothing is set.
             var clean = H(known: L(watch, brand), player: L(brand));
             var q = Create();

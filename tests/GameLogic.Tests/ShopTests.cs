@@ -86,6 +86,8 @@ namespace GameLogic.Tests
             Assert.Empty(items.Head.cdx);                        // blank cell: no cards
             Assert.Equal(4, items.Tail.Head.cdu);
             Directory.Delete(dir, true);
+            // The simulation's boundary line has a y for each of its three x.
+            Assert.Equal(3, ((System.Collections.IEnumerable)ForSimulation.boundary.y).Cast<object>().Count());
         }
 
         [Fact]
@@ -182,6 +184,12 @@ namespace GameLogic.Tests
                 return Enumerable.Range(0, 200).Count(_ => PawnshopDT.byPrice(p, p.displayed[1].Value).Value.Item1.StartsWith("sold"));
             }
             Assert.True(Sold(0.5) > Sold(2.0));
+
+            // A worthless vase shown as fairly damaged, at no more than that shown value, sells as suspicious.
+            DomainTypes.Pawnshop shown = Pawnshop.stockItemBruteWithCustomInfo(50, It("v1", "gray_vase", "blue_novalue"), L("gray_vase", "blue_fairlydmg"), Shop3());
+            shown = Pawnshop.displayItem(1, Inv(shown, "v1"), shown);
+            shown = Pawnshop.setItemPrice("v1", FSharpOption<double>.Some(100), shown);
+            Assert.Equal("SuspiciousFairlyDmg", PawnshopDT.byCondition(shown, shown.displayed[1].Value).Value.Item1);
         }
 
         [Fact]
@@ -228,6 +236,7 @@ namespace GameLogic.Tests
             // reimburse: principal plus one interest on the day taken; the next offer steps up
             DomainTypes.Pawnshop repaid = Loan.reimburseDebt(debt, p);
             Assert.Equal(5100 - 5100, repaid.balance);
+            Assert.Equal(5000 + 2 * 100, Loan.reimburseDebtPrice(debt, 5));   // two periods later: two interests
             Assert.True(repaid.loans.First(l => l.id == "capital1").status.IsReimbursed);
             Assert.Contains(repaid.loans, l => l.id == "capital2" && l.debt == 8000 && l.status.IsSuggested);
             DomainTypes.Loan aborted = Loan.abortLoan(debt, 5);
@@ -343,6 +352,7 @@ namespace GameLogic.Tests
             Assert.Equal(p.balance - 200, Pawnshop.checkRent(p).balance);
             Assert.Equal(p.balance, Pawnshop.checkRent(Var(p, "Home.type", "1")).balance);
             Assert.True(Pawnshop.isContextTrue("failToPay", Pawnshop.checkRent(Var(Shop3(balance: 10), "payingRent", "true"))));
+            Assert.Equal(10, Pawnshop.checkRent(Var(Shop3(balance: 10), "payingRent", "true")).balance);   // a shop that cannot pay keeps its own balance
             Assert.Equal("false", Pawnshop.checkReportSteady(p).globalVars["reportSteady"]);
             Assert.Equal("true", Pawnshop.checkReportSteady(Var(p, "todayReport", "4")).globalVars["reportExcessive"]);
             Assert.False(Pawnshop.checkReportSteady(Var(p, "todayReport", "3")).globalVars.ContainsKey("reportSteady"));

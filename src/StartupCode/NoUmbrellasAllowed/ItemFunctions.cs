@@ -87,7 +87,7 @@ namespace StartupCode.NoUmbrellasAllowed
             var brandsC = FSharpList<string>.Cons("melted", FSharpList<string>.Cons("gretel", FSharpList<string>.Cons("easyenough", FSharpList<string>.Cons("blike", FSharpList<string>.Cons("chirplight", FSharpList<string>.Cons("kitchenmu", FSharpList<string>.Cons("dramaticdil", FSharpList<string>.Empty)))))));
             brandListC= brandsC;
             
-            var brandsD = FSharpList<string>.Cons("everborwn", FSharpList<string>.Cons("swoosh", FSharpList<string>.Cons("arcadexo", FSharpList<string>.Cons("duckling", FSharpList<string>.Cons("fxxx", FSharpList<string>.Empty)))));
+            var brandsD = FSharpList<string>.Cons("everbrown", FSharpList<string>.Cons("swoosh", FSharpList<string>.Cons("arcadexo", FSharpList<string>.Cons("duckling", FSharpList<string>.Cons("fxxx", FSharpList<string>.Empty)))));
             brandListD= brandsD;
             
             // brandListE is built but no filter in this constructor wraps it; its two names appear

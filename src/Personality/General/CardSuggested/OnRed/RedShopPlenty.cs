@@ -135,8 +135,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                 (DomainTypes.Card c, DomainTypes.Haggle h) =>
             {
 
-                // The haggled item's kind must have a gray and at least two items in stock at pipe
-                // time; otherwise TryFind yields None and .Value has no entry to read.
+                // The circumstance below lets through only an item with a gray whose kind has at
+                // least two items in stock at pipe time, so TryFind finds its entry.
                 Tuple<Double, Double> prices = storeHas.TryFind(ItemFunctions.getGray(h.item).title).Value;
                 FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> immediatelyDeclined =
                                         FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
@@ -182,7 +182,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                 else { return acceptance.Invoke(h); }
             });
             String redShopPlenty = "RedShopPlenty";
-            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = a;
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, bool>(
+                (DomainTypes.Card c, DomainTypes.Haggle h) => FSharpFunc<DomainTypes.Card, DomainTypes.Haggle>.InvokeFast(a, c, h) && ItemFunctions.hasGray(h.item) && storeHas.ContainsKey(ItemFunctions.getGray(h.item).title));
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = b;
             // The returned name pairs with a function that combines the circumstance test and the
             // action through Pipe.createPipe.
