@@ -17,82 +17,82 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Invoke, for example GrayCards.gray_plant.Invoke(100.0).
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_plant => q.ac.NoUmbrellasAllowed.GrayCards.Card01;
+        public static FSharpFunc<double, double> gray_plant => StartupCode.NoUmbrellasAllowed.GrayCards.Card01;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_clothes => q.ac.NoUmbrellasAllowed.GrayCards.Card02;
+        public static FSharpFunc<double, double> gray_clothes => StartupCode.NoUmbrellasAllowed.GrayCards.Card02;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_bag_tutorial => q.ac.NoUmbrellasAllowed.GrayCards.Card03;
+        public static FSharpFunc<double, double> gray_bag_tutorial => StartupCode.NoUmbrellasAllowed.GrayCards.Card03;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_certificate => q.ac.NoUmbrellasAllowed.GrayCards.Card04;
+        public static FSharpFunc<double, double> gray_certificate => StartupCode.NoUmbrellasAllowed.GrayCards.Card04;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_prize => q.ac.NoUmbrellasAllowed.GrayCards.Card05;
+        public static FSharpFunc<double, double> gray_prize => StartupCode.NoUmbrellasAllowed.GrayCards.Card05;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_plate => q.ac.NoUmbrellasAllowed.GrayCards.Card06;
+        public static FSharpFunc<double, double> gray_plate => StartupCode.NoUmbrellasAllowed.GrayCards.Card06;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_chip => q.ac.NoUmbrellasAllowed.GrayCards.Card07;
+        public static FSharpFunc<double, double> gray_chip => StartupCode.NoUmbrellasAllowed.GrayCards.Card07;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_machine => q.ac.NoUmbrellasAllowed.GrayCards.Card08;
+        public static FSharpFunc<double, double> gray_machine => StartupCode.NoUmbrellasAllowed.GrayCards.Card08;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_bag => q.ac.NoUmbrellasAllowed.GrayCards.Card09;
+        public static FSharpFunc<double, double> gray_bag => StartupCode.NoUmbrellasAllowed.GrayCards.Card09;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_gloves => q.ac.NoUmbrellasAllowed.GrayCards.Card10;
+        public static FSharpFunc<double, double> gray_gloves => StartupCode.NoUmbrellasAllowed.GrayCards.Card10;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_diary => q.ac.NoUmbrellasAllowed.GrayCards.Card11;
+        public static FSharpFunc<double, double> gray_diary => StartupCode.NoUmbrellasAllowed.GrayCards.Card11;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cup => q.ac.NoUmbrellasAllowed.GrayCards.Card12;
+        public static FSharpFunc<double, double> gray_cup => StartupCode.NoUmbrellasAllowed.GrayCards.Card12;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cat => q.ac.NoUmbrellasAllowed.GrayCards.Card13;
+        public static FSharpFunc<double, double> gray_cat => StartupCode.NoUmbrellasAllowed.GrayCards.Card13;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cap => q.ac.NoUmbrellasAllowed.GrayCards.Card14;
+        public static FSharpFunc<double, double> gray_cap => StartupCode.NoUmbrellasAllowed.GrayCards.Card14;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_canned => q.ac.NoUmbrellasAllowed.GrayCards.Card15;
+        public static FSharpFunc<double, double> gray_canned => StartupCode.NoUmbrellasAllowed.GrayCards.Card15;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_bracelet => q.ac.NoUmbrellasAllowed.GrayCards.Card16;
+        public static FSharpFunc<double, double> gray_bracelet => StartupCode.NoUmbrellasAllowed.GrayCards.Card16;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_badge => q.ac.NoUmbrellasAllowed.GrayCards.Card17;
+        public static FSharpFunc<double, double> gray_badge => StartupCode.NoUmbrellasAllowed.GrayCards.Card17;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_baby => q.ac.NoUmbrellasAllowed.GrayCards.Card18;
+        public static FSharpFunc<double, double> gray_baby => StartupCode.NoUmbrellasAllowed.GrayCards.Card18;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_ankle => q.ac.NoUmbrellasAllowed.GrayCards.Card19;
+        public static FSharpFunc<double, double> gray_ankle => StartupCode.NoUmbrellasAllowed.GrayCards.Card19;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_newspaper => q.ac.NoUmbrellasAllowed.GrayCards.Card20;
+        public static FSharpFunc<double, double> gray_newspaper => StartupCode.NoUmbrellasAllowed.GrayCards.Card20;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_doll => q.ac.NoUmbrellasAllowed.GrayCards.Card21;
+        public static FSharpFunc<double, double> gray_doll => StartupCode.NoUmbrellasAllowed.GrayCards.Card21;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_moon => q.ac.NoUmbrellasAllowed.GrayCards.Card22;
+        public static FSharpFunc<double, double> gray_moon => StartupCode.NoUmbrellasAllowed.GrayCards.Card22;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_shoulderbag => q.ac.NoUmbrellasAllowed.GrayCards.Card23;
+        public static FSharpFunc<double, double> gray_shoulderbag => StartupCode.NoUmbrellasAllowed.GrayCards.Card23;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_watch => q.ac.NoUmbrellasAllowed.GrayCards.Card24;
+        public static FSharpFunc<double, double> gray_watch => StartupCode.NoUmbrellasAllowed.GrayCards.Card24;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_smartphone => q.ac.NoUmbrellasAllowed.GrayCards.Card25;
+        public static FSharpFunc<double, double> gray_smartphone => StartupCode.NoUmbrellasAllowed.GrayCards.Card25;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_console => q.ac.NoUmbrellasAllowed.GrayCards.Card26;
+        public static FSharpFunc<double, double> gray_console => StartupCode.NoUmbrellasAllowed.GrayCards.Card26;
 
         /// <summary>
         /// Names that start with a digit after the underscore, like gray_3dArt and gray_2dArt, are
@@ -100,43 +100,43 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// the names varies from card to card, and callers must match each name exactly as written.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_3dArt => q.ac.NoUmbrellasAllowed.GrayCards.Card27;
+        public static FSharpFunc<double, double> gray_3dArt => StartupCode.NoUmbrellasAllowed.GrayCards.Card27;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_score => q.ac.NoUmbrellasAllowed.GrayCards.Card28;
+        public static FSharpFunc<double, double> gray_score => StartupCode.NoUmbrellasAllowed.GrayCards.Card28;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_powder => q.ac.NoUmbrellasAllowed.GrayCards.Card29;
+        public static FSharpFunc<double, double> gray_powder => StartupCode.NoUmbrellasAllowed.GrayCards.Card29;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_game => q.ac.NoUmbrellasAllowed.GrayCards.Card30;
+        public static FSharpFunc<double, double> gray_game => StartupCode.NoUmbrellasAllowed.GrayCards.Card30;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_paperbag => q.ac.NoUmbrellasAllowed.GrayCards.Card31;
+        public static FSharpFunc<double, double> gray_paperbag => StartupCode.NoUmbrellasAllowed.GrayCards.Card31;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_post => q.ac.NoUmbrellasAllowed.GrayCards.Card32;
+        public static FSharpFunc<double, double> gray_post => StartupCode.NoUmbrellasAllowed.GrayCards.Card32;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_top => q.ac.NoUmbrellasAllowed.GrayCards.Card33;
+        public static FSharpFunc<double, double> gray_top => StartupCode.NoUmbrellasAllowed.GrayCards.Card33;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_ring => q.ac.NoUmbrellasAllowed.GrayCards.Card34;
+        public static FSharpFunc<double, double> gray_ring => StartupCode.NoUmbrellasAllowed.GrayCards.Card34;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_earrings => q.ac.NoUmbrellasAllowed.GrayCards.Card35;
+        public static FSharpFunc<double, double> gray_earrings => StartupCode.NoUmbrellasAllowed.GrayCards.Card35;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_socks => q.ac.NoUmbrellasAllowed.GrayCards.Card36;
+        public static FSharpFunc<double, double> gray_socks => StartupCode.NoUmbrellasAllowed.GrayCards.Card36;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_shoes => q.ac.NoUmbrellasAllowed.GrayCards.Card37;
+        public static FSharpFunc<double, double> gray_shoes => StartupCode.NoUmbrellasAllowed.GrayCards.Card37;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_satchel => q.ac.NoUmbrellasAllowed.GrayCards.Card38;
+        public static FSharpFunc<double, double> gray_satchel => StartupCode.NoUmbrellasAllowed.GrayCards.Card38;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cutlery => q.ac.NoUmbrellasAllowed.GrayCards.Card39;
+        public static FSharpFunc<double, double> gray_cutlery => StartupCode.NoUmbrellasAllowed.GrayCards.Card39;
 
         /// <summary>
         /// This name is used exactly as written. Renaming any property breaks every F# and C#
@@ -144,19 +144,19 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// name and the function.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_angbuilgu => q.ac.NoUmbrellasAllowed.GrayCards.Card40;
+        public static FSharpFunc<double, double> gray_angbuilgu => StartupCode.NoUmbrellasAllowed.GrayCards.Card40;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_modelphone => q.ac.NoUmbrellasAllowed.GrayCards.Card41;
+        public static FSharpFunc<double, double> gray_modelphone => StartupCode.NoUmbrellasAllowed.GrayCards.Card41;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_wallet => q.ac.NoUmbrellasAllowed.GrayCards.Card42;
+        public static FSharpFunc<double, double> gray_wallet => StartupCode.NoUmbrellasAllowed.GrayCards.Card42;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_totebag => q.ac.NoUmbrellasAllowed.GrayCards.Card43;
+        public static FSharpFunc<double, double> gray_totebag => StartupCode.NoUmbrellasAllowed.GrayCards.Card43;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_necklace => q.ac.NoUmbrellasAllowed.GrayCards.Card44;
+        public static FSharpFunc<double, double> gray_necklace => StartupCode.NoUmbrellasAllowed.GrayCards.Card44;
 
         /// <summary>
         /// Properties are independent of one another. Their order in this class affects only
@@ -164,94 +164,94 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// reflecting over these properties should not rely on that order.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_umbrella => q.ac.NoUmbrellasAllowed.GrayCards.Card45;
+        public static FSharpFunc<double, double> gray_umbrella => StartupCode.NoUmbrellasAllowed.GrayCards.Card45;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_mealbox => q.ac.NoUmbrellasAllowed.GrayCards.Card46;
+        public static FSharpFunc<double, double> gray_mealbox => StartupCode.NoUmbrellasAllowed.GrayCards.Card46;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_clutch => q.ac.NoUmbrellasAllowed.GrayCards.Card47;
+        public static FSharpFunc<double, double> gray_clutch => StartupCode.NoUmbrellasAllowed.GrayCards.Card47;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_backpack => q.ac.NoUmbrellasAllowed.GrayCards.Card48;
+        public static FSharpFunc<double, double> gray_backpack => StartupCode.NoUmbrellasAllowed.GrayCards.Card48;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_briefcase => q.ac.NoUmbrellasAllowed.GrayCards.Card49;
+        public static FSharpFunc<double, double> gray_briefcase => StartupCode.NoUmbrellasAllowed.GrayCards.Card49;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_book => q.ac.NoUmbrellasAllowed.GrayCards.Card50;
+        public static FSharpFunc<double, double> gray_book => StartupCode.NoUmbrellasAllowed.GrayCards.Card50;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_tennis => q.ac.NoUmbrellasAllowed.GrayCards.Card51;
+        public static FSharpFunc<double, double> gray_tennis => StartupCode.NoUmbrellasAllowed.GrayCards.Card51;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_chalk => q.ac.NoUmbrellasAllowed.GrayCards.Card52;
+        public static FSharpFunc<double, double> gray_chalk => StartupCode.NoUmbrellasAllowed.GrayCards.Card52;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_lobster => q.ac.NoUmbrellasAllowed.GrayCards.Card53;
+        public static FSharpFunc<double, double> gray_lobster => StartupCode.NoUmbrellasAllowed.GrayCards.Card53;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_tie => q.ac.NoUmbrellasAllowed.GrayCards.Card54;
+        public static FSharpFunc<double, double> gray_tie => StartupCode.NoUmbrellasAllowed.GrayCards.Card54;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cookingtool => q.ac.NoUmbrellasAllowed.GrayCards.Card55;
+        public static FSharpFunc<double, double> gray_cookingtool => StartupCode.NoUmbrellasAllowed.GrayCards.Card55;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_deco => q.ac.NoUmbrellasAllowed.GrayCards.Card56;
+        public static FSharpFunc<double, double> gray_deco => StartupCode.NoUmbrellasAllowed.GrayCards.Card56;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_sheet => q.ac.NoUmbrellasAllowed.GrayCards.Card57;
+        public static FSharpFunc<double, double> gray_sheet => StartupCode.NoUmbrellasAllowed.GrayCards.Card57;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_perfume => q.ac.NoUmbrellasAllowed.GrayCards.Card58;
+        public static FSharpFunc<double, double> gray_perfume => StartupCode.NoUmbrellasAllowed.GrayCards.Card58;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_idcard => q.ac.NoUmbrellasAllowed.GrayCards.Card59;
+        public static FSharpFunc<double, double> gray_idcard => StartupCode.NoUmbrellasAllowed.GrayCards.Card59;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_hoverboard => q.ac.NoUmbrellasAllowed.GrayCards.Card60;
+        public static FSharpFunc<double, double> gray_hoverboard => StartupCode.NoUmbrellasAllowed.GrayCards.Card60;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_lolli => q.ac.NoUmbrellasAllowed.GrayCards.Card61;
+        public static FSharpFunc<double, double> gray_lolli => StartupCode.NoUmbrellasAllowed.GrayCards.Card61;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_pencilcase => q.ac.NoUmbrellasAllowed.GrayCards.Card62;
+        public static FSharpFunc<double, double> gray_pencilcase => StartupCode.NoUmbrellasAllowed.GrayCards.Card62;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_cheese => q.ac.NoUmbrellasAllowed.GrayCards.Card63;
+        public static FSharpFunc<double, double> gray_cheese => StartupCode.NoUmbrellasAllowed.GrayCards.Card63;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_instrument => q.ac.NoUmbrellasAllowed.GrayCards.Card64;
+        public static FSharpFunc<double, double> gray_instrument => StartupCode.NoUmbrellasAllowed.GrayCards.Card64;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_goggle => q.ac.NoUmbrellasAllowed.GrayCards.Card65;
+        public static FSharpFunc<double, double> gray_goggle => StartupCode.NoUmbrellasAllowed.GrayCards.Card65;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_dice => q.ac.NoUmbrellasAllowed.GrayCards.Card66;
+        public static FSharpFunc<double, double> gray_dice => StartupCode.NoUmbrellasAllowed.GrayCards.Card66;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_candle => q.ac.NoUmbrellasAllowed.GrayCards.Card67;
+        public static FSharpFunc<double, double> gray_candle => StartupCode.NoUmbrellasAllowed.GrayCards.Card67;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_poster => q.ac.NoUmbrellasAllowed.GrayCards.Card68;
+        public static FSharpFunc<double, double> gray_poster => StartupCode.NoUmbrellasAllowed.GrayCards.Card68;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_pearl => q.ac.NoUmbrellasAllowed.GrayCards.Card69;
+        public static FSharpFunc<double, double> gray_pearl => StartupCode.NoUmbrellasAllowed.GrayCards.Card69;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_ai => q.ac.NoUmbrellasAllowed.GrayCards.Card70;
+        public static FSharpFunc<double, double> gray_ai => StartupCode.NoUmbrellasAllowed.GrayCards.Card70;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_2dArt => q.ac.NoUmbrellasAllowed.GrayCards.Card71;
+        public static FSharpFunc<double, double> gray_2dArt => StartupCode.NoUmbrellasAllowed.GrayCards.Card71;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_gizmo => q.ac.NoUmbrellasAllowed.GrayCards.Card72;
+        public static FSharpFunc<double, double> gray_gizmo => StartupCode.NoUmbrellasAllowed.GrayCards.Card72;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_calendar => q.ac.NoUmbrellasAllowed.GrayCards.Card73;
+        public static FSharpFunc<double, double> gray_calendar => StartupCode.NoUmbrellasAllowed.GrayCards.Card73;
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_towel => q.ac.NoUmbrellasAllowed.GrayCards.Card74;
+        public static FSharpFunc<double, double> gray_towel => StartupCode.NoUmbrellasAllowed.GrayCards.Card74;
 
         /// <summary>
         /// The input and output are both double, so NaN and infinities pass through to whatever the
@@ -259,7 +259,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// the caller or in the backing function, not here.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static FSharpFunc<double, double> gray_toy => q.ac.NoUmbrellasAllowed.GrayCards.Card75;
+        public static FSharpFunc<double, double> gray_toy => StartupCode.NoUmbrellasAllowed.GrayCards.Card75;
 
         [System.Serializable] internal sealed class arw : GreenCards.AddConst { public arw(double k) : base(k) {} }
         [System.Serializable] internal sealed class arx : GreenCards.AddConst { public arx(double k) : base(k) {} }

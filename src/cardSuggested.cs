@@ -13,7 +13,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             get
             {
-                return q.ac.NoUmbrellasAllowed.cardSuggested.bsk;
+                return StartupCode.NoUmbrellasAllowed.cardSuggested.bsk;
             }
         }
 

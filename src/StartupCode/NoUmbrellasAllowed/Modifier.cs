@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Collections;
 using DomainModifier = VelmeRix.NoUmbrellasAllowed.DomainTypes.Modifier;
 
-namespace q.ac.NoUmbrellasAllowed
+namespace StartupCode.NoUmbrellasAllowed
 { 
     /// <summary>
     /// Static holder with the same name as the domain Modifier type, which is why that type is

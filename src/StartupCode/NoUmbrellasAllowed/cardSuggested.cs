@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 
-namespace q.ac.NoUmbrellasAllowed
+namespace StartupCode.NoUmbrellasAllowed
 {
     /// <summary>
     /// Static holder for the tier-one condition table that cardSuggested.tier1Condtions reads.

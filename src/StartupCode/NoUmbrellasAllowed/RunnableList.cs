@@ -3,7 +3,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using VelmeRix.NoUmbrellasAllowed;
 
-namespace q.ac.NoUmbrellasAllowed
+namespace StartupCode.NoUmbrellasAllowed
 {
     /// <summary>
     /// Holds RunnableList.runnables: RunnableList's own checks keyed by their names, built once

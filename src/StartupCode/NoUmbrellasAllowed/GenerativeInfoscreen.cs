@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 
-namespace q.ac.NoUmbrellasAllowed
+namespace StartupCode.NoUmbrellasAllowed
 {
     /// <summary>
     /// Startup holder for GenerativeInfoscreen.mistaken: each condition card a customer may

@@ -1066,7 +1066,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CustomerPresentation, string>>(new PrintfFormat<FSharpFunc<CustomerPresentation, string>, Unit, string, string, CustomerPresentation>("%+A")).Invoke(this);
         }
         // The halves of CurationAction, CurationConditon and LoanStatus that DomainTypes.cs and
-        // DomainTypes.2.cs leave out.
+        // DomainTypes.LoansAndShop.cs leave out.
         [Serializable]
         [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class CurationAction

@@ -1,6 +1,6 @@
 using Microsoft.FSharp.Core;
 
-namespace q.ac.NoUmbrellasAllowed
+namespace StartupCode.NoUmbrellasAllowed
 {
     /// <summary>
     /// Holds a fixed table of seventy-five double-to-double functions, each built once from its own
