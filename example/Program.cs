@@ -73,7 +73,7 @@ public static class Program
         {
             var fitting = items.Where(i => { int d = GenerativeCustomer.itemDifficulty(i); return d >= range.Item1 && d <= range.Item2; }).ToList();
             var item = (fitting.Count > 0 ? fitting : items.ToList())[(p.date + c) % (fitting.Count > 0 ? fitting.Count : items.Length)];
-            if (p.inven.Any(i => i.cfp.cdt == item.cdt))
+            if (p.inven.Any(i => i.item.id == item.id))
                 continue;
             p = Haggling(p, item, personalities[c % personalities.Length], c == 0 ? moment : null);
         }
@@ -111,7 +111,7 @@ public static class Program
         var customer = new DomainTypes.Character<H>(info, personality, FSharpList<DomainTypes.CustomerPresentation>.Empty);
         var pricePipes = Pipe.setPipes(WishyWashyPipes.pipes(p),
             Pipe.initStopper(FuncConvert.FromFunc<double, H, H>(VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested.Stopper.RespondToSuggestedPrice)));
-        H h = new H("customer" + p.date, 0, DomainTypes.HaggleStatus.Haggling, item, customer, null, item.cdw,
+        H h = new H("customer" + p.date, 0, DomainTypes.HaggleStatus.Haggling, item, customer, null, item.cards,
             FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Empty, "", null, null, Personalities.pipeHead, pricePipes,
             FuncConvert.FromFunc<double, H, H>(Haggle.customerAcceptPrice), FuncConvert.FromFunc<H, H>(Haggle.customerDeclineDeal),
             FuncConvert.FromFunc<double, H, H>(Haggle.customerAcceptPrice), FuncConvert.FromFunc<H, H>(Haggle.customerDeclineDeal),
@@ -119,9 +119,9 @@ public static class Program
         var modifier = Modifier.selectModifier(h, p);
         var intro = GenerativeCustomer.generateIntro(modifier, personality, item, p);
         p = intro.Item2;
-        Console.WriteLine($"-- {personality} customer brings {item.cdv} ({item.cdt}); modifier {(modifier == null ? "none" : modifier.Value.ToString())}");
+        Console.WriteLine($"-- {personality} customer brings {item.name} ({item.id}); modifier {(modifier == null ? "none" : modifier.Value.ToString())}");
         Console.WriteLine("   Intro: " + string.Join(", ", intro.Item1));
-        Console.WriteLine("   Info screen: " + string.Join(", ", info.Select(card => card.cdq)) + $" (estimate {Infoscreen.estimatePrice(info)})");
+        Console.WriteLine("   Info screen: " + string.Join(", ", info.Select(card => card.id)) + $" (estimate {Infoscreen.estimatePrice(info)})");
         if (modifier != null)
         {
             var modified = Modifier.haggleModifiers(modifier.Value).Invoke(p).Invoke(h);
@@ -138,13 +138,13 @@ public static class Program
         // 4. The player's moves.
         double estimate = Infoscreen.estimatePrice(info);
         h = Hue(Say(Haggle.playerSuggestPrice(Math.Round(estimate * 0.5), h)), p, personality, modifier);
-        if (!item.cdw.IsEmpty && Done(h) == null)
-            h = Hue(Say(Haggle.playerSuggestCard(item.cdw.Head, h)), p, personality, modifier);
+        if (!item.cards.IsEmpty && Done(h) == null)
+            h = Hue(Say(Haggle.playerSuggestCard(item.cards.Head, h)), p, personality, modifier);
         for (int t = 0; t < 130 && Done(h) == null; t++)
             h = Say(Haggle.tick(h));
         if (Done(h) == null)
             h = Hue(Say(Haggle.playerSuggestPrice(Math.Round(estimate * 0.9), h)), p, personality, modifier);
-        if (Done(h) == null && h.ceo != null)
+        if (Done(h) == null && h.offer != null)
             h = Say(Haggle.playerAcceptOffer(h));
         if (Done(h) == null)
             h = Say(Haggle.playerDeclineDeal(h));
@@ -174,7 +174,7 @@ public static class Program
         var inven = p.inven.Head;
         var slot = Pawnshop.firstEmptyNotRecommendDisplay(p);
         p = Pawnshop.displayItem(slot == null ? 1 : slot.Value, inven, p);
-        p = Pawnshop.setItemPrice(item.cdt, FSharpOption<double>.Some(Math.Round(price.Value * 1.5)), p);
+        p = Pawnshop.setItemPrice(item.id, FSharpOption<double>.Some(Math.Round(price.Value * 1.5)), p);
         Console.WriteLine($"   Bought for {price}, on display at {Math.Round(price.Value * 1.5)}; balance {p.balance}");
         return p;
     }
@@ -182,14 +182,14 @@ public static class Program
     // The price of the deal when the customer accepted one, -1 when they walked away, else null.
     static double? Done(H h)
     {
-        foreach (var action in h.ceq.Select(a => a.Item2))
+        foreach (var action in h.history.Select(a => a.Item2))
         {
             if (action is DomainTypes.HaggleAction.CustomerAcceptDeal accepted)
                 return accepted.Item;
             if (action.IsCustomerDeclineDeal)
                 return -1;
         }
-        return h.cel.IsFail ? -1 : (double?)null;
+        return h.status.IsFail ? -1 : (double?)null;
     }
 
     // Hue's rules comment on the haggle.
@@ -207,16 +207,16 @@ public static class Program
     // Prints and takes every presentation waiting in the customer's queue.
     static H Say(H h)
     {
-        while (!h.cen.ceg.IsEmpty)
+        while (!h.customer.presentations.IsEmpty)
         {
-            var shown = h.cen.ceg.Head;
+            var shown = h.customer.presentations.Head;
             if (shown is DomainTypes.CustomerPresentation.CustomerLine line)
                 Console.WriteLine("   Says: " + line.Item);
             else if (shown is DomainTypes.CustomerPresentation.CustomerSuggest suggest)
-                Console.WriteLine("   Suggests: " + (suggest.Item is DomainTypes.CustomerSuggest.Price price ? price.Item.ToString() : ((DomainTypes.CustomerSuggest.Card)suggest.Item).Item.cdq));
+                Console.WriteLine("   Suggests: " + (suggest.Item is DomainTypes.CustomerSuggest.Price price ? price.Item.ToString() : ((DomainTypes.CustomerSuggest.Card)suggest.Item).Item.id));
             else if (shown is DomainTypes.CustomerPresentation.CustomerAction action)
                 Console.WriteLine("   Decides: " + (action.Item is DomainTypes.CustomerAction.AcceptDeal deal ? "accept at " + deal.Item : "give up"));
-            h = Customer.inHaggle(h, Customer.popPresentation(h.cen));
+            h = Customer.inHaggle(h, Customer.popPresentation(h.customer));
         }
         return h;
     }

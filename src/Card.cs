@@ -86,10 +86,10 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             return new DomainTypes.Card(
                     cardColor: CardColor.Pink,
-                    addEst: 0,
+                    tier: 0,
                     id: "pink_appraised_" + v.ToString(),
-                    name: "appraised",
-                    func: FSharpFunc<double, double>.FromConverter((double n) =>
+                    category: "appraised",
+                    estimateFunc: FSharpFunc<double, double>.FromConverter((double n) =>
                     {
                         // v is a percentage. v = 20 turns 100 into 120, and v = -10 turns 100 into
                         // 90.
@@ -102,10 +102,10 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             return new DomainTypes.Card(
                     cardColor: CardColor.Pink,
-                    addEst: 0,
+                    tier: 0,
                     id: "pink_recommended_" + v.ToString(),
-                    name: "recommended",
-                    func: FSharpFunc<double, double>.FromConverter((double n) =>
+                    category: "recommended",
+                    estimateFunc: FSharpFunc<double, double>.FromConverter((double n) =>
                     {
                         return n * ((100.0 + v) / 100.0);
                     })
@@ -116,10 +116,10 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             return new DomainTypes.Card(
                     cardColor: CardColor.Pink,
-                    addEst: 0,
+                    tier: 0,
                     id: "pink_trusted_" + v.ToString(),
-                    name: "trusted",
-                    func: FSharpFunc<double, double>.FromConverter((double n) =>
+                    category: "trusted",
+                    estimateFunc: FSharpFunc<double, double>.FromConverter((double n) =>
                     {
                         return n * ((100.0 + v) / 100.0);
                     })
@@ -215,10 +215,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             var f = baseJewel(jewel) * cuttingRatio(cutting);
             return new DomainTypes.Card(
                     cardColor: CardColor.Green,
-                    addEst: 2,
+                    tier: 2,
                     id: "green_jewel_" + jewel + "_" + carat.ToString(CultureInfo.InvariantCulture) + "_" + cutting,
-                    name: "jewel",
-                    func: FSharpFunc<double, double>.FromConverter((double n) =>
+                    category: "jewel",
+                    estimateFunc: FSharpFunc<double, double>.FromConverter((double n) =>
                     {
                         return n + f;
                     })
@@ -335,12 +335,12 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static bool isNagative(DomainTypes.Card c)
         {
-            return (c.cardColor == CardColor.Pink) && (c.func.Invoke(100.0) < 100.0);
+            return (c.cardColor == CardColor.Pink) && (c.estimateFunc.Invoke(100.0) < 100.0);
         }
 
         public static bool isPositive(DomainTypes.Card c)
         {
-            return (c.cardColor == CardColor.Pink) && (c.func.Invoke(100.0) > 100.0);
+            return (c.cardColor == CardColor.Pink) && (c.estimateFunc.Invoke(100.0) > 100.0);
         }
 
         /// <summary>
@@ -353,9 +353,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             switch (c.cardColor)
             {
                 case var @case when @case.IsBlue || @case.IsGreen:
-                    return new DomainTypes.Card(c.cardColor, c.addEst, c.id, c.name, FSharpFunc<double, double>.FromConverter((p) => p + getAddEst(c) / 2.0));
+                    return new DomainTypes.Card(c.cardColor, c.tier, c.id, c.category, FSharpFunc<double, double>.FromConverter((p) => p + getAddEst(c) / 2.0));
                 default:
-                    return new DomainTypes.Card(c.cardColor, c.addEst, c.id, c.name, FSharpFunc<double, double>.FromConverter((p) => c.func.Invoke(p) / 2.0));
+                    return new DomainTypes.Card(c.cardColor, c.tier, c.id, c.category, FSharpFunc<double, double>.FromConverter((p) => c.estimateFunc.Invoke(p) / 2.0));
             }
         }
 
@@ -368,9 +368,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             switch (c.cardColor)
             {
                 case var @case when @case.IsBlue || @case.IsGreen:
-                    return new DomainTypes.Card(c.cardColor, c.addEst, c.id, c.name, FSharpFunc<double, double>.FromConverter((p) => p + getAddEst(c) * 2.0));
+                    return new DomainTypes.Card(c.cardColor, c.tier, c.id, c.category, FSharpFunc<double, double>.FromConverter((p) => p + getAddEst(c) * 2.0));
                 default:
-                    return new DomainTypes.Card(c.cardColor, c.addEst, c.id, c.name, FSharpFunc<double, double>.FromConverter((p) => c.func.Invoke(p) * 2.0));
+                    return new DomainTypes.Card(c.cardColor, c.tier, c.id, c.category, FSharpFunc<double, double>.FromConverter((p) => c.estimateFunc.Invoke(p) * 2.0));
             }
         }
 
@@ -496,7 +496,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// What a blue or green card adds to a price of 0.
         /// </summary>
-        public static double getAddEst(DomainTypes.Card c) => c.func.Invoke(0.0);
+        public static double getAddEst(DomainTypes.Card c) => c.estimateFunc.Invoke(0.0);
 
         public static DomainTypes.Card createAppraised(DomainTypes.Pawnshop p) => createAppraisedFromValue(getAppraised(p));
 
@@ -506,14 +506,14 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// The same card with an estimate that leaves the price as it is.
         /// </summary>
         public static DomainTypes.Card ignoreCard(DomainTypes.Card c) =>
-            new DomainTypes.Card(c.cardColor, c.addEst, c.id, c.name, FSharpFunc<double, double>.FromConverter(price => price));
+            new DomainTypes.Card(c.cardColor, c.tier, c.id, c.category, FSharpFunc<double, double>.FromConverter(price => price));
 
         public static bool isRecommended(string id) => id.Contains("pink_recommended");
 
         /// <summary>
         /// A card whose estimate at least doubles a price.
         /// </summary>
-        public static bool isDoubling(DomainTypes.Card c) => c.func.Invoke(100.0) >= 200.0;
+        public static bool isDoubling(DomainTypes.Card c) => c.estimateFunc.Invoke(100.0) >= 200.0;
 
         public static bool isFake(DomainTypes.Card c) => c.id.Contains("fakeBrand");
     }
@@ -545,7 +545,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         static Flags()
         {
-            totallyWrecked = new DomainTypes.Card(CardColor.Blue, 2, "blue_totallyWrecked", "condition", func: FSharpFunc<double, double>.FromConverter(price => Card.mult(0.1, price)));
+            totallyWrecked = new DomainTypes.Card(CardColor.Blue, 2, "blue_totallyWrecked", "condition", estimateFunc: FSharpFunc<double, double>.FromConverter(price => Card.mult(0.1, price)));
         }
     }
 }

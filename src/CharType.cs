@@ -14,7 +14,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             Func<string, double> x = s =>
             {
-                string value = Operators.DefaultArg(p.Settings.TryFind(s), "0.0");
+                string value = Operators.DefaultArg(p.globalVars.TryFind(s), "0.0");
                 return double.Parse(value?.Replace("_", ""), NumberStyles.Float, CultureInfo.InvariantCulture);
             };
             // Any character type other than B, C or D falls back to the charA score.

@@ -38,7 +38,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Only the head of the action queue is presented per call; an empty queue routes to onNone
       // instead of failing.
-      var action = ListModule.TryHead(curation.ceb);
+      var action = ListModule.TryHead(curation.presentations);
       if (action == null)
       {
         CurationFucntions.FromAction(onNone).Invoke(null);
@@ -49,7 +49,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       if (item.IsCurationDone)
       {
         // The flag passed to acceptItem is true only when the request was created with skipHaggle.
-        CurationFucntions.FromAction(acceptItem).Invoke(curation.cea.Equals(CurationStatus.SuggestWithoutHaggle));
+        CurationFucntions.FromAction(acceptItem).Invoke(curation.status.Equals(CurationStatus.SuggestWithoutHaggle));
       }
       else if (item.IsCurationDeclineTrade)
       {
@@ -92,19 +92,19 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Selling needs the accepted item's id, so a request with no item throws before any status
       // check.
-      if (OptionModule.IsNone(curation.cdz)) throw new CoreException("can't success haggle without item");
+      if (OptionModule.IsNone(curation.item)) throw new CoreException("can't success haggle without item");
       // Both Haggling and SuggestWithoutHaggle sell at the given price; Suggesting throws because
       // no price has been settled.
-      var p = curation.cea switch
+      var p = curation.status switch
       {
-        var status when status.Equals(CurationStatus.Haggling) => Pawnshop.sellItemWithCustomPrice(price, curation.cdz.Value.cdt, pawnshop),
-        var status when status.Equals(CurationStatus.SuggestWithoutHaggle) => Pawnshop.sellItemWithCustomPrice(price, curation.cdz.Value.cdt, pawnshop),
+        var status when status.Equals(CurationStatus.Haggling) => Pawnshop.sellItemWithCustomPrice(price, curation.item.Value.id, pawnshop),
+        var status when status.Equals(CurationStatus.SuggestWithoutHaggle) => Pawnshop.sellItemWithCustomPrice(price, curation.item.Value.id, pawnshop),
         _ => throw new CoreException("can't success haggle in suggest stage"),
       };
 
       // A request-specific success hook, looked up by id, may further change the shop after the
       // sale; without one the sale result is returned as is.
-      var onSuccess = CurationDeclarativeList.onCurationSuccessList.TryFind(curation.cdy);
+      var onSuccess = CurationDeclarativeList.onCurationSuccessList.TryFind(curation.id);
       return onSuccess == null ? p : onSuccess.Value.Invoke(curation).Invoke(p);
     }
 
@@ -113,7 +113,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// </summary>
     public static a failCuration<a>(DomainTypes.Curation curation, a pawnshop)
     {
-      return curation.cea switch
+      return curation.status switch
       {
         var status when status.Equals(CurationStatus.Suggesting) => pawnshop,
         var status when status.Equals(CurationStatus.SuggestWithoutHaggle) => pawnshop,
@@ -126,7 +126,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       // After a refusal, once the count from numItemDeclined reaches 2 the customer also says a
       // failure line and leaves.
       Func<DomainTypes.Curation, DomainTypes.Curation> clearAction = (declined =>
-        CurationAction.numItemDeclined(declined.cec) >= 2 ?
+        CurationAction.numItemDeclined(declined.offers) >= 2 ?
         CurationFucntions.curationLeave(CurationFucntions.curationSay("CurationInputFailed", declined)) :
         declined);
 
@@ -134,7 +134,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       // through the leave check above.
       if (ItemFunctions.hasCard("blue_totallyWrecked", item)) return CurationFucntions.curationDeclineItem(CurationFucntions.curationSay("CurationRejectTotallyWrecked", curation));
 
-      var c = curation.ced;
+      var c = curation.condition;
       if (c is CurationConditon.ByAndCard)
       {
         var cards = ((CurationConditon.ByAndCard)c).item;
@@ -163,7 +163,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       {
         var cards = ((CurationConditon.ByItem)c).item;
         // Matches on the item's id, not its cards.
-        if (ListModule.Exists<string>(FSharpFunc<string, bool>.FromConverter(id => String.Equals(id, item.cdt)), cards))
+        if (ListModule.Exists<string>(FSharpFunc<string, bool>.FromConverter(id => String.Equals(id, item.id)), cards))
         {
           if (ItemFunctions.isFake(item)) return CurationFucntions.curationDeclineItem(CurationFucntions.curationSay("CurationRejectFake", curation));
           return CurationFucntions.curationAcceptItem(item, CurationFucntions.curationSay("CurationInputAccept", curation));
@@ -176,9 +176,9 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Only valid in the Haggling stage; the accepted item is read without a None check and is
       // assumed present here.
-      if (!curation.cea.Equals(CurationStatus.Haggling)) throw new CoreException("Shouldn't suggest price while not haggling");
+      if (!curation.status.Equals(CurationStatus.Haggling)) throw new CoreException("Shouldn't suggest price while not haggling");
 
-      var expectedPrice = Infoscreen.estimateItemPrice(curation.cdz.Value);
+      var expectedPrice = Infoscreen.estimateItemPrice(curation.item.Value);
       var givingPrice = price;
       // Above 1.9 times the estimate the customer gives up; with an estimate of 100, 200 is
       // refused.

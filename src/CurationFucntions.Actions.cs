@@ -11,7 +11,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.Curation addCurationPresentation(DomainTypes.CurationAction action, DomainTypes.Curation curation)
         {
             FSharpList<DomainTypes.CurationAction> one = FSharpList<DomainTypes.CurationAction>.Cons(action, FSharpList<DomainTypes.CurationAction>.Empty);
-            return new DomainTypes.Curation(curation.cdy, curation.cdz, curation.cea, ListModule.Append(curation.ceb, one), ListModule.Append(curation.cec, one), curation.ced);
+            return new DomainTypes.Curation(curation.id, curation.item, curation.status, ListModule.Append(curation.presentations, one), ListModule.Append(curation.offers, one), curation.condition);
         }
 
         public static DomainTypes.Curation curationSay(string line, DomainTypes.Curation curation) => addCurationPresentation(new DomainTypes.CurationAction.CurationSay(line), curation);

@@ -16,9 +16,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             // history come from that result.
             DomainTypes.Curation curationPres = addCurationPresentation(DomainTypes.CurationAction.CurationAcceptItem, curation);
             // Only a Suggesting curation moves to Haggling; any other status is kept as it was.
-            return new DomainTypes.Curation(curationPres.Id, FSharpOption<DomainTypes.Item>.Some(item),
-                curation.Status.Equals(DomainTypes.CurationStatus.Suggesting) ? DomainTypes.CurationStatus.Haggling : curation.Status,
-                curationPres.Presentations, curationPres.Offers, curationPres.History);
+            return new DomainTypes.Curation(curationPres.id, FSharpOption<DomainTypes.Item>.Some(item),
+                curation.status.Equals(DomainTypes.CurationStatus.Suggesting) ? DomainTypes.CurationStatus.Haggling : curation.status,
+                curationPres.presentations, curationPres.offers, curationPres.condition);
         }
     }
 }

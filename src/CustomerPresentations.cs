@@ -57,7 +57,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       if (i is CustomerPresentation.CustomerSuggest customerSuggest)
       {
         if (customerSuggest.item is CustomerSuggest.Card card)
-          return card.item.name;
+          return card.item.category;
         return "false";
       }
       return "false";

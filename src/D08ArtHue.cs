@@ -34,7 +34,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(int i, DomainTypes.Card card, DomainTypes.Haggle haggle)
             {
-                switch (card.cdq)
+                switch (card.id)
                 {
                     // These pieces count as too expensive and are declined every time without
                     // advancing the counter.
@@ -94,7 +94,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // Giving up while the artist card is on the screen plays its own line rather than
                 // failing the haggle.
-                if (Infoscreen.has("green_art_artist", h.cen.cee)) {
+                if (Infoscreen.has("green_art_artist", h.customer.knownCards)) {
                     return Haggle.chunk("playerGiveUpWithArtist", h);
                 } else {
                     return Haggle.failHaggle(h);

@@ -5,22 +5,22 @@ namespace VelmeRix.NoUmbrellasAllowed {
     public static partial class Display {
         // priced below the item's estimate
         public static bool onDiscount(DomainTypes.Display display) {
-            return OptionModule.IsSome(display.cft.cfo) && margin(display) < 0.0;
+            return OptionModule.IsSome(display.inven.customPrice) && margin(display) < 0.0;
         }
 
         // the shop's cards of the item include a rare card
         public static bool isLimited(DomainTypes.Display display) {
-            return Infoscreen.hasCategory("rare", display.cft.cfs);
+            return Infoscreen.hasCategory("rare", display.inven.cardlist);
         }
 
         // the shop's cards of the item include blue_perfect
         public static bool isNew(DomainTypes.Display display) {
-            return Infoscreen.has("blue_perfect", display.cft.cfs);
+            return Infoscreen.has("blue_perfect", display.inven.cardlist);
         }
 
         // the number of displays, forced ones left out, whose shop cards pass check
         private static int countDisplays(DomainTypes.Pawnshop p, System.Func<Microsoft.FSharp.Collections.FSharpList<DomainTypes.Card>, bool> check) {
-            return p.cgk.Count(d => OptionModule.IsSome(d) && !d.Value.cfu && check(d.Value.cft.cfs));
+            return p.display.Count(d => OptionModule.IsSome(d) && !d.Value.forced && check(d.Value.inven.cardlist));
         }
 
         // at least 4 displays hold an item with a history card

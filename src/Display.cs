@@ -6,35 +6,35 @@ using Microsoft.FSharp.Collections;
 namespace VelmeRix.NoUmbrellasAllowed {
     public static partial class Display {
         public static double margin(DomainTypes.Display display) {
-            double itemPrice = Infoscreen.estimateItemPrice(display.cft.cfp);
+            double itemPrice = Infoscreen.estimateItemPrice(display.inven.item);
 
-            // A zero cfo returns -1 in place of a margin. Otherwise the margin is the fraction of
-            // itemPrice, e.g. cfo 150 against an estimate of 100 gives 0.5. If itemPrice is 0 the
+            // A zero customPrice returns -1 in place of a margin. Otherwise the margin is the fraction of
+            // itemPrice, e.g. customPrice 150 against an estimate of 100 gives 0.5. If itemPrice is 0 the
             // division gives infinity or NaN, not an exception.
-            if (display.cft.cfo.Value == 0) {
+            if (display.inven.customPrice.Value == 0) {
                 return -1;
             } else {
-                return (display.cft.cfo.Value - itemPrice) / itemPrice;
+                return (display.inven.customPrice.Value - itemPrice) / itemPrice;
             }
         }
 
         public static bool isDisplayEmpty(DomainTypes.Pawnshop pawnshop) {
-            // Empty slots (None) and displays whose cfu flag is set never count as holding
+            // Empty slots (None) and displays whose forced flag is set never count as holding
             // something for sale.
-            return !pawnshop.cgk
+            return !pawnshop.display
                 .Any(option => OptionModule.IsSome(option) && (
-                    option.Value.cfu ?
+                    option.Value.forced ?
                         false :
-                        ItemForSale.isForSale(option.Value.cft.cfp, pawnshop)
+                        ItemForSale.isForSale(option.Value.inven.item, pawnshop)
                 ));
         }
 
         public static int countCardInven(string cardID, DomainTypes.Pawnshop pawnshop) {
             // Each stock item counts once, no matter how many of its cards match cardID.
-            return pawnshop.cgj
-                .Where(inven => inven.cfp.cdw
+            return pawnshop.inven
+                .Where(inven => inven.item.cards
                     .Any(c =>
-                        string.Equals(c.cdq, cardID)
+                        string.Equals(c.id, cardID)
                     )
                 )
                 .Count();
@@ -42,9 +42,9 @@ namespace VelmeRix.NoUmbrellasAllowed {
 
         // true when no display holds an unsold item that is for sale
         public static bool isEmpty(DomainTypes.Pawnshop pawnshop) {
-            var res = !pawnshop.cgk
+            var res = !pawnshop.display
                 .Where(d => OptionModule.IsSome(d) && (
-                    d.Value.cfu ? false : ItemForSale.isForSale(d.Value.cft.cfp, pawnshop)))
+                    d.Value.forced ? false : ItemForSale.isForSale(d.Value.inven.item, pawnshop)))
                 .Any();
 
             return res;
@@ -53,10 +53,10 @@ namespace VelmeRix.NoUmbrellasAllowed {
 
         // true when no display holds an unsold item
         public static bool isReallyEmpty(DomainTypes.Pawnshop pawnshop) {
-            // Unlike isEmpty, any occupied display with cfu unset counts, whether or not its item
+            // Unlike isEmpty, any occupied display with forced unset counts, whether or not its item
             // is for sale.
-            return !pawnshop.cgk
-                .Any(d => OptionModule.IsSome(d) && (d.Value.cfu ? false : true));
+            return !pawnshop.display
+                .Any(d => OptionModule.IsSome(d) && (d.Value.forced ? false : true));
         }
 
         // return active scored cards by display
@@ -79,7 +79,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
             // appear among the shop's cards of the displayed items, forced ones left out.
             // Duplicate entries in that list each count.
             return Card.brandAPlusPlus.Aggregate(0, (n, @string) => {
-                if (p.cgk.Any(d => OptionModule.IsSome(d) && !d.Value.cfu && d.Value.cft.cfs.Any(c => string.Equals(c.cdq, @string)))) {
+                if (p.display.Any(d => OptionModule.IsSome(d) && !d.Value.forced && d.Value.inven.cardlist.Any(c => string.Equals(c.id, @string)))) {
                     return n + 1;
                 } else {
                     return n;
@@ -123,17 +123,17 @@ namespace VelmeRix.NoUmbrellasAllowed {
             // before ignoreCondition, a negative "condition" card at tier 5 is halved and then
             // ignored.
             Func<DomainTypes.Card, DomainTypes.Card> bluePop = card =>
-                appTier != 1 || !string.Equals(card.cdq, "blue_pop") ?
+                appTier != 1 || !string.Equals(card.id, "blue_pop") ?
                     card :
                     Card.ignoreCard(card);
 
             Func<DomainTypes.Card, DomainTypes.Card> bluePerfect = card =>
-                appTier != 1 || !string.Equals(card.cdq, "blue_perfect") ?
+                appTier != 1 || !string.Equals(card.id, "blue_perfect") ?
                     card :
                     Card.ignoreCard(card);
 
             Func<DomainTypes.Card, DomainTypes.Card> figures = card =>
-                appTier != 4 || !Card.badFigures.Contains(card.cdq) ?
+                appTier != 4 || !Card.badFigures.Contains(card.id) ?
                     card :
                     Card.ignoreCard(card);
 
@@ -148,7 +148,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
             // This only ignores a card that is still negative after halfNegative, so it depends on
             // Card.isNagative judging the halved card.
             Func<DomainTypes.Card, DomainTypes.Card> ignoreCondition = card =>
-                appTier != 5 || !string.Equals(card.cdr, "condition") || !Card.isNagative(card) ?
+                appTier != 5 || !string.Equals(card.category, "condition") || !Card.isNagative(card) ?
                     card :
                     Card.ignoreCard(card);
 
@@ -158,17 +158,17 @@ namespace VelmeRix.NoUmbrellasAllowed {
             // Only recommendation tier 3 doubles a positive "popularity" card; every other card
             // passes through unchanged.
             Func<DomainTypes.Card, DomainTypes.Card> star = card =>
-                recTier != 3 || !string.Equals(card.cdr, "popularity") || !Card.isPositive(card) ?
+                recTier != 3 || !string.Equals(card.category, "popularity") || !Card.isPositive(card) ?
                     card :
                     Card.doubleEstimate(card);
 
-            // With recommended false, cards whose cdq is recommended are dropped before pricing;
+            // With recommended false, cards whose id is recommended are dropped before pricing;
             // with true, all cards are kept and the star doubling applies on top.
             return Infoscreen.estimatePrice(recommended
                 ? ListModule.OfSeq(@is.Select(card =>
                     star(condition(althAppTier(card)))))
                 : ListModule.OfSeq(@is.Where(card =>
-                    !Card.isRecommended(card.cdq))
+                    !Card.isRecommended(card.id))
                     .Select(card =>
                         condition(althAppTier(card))))
             );

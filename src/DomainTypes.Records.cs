@@ -60,54 +60,29 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Card
         {
-            internal readonly DomainTypes.CardColor cdoField;
-            internal readonly int cdpField;
-            internal readonly string cdqField;
-            internal readonly string cdrField;
-            internal readonly FSharpFunc<double, double> cdsField;
+            internal readonly DomainTypes.CardColor cardColorField;
+            internal readonly int tierField;
+            internal readonly string idField;
+            internal readonly string categoryField;
+            internal readonly FSharpFunc<double, double> estimateFuncField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public DomainTypes.CardColor cdo => this.cdoField;
+            public DomainTypes.CardColor cardColor => this.cardColorField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public int cdp => this.cdpField;
+            public int tier => this.tierField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public string cdq => this.cdqField;
+            public string id => this.idField;
             [CompilationMapping(SourceConstructFlags.Field, 3)]
-            public string cdr => this.cdrField;
+            public string category => this.categoryField;
             [CompilationMapping(SourceConstructFlags.Field, 4)]
-            public FSharpFunc<double, double> cds => this.cdsField;
-            public Card(DomainTypes.CardColor cardColor, int addEst, string id, string name, FSharpFunc<double, double> func)
+            public FSharpFunc<double, double> estimateFunc => this.estimateFuncField;
+            public Card(DomainTypes.CardColor cardColor, int tier, string id, string category, FSharpFunc<double, double> estimateFunc)
             {
-                this.cdoField = cardColor;
-                this.cdpField = addEst;
-                this.cdqField = id;
-                this.cdrField = name;
-                this.cdsField = func;
+                this.cardColorField = cardColor;
+                this.tierField = tier;
+                this.idField = id;
+                this.categoryField = category;
+                this.estimateFuncField = estimateFunc;
             }
-            // The same fields under the names that other modules read them by.
-            public DomainTypes.CardColor cardColor => this.cdoField;
-            public DomainTypes.CardColor colorValue => this.cdoField;
-            public DomainTypes.CardColor baseValue => this.cdoField;
-            public int addEst => this.cdpField;
-            public int tierValue => this.cdpField;
-            public int discoveryCost => this.cdpField;
-            public int condition => this.cdpField;
-            public string id => this.cdqField;
-            public string Id => this.cdqField;
-            public string idValue => this.cdqField;
-            public string cardkey => this.cdqField;
-            public string cid => this.cdqField;
-            public string title => this.cdqField;
-            public string name => this.cdrField;
-            public string categoryValue => this.cdrField;
-            public string family => this.cdrField;
-            public string cardtype => this.cdrField;
-            public string typeId => this.cdrField;
-            public string kind => this.cdrField;
-            public FSharpFunc<double, double> func => this.cdsField;
-            public FSharpFunc<double, double> estimateFunc => this.cdsField;
-            public FSharpFunc<double, double> alt => this.cdsField;
-            public FSharpFunc<double, double> point => this.cdsField;
-            public FSharpFunc<double, double> price => this.cdsField;
         }
 
         /// <summary>An item: id, image number, name, its true cards and its second card list.</summary>
@@ -115,48 +90,29 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Item
         {
-            internal readonly string cdtField;
-            internal readonly int cduField;
-            internal readonly string cdvField;
-            internal readonly FSharpList<DomainTypes.Card> cdwField;
-            internal readonly FSharpList<DomainTypes.Card> cdxField;
+            internal readonly string idField;
+            internal readonly int imageIdField;
+            internal readonly string nameField;
+            internal readonly FSharpList<DomainTypes.Card> cardsField;
+            internal readonly FSharpList<DomainTypes.Card> infoField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public string cdt => this.cdtField;
+            public string id => this.idField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public int cdu => this.cduField;
+            public int imageId => this.imageIdField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public string cdv => this.cdvField;
+            public string name => this.nameField;
             [CompilationMapping(SourceConstructFlags.Field, 3)]
-            public FSharpList<DomainTypes.Card> cdw => this.cdwField;
+            public FSharpList<DomainTypes.Card> cards => this.cardsField;
             [CompilationMapping(SourceConstructFlags.Field, 4)]
-            public FSharpList<DomainTypes.Card> cdx => this.cdxField;
+            public FSharpList<DomainTypes.Card> info => this.infoField;
             public Item(string id, int imageId, string name, FSharpList<DomainTypes.Card> cards, FSharpList<DomainTypes.Card> info)
             {
-                this.cdtField = id;
-                this.cduField = imageId;
-                this.cdvField = name;
-                this.cdwField = cards;
-                this.cdxField = info;
+                this.idField = id;
+                this.imageIdField = imageId;
+                this.nameField = name;
+                this.cardsField = cards;
+                this.infoField = info;
             }
-            // The same fields under the names that other modules read them by.
-            public string origId => this.cdtField;
-            public string itemId => this.cdtField;
-            public string Id => this.cdtField;
-            public string label => this.cdtField;
-            public int imageId => this.cduField;
-            public int item_name => this.cduField;
-            public string name => this.cdvField;
-            public string inputted_desc => this.cdvField;
-            public FSharpList<DomainTypes.Card> cardlist => this.cdwField;
-            public FSharpList<DomainTypes.Card> cards => this.cdwField;
-            public FSharpList<DomainTypes.Card> Cards => this.cdwField;
-            public FSharpList<DomainTypes.Card> firstCards => this.cdwField;
-            public FSharpList<DomainTypes.Card> inventory => this.cdwField;
-            public FSharpList<DomainTypes.Card> original => this.cdwField;
-            public FSharpList<DomainTypes.Card> info => this.cdxField;
-            public FSharpList<DomainTypes.Card> required_schedule => this.cdxField;
-            public FSharpList<DomainTypes.Card> revealedCards => this.cdxField;
-            public FSharpList<DomainTypes.Card> usedCards => this.cdxField;
         }
 
         /// <summary>The stage of a curation request.</summary>
@@ -199,39 +155,33 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Curation
         {
-            internal readonly string cdyField;
-            internal readonly FSharpOption<DomainTypes.Item> cdzField;
-            internal readonly DomainTypes.CurationStatus ceaField;
-            internal readonly FSharpList<DomainTypes.CurationAction> cebField;
-            internal readonly FSharpList<DomainTypes.CurationAction> cecField;
-            internal readonly DomainTypes.CurationConditon cedField;
+            internal readonly string idField;
+            internal readonly FSharpOption<DomainTypes.Item> itemField;
+            internal readonly DomainTypes.CurationStatus statusField;
+            internal readonly FSharpList<DomainTypes.CurationAction> presentationsField;
+            internal readonly FSharpList<DomainTypes.CurationAction> offersField;
+            internal readonly DomainTypes.CurationConditon conditionField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public string cdy => this.cdyField;
+            public string id => this.idField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public FSharpOption<DomainTypes.Item> cdz => this.cdzField;
+            public FSharpOption<DomainTypes.Item> item => this.itemField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public DomainTypes.CurationStatus cea => this.ceaField;
+            public DomainTypes.CurationStatus status => this.statusField;
             [CompilationMapping(SourceConstructFlags.Field, 3)]
-            public FSharpList<DomainTypes.CurationAction> ceb => this.cebField;
+            public FSharpList<DomainTypes.CurationAction> presentations => this.presentationsField;
             [CompilationMapping(SourceConstructFlags.Field, 4)]
-            public FSharpList<DomainTypes.CurationAction> cec => this.cecField;
+            public FSharpList<DomainTypes.CurationAction> offers => this.offersField;
             [CompilationMapping(SourceConstructFlags.Field, 5)]
-            public DomainTypes.CurationConditon ced => this.cedField;
+            public DomainTypes.CurationConditon condition => this.conditionField;
             public Curation(string id, FSharpOption<DomainTypes.Item> item, DomainTypes.CurationStatus status, FSharpList<DomainTypes.CurationAction> presentations, FSharpList<DomainTypes.CurationAction> offers, DomainTypes.CurationConditon condition)
             {
-                this.cdyField = id;
-                this.cdzField = item;
-                this.ceaField = status;
-                this.cebField = presentations;
-                this.cecField = offers;
-                this.cedField = condition;
+                this.idField = id;
+                this.itemField = item;
+                this.statusField = status;
+                this.presentationsField = presentations;
+                this.offersField = offers;
+                this.conditionField = condition;
             }
-            // The same fields under the names that other modules read them by.
-            public string Id => this.cdyField;
-            public DomainTypes.CurationStatus Status => this.ceaField;
-            public FSharpList<DomainTypes.CurationAction> Presentations => this.cebField;
-            public FSharpList<DomainTypes.CurationAction> Offers => this.cecField;
-            public DomainTypes.CurationConditon History => this.cedField;
         }
 
         /// <summary>A customer: the cards they claim, their personality and the presentations waiting to be shown.</summary>
@@ -239,32 +189,21 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Character<T>
         {
-            internal readonly FSharpList<DomainTypes.Card> ceeField;
-            internal readonly DomainTypes.Personality cefField;
-            internal readonly FSharpList<DomainTypes.CustomerPresentation> cegField;
+            internal readonly FSharpList<DomainTypes.Card> knownCardsField;
+            internal readonly DomainTypes.Personality personalityField;
+            internal readonly FSharpList<DomainTypes.CustomerPresentation> presentationsField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public FSharpList<DomainTypes.Card> cee => this.ceeField;
+            public FSharpList<DomainTypes.Card> knownCards => this.knownCardsField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public DomainTypes.Personality cef => this.cefField;
+            public DomainTypes.Personality personality => this.personalityField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public FSharpList<DomainTypes.CustomerPresentation> ceg => this.cegField;
-            public Character(FSharpList<DomainTypes.Card> knownCards, DomainTypes.Personality profile, FSharpList<DomainTypes.CustomerPresentation> presentations)
+            public FSharpList<DomainTypes.CustomerPresentation> presentations => this.presentationsField;
+            public Character(FSharpList<DomainTypes.Card> knownCards, DomainTypes.Personality personality, FSharpList<DomainTypes.CustomerPresentation> presentations)
             {
-                this.ceeField = knownCards;
-                this.cefField = profile;
-                this.cegField = presentations;
+                this.knownCardsField = knownCards;
+                this.personalityField = personality;
+                this.presentationsField = presentations;
             }
-            // The same fields under the names that other modules read them by.
-            public FSharpList<DomainTypes.Card> KnownCards => this.ceeField;
-            public FSharpList<DomainTypes.Card> items => this.ceeField;
-            public FSharpList<DomainTypes.Card> gameState => this.ceeField;
-            public FSharpList<DomainTypes.Card> entries => this.ceeField;
-            public FSharpList<DomainTypes.Card> examined => this.ceeField;
-            public FSharpList<DomainTypes.Card> item => this.ceeField;
-            public FSharpList<DomainTypes.Card> infoscreen => this.ceeField;
-            public DomainTypes.Personality Profile => this.cefField;
-            public DomainTypes.Personality personality => this.cefField;
-            public FSharpList<DomainTypes.CustomerPresentation> Presentations => this.cegField;
         }
 
         /// <summary>A chain of named pipes that each may answer (Some) or pass (None), ending in a stopper that always answers.</summary>
@@ -272,16 +211,16 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Tubing<T, S>
         {
-            internal readonly FSharpList<Tuple<string, FSharpFunc<T, FSharpFunc<S, FSharpOption<S>>>>> cehField;
-            internal readonly FSharpFunc<T, FSharpFunc<S, S>> ceiField;
+            internal readonly FSharpList<Tuple<string, FSharpFunc<T, FSharpFunc<S, FSharpOption<S>>>>> pipesField;
+            internal readonly FSharpFunc<T, FSharpFunc<S, S>> stopperField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public FSharpList<Tuple<string, FSharpFunc<T, FSharpFunc<S, FSharpOption<S>>>>> ceh => this.cehField;
+            public FSharpList<Tuple<string, FSharpFunc<T, FSharpFunc<S, FSharpOption<S>>>>> pipes => this.pipesField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public FSharpFunc<T, FSharpFunc<S, S>> cei => this.ceiField;
+            public FSharpFunc<T, FSharpFunc<S, S>> stopper => this.stopperField;
             public Tubing(FSharpList<Tuple<string, FSharpFunc<T, FSharpFunc<S, FSharpOption<S>>>>> pipes, FSharpFunc<T, FSharpFunc<S, S>> stopper)
             {
-                this.cehField = pipes;
-                this.ceiField = stopper;
+                this.pipesField = pipes;
+                this.stopperField = stopper;
             }
         }
 
@@ -511,120 +450,97 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Haggle
         {
-            internal readonly string cejField;
-            internal readonly int cekField;
-            internal readonly DomainTypes.HaggleStatus celField;
-            internal readonly DomainTypes.Item cemField;
-            internal readonly DomainTypes.Character<DomainTypes.Haggle> cenField;
-            internal readonly FSharpOption<double> ceoField;
-            internal readonly FSharpList<DomainTypes.Card> cepField;
-            internal readonly FSharpList<Tuple<int, DomainTypes.HaggleAction>> ceqField;
-            internal readonly string cerField;
-            internal readonly FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cesField;
-            internal readonly FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cetField;
-            internal readonly DomainTypes.Tubing<DomainTypes.Card, DomainTypes.Haggle> ceuField;
-            internal readonly DomainTypes.Tubing<double, DomainTypes.Haggle> cevField;
-            internal readonly FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> cewField;
-            internal readonly FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> cexField;
-            internal readonly FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> ceyField;
-            internal readonly FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> cezField;
-            internal readonly FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cfaField;
-            internal readonly FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> cfbField;
-            internal readonly FSharpOption<FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cfcField;
-            internal readonly FSharpOption<FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> cfdField;
-            internal readonly FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cfeField;
+            internal readonly string customerIdField;
+            internal readonly int tickCountField;
+            internal readonly DomainTypes.HaggleStatus statusField;
+            internal readonly DomainTypes.Item itemField;
+            internal readonly DomainTypes.Character<DomainTypes.Haggle> customerField;
+            internal readonly FSharpOption<double> offerField;
+            internal readonly FSharpList<DomainTypes.Card> playerCardsField;
+            internal readonly FSharpList<Tuple<int, DomainTypes.HaggleAction>> historyField;
+            internal readonly string dialogueField;
+            internal readonly FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onCardField;
+            internal readonly FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onPriceField;
+            internal readonly DomainTypes.Tubing<DomainTypes.Card, DomainTypes.Haggle> cardPipesField;
+            internal readonly DomainTypes.Tubing<double, DomainTypes.Haggle> pricePipesField;
+            internal readonly FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onAcceptField;
+            internal readonly FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onDeclineField;
+            internal readonly FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onAcceptAgainField;
+            internal readonly FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onDeclineAgainField;
+            internal readonly FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> tickPipesField;
+            internal readonly FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onIdleField;
+            internal readonly FSharpOption<FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onToolField;
+            internal readonly FSharpOption<FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> onTickField;
+            internal readonly FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onHideField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public string cej => this.cejField;
+            public string customerId => this.customerIdField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public int cek => this.cekField;
+            public int tickCount => this.tickCountField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public DomainTypes.HaggleStatus cel => this.celField;
+            public DomainTypes.HaggleStatus status => this.statusField;
             [CompilationMapping(SourceConstructFlags.Field, 3)]
-            public DomainTypes.Item cem => this.cemField;
+            public DomainTypes.Item item => this.itemField;
             [CompilationMapping(SourceConstructFlags.Field, 4)]
-            public DomainTypes.Character<DomainTypes.Haggle> cen => this.cenField;
+            public DomainTypes.Character<DomainTypes.Haggle> customer => this.customerField;
             [CompilationMapping(SourceConstructFlags.Field, 5)]
-            public FSharpOption<double> ceo => this.ceoField;
+            public FSharpOption<double> offer => this.offerField;
             [CompilationMapping(SourceConstructFlags.Field, 6)]
-            public FSharpList<DomainTypes.Card> cep => this.cepField;
+            public FSharpList<DomainTypes.Card> playerCards => this.playerCardsField;
             [CompilationMapping(SourceConstructFlags.Field, 7)]
-            public FSharpList<Tuple<int, DomainTypes.HaggleAction>> ceq => this.ceqField;
+            public FSharpList<Tuple<int, DomainTypes.HaggleAction>> history => this.historyField;
             [CompilationMapping(SourceConstructFlags.Field, 8)]
-            public string cer => this.cerField;
+            public string dialogue => this.dialogueField;
             [CompilationMapping(SourceConstructFlags.Field, 9)]
-            public FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> ces => this.cesField;
+            public FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onCard => this.onCardField;
             [CompilationMapping(SourceConstructFlags.Field, 10)]
-            public FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cet => this.cetField;
+            public FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onPrice => this.onPriceField;
             [CompilationMapping(SourceConstructFlags.Field, 11)]
-            public DomainTypes.Tubing<DomainTypes.Card, DomainTypes.Haggle> ceu => this.ceuField;
+            public DomainTypes.Tubing<DomainTypes.Card, DomainTypes.Haggle> cardPipes => this.cardPipesField;
             [CompilationMapping(SourceConstructFlags.Field, 12)]
-            public DomainTypes.Tubing<double, DomainTypes.Haggle> cev => this.cevField;
+            public DomainTypes.Tubing<double, DomainTypes.Haggle> pricePipes => this.pricePipesField;
             [CompilationMapping(SourceConstructFlags.Field, 13)]
-            public FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> cew => this.cewField;
+            public FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onAccept => this.onAcceptField;
             [CompilationMapping(SourceConstructFlags.Field, 14)]
-            public FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> cex => this.cexField;
+            public FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onDecline => this.onDeclineField;
             [CompilationMapping(SourceConstructFlags.Field, 15)]
-            public FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> cey => this.ceyField;
+            public FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onAcceptAgain => this.onAcceptAgainField;
             [CompilationMapping(SourceConstructFlags.Field, 16)]
-            public FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> cez => this.cezField;
+            public FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onDeclineAgain => this.onDeclineAgainField;
             [CompilationMapping(SourceConstructFlags.Field, 17)]
-            public FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cfa => this.cfaField;
+            public FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> tickPipes => this.tickPipesField;
             [CompilationMapping(SourceConstructFlags.Field, 18)]
-            public FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> cfb => this.cfbField;
+            public FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onIdle => this.onIdleField;
             [CompilationMapping(SourceConstructFlags.Field, 19)]
-            public FSharpOption<FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cfc => this.cfcField;
+            public FSharpOption<FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onTool => this.onToolField;
             [CompilationMapping(SourceConstructFlags.Field, 20)]
-            public FSharpOption<FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> cfd => this.cfdField;
+            public FSharpOption<FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> onTick => this.onTickField;
             [CompilationMapping(SourceConstructFlags.Field, 21)]
-            public FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cfe => this.cfeField;
+            public FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onHide => this.onHideField;
             public Haggle(string customerId, int tickCount, DomainTypes.HaggleStatus status, DomainTypes.Item item, DomainTypes.Character<DomainTypes.Haggle> customer, FSharpOption<double> offer, FSharpList<DomainTypes.Card> playerCards, FSharpList<Tuple<int, DomainTypes.HaggleAction>> history, string dialogue, FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onCard, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onPrice, DomainTypes.Tubing<DomainTypes.Card, DomainTypes.Haggle> cardPipes, DomainTypes.Tubing<double, DomainTypes.Haggle> pricePipes, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onAccept, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onDecline, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onAcceptAgain, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onDeclineAgain, FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> tickPipes, FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> onIdle, FSharpOption<FSharpFunc<string, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onTool, FSharpOption<FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> onTick, FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> onHide)
             {
-                this.cejField = customerId;
-                this.cekField = tickCount;
-                this.celField = status;
-                this.cemField = item;
-                this.cenField = customer;
-                this.ceoField = offer;
-                this.cepField = playerCards;
-                this.ceqField = history;
-                this.cerField = dialogue;
-                this.cesField = onCard;
-                this.cetField = onPrice;
-                this.ceuField = cardPipes;
-                this.cevField = pricePipes;
-                this.cewField = onAccept;
-                this.cexField = onDecline;
-                this.ceyField = onAcceptAgain;
-                this.cezField = onDeclineAgain;
-                this.cfaField = tickPipes;
-                this.cfbField = onIdle;
-                this.cfcField = onTool;
-                this.cfdField = onTick;
-                this.cfeField = onHide;
+                this.customerIdField = customerId;
+                this.tickCountField = tickCount;
+                this.statusField = status;
+                this.itemField = item;
+                this.customerField = customer;
+                this.offerField = offer;
+                this.playerCardsField = playerCards;
+                this.historyField = history;
+                this.dialogueField = dialogue;
+                this.onCardField = onCard;
+                this.onPriceField = onPrice;
+                this.cardPipesField = cardPipes;
+                this.pricePipesField = pricePipes;
+                this.onAcceptField = onAccept;
+                this.onDeclineField = onDecline;
+                this.onAcceptAgainField = onAcceptAgain;
+                this.onDeclineAgainField = onDeclineAgain;
+                this.tickPipesField = tickPipes;
+                this.onIdleField = onIdle;
+                this.onToolField = onTool;
+                this.onTickField = onTick;
+                this.onHideField = onHide;
             }
-            // The same fields under the names that other modules read them by.
-            public int tickCount => this.cekField;
-            public DomainTypes.HaggleStatus result => this.celField;
-            public DomainTypes.Item item => this.cemField;
-            public DomainTypes.Item avatar => this.cemField;
-            public DomainTypes.Item HaggleItem => this.cemField;
-            public DomainTypes.Item deck => this.cemField;
-            public DomainTypes.Character<DomainTypes.Haggle> Customer => this.cenField;
-            public DomainTypes.Character<DomainTypes.Haggle> customer => this.cenField;
-            public DomainTypes.Character<DomainTypes.Haggle> store => this.cenField;
-            public DomainTypes.Character<DomainTypes.Haggle> playerExamined => this.cenField;
-            public DomainTypes.Character<DomainTypes.Haggle> session => this.cenField;
-            public DomainTypes.Character<DomainTypes.Haggle> deal => this.cenField;
-            public FSharpList<DomainTypes.Card> personal => this.cepField;
-            public FSharpList<DomainTypes.Card> examinableCards => this.cepField;
-            public FSharpList<Tuple<int, DomainTypes.HaggleAction>> actions => this.ceqField;
-            public FSharpList<Tuple<int, DomainTypes.HaggleAction>> history => this.ceqField;
-            public FSharpList<Tuple<int, DomainTypes.HaggleAction>> playerKnows => this.ceqField;
-            public FSharpList<Tuple<int, DomainTypes.HaggleAction>> context => this.ceqField;
-            public string dialogue => this.cerField;
-            public DomainTypes.Tubing<DomainTypes.Card, DomainTypes.Haggle> cardPipes => this.ceuField;
-            public DomainTypes.Tubing<double, DomainTypes.Haggle> pricePipes => this.cevField;
-            public FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> tickPipeHistory => this.cfaField;
         }
 
         /// <summary>A purchase.</summary>
@@ -632,26 +548,21 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Bought
         {
-            internal readonly string cffField;
-            internal readonly DomainTypes.Item cfgField;
-            internal readonly double cfhField;
+            internal readonly string dialogueField;
+            internal readonly DomainTypes.Item itemField;
+            internal readonly double priceField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public string cff => this.cffField;
+            public string dialogue => this.dialogueField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public DomainTypes.Item cfg => this.cfgField;
+            public DomainTypes.Item item => this.itemField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public double cfh => this.cfhField;
+            public double price => this.priceField;
             public Bought(string dialogue, DomainTypes.Item item, double price)
             {
-                this.cffField = dialogue;
-                this.cfgField = item;
-                this.cfhField = price;
+                this.dialogueField = dialogue;
+                this.itemField = item;
+                this.priceField = price;
             }
-            // The same fields under the names that other modules read them by.
-            public string dialogue => this.cffField;
-            public DomainTypes.Item item => this.cfgField;
-            public DomainTypes.Item boughtItem => this.cfgField;
-            public double price => this.cfhField;
         }
 
         /// <summary>A sale.</summary>
@@ -659,20 +570,17 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Sold
         {
-            internal readonly DomainTypes.Item cfiField;
-            internal readonly double cfjField;
+            internal readonly DomainTypes.Item itemField;
+            internal readonly double priceField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public DomainTypes.Item cfi => this.cfiField;
+            public DomainTypes.Item item => this.itemField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public double cfj => this.cfjField;
+            public double price => this.priceField;
             public Sold(DomainTypes.Item item, double price)
             {
-                this.cfiField = item;
-                this.cfjField = price;
+                this.itemField = item;
+                this.priceField = price;
             }
-            // The same fields under the names that other modules read them by.
-            public DomainTypes.Item item => this.cfiField;
-            public double price => this.cfjField;
         }
 
         /// <summary>An item collected for disposal.</summary>
@@ -680,20 +588,17 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Disposed
         {
-            internal readonly DomainTypes.Item cfkField;
-            internal readonly double cflField;
+            internal readonly DomainTypes.Item itemField;
+            internal readonly double priceField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public DomainTypes.Item cfk => this.cfkField;
+            public DomainTypes.Item item => this.itemField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public double cfl => this.cflField;
+            public double price => this.priceField;
             public Disposed(DomainTypes.Item item, double price)
             {
-                this.cfkField = item;
-                this.cflField = price;
+                this.itemField = item;
+                this.priceField = price;
             }
-            // The same fields under the names that other modules read them by.
-            public DomainTypes.Item item => this.cfkField;
-            public double price => this.cflField;
         }
 
         /// <summary>An item lent out and never returned.</summary>
@@ -701,15 +606,13 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Lost
         {
-            internal readonly DomainTypes.Item cfmField;
+            internal readonly DomainTypes.Item itemField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public DomainTypes.Item cfm => this.cfmField;
+            public DomainTypes.Item item => this.itemField;
             public Lost(DomainTypes.Item item)
             {
-                this.cfmField = item;
+                this.itemField = item;
             }
-            // The same fields under the names that other modules read them by.
-            public DomainTypes.Item item => this.cfmField;
         }
 
         /// <summary>An entry of the shop's history.</summary>
@@ -776,49 +679,33 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Inven
         {
-            internal readonly double cfnField;
-            internal readonly FSharpOption<double> cfoField;
-            internal readonly DomainTypes.Item cfpField;
-            internal readonly bool cfqField;
-            internal readonly bool cfrField;
-            internal readonly FSharpList<DomainTypes.Card> cfsField;
+            internal readonly double prepriceField;
+            internal readonly FSharpOption<double> customPriceField;
+            internal readonly DomainTypes.Item itemField;
+            internal readonly bool lentOutField;
+            internal readonly bool inspectedField;
+            internal readonly FSharpList<DomainTypes.Card> cardlistField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public double cfn => this.cfnField;
+            public double preprice => this.prepriceField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public FSharpOption<double> cfo => this.cfoField;
+            public FSharpOption<double> customPrice => this.customPriceField;
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            public DomainTypes.Item cfp => this.cfpField;
+            public DomainTypes.Item item => this.itemField;
             [CompilationMapping(SourceConstructFlags.Field, 3)]
-            public bool cfq => this.cfqField;
+            public bool lentOut => this.lentOutField;
             [CompilationMapping(SourceConstructFlags.Field, 4)]
-            public bool cfr => this.cfrField;
+            public bool inspected => this.inspectedField;
             [CompilationMapping(SourceConstructFlags.Field, 5)]
-            public FSharpList<DomainTypes.Card> cfs => this.cfsField;
-            public Inven(double preprice, FSharpOption<double> customPrice, DomainTypes.Item item, bool validity, bool inspected, FSharpList<DomainTypes.Card> cardlist)
+            public FSharpList<DomainTypes.Card> cardlist => this.cardlistField;
+            public Inven(double preprice, FSharpOption<double> customPrice, DomainTypes.Item item, bool lentOut, bool inspected, FSharpList<DomainTypes.Card> cardlist)
             {
-                this.cfnField = preprice;
-                this.cfoField = customPrice;
-                this.cfpField = item;
-                this.cfqField = validity;
-                this.cfrField = inspected;
-                this.cfsField = cardlist;
+                this.prepriceField = preprice;
+                this.customPriceField = customPrice;
+                this.itemField = item;
+                this.lentOutField = lentOut;
+                this.inspectedField = inspected;
+                this.cardlistField = cardlist;
             }
-            // The same fields under the names that other modules read them by.
-            public double preprice => this.cfnField;
-            public double pawnshopDate => this.cfnField;
-            public double price => this.cfnField;
-            public FSharpOption<double> customPrice => this.cfoField;
-            public FSharpOption<double> playerbot => this.cfoField;
-            public DomainTypes.Item item => this.cfpField;
-            public DomainTypes.Item Item => this.cfpField;
-            public bool validity => this.cfqField;
-            public bool givenTo => this.cfqField;
-            public bool IsHidden => this.cfqField;
-            public bool inspected => this.cfrField;
-            public bool rented => this.cfrField;
-            public bool IsSold => this.cfrField;
-            public FSharpList<DomainTypes.Card> cardlist => this.cfsField;
-            public FSharpList<DomainTypes.Card> infocards => this.cfsField;
         }
 
         /// <summary>A shelf's content: the stock item and whether it was forced (sold off the shelf).</summary>
@@ -826,22 +713,17 @@ namespace VelmeRix.NoUmbrellasAllowed
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Display
         {
-            internal readonly DomainTypes.Inven cftField;
-            internal readonly bool cfuField;
+            internal readonly DomainTypes.Inven invenField;
+            internal readonly bool forcedField;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            public DomainTypes.Inven cft => this.cftField;
+            public DomainTypes.Inven inven => this.invenField;
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            public bool cfu => this.cfuField;
+            public bool forced => this.forcedField;
             public Display(DomainTypes.Inven inven, bool forced)
             {
-                this.cftField = inven;
-                this.cfuField = forced;
+                this.invenField = inven;
+                this.forcedField = forced;
             }
-            // The same fields under the names that other modules read them by.
-            public DomainTypes.Inven inven => this.cftField;
-            public DomainTypes.Inven curr => this.cftField;
-            public DomainTypes.Inven theft => this.cftField;
-            public bool forced => this.cfuField;
         }
 
         /// <summary>A mood or circumstance that changes a haggle.</summary>
@@ -1228,47 +1110,6 @@ namespace VelmeRix.NoUmbrellasAllowed
 
         public sealed partial class Pawnshop
         {
-            // The same fields under the names that other modules read them by.
-            public double cgd => this.cashBalance;
-            public double cash => this.cashBalance;
-            public double RemainingSchedule => this.cashBalance;
-            public double cge => this.visitorCount;
-            public double estateLevel => this.visitorCount;
-            public double HighFiveStarsTomorrow => this.visitorCount;
-            public FSharpMap<string, string> cgf => this.globalVariables;
-            public FSharpMap<string, string> others => this.globalVariables;
-            public FSharpMap<string, string> globalVar => this.globalVariables;
-            public FSharpMap<string, string> NotDrop => this.globalVariables;
-            public FSharpMap<string, string> globalContext => this.globalVariables;
-            public FSharpMap<string, string> Settings => this.globalVariables;
-            public FSharpMap<string, string> actionFlags => this.globalVariables;
-            public FSharpList<Tuple<int, DomainTypes.Record>> cgg => this.historyEntries;
-            public FSharpList<Tuple<int, DomainTypes.Record>> activities => this.historyEntries;
-            public FSharpList<Tuple<int, DomainTypes.Record>> History => this.historyEntries;
-            public FSharpList<int> cgh => this.estateIds;
-            public FSharpList<int> estate => this.estateIds;
-            public FSharpList<int> estateHistory => this.estateIds;
-            public FSharpList<int> CID => this.estateIds;
-            public FSharpList<DomainTypes.Loan> cgi => this.loanList;
-            public FSharpList<DomainTypes.Loan> loanHistory => this.loanList;
-            public FSharpList<DomainTypes.Loan> PID => this.loanList;
-            public FSharpList<DomainTypes.Inven> cgj => this.inventoryItems;
-            public FSharpList<DomainTypes.Inven> inventory => this.inventoryItems;
-            public FSharpList<DomainTypes.Inven> employees => this.inventoryItems;
-            public FSharpList<DomainTypes.Inven> Sheets => this.inventoryItems;
-            public FSharpList<DomainTypes.Inven> Inventory => this.inventoryItems;
-            public FSharpList<FSharpOption<DomainTypes.Display>> cgk => this.displayList;
-            public FSharpList<FSharpOption<DomainTypes.Display>> displayed => this.displayList;
-            public FSharpList<FSharpOption<DomainTypes.Display>> knowledgeBase => this.displayList;
-            public FSharpList<FSharpOption<DomainTypes.Display>> Desk => this.displayList;
-            public int cgl => this.currentDate;
-            public int count => this.currentDate;
-            public int today => this.currentDate;
-            public int TID => this.currentDate;
-            public int day => this.currentDate;
-            public FSharpMap<string, DomainTypes.Card> cgm => this.cardMap;
-            public FSharpMap<string, DomainTypes.Card> centralTable => this.cardMap;
-            public FSharpMap<string, DomainTypes.Card> Cards => this.cardMap;
 
             /// <summary>
             /// Marks the ability as gained: the flag "Ability." + id is set to "true".

@@ -15,7 +15,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
     /// </summary>
     public static DomainTypes.Haggle customize(DomainTypes.Haggle h) {
       FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> onCardGiven = new OnCardGiven();
-      return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(onCardGiven), h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+      return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, FSharpOption<FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(onCardGiven), h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
     }
     [Serializable()]
     internal sealed class OnCardGiven : OptimizedClosures.FSharpFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> {
@@ -29,8 +29,8 @@ namespace VelmeRix.NoUmbrellasAllowed {
       /// returns null, which is None for the F# option, so no reaction is produced.
       /// </summary>
       public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Card c, DomainTypes.Haggle h) {
-        if (string.Equals(c.cdq, "blue_slightdmg")) {
-          DomainTypes.Haggle inAcceptCard = Customer.inHaggle(h, Customer.callChunk("slightdmg0105", h.cen));
+        if (string.Equals(c.id, "blue_slightdmg")) {
+          DomainTypes.Haggle inAcceptCard = Customer.inHaggle(h, Customer.callChunk("slightdmg0105", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inAcceptCard);
         }
         return null;

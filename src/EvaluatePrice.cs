@@ -37,7 +37,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                     // Each offered price becomes a share of the estimate of the examined cards; a
                     // zero estimate makes these infinite or NaN.
                     FSharpList<double> allRates =
-                        ListModule.Map(FSharpFunc<double, double>.FromConverter((double p) => p / Infoscreen.estimatePrice(h.playerExamined.examined)), HaggleContextPrice.offeredPrices<int>(h.playerKnows));
+                        ListModule.Map(FSharpFunc<double, double>.FromConverter((double p) => p / Infoscreen.estimatePrice(h.customer.knownCards)), HaggleContextPrice.offeredPrices<int>(h.history));
                     
                     // Pairs each rate with the next and takes earlier minus later, so rates 1.0,
                     // 0.8, 0.7 give steps 0.2 and 0.1.

@@ -34,22 +34,22 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
           int x = LanguagePrimitives.ParseInt32(v);
           int V = x <= -15 ? -15 : x >= 375 ? 375 : x;
-          return withGlobalContext(p, p.globalContext.Add(k, V.ToString()));
+          return withGlobalContext(p, p.globalVars.Add(k, V.ToString()));
         }
         case "Reputation.recommended":
         {
           int x = LanguagePrimitives.ParseInt32(v);
           int V = x <= 0 ? 0 : x >= 25 ? 25 : x;
-          return withGlobalContext(p, p.globalContext.Add(k, V.ToString()));
+          return withGlobalContext(p, p.globalVars.Add(k, V.ToString()));
         }
         case "Reputation.trusted":
         {
           int x = LanguagePrimitives.ParseInt32(v);
           int V = x <= -100 ? -100 : x >= 100 ? 100 : x;
-          return withGlobalContext(p, p.globalContext.Add(k, V.ToString()));
+          return withGlobalContext(p, p.globalVars.Add(k, V.ToString()));
         }
         default:
-          return withGlobalContext(p, p.globalContext.Add(k, v));
+          return withGlobalContext(p, p.globalVars.Add(k, v));
       }
     }
 
@@ -58,7 +58,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// </summary>
     public static bool getBoolGlobalVar(string k, DomainTypes.Pawnshop p)
     {
-      FSharpOption<string> x = p.globalContext.TryFind(k);
+      FSharpOption<string> x = p.globalVars.TryFind(k);
       if (x == null)
         return false;
       return string.Equals(x.Value, "True")
@@ -71,10 +71,10 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// </summary>
     public static DomainTypes.Pawnshop contextPlus(string @string, int num, DomainTypes.Pawnshop p)
     {
-      FSharpOption<string> found = MapModule.TryFind(@string, p.globalContext);
+      FSharpOption<string> found = MapModule.TryFind(@string, p.globalVars);
       if (found == null)
-        return withGlobalContext(p, p.globalContext.Add(@string, num.ToString()));
-      return withGlobalContext(p, p.globalContext.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) + num).ToString()));
+        return withGlobalContext(p, p.globalVars.Add(@string, num.ToString()));
+      return withGlobalContext(p, p.globalVars.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) + num).ToString()));
     }
 
     /// <summary>
@@ -87,7 +87,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// </summary>
     public static int getIntGlobalVar(string k, DomainTypes.Pawnshop p)
     {
-      FSharpOption<string> found = MapModule.TryFind(k, p.globalContext);
+      FSharpOption<string> found = MapModule.TryFind(k, p.globalVars);
       return found == null ? 0 : LanguagePrimitives.ParseInt32(found.Value);
     }
 
@@ -96,17 +96,17 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// </summary>
     public static int getIntGlobalVar0(string k, DomainTypes.Pawnshop p)
     {
-      FSharpOption<string> found = MapModule.TryFind(k, p.globalContext);
+      FSharpOption<string> found = MapModule.TryFind(k, p.globalVars);
       int value;
       return found != null && int.TryParse(found.Value, out value) ? value : 0;
     }
 
     public static DomainTypes.Pawnshop contextMinus(string @string, int num, DomainTypes.Pawnshop p)
     {
-      FSharpOption<string> found = MapModule.TryFind(@string, p.globalContext);
+      FSharpOption<string> found = MapModule.TryFind(@string, p.globalVars);
       if (found == null)
-        return withGlobalContext(p, p.globalContext.Add(@string, (-num).ToString()));
-      return withGlobalContext(p, p.globalContext.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) + -num).ToString()));
+        return withGlobalContext(p, p.globalVars.Add(@string, (-num).ToString()));
+      return withGlobalContext(p, p.globalVars.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) + -num).ToString()));
     }
 
     /// <summary>
@@ -115,12 +115,12 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// </summary>
     public static DomainTypes.Pawnshop contextMinusMinus(string @string, DomainTypes.Pawnshop p)
     {
-      FSharpOption<string> found = MapModule.TryFind(@string, p.globalContext);
+      FSharpOption<string> found = MapModule.TryFind(@string, p.globalVars);
       if (found == null)
-        return withGlobalContext(p, p.globalContext.Add(@string, 0.ToString()));
+        return withGlobalContext(p, p.globalVars.Add(@string, 0.ToString()));
       if (string.Equals(found.Value, "0"))
         return p;
-      return withGlobalContext(p, p.globalContext.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) - 1).ToString()));
+      return withGlobalContext(p, p.globalVars.Add(@string, (LanguagePrimitives.ParseInt32(found.Value) - 1).ToString()));
     }
 
     private static DomainTypes.Pawnshop withGlobalContext(DomainTypes.Pawnshop p, FSharpMap<string, string> globalContext)

@@ -24,11 +24,11 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// A badge (an item with the gray_badge card) is on display for the customer to see.
         /// </summary>
         public static bool badgeBadge(DomainTypes.Pawnshop p) =>
-            ListModule.Exists(FSharpFunc<FSharpOption<DomainTypes.Display>, bool>.FromConverter(d => d != null && ItemFunctions.hasCard("gray_badge", d.Value.cft.cfp)), p.displayed);
+            ListModule.Exists(FSharpFunc<FSharpOption<DomainTypes.Display>, bool>.FromConverter(d => d != null && ItemFunctions.hasCard("gray_badge", d.Value.inven.item)), p.display);
 
         /// <summary>
         /// Five days make a week (as in weekly), so every fifth day is a Friday.
         /// </summary>
-        public static bool isFriday(DomainTypes.Pawnshop p) => p.day % 5 == 0;
+        public static bool isFriday(DomainTypes.Pawnshop p) => p.date % 5 == 0;
     }
 }

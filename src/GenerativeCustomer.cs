@@ -71,13 +71,13 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static Tuple<int, int> itemDifficultyByPawnshop(DomainTypes.Pawnshop p) =>
             ((p) switch {
-                DomainTypes.Pawnshop pp when pp.day >= 17 => (p.globalVars.TryFind("getScrew")) switch {FSharpOption<string> g when g.Value.Equals("true") => 11, FSharpOption<string> _ => 11, _ => 10},
-                DomainTypes.Pawnshop pp when pp.day >= 16 => 8,
-                DomainTypes.Pawnshop pp when pp.day >= 11 => 7,
-                DomainTypes.Pawnshop pp when pp.day >= 8 => 6,
-                DomainTypes.Pawnshop pp when pp.day >= 6 => 5,
-                DomainTypes.Pawnshop pp when pp.day >= 5 => 4,
-                DomainTypes.Pawnshop pp when pp.day >= 4 => 3,
+                DomainTypes.Pawnshop pp when pp.date >= 17 => (p.globalVars.TryFind("getScrew")) switch {FSharpOption<string> g when g.Value.Equals("true") => 11, FSharpOption<string> _ => 11, _ => 10},
+                DomainTypes.Pawnshop pp when pp.date >= 16 => 8,
+                DomainTypes.Pawnshop pp when pp.date >= 11 => 7,
+                DomainTypes.Pawnshop pp when pp.date >= 8 => 6,
+                DomainTypes.Pawnshop pp when pp.date >= 6 => 5,
+                DomainTypes.Pawnshop pp when pp.date >= 5 => 4,
+                DomainTypes.Pawnshop pp when pp.date >= 4 => 3,
                 _ => (p.globalVars.TryFind("dayOneItemDiff")) switch {FSharpOption<string> _ => 2, _ => 1},
             })
             switch
@@ -115,9 +115,9 @@ namespace VelmeRix.NoUmbrellasAllowed
              // display has inventory
             .Where(d => FSharpOption<DomainTypes.Display>.get_IsSome(d))
              // display has price
-            .Where(d => FSharpOption<double>.get_IsSome(d.Value.theft.customPrice))
+            .Where(d => FSharpOption<double>.get_IsSome(d.Value.inven.customPrice))
              // display has price / cost
-            .Where(d => d.Value.theft.customPrice.Value / estimateItemPrice(d.Value.theft.item) > 1.3)
+            .Where(d => d.Value.inven.customPrice.Value / estimateItemPrice(d.Value.inven.item) > 1.3)
             .Count() >= 4;
         public static FSharpFunc<A, Unit> storeFailDealFail<A>(DomainTypes.Pawnshop p) =>
             FSharpFunc<A, Unit>.FromConverter(_ => {return null;});
@@ -155,17 +155,17 @@ namespace VelmeRix.NoUmbrellasAllowed
             ((p) switch {
                 DomainTypes.Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.C) => p switch
                 {
-                    DomainTypes.Pawnshop pawnshop when pawnshop.day > 25 => "Gen_CharC2",
+                    DomainTypes.Pawnshop pawnshop when pawnshop.date > 25 => "Gen_CharC2",
                     _ => "Gen_CharC1"
                 },
                 DomainTypes.Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.B) => p switch
                 {
-                    DomainTypes.Pawnshop pawnshop when pawnshop.day > 25 => "Gen_CharB2",
+                    DomainTypes.Pawnshop pawnshop when pawnshop.date > 25 => "Gen_CharB2",
                     _ => "Gen_CharB1"
                 },
                 DomainTypes.Pawnshop pp when maxChar(pp) == getScore(pp, DomainTypes.CharType.A) => p switch
                 {
-                    DomainTypes.Pawnshop pawnshop when pawnshop.day > 25 => (p.globalVars.TryFind("charA")) switch
+                    DomainTypes.Pawnshop pawnshop when pawnshop.date > 25 => (p.globalVars.TryFind("charA")) switch
                     {
                         FSharpOption<string> charA when charA.Value.Equals("true") => "Gen_CharA2",
                         _ => "Gen_CharA3",
@@ -183,7 +183,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             // each call to weekly uses exactly one value from rnd.
             var rndRandom = rnd.NextDouble();
             // five days make a week
-            var week = ((p.day - 1) / 5) + 1;
+            var week = ((p.date - 1) / 5) + 1;
             // a week counts as passed when the week before succeeded or did not fail
             Func<int, bool> isPassed = w =>
              OptionModule.Exists(FSharpFunc<string, bool>.FromConverter(n => string.Equals(n, "true") || string.Equals(n, "True")), p.globalVars.TryFind($"Report.week{w - 1}succeeded")) ||
@@ -261,7 +261,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeUnPop(s)), "Gen_StoreUnpop", Return);
             Return = onPawnshop(p, FSharpFunc<DomainTypes.Pawnshop, bool>.FromConverter(s => storeFake(s)), "Gen_StoreFake", Return);
             // function to include history giving customer randomness
-            Func<DomainTypes.Pawnshop, FSharpList<string>> historyAdder = pawnshop => (rnd.NextDouble(), maxChar(pawnshop) != getScore(pawnshop, DomainTypes.CharType.D) && pawnshop.day > 2) switch {
+            Func<DomainTypes.Pawnshop, FSharpList<string>> historyAdder = pawnshop => (rnd.NextDouble(), maxChar(pawnshop) != getScore(pawnshop, DomainTypes.CharType.D) && pawnshop.date > 2) switch {
                 (var a, true) when a > 0.5 => FSharpList<string>.Cons(history(pawnshop), FSharpList<string>.Empty),
                 _ when Return.Length >= 2 => FSharpList<string>.Cons(Return.Head, FSharpList<string>.Empty),
                 _ => Return,

@@ -28,8 +28,8 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static DomainTypes.Card replaceCard(DomainTypes.Pawnshop pawnshop, DomainTypes.Card card)
         {
-            Microsoft.FSharp.Core.FSharpOption<FSharpList<string>> ids = mistaken.TryFind(card.cdq);
-            return ids == null ? card : Haggle.CardFromId(pawnshop.cgm, randomElement(ids.Value));
+            Microsoft.FSharp.Core.FSharpOption<FSharpList<string>> ids = mistaken.TryFind(card.id);
+            return ids == null ? card : Haggle.CardFromId(pawnshop.cardList, randomElement(ids.Value));
         }
     }
 }

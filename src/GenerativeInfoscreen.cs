@@ -22,11 +22,11 @@ namespace VelmeRix.NoUmbrellasAllowed
 			return  ListModule.MinBy<string, Guid>(computeGuid, ts);
 		}
 		/// <summary>
-		/// Only a card whose cdr is exactly "material" is swapped; every other card is returned
+		/// Only a card whose category is exactly "material" is swapped; every other card is returned
 		/// unchanged.
 		/// </summary>
 		public static DomainTypes.Card replaceMaterial(Item item, DomainTypes.Card card) {
-            if (!string.Equals(card.cdr, "material"))
+            if (!string.Equals(card.category, "material"))
 			{
 				return card;
 			}
@@ -34,28 +34,28 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				// TryFind yields None, which is null in C#, when the item has no material card;
 				// the generic card is then kept. The first match wins if there are several.
-				FSharpOption<DomainTypes.Card> found = ListModule.TryFind<DomainTypes.Card>(new computeCond(), item.cdx);
+				FSharpOption<DomainTypes.Card> found = ListModule.TryFind<DomainTypes.Card>(new computeCond(), item.info);
 				return found == null ? card : found.Value;
 			}
 		}
 
 		public static DomainTypes.Card replaceJewel(Item item, DomainTypes.Card card) {
-            if (!string.Equals(card.cdr, "jewel"))
+            if (!string.Equals(card.category, "jewel"))
 			{
 				return card;
 			}
 			else
 			{
-				// Same rule as replaceMaterial: the first "jewel" card in item.cdx wins, and with
+				// Same rule as replaceMaterial: the first "jewel" card in item.info wins, and with
 				// none the generic card stays.
-				FSharpOption<DomainTypes.Card> found = ListModule.TryFind<DomainTypes.Card>(new isJewel(), item.cdx);
+				FSharpOption<DomainTypes.Card> found = ListModule.TryFind<DomainTypes.Card>(new isJewel(), item.info);
 				return found == null ? card : found.Value;
 			}
 		}
 
 		/// <summary>
 		/// Steps run in a fixed order: filter by personality, then the shop's adjustment, then the
-		/// material and jewel swaps. The swapped-in cards come from item.cdx, so they are never
+		/// material and jewel swaps. The swapped-in cards come from item.info, so they are never
 		/// filtered or passed through replaceCard.
 		/// </summary>
 		public static FSharpList<DomainTypes.Card> generateInfo(DomainTypes.Pawnshop pawnshop, Item item, DomainTypes.Personality personality) {
@@ -68,7 +68,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			// Composes the two swaps so the final list is mapped in a single pass.
 			FSharpFunc<DomainTypes.Card, DomainTypes.Card> x2 = ((FSharpFunc<DomainTypes.Card, DomainTypes.Card>) new composeCards(x, y));
 			FSharpList<DomainTypes.Card> list;
-			FSharpList<DomainTypes.Card> ts = item.cdw;
+			FSharpList<DomainTypes.Card> ts = item.cards;
 			FSharpFunc<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>> u;
 			switch (personality)
 			{
@@ -86,9 +86,9 @@ namespace VelmeRix.NoUmbrellasAllowed
 			list = u.Invoke(ts);
 			FSharpList<DomainTypes.Card> list2 = list;
 			FSharpList<DomainTypes.Card> list3;
-			// Shops with cgl equal to 1 and Shady shopkeepers skip the per-shop adjustment and
+			// Shops with date equal to 1 and Shady shopkeepers skip the per-shop adjustment and
 			// keep the filtered cards as they are.
-			if (pawnshop.cgl == 1)
+			if (pawnshop.date == 1)
 			{
 				list3 = list2;
 			}
@@ -117,7 +117,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		internal sealed class computeCond : FSharpFunc<DomainTypes.Card, bool>
 		{
 	        public override bool Invoke(DomainTypes.Card c) {
-				return string.Equals(c.cdr, "material");
+				return string.Equals(c.category, "material");
 	        }
 		}
 		
@@ -126,7 +126,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		internal sealed class isJewel : FSharpFunc<DomainTypes.Card, bool>
 		{
 	        public override bool Invoke(DomainTypes.Card c) {
-				return string.Equals(c.cdr, "jewel");
+				return string.Equals(c.category, "jewel");
 	        }
 		}	
 		
@@ -135,12 +135,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 		{
 	        /// <summary>
 	        /// Keep-rule for non-Shady shopkeepers. LocationHint, Price and Quota cards are always
-	        /// dropped. Category cards stay only when cdp is 0 and cdr is not "art". Condition
-	        /// cards stay only when cdr is "condition" and cdp is 0. Physics and all other tags are
+	        /// dropped. Category cards stay only when tier is 0 and category is not "art". Condition
+	        /// cards stay only when category is "condition" and tier is 0. Physics and all other tags are
 	        /// kept.
 	        /// </summary>
 	        public override bool Invoke(DomainTypes.Card card) {
-				switch (card.cdo.Tag)
+				switch (card.cardColor.Tag)
 				{
 				    case Category.Tags.LocationHint:
 				    {
@@ -156,25 +156,25 @@ namespace VelmeRix.NoUmbrellasAllowed
 				    }
 				    case Category.Tags.Category:
 				    {
-				        if (!(card.cdp == 0))
+				        if (!(card.tier == 0))
 						{
 							return false;
 						}
 						else
 						{
-							return !string.Equals(card.cdr, "art");
+							return !string.Equals(card.category, "art");
 						}
 				    }
 				    
 				    case Category.Tags.Condition:
 				    {
-				        if (!string.Equals(card.cdr, "condition"))
+				        if (!string.Equals(card.category, "condition"))
 						{
 							return false;
 						}
 						else
 						{
-							return card.cdp == 0;
+							return card.tier == 0;
 						}
 				    }
 				    
@@ -196,10 +196,10 @@ namespace VelmeRix.NoUmbrellasAllowed
 		{
 	        /// <summary>
 	        /// Stricter keep-rule for Shady shopkeepers: only Physics cards, and Category cards
-	        /// with cdp 0 whose cdr is not "art", survive. Everything else is dropped.
+	        /// with tier 0 whose category is not "art", survive. Everything else is dropped.
 	        /// </summary>
 	        public override bool Invoke(DomainTypes.Card card) {
-				switch (card.cdo.Tag)
+				switch (card.cardColor.Tag)
 				{
 				    case Category.Tags.Physics:
 				    {
@@ -208,13 +208,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 				    
 				    case Category.Tags.Category:
 				    {
-				        if (!(card.cdp == 0))
+				        if (!(card.tier == 0))
 						{
 							return false;
 						}
 						else
 						{
-							return !string.Equals(card.cdr, "art");
+							return !string.Equals(card.category, "art");
 						}
 				    }
 				    

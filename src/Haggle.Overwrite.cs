@@ -10,9 +10,9 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static DomainTypes.Haggle overwriteItemAndInfoscreen(DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            DomainTypes.Item item = new DomainTypes.Item(h.cem.cdt, h.cem.cdu, h.cem.cdv, Infoscreen.assume(card, h.cem.cdw), h.cem.cdx);
-            DomainTypes.Character<DomainTypes.Haggle> customer = new DomainTypes.Character<DomainTypes.Haggle>(Infoscreen.assume(card, h.cen.cee), h.cen.cef, h.cen.ceg);
-            return new DomainTypes.Haggle(h.cej, h.cek, h.cel, item, customer, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+            DomainTypes.Item item = new DomainTypes.Item(h.item.id, h.item.imageId, h.item.name, Infoscreen.assume(card, h.item.cards), h.item.info);
+            DomainTypes.Character<DomainTypes.Haggle> customer = new DomainTypes.Character<DomainTypes.Haggle>(Infoscreen.assume(card, h.customer.knownCards), h.customer.personality, h.customer.presentations);
+            return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, item, customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 l);
 
         private static DomainTypes.Card withId(DomainTypes.Card c, string id) =>
-            new DomainTypes.Card(c.baseValue, c.discoveryCost, id, c.family, c.alt);
+            new DomainTypes.Card(c.cardColor, c.tier, id, c.category, c.estimateFunc);
 
         // Lets hack some id shit brah
         public static DomainTypes.Card CardFromId(FSharpMap<String, DomainTypes.Card> cardList, string id)
@@ -50,7 +50,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         
         public static Boolean failed(DomainTypes.Haggle h)
         {
-            if (h.result.IsSold)
+            if (h.status.IsSold)
                 return false;
             else
                 return true;
@@ -61,10 +61,10 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// the player has examined.
         /// </summary>
         public static Boolean cardHidden(String id, DomainTypes.Haggle h) => 
-            ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => string.Equals(c.id, id)), h.examinableCards);
+            ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => string.Equals(c.id, id)), h.playerCards);
 
         public static Boolean cardOpened(String id, DomainTypes.Haggle h) =>
-            ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => string.Equals(c.id, id)), h.playerExamined.examined);
+            ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => string.Equals(c.id, id)), h.customer.knownCards);
 
         /// <summary>
         /// Counts a card as known if it is either still examinable or already examined.
@@ -75,11 +75,11 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static FSharpOption<DomainTypes.Card> revealJewel(DomainTypes.Haggle h)
         {
             // Returning null here stands for FSharpOption None.
-            if (!ItemFunctions.hasJewel.Invoke(h.avatar))
+            if (!ItemFunctions.hasJewel.Invoke(h.item))
                 return null;
 
             FSharpList<DomainTypes.Card> jewels =
-                ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => string.Equals(c.family, "jewel")), h.avatar.inventory);
+                ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => string.Equals(c.category, "jewel")), h.item.cards);
 
             if (jewels.IsEmpty)
                 return null;
@@ -88,26 +88,26 @@ namespace VelmeRix.NoUmbrellasAllowed
             // wins; on a tie the second is picked.
             DomainTypes.Card UnCertifiedJewel = jewels.Tail.IsEmpty
                 ? jewels.Head
-                : (jewels.Head.discoveryCost > jewels.Tail.Head.discoveryCost ? jewels.Head : jewels.Tail.Head);
+                : (jewels.Head.tier > jewels.Tail.Head.tier ? jewels.Head : jewels.Tail.Head);
 
             // Only a jewel with discoveryCost zero gets the "_cert" suffix; a costlier one is
             // offered as it is.
-            DomainTypes.Card cl = UnCertifiedJewel.discoveryCost == 0
+            DomainTypes.Card cl = UnCertifiedJewel.tier == 0
                 ? new DomainTypes.Card(
-                    UnCertifiedJewel.baseValue,
-                    UnCertifiedJewel.discoveryCost,
+                    UnCertifiedJewel.cardColor,
+                    UnCertifiedJewel.tier,
                     UnCertifiedJewel.id + "_cert",
-                    UnCertifiedJewel.family,
-                    UnCertifiedJewel.alt
+                    UnCertifiedJewel.category,
+                    UnCertifiedJewel.estimateFunc
                 )
                 : UnCertifiedJewel;
 
             // No jewel is offered twice: a card already examinable or already examined yields
             // None.
-            if (Infoscreen.has(cl.id, h.examinableCards))
+            if (Infoscreen.has(cl.id, h.playerCards))
                 return null;
 
-            if (Infoscreen.has(cl.id, h.playerExamined.examined))
+            if (Infoscreen.has(cl.id, h.customer.knownCards))
                 return null;
 
             return FSharpOption<DomainTypes.Card>.Some(cl);
@@ -117,10 +117,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) =>
             {
                 // True when the player examined a jewel, brand or material card they do not hold.
-                if (!ItemFunctions.hasCard(c.id, h.avatar))
-                    return c.family == "jewel" || c.family == "brand" || c.family == "material";
+                if (!ItemFunctions.hasCard(c.id, h.item))
+                    return c.category == "jewel" || c.category == "brand" || c.category == "material";
                 else
                     return false;
-            }), h.playerExamined.examined);
+            }), h.customer.knownCards);
     }
 }

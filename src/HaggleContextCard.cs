@@ -27,14 +27,14 @@ namespace VelmeRix.NoUmbrellasAllowed {
 
 
     /// <summary>
-    /// Suggested cards whose cdq is not a true card of this haggle; duplicates in the history stay
+    /// Suggested cards whose id is not a true card of this haggle; duplicates in the history stay
     /// duplicated.
     /// </summary>
     public static FSharpList<DomainTypes.Card> suggestedFalseCards(DomainTypes.Haggle h) {
       // val suggestedFalseCards : (Haggle -> Card list)
       return ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
-        return !Infoscreen.isTrueCard(h, c.cdq);
-      }), suggestedCards(h.ceq));
+        return !Infoscreen.isTrueCard(h, c.id);
+      }), suggestedCards(h.history));
     }
 
 
@@ -49,12 +49,12 @@ namespace VelmeRix.NoUmbrellasAllowed {
         FSharpList<Tuple<int, DomainTypes.HaggleAction>> cons = list;
         FSharpList<Tuple<int, DomainTypes.HaggleAction>> tail = cons.TailOrNull;
         Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
-        // True only when the newest action suggested a card whose cdq matches a card the player
+        // True only when the newest action suggested a card whose id matches a card the player
         // suggested earlier; a newest action with no suggested card gives false.
         return ListModule.Exists<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card ha) => {
           FSharpOption<DomainTypes.Card> card = HaggleAction.getSuggestedCard(head.Item2);
           if (FSharpOption<DomainTypes.Card>.get_IsSome(card)) {
-            return string.Equals(ha.cdq, card.Value.cdq);
+            return string.Equals(ha.id, card.Value.id);
           }
           return false;
         }), suggestedCards(tail));
@@ -75,7 +75,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
         return ListModule.Exists<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card ha) => {
           // Unlike isSuggestedCard, this reads .Value without checking, so the newest action must
           // carry a suggested card or this throws.
-          return string.Equals(ha.cdr, HaggleAction.getSuggestedCard(head.Item2).Value.cdr);
+          return string.Equals(ha.category, HaggleAction.getSuggestedCard(head.Item2).Value.category);
         }), suggestedCards(tail));
       }
     }
@@ -91,10 +91,10 @@ namespace VelmeRix.NoUmbrellasAllowed {
         FSharpList<Tuple<int, DomainTypes.HaggleAction>> cons = list;
         FSharpList<Tuple<int, DomainTypes.HaggleAction>> tail = cons.TailOrNull;
         Tuple<int, DomainTypes.HaggleAction> head = cons.HeadOrDefault;
-        // Returns the first earlier suggested card sharing the newest card's cdr, or None; the
+        // Returns the first earlier suggested card sharing the newest card's category, or None; the
         // newest action must carry a suggested card.
         return ListModule.TryFind<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card ha) => {
-          return string.Equals(ha.cdr, HaggleAction.getSuggestedCard(head.Item2).Value.cdr);
+          return string.Equals(ha.category, HaggleAction.getSuggestedCard(head.Item2).Value.category);
         }), suggestedCards(tail));
       }
     }
@@ -107,7 +107,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
     public static bool isFromPlayer(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc, DomainTypes.Card card) {
       // val isFromPlayer : ((int * HaggleAction) list -> Card -> bool)
       return ListModule.Exists<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter((DomainTypes.Card c) => {
-        return string.Equals(c.cdq, card.cdq);
+        return string.Equals(c.id, card.id);
       }), suggestedCards(hc));
     }
 

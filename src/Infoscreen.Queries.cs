@@ -17,7 +17,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// The estimate over the item's own (true) cards.
         /// </summary>
-        public static double estimateItemPrice(DomainTypes.Item item) => estimatePrice(item.cdw);
+        public static double estimateItemPrice(DomainTypes.Item item) => estimatePrice(item.cards);
 
         /// <summary>
         /// The cards valued as if the given card were among them: the same rule as assume.

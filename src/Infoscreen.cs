@@ -54,13 +54,13 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// category does not match.
         /// </summary>
         public static bool isCategory(DomainTypes.Card cat, DomainTypes.Card card) {
-            bool sameCategoryNotRed = string.Equals(card.categoryValue, cat.categoryValue)
-                && !card.colorValue.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer);
+            bool sameCategoryNotRed = string.Equals(card.category, cat.category)
+                && !card.cardColor.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer);
             if (sameCategoryNotRed) {
                 return true;
             }
-            if (card.colorValue.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer)) {
-                return cat.colorValue.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer);
+            if (card.cardColor.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer)) {
+                return cat.cardColor.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer);
             }
             return false;
         }
@@ -94,7 +94,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             if (matching != null) {
                 // The new card is added and the matched card is removed by id, so the category
                 // keeps one card.
-                return sortInfoscreen.Invoke(withoutCard(matching.Value.idValue, FSharpList<DomainTypes.Card>.Cons(card, infoscreen)));
+                return sortInfoscreen.Invoke(withoutCard(matching.Value.id, FSharpList<DomainTypes.Card>.Cons(card, infoscreen)));
             }
             return sortInfoscreen.Invoke(FSharpList<DomainTypes.Card>.Cons(card, infoscreen));
         }
@@ -146,7 +146,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             // keeps its own "_cert" id. The base id must exist in cardList or the indexer throws.
             if (certifiedId != null) {
                 DomainTypes.Card original = cardList[certifiedId];
-                return new DomainTypes.Card(original.colorValue, original.tierValue, id, original.categoryValue, original.estimateFunc);
+                return new DomainTypes.Card(original.cardColor, original.tier, id, original.category, original.estimateFunc);
             }
             FSharpOption<DomainTypes.Card> known = Microsoft.FSharp.Collections.MapModule.TryFind<string,DomainTypes.Card>(id, cardList);
             if (known != null) {
@@ -167,10 +167,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             DomainTypes.Card existing = matching.Value;
             // The card already held wins only with a strictly higher tier. On equal tiers the new
             // card replaces it and goes to the front.
-            if (existing.tierValue > card.tierValue) {
+            if (existing.tier > card.tier) {
                 return @is;
             }
-            return FSharpList<DomainTypes.Card>.Cons(card, withoutCard(existing.idValue, @is));
+            return FSharpList<DomainTypes.Card>.Cons(card, withoutCard(existing.id, @is));
         }
         public static FSharpList<DomainTypes.Card> refinedInfoscreen(FSharpList<DomainTypes.Card> @is) {
             // Folds from an empty list in list order, then sorts the result.
@@ -183,7 +183,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             }
             // Removes every card sharing that id, not only the first. A missing id leaves the list
             // unchanged.
-            return withoutCard(found.Value.idValue, infoscreen);
+            return withoutCard(found.Value.id, infoscreen);
         }
         public static bool isTrueCard(DomainTypes.Haggle h, string nid) {
             string baseId;
@@ -211,26 +211,26 @@ namespace VelmeRix.NoUmbrellasAllowed
                     break;
             }
             // The pink test uses the id as given. Only the membership tests use the base id. A
-            // cert id counts as true when its base card is in cdw.
-            if (nid.Contains("pink") || has(baseId, h.cem.cdw)) {
+            // cert id counts as true when its base card is in cards.
+            if (nid.Contains("pink") || has(baseId, h.item.cards)) {
                 return true;
             }
-            // A card found only in cdx is true only while no card in h.cen.cee has "fakeBrand" in
+            // A card found only in info is true only while no card in h.customer.knownCards has "fakeBrand" in
             // its id.
-            if (has(baseId, h.cem.cdx)) {
-                return !Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Card>(new FakeBrandCardPredicate(), h.cen.cee);
+            if (has(baseId, h.item.info)) {
+                return !Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Card>(new FakeBrandCardPredicate(), h.customer.knownCards);
             }
             return false;
         }
         /// <summary>
-        /// Unlike isTrueCard, this maps no cert ids and ignores cdx. Only pink ids and exact ids in
-        /// cdw count.
+        /// Unlike isTrueCard, this maps no cert ids and ignores info. Only pink ids and exact ids in
+        /// cards count.
         /// </summary>
         public static bool isReallyTrueCard(DomainTypes.Haggle h, string id) {
             if (id.Contains("pink")) {
                 return true;
             }
-            return has(id, h.cem.cdw);
+            return has(id, h.item.cards);
         }
         public static FSharpList<DomainTypes.Card> combineInfoscreen(FSharpList<DomainTypes.Card> shared, FSharpList<DomainTypes.Card> player) {
             // Player cards take precedence. A shared card is dropped when the player holds any
@@ -289,7 +289,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.CardId = cardId;
                 }
             public override bool Invoke(DomainTypes.Card ic) {
-                return string.Equals(ic.idValue, this.CardId);
+                return string.Equals(ic.id, this.CardId);
                 }
         }
         [Serializable]
@@ -298,7 +298,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal RedCardPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card ic) {
-                return ic.colorValue.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer);
+                return ic.cardColor.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer);
                 }
         }
         [Serializable]
@@ -307,7 +307,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal RedColorTest() {
                 }
             public override bool Invoke(DomainTypes.Card ic) {
-                return ic.colorValue.Equals(Cardcolors.Yellow, LanguagePrimitives.GenericEqualityComparer);
+                return ic.cardColor.Equals(Cardcolors.Yellow, LanguagePrimitives.GenericEqualityComparer);
                 }
         }
         [Serializable]
@@ -318,7 +318,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.Category = category;
                 }
             public override bool Invoke(DomainTypes.Card ic) {
-                return string.Equals(ic.categoryValue, this.Category);
+                return string.Equals(ic.category, this.Category);
                 }
         }
         [Serializable]
@@ -331,7 +331,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             /// cards with equal keys keep their order.
             /// </summary>
             public override Tuple<Cardcolors,string> Invoke(DomainTypes.Card card) {
-                return new Tuple<Cardcolors,string>(card.colorValue, card.categoryValue);
+                return new Tuple<Cardcolors,string>(card.cardColor, card.category);
                 }
         }
         [Serializable]
@@ -358,7 +358,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal CategorySelector() {
                 }
             public override string Invoke(DomainTypes.Card card) {
-                return card.categoryValue;
+                return card.category;
                 }
         }
         [Serializable]
@@ -369,7 +369,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.category = category;
                 }
             public override bool Invoke(DomainTypes.Card card) {
-                return string.Equals(card.categoryValue, this.category);
+                return string.Equals(card.category, this.category);
                 }
         }
         [Serializable]
@@ -391,7 +391,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal CategoryKeySelector() {
                 }
             public override string Invoke(DomainTypes.Card card) {
-                return card.categoryValue;
+                return card.category;
                 }
         }
         [Serializable]
@@ -413,7 +413,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override bool Invoke(DomainTypes.Card c) {
                 // Superior means strictly higher tier, with the given card as the category
                 // reference for isCategory.
-                return Infoscreen.isCategory(this.card, c) && c.tierValue > this.card.tierValue;
+                return Infoscreen.isCategory(this.card, c) && c.tier > this.card.tier;
                 }
         }
         [Serializable]
@@ -424,7 +424,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.ExcludedId = id;
                 }
             public override bool Invoke(DomainTypes.Card c) {
-                return !string.Equals(c.idValue, this.ExcludedId);
+                return !string.Equals(c.id, this.ExcludedId);
                 }
         }
         [Serializable]
@@ -435,7 +435,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.category = category;
                 }
             public override bool Invoke(DomainTypes.Card c) {
-                return !string.Equals(c.categoryValue, this.category);
+                return !string.Equals(c.category, this.category);
                 }
         }
         [Serializable]
@@ -470,7 +470,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.cardId = cardId;
                 }
             public override bool Invoke(DomainTypes.Card card) {
-                return string.Equals(card.idValue, this.cardId);
+                return string.Equals(card.id, this.cardId);
                 }
         }
         [Serializable]
@@ -480,7 +480,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 }
             public override bool Invoke(DomainTypes.Card c) {
                 // Matches "fakeBrand" anywhere in the id, which covers half-brand ids too.
-                return c.idValue.Contains("fakeBrand");
+                return c.id.Contains("fakeBrand");
                 }
         }
         [Serializable]
@@ -491,7 +491,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 this.card = card;
                 }
             public override bool Invoke(DomainTypes.Card privateCard) {
-                return string.Equals(this.card.categoryValue, privateCard.categoryValue);
+                return string.Equals(this.card.category, privateCard.category);
                 }
         }
         [Serializable]
@@ -521,7 +521,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal GrayColorPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card card) {
-                return card.colorValue.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer);
+                return card.cardColor.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer);
                 }
         }
         [Serializable]
@@ -551,8 +551,8 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal NotRedOrYellowPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card c) {
-                bool redOrYellow = c.colorValue.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer)
-                    || c.colorValue.Equals(Cardcolors.Yellow, LanguagePrimitives.GenericEqualityComparer);
+                bool redOrYellow = c.cardColor.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer)
+                    || c.cardColor.Equals(Cardcolors.Yellow, LanguagePrimitives.GenericEqualityComparer);
                 return !redOrYellow;
                 }
         }
@@ -562,7 +562,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal ConditionCategoryPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card c) {
-                return string.Equals(c.categoryValue, "condition");
+                return string.Equals(c.category, "condition");
                 }
         }
         [Serializable]
@@ -572,7 +572,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 }
             public override bool Invoke(DomainTypes.Card c) {
                 // Only tier 0 condition cards match.
-                return string.Equals(c.categoryValue, "condition") && c.tierValue == 0;
+                return string.Equals(c.category, "condition") && c.tier == 0;
                 }
         }
     }

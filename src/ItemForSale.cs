@@ -8,21 +8,21 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
         public static bool isForSale(DomainTypes.Item i, DomainTypes.Pawnshop p)
         {
-            FSharpOption<string> setting = MapModule.TryFind("forSale." + i.Id, p.Settings);
+            FSharpOption<string> setting = MapModule.TryFind("forSale." + i.id, p.globalVars);
             // A missing setting counts as for sale; only the three listed spellings of true pass,
             // so "tRuE" blocks the sale.
             bool common = setting == null
                 || string.Equals(setting.Value, "True")
                 || string.Equals(setting.Value, "true")
                 || string.Equals(setting.Value, "TRUE");
-            DomainTypes.Inven invenToken = p.Inventory.FirstOrDefault(inven => string.Equals(inven.Item.Id, i.Id));
+            DomainTypes.Inven invenToken = p.inven.FirstOrDefault(inven => string.Equals(inven.item.id, i.id));
             // The item must be in inventory and unsold; both checks use the first inventory entry
             // with this id.
-            bool needed = invenToken != null && !invenToken.IsSold;
-            DomainTypes.Inven discreteToken = p.Inventory.FirstOrDefault(inven => string.Equals(inven.Item.Id, i.Id));
-            bool discrete = discreteToken != null && !discreteToken.IsHidden;
+            bool needed = invenToken != null && !invenToken.inspected;
+            DomainTypes.Inven discreteToken = p.inven.FirstOrDefault(inven => string.Equals(inven.item.id, i.id));
+            bool discrete = discreteToken != null && !discreteToken.lentOut;
             // An item carrying the blue_totallyWrecked card is never for sale.
-            bool blueWreck = !i.Cards.Any(c => string.Equals(c.Id, "blue_totallyWrecked"));
+            bool blueWreck = !i.cards.Any(c => string.Equals(c.id, "blue_totallyWrecked"));
             return common && needed && discrete && blueWreck;
         }
     }

@@ -72,7 +72,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             public readonly string c;
             internal InvenCategoryPredicate(string c) { this.c = c; }
-            public override bool Invoke(DomainTypes.Inven inven) => hasCard(c, inven.cfp);
+            public override bool Invoke(DomainTypes.Inven inven) => hasCard(c, inven.item);
         }
     }
 }

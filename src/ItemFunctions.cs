@@ -18,10 +18,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             // compared by case, not by reference. A Blue value built elsewhere still matches.
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card =>
             {
-                var colors = card.colorValue;
+                var colors = card.cardColor;
                 var blue = DomainTypes.CardColor.Blue;
                 return colors.Equals(blue, LanguagePrimitives.GenericEqualityComparer);
-            }), item.firstCards);
+            }), item.cards);
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // The static string.Equals is ordinal and case-sensitive. A null cid matches a
                 // card whose idValue is null, and nothing else.
-                return string.Equals(card.idValue, cid);
-            }), item.firstCards);
+                return string.Equals(card.id, cid);
+            }), item.cards);
         }
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card =>
             {
-                return string.Equals(card.categoryValue, c);
-            }), item.firstCards);
+                return string.Equals(card.category, c);
+            }), item.cards);
         }
 
         /// <summary>
@@ -60,20 +60,20 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // This predicate must stay the same as the one in hasGray. Otherwise hasGray could
                 // return true for an item on which getGray throws.
-                var colors = card.colorValue;
+                var colors = card.cardColor;
                 var gray = DomainTypes.CardColor.Gray;
                 return colors.Equals(gray, LanguagePrimitives.GenericEqualityComparer);
-            }), item.firstCards);
+            }), item.cards);
         }
 
         public static bool hasGray(DomainTypes.Item item)
         {
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card =>
             {
-                var colors = card.colorValue;
+                var colors = card.cardColor;
                 var gray = DomainTypes.CardColor.Gray;
                 return colors.Equals(gray, LanguagePrimitives.GenericEqualityComparer);
-            }), item.firstCards);
+            }), item.cards);
         }
 
         /// <summary>
@@ -86,17 +86,17 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // Category and id are both checked. A fake-brand card also has category "brand",
                 // so it has to be filtered out by its id.
-                if (string.Equals(card.categoryValue, "brand"))
+                if (string.Equals(card.category, "brand"))
                 {
                    // Contains is ordinal and case-sensitive. An id containing "FakeBrand" or
                    // "fakebrand" is not excluded by this test.
-                   return !card.idValue.Contains("fakeBrand");
+                   return !card.id.Contains("fakeBrand");
                 }
                 else
                 {
                     return false;
                 }
-            }), item.firstCards);
+            }), item.cards);
         }
 
         /// <summary>
@@ -108,9 +108,9 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             return ListModule.Find(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card =>
             {
-                if (string.Equals(card.categoryValue, "brand"))
+                if (string.Equals(card.category, "brand"))
                 {
-                    return !card.idValue.Contains("fakeBrand");
+                    return !card.id.Contains("fakeBrand");
                 }
                 else
                 {
@@ -125,7 +125,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static bool isFake(DomainTypes.Item item)
         {
             // The result comes from FakeCardPredicate alone. An item with no cards gives false.
-            return ListModule.Exists(new FakeCardPredicate(), item.firstCards);
+            return ListModule.Exists(new FakeCardPredicate(), item.cards);
         }
 
         /// <summary>
@@ -158,8 +158,8 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // The match is exact and ordinal. Condition cards are told apart by category only;
                 // their ids play no part.
-                return string.Equals(c.categoryValue, "condition");
-            }), item.firstCards)) == 1;
+                return string.Equals(c.category, "condition");
+            }), item.cards)) == 1;
         }
 
         /// <summary>
@@ -1315,16 +1315,16 @@ namespace VelmeRix.NoUmbrellasAllowed
             // An empty list always gives false.
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card =>
             {
-                if(string.Equals(card.categoryValue, "brand"))
+                if(string.Equals(card.category, "brand"))
                 {
-                    var name = card.idValue;
+                    var name = card.id;
                     // Substring test, ordinal and case-sensitive. A card id
                     // "Colebor_shelf_black_10" contains the entry "Colebor_shelf_black_1", so it
                     // matches even though it is not in the list itself.
                     return ListModule.Exists(FSharpFunc<string, bool>.FromConverter(delegate (string arg00) { return name.Contains(arg00); }), list);
                 }
                 return false;
-            }), item.firstCards);
+            }), item.cards);
         }
 
         public static bool isBrand(string brand, DomainTypes.Item item)
@@ -1332,14 +1332,14 @@ namespace VelmeRix.NoUmbrellasAllowed
             // Same substring rule as hasBrand, but for one name. Fake-brand cards with category
             // "brand" are also tested.
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card => {
-                if(string.Equals(card.categoryValue, "brand"))
+                if(string.Equals(card.category, "brand"))
                 {
                     // Contains is ordinal and case-sensitive, so "ballely" does not match an id
                     // containing "Ballely".
-                    return card.idValue.Contains(brand);
+                    return card.id.Contains(brand);
                 }
                 return false;
-            }), item.firstCards);
+            }), item.cards);
         }
 
         public static FSharpFunc<DomainTypes.Item, bool> hasBrandAA
@@ -1412,11 +1412,11 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(delegate (DomainTypes.Card card)
             {
-                var objectArg = card.idValue;
+                var objectArg = card.id;
                 // This is an instance Equals on the card id, so the comparison is ordinal and
                 // needs the whole string to match.
                 return ListModule.Exists(FSharpFunc<string, bool>.FromConverter(delegate (string arg00) { return objectArg.Equals(arg00); }), list);
-            }), item.firstCards);
+            }), item.cards);
         }
 
         /// <summary>
@@ -1448,7 +1448,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
                 // Ordinal, case-sensitive comparison against the bought item's label. Two
                 // different items sharing a label cannot be told apart here.
-                return string.Equals(b.boughtItem.label, id);
+                return string.Equals(b.item.id, id);
             }
 
             return false;
@@ -1464,7 +1464,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             var idel = p.historyEntries;
             // Matching uses the item's label, not any card id. getBoughtDateById compares its
             // argument against the same label field.
-            var id = item.label;
+            var id = item.id;
             // TryFind returns the first matching entry in list order. If the same label was bought
             // more than once, the day returned depends on how historyEntries is ordered.
             r = Microsoft.FSharp.Collections.ListModule.TryFind(FSharpFunc<Tuple<int, DomainTypes.Record>, bool>.FromConverter(delegate (Tuple<int, DomainTypes.Record> tupledArg)

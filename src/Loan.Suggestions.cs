@@ -41,7 +41,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 return FSharpList<Tuple<DomainTypes.Loan, int>>.Empty;
             }
             DomainTypes.Loan loan = loans.Head;
-            if (!isPayday(p.today, loan))
+            if (!isPayday(p.date, loan))
             {
                 return FSharpList<Tuple<DomainTypes.Loan, int>>.Cons(Tuple.Create(loan, 0), recinterest(p, paid, loans.Tail));
             }

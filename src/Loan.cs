@@ -64,11 +64,11 @@ namespace VelmeRix.NoUmbrellasAllowed
                 if (l.status.IsReimbursed)
                 {
                     var r = (LoanStatus.Reimbursed)l.status;
-                    return p.today == r.item2;
+                    return p.date == r.item2;
                 }
                 else
                     return false;
-            }), p.loanHistory);
+            }), p.loans);
         }
         public static FSharpList<DomainTypes.Loan> abortedToday(DomainTypes.Pawnshop p)
         {
@@ -80,11 +80,11 @@ namespace VelmeRix.NoUmbrellasAllowed
                     // abortLoan.
                     var i = (LoanStatus.Aborted)l.status;
                     var today = i.item2;
-                    return p.today == today;
+                    return p.date == today;
                 }
                 else
                     return false;
-            }), p.loanHistory);
+            }), p.loans);
         }
 
         public static int estateIgnoringLoans(DomainTypes.Pawnshop p)
@@ -92,7 +92,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             // Inventory prices are summed as doubles and added to the balance, and only the final
             // total is truncated to int.
             return (int)(Microsoft.FSharp.Collections.ListModule.Fold<Inven, double>(
-                FuncConvert.FromFunc<double, Inven, double>((double sum, Inven inven) => sum + inven.price), 0d, p.employees) + p.balance);
+                FuncConvert.FromFunc<double, Inven, double>((double sum, Inven inven) => sum + inven.preprice), 0d, p.inven) + p.balance);
         }
 
         public static int estate(DomainTypes.Pawnshop p)
@@ -107,7 +107,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                     }
                     else
                         return x;
-                }), 0, p.loanHistory);
+                }), 0, p.loans);
         }
 
         public static DomainTypes.Pawnshop addLoanSuggestion(DomainTypes.Loan loan, DomainTypes.Pawnshop pawnshop)
@@ -119,14 +119,14 @@ namespace VelmeRix.NoUmbrellasAllowed
             string context = loan.id + GeneralUtils.getIntGlobalVar0(loan.id, newCtx);
             return new DomainTypes.Pawnshop(pawnshop.balance
         , pawnshop.visitors
-        , newCtx.globalVar
-        , pawnshop.activities
-        , pawnshop.estateHistory
-        , FSharpList<DomainTypes.Loan>.Cons(new DomainTypes.Loan(loan.creditor, context, loan.status, loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle), pawnshop.loanHistory)
-        , pawnshop.employees
-        , pawnshop.knowledgeBase
-        , pawnshop.today
-        , pawnshop.centralTable);
+        , newCtx.globalVars
+        , pawnshop.history
+        , pawnshop.estates
+        , FSharpList<DomainTypes.Loan>.Cons(new DomainTypes.Loan(loan.creditor, context, loan.status, loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle), pawnshop.loans)
+        , pawnshop.inven
+        , pawnshop.display
+        , pawnshop.date
+        , pawnshop.cardList);
         }
 
         public static DomainTypes.Pawnshop acceptLoan(DomainTypes.Loan loan, DomainTypes.Pawnshop pawnshop)
@@ -134,9 +134,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             return new DomainTypes.Pawnshop(
             pawnshop.balance + loan.debt
              , pawnshop.visitors
-             , pawnshop.globalVar
-             , pawnshop.activities
-             , pawnshop.estateHistory
+             , pawnshop.globalVars
+             , pawnshop.history
+             , pawnshop.estates
              , Microsoft.FSharp.Collections.ListModule.Map<DomainTypes.Loan, DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, DomainTypes.Loan>((l) =>
              {
                  // Equality here is value equality on the whole loan record, so only an entry
@@ -144,15 +144,15 @@ namespace VelmeRix.NoUmbrellasAllowed
                  // credited even if nothing matches.
                  if (l.Equals(loan))
                  {
-                     return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewIndebted(pawnshop.today), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
+                     return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewIndebted(pawnshop.date), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
                  }
                  else
                      return l;
-             }), pawnshop.loanHistory)
-             , pawnshop.employees
-             , pawnshop.knowledgeBase
-             , pawnshop.today
-             , pawnshop.centralTable);
+             }), pawnshop.loans)
+             , pawnshop.inven
+             , pawnshop.display
+             , pawnshop.date
+             , pawnshop.cardList);
         }
 
         public static int reimburseDebtPrice(DomainTypes.Loan loan, int today)
@@ -293,13 +293,13 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             // Lookup is by exact name, not by context. Once any capital loan exists in the
             // history, whatever its status, no new initial offer is added.
-            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.creditor, "capital"))), p.loanHistory))
+            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.creditor, "capital"))), p.loans))
                 return addLoanSuggestion(initCapital, p);
             return p;
         }
         public static DomainTypes.Pawnshop startCentral(DomainTypes.Pawnshop p)
         {
-            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.creditor, "central"))), p.loanHistory))
+            if (!Microsoft.FSharp.Collections.ListModule.Exists<DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, bool>((l) => (System.String.Equals(l.creditor, "central"))), p.loans))
                 return addLoanSuggestion(central, p);
             return p;
         }
@@ -316,12 +316,12 @@ namespace VelmeRix.NoUmbrellasAllowed
             if (ctx.Contains("executor"))
             {
                 // From day 25 on these two lenders make no new offers after a repayment.
-                if (pawnshop.today >= 25) return pawnshop;
+                if (pawnshop.date >= 25) return pawnshop;
                     return addLoanSuggestion(executor, pawnshop);
             }
             if (ctx.Contains("granmagwak"))
             {
-                if (pawnshop.today >= 25) return pawnshop;
+                if (pawnshop.date >= 25) return pawnshop;
                     return addLoanSuggestion(gran, pawnshop);
             }
             if (ctx.Contains("central"))
@@ -350,11 +350,11 @@ namespace VelmeRix.NoUmbrellasAllowed
                 // onReimburse runs on the updated shop, so a follow-up suggestion is added to the
                 // history after the repaid loan and sees the reduced balance.
                 return onReimburse(loan, new DomainTypes.Pawnshop(
-                    pawnshop.balance - reimburseDebtPrice(loan, pawnshop.today),
+                    pawnshop.balance - reimburseDebtPrice(loan, pawnshop.date),
                     pawnshop.visitors,
-                    pawnshop.globalVar,
-                    pawnshop.activities,
-                    pawnshop.estateHistory,
+                    pawnshop.globalVars,
+                    pawnshop.history,
+                    pawnshop.estates,
                     Microsoft.FSharp.Collections.ListModule.Map<DomainTypes.Loan, DomainTypes.Loan>(FuncConvert.FromFunc<DomainTypes.Loan, DomainTypes.Loan>((l) =>
                             {
                                 // Loans are matched by context here, not by equality, so every
@@ -362,15 +362,15 @@ namespace VelmeRix.NoUmbrellasAllowed
                                 // original loan date and using today as the end date.
                                 if (System.String.Equals(l.id, loan.id))
                                 {
-                                    return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewReimbursed(date, pawnshop.today), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
+                                    return new DomainTypes.Loan(loan.creditor, loan.id, LoanStatus.NewReimbursed(date, pawnshop.date), loan.overdue, loan.debt, loan.due, loan.interestRate, loan.cycle);
                                 }
                                 else
                                     return l;
-                            }), pawnshop.loanHistory), //reimburse loanstat
-                    pawnshop.employees,
-                    pawnshop.knowledgeBase,
-                    pawnshop.today,
-                    pawnshop.centralTable)
+                            }), pawnshop.loans), //reimburse loanstat
+                    pawnshop.inven,
+                    pawnshop.display,
+                    pawnshop.date,
+                    pawnshop.cardList)
                     );
             }
             throw new CoreException("빌리지도 않은 돈을 갚으려 하지 마십시오.");
@@ -381,20 +381,20 @@ namespace VelmeRix.NoUmbrellasAllowed
             // The history is sorted by interest before it goes to recinterest. The returned list
             // of (loan, amount) pairs replaces the whole loan history, so the order of loanHistory
             // changes after each call.
-            var indbt = recinterest(pawnshop, 0, Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Loan, int>(FuncConvert.FromFunc<DomainTypes.Loan, int>(loan => interest(loan)), pawnshop.loanHistory));
+            var indbt = recinterest(pawnshop, 0, Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Loan, int>(FuncConvert.FromFunc<DomainTypes.Loan, int>(loan => interest(loan)), pawnshop.loans));
             // The total deducted is the sum of the second element of every pair. An empty history
             // deducts 0.
             return new DomainTypes.Pawnshop(
                 pawnshop.balance - Microsoft.FSharp.Collections.ListModule.Fold<Tuple<DomainTypes.Loan, int>, int>(FuncConvert.FromFunc<int, Tuple<DomainTypes.Loan, int>, int>((int sum, Tuple<DomainTypes.Loan, int> l) => sum + l.Item2), 0, indbt),
                 pawnshop.visitors,
-                pawnshop.globalVar,
-                pawnshop.activities,
-                pawnshop.estateHistory,
+                pawnshop.globalVars,
+                pawnshop.history,
+                pawnshop.estates,
                 Microsoft.FSharp.Collections.ListModule.Map<Tuple<DomainTypes.Loan, int>, DomainTypes.Loan>(FuncConvert.FromFunc<Tuple<DomainTypes.Loan, int>, DomainTypes.Loan>(l => l.Item1), indbt),
-                pawnshop.employees,
-                pawnshop.knowledgeBase,
-                pawnshop.today,
-                pawnshop.centralTable);
+                pawnshop.inven,
+                pawnshop.display,
+                pawnshop.date,
+                pawnshop.cardList);
         }
     }
 }

@@ -55,7 +55,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         return false;
       }
       // True when the customer's item count differs from the length of the haggle item's original.
-      return h.Customer.items.Length != h.HaggleItem.original.Length;
+      return h.customer.knownCards.Length != h.item.cards.Length;
     }
 
     // checks if dialogue is recorded
@@ -100,13 +100,13 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Both conditions are needed: appraiseProportion must be strictly above 0.7 and the
       // personality must be Active or Emotional.
-      return appraiseProportion(h) > 0.7 && (h.Customer.personality == DomainTypes.Personality.Active || h.Customer.personality == DomainTypes.Personality.Emotional); // Just make the Haggle relatively easier
+      return appraiseProportion(h) > 0.7 && (h.customer.personality == DomainTypes.Personality.Active || h.customer.personality == DomainTypes.Personality.Emotional); // Just make the Haggle relatively easier
     }
 
     public static bool rain<T>(T _, DomainTypes.Pawnshop p)
     {
       // Rain Heavy
-      if (p.day == 15 || p.day == 20 || p.day == 30 || p.day == 35)
+      if (p.date == 15 || p.date == 20 || p.date == 30 || p.date == 35)
       {
         return true;
       }
@@ -121,7 +121,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // The draw must exceed 0.9, so a fake item gets this modifier about 10% of the time; genuine
       // items never do.
-      return isFake(h.HaggleItem) && rnd.NextDouble() > 0.9; // Personalised with a 10% chance if using a fake item
+      return isFake(h.item) && rnd.NextDouble() > 0.9; // Personalised with a 10% chance if using a fake item
     }
 
     // Create a modified Haggle from a darcy Friend
@@ -195,7 +195,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         case (int)DomainTypes.Modifier.Tags.Busy:
           // This excludes fake items, so DeceivingAsBusy and Busy never apply to the same item;
           // the draw gives about 10% for eligible customers.
-          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>((h, p) => (h.Customer.personality == DomainTypes.Personality.Active || h.Customer.personality == DomainTypes.Personality.Emotional) && !isFake(h.HaggleItem) && rnd.NextDouble() > 0.9); // genuine Item and active or emotional personality
+          return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>((h, p) => (h.customer.personality == DomainTypes.Personality.Active || h.customer.personality == DomainTypes.Personality.Emotional) && !isFake(h.item) && rnd.NextDouble() > 0.9); // genuine Item and active or emotional personality
         // from List
         case (int)DomainTypes.Modifier.Tags.AddedCustomerToday:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(customerToday);
@@ -260,7 +260,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Fixie customers return None before any predicate runs, so no random numbers are drawn for
       // them.
-      if (h.Customer.personality == DomainTypes.Personality.Fixie) // Fixie have no modifiers! Ever.
+      if (h.customer.personality == DomainTypes.Personality.Fixie) // Fixie have no modifiers! Ever.
       {
         return FSharpOption<DomainTypes.Modifier>.None;
       }

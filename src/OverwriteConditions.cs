@@ -16,10 +16,10 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 return inven;
             }
-            DomainTypes.Card fixedCard = p.cgm["blue_slightdmg"];
-            DomainTypes.Item item = inven.cfp;
-            DomainTypes.Item repaired = new DomainTypes.Item(item.cdt, item.cdu, item.cdv, Infoscreen.assume(fixedCard, item.cdw), item.cdx);
-            return new DomainTypes.Inven(inven.cfn, inven.cfo, repaired, inven.cfq, inven.cfr, Infoscreen.assume(fixedCard, inven.cfs));
+            DomainTypes.Card fixedCard = p.cardList["blue_slightdmg"];
+            DomainTypes.Item item = inven.item;
+            DomainTypes.Item repaired = new DomainTypes.Item(item.id, item.imageId, item.name, Infoscreen.assume(fixedCard, item.cards), item.info);
+            return new DomainTypes.Inven(inven.preprice, inven.customPrice, repaired, inven.lentOut, inven.inspected, Infoscreen.assume(fixedCard, inven.cardlist));
         }
     }
 }

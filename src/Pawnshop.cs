@@ -14,7 +14,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 	{
 		public static FSharpOption<int> isDisplayedIn(DomainTypes.Pawnshop pawnshop, string itemId)
 		{
-			FSharpList<FSharpOption<DomainTypes.Display>> list = pawnshop.displayed;
+			FSharpList<FSharpOption<DomainTypes.Display>> list = pawnshop.display;
 			FSharpFunc<DomainTypes.Display, bool> predicate = new DisplayMatchesItem(itemId);
 			return ListModule.TryFindIndex<FSharpOption<DomainTypes.Display>>(new OptionExists(predicate), list);
 		}
@@ -25,7 +25,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static bool isContextTrue(string @string, DomainTypes.Pawnshop p)
 		{
-			FSharpOption<string> context = MapModule.TryFind<string, string>(@string, p.others);
+			FSharpOption<string> context = MapModule.TryFind<string, string>(@string, p.globalVars);
 			if (context != null)
 			{
 				if (string.Equals(context.Value, "True"))
@@ -62,7 +62,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			// Pairs each estate value with the next one, with 0 after the last, and puts a 0 in
 			// front. The result is one element longer than estate. Map2 needs both lists the same
 			// length, which appending 0 to the tail ensures. An empty estate list throws at Tail.
-			return FSharpList<int>.Cons(0, ListModule.Map2<int, int, int>(new EstateDelta(), p.estate, Operators.op_Append<int>(ListModule.Tail<int>(p.estate), FSharpList<int>.Cons(0, FSharpList<int>.Empty))));
+			return FSharpList<int>.Cons(0, ListModule.Map2<int, int, int>(new EstateDelta(), p.estates, Operators.op_Append<int>(ListModule.Tail<int>(p.estates), FSharpList<int>.Cons(0, FSharpList<int>.Empty))));
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop stockItem(double price, DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
 		{
-			FSharpList<DomainTypes.Card> combined = Infoscreen.combineInfoscreen(haggle.store.item, haggle.personal);
+			FSharpList<DomainTypes.Card> combined = Infoscreen.combineInfoscreen(haggle.customer.knownCards, haggle.playerCards);
 			// Cards whose id contains pink_trusted are left out before the inventory card list is
 			// built, so they never reach the inventory cards.
 			FSharpList<DomainTypes.Card> untrusted = ListModule.Filter<DomainTypes.Card>(new IsNotTrusted(), combined);
@@ -87,11 +87,11 @@ namespace VelmeRix.NoUmbrellasAllowed
 			}
 			FSharpList<DomainTypes.Card> cardlist = Infoscreen.removeYellowRed(assumed);
 			double balance = pawnshop.balance - price;
-			FSharpList<Tuple<int, DomainTypes.Record>> history = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewBought(new DomainTypes.Bought(haggle.dialogue, haggle.item, price))), pawnshop.history);
+			FSharpList<Tuple<int, DomainTypes.Record>> history = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.date, DomainTypes.Record.NewBought(new DomainTypes.Bought(haggle.dialogue, haggle.item, price))), pawnshop.history);
 			DomainTypes.Item item = haggle.item;
-			DomainTypes.Item appraisedItem = new DomainTypes.Item(item.origId, item.imageId, item.name, Infoscreen.assume(Card.createAppraised(pawnshop), item.cardlist), item.info);
-			FSharpList<DomainTypes.Inven> inventory = FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, appraisedItem, false, false, cardlist), pawnshop.inventory);
-			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, history, pawnshop.estate, pawnshop.loans, inventory, pawnshop.displayed, pawnshop.count, pawnshop.cardList);
+			DomainTypes.Item appraisedItem = new DomainTypes.Item(item.id, item.imageId, item.name, Infoscreen.assume(Card.createAppraised(pawnshop), item.cards), item.info);
+			FSharpList<DomainTypes.Inven> inventory = FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, appraisedItem, false, false, cardlist), pawnshop.inven);
+			return new DomainTypes.Pawnshop(balance, pawnshop.visitors, pawnshop.globalVars, history, pawnshop.estates, pawnshop.loans, inventory, pawnshop.display, pawnshop.date, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -100,17 +100,17 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop sellItemWithCustomPrice(double price, string itemId, DomainTypes.Pawnshop pawnshop)
 		{
-			FSharpOption<DomainTypes.Inven> found = ListModule.TryFind<DomainTypes.Inven>(new SellMatchesItem(itemId), pawnshop.inventory);
+			FSharpOption<DomainTypes.Inven> found = ListModule.TryFind<DomainTypes.Inven>(new SellMatchesItem(itemId), pawnshop.inven);
 			if (found == null)
 			{
 				return pawnshop;
 			}
 			DomainTypes.Inven value = found.Value;
 			double balance = pawnshop.balance + price;
-			FSharpList<Tuple<int, DomainTypes.Record>> list = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewSold(new DomainTypes.Sold(value.item, price))), pawnshop.history);
-			FSharpList<FSharpOption<DomainTypes.Display>> displayed = ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ForceSoldDisplay(value), pawnshop.displayed);
-			FSharpList<DomainTypes.Inven> inventory = ListModule.Filter<DomainTypes.Inven>(new SellKeepsOtherItem(itemId), pawnshop.inventory);
-			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, list, pawnshop.estate, pawnshop.loans, inventory, displayed, pawnshop.count, pawnshop.cardList);
+			FSharpList<Tuple<int, DomainTypes.Record>> list = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.date, DomainTypes.Record.NewSold(new DomainTypes.Sold(value.item, price))), pawnshop.history);
+			FSharpList<FSharpOption<DomainTypes.Display>> displayed = ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ForceSoldDisplay(value), pawnshop.display);
+			FSharpList<DomainTypes.Inven> inventory = ListModule.Filter<DomainTypes.Inven>(new SellKeepsOtherItem(itemId), pawnshop.inven);
+			return new DomainTypes.Pawnshop(balance, pawnshop.visitors, pawnshop.globalVars, list, pawnshop.estates, pawnshop.loans, inventory, displayed, pawnshop.date, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -119,13 +119,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop collectItemWithCustomPrice(double price, string itemId, DomainTypes.Pawnshop pawnshop)
 		{
-			FSharpOption<DomainTypes.Inven> found = ListModule.TryFind<DomainTypes.Inven>(new CollectMatchesItem(itemId), pawnshop.inventory);
+			FSharpOption<DomainTypes.Inven> found = ListModule.TryFind<DomainTypes.Inven>(new CollectMatchesItem(itemId), pawnshop.inven);
 			if (found == null)
 			{
 				return pawnshop;
 			}
 			DomainTypes.Inven value = found.Value;
-			return new DomainTypes.Pawnshop(pawnshop.balance + price, pawnshop.estateLevel, pawnshop.others, FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewDisposed(new DomainTypes.Disposed(value.item, price))), pawnshop.history), pawnshop.estate, pawnshop.loans, ListModule.Filter<DomainTypes.Inven>(new CollectKeepsOtherItem(itemId), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearCollectedDisplay(itemId), pawnshop.displayed), pawnshop.count, pawnshop.cardList);
+			return new DomainTypes.Pawnshop(pawnshop.balance + price, pawnshop.visitors, pawnshop.globalVars, FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.date, DomainTypes.Record.NewDisposed(new DomainTypes.Disposed(value.item, price))), pawnshop.history), pawnshop.estates, pawnshop.loans, ListModule.Filter<DomainTypes.Inven>(new CollectKeepsOtherItem(itemId), pawnshop.inven), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearCollectedDisplay(itemId), pawnshop.display), pawnshop.date, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop sellItem(string itemId, DomainTypes.Pawnshop pawnshop)
 		{
-			FSharpOption<DomainTypes.Inven> found = ListModule.TryFind<DomainTypes.Inven>(new FindItemToSell(itemId), pawnshop.inventory);
+			FSharpOption<DomainTypes.Inven> found = ListModule.TryFind<DomainTypes.Inven>(new FindItemToSell(itemId), pawnshop.inven);
 			if (found == null)
 			{
 				return pawnshop;
@@ -150,8 +150,8 @@ namespace VelmeRix.NoUmbrellasAllowed
 		public static DomainTypes.Pawnshop stockItemBruteWithCustomInfo(double price, DomainTypes.Item item, FSharpList<string> cardlist, DomainTypes.Pawnshop pawnshop)
 		{
 			double balance = pawnshop.balance - price;
-			FSharpList<Tuple<int, DomainTypes.Record>> history = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.count, DomainTypes.Record.NewBought(new DomainTypes.Bought("", item, price))), pawnshop.history);
-			FSharpList<DomainTypes.Card> cards = Infoscreen.createInfoScreenFromIdList(pawnshop.day, cardlist, pawnshop);
+			FSharpList<Tuple<int, DomainTypes.Record>> history = FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.date, DomainTypes.Record.NewBought(new DomainTypes.Bought("", item, price))), pawnshop.history);
+			FSharpList<DomainTypes.Card> cards = Infoscreen.createInfoScreenFromIdList(pawnshop.date, cardlist, pawnshop);
 			FSharpList<DomainTypes.Card> fakeBrands = ListModule.Filter<DomainTypes.Card>(new IsFakeBrandCard(), cards);
 			FSharpList<DomainTypes.Card> refined;
 			// True only when exactly one card id contains fakeBrand and that card is
@@ -171,21 +171,21 @@ namespace VelmeRix.NoUmbrellasAllowed
 				string halfId = "green_fakeBrandHalf" + brandId.Substring(6);
 				// The new card's point adds half of what the brand card yields at 0. A brand worth
 				// 80 at 0 gives a card adding 40.
-				double halfPoint = brand.point.Invoke(0.0) / 2.0;
+				double halfPoint = brand.estimateFunc.Invoke(0.0) / 2.0;
 				refined = Operators.op_Append<DomainTypes.Card>(remaining, FSharpList<DomainTypes.Card>.Cons(new DomainTypes.Card(DomainTypes.CardColor.Green, 3, halfId, "brand", new AddPoint(halfPoint)), FSharpList<DomainTypes.Card>.Empty));
 			}
 			else
 			{
 				refined = cards;
 			}
-			return new DomainTypes.Pawnshop(balance, pawnshop.estateLevel, pawnshop.others, history, pawnshop.estate, pawnshop.loans, FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, item, false, false, Infoscreen.refinedInfoscreen(refined)), pawnshop.inventory), pawnshop.displayed, pawnshop.count, pawnshop.cardList);
+			return new DomainTypes.Pawnshop(balance, pawnshop.visitors, pawnshop.globalVars, history, pawnshop.estates, pawnshop.loans, FSharpList<DomainTypes.Inven>.Cons(new DomainTypes.Inven(price, null, item, false, false, Infoscreen.refinedInfoscreen(refined)), pawnshop.inven), pawnshop.display, pawnshop.date, pawnshop.cardList);
 		}
 
 		public static FSharpOption<int> firstEmptyNotRecommendDisplay(DomainTypes.Pawnshop p)
 		{
 			FSharpTypeFunc finder = new FirstEmptyFinder();
 			int start = 1;
-			FSharpList<FSharpOption<DomainTypes.Display>> rest = p.displayed.Tail;
+			FSharpList<FSharpOption<DomainTypes.Display>> rest = p.display.Tail;
 			// The search starts at index 1 on the tail, so slot 0 is never offered as an empty
 			// slot. Indexes returned still count from the head of the full list, so slot 3 comes
 			// back as 3.
@@ -194,7 +194,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 		public static DomainTypes.Pawnshop removeItemFromDisplayById(string id, DomainTypes.Pawnshop pawnshop)
 		{
-			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new StripRecommended(id), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearDisplayById(id), pawnshop.displayed), pawnshop.count, pawnshop.cardList);
+			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.visitors, pawnshop.globalVars, pawnshop.history, pawnshop.estates, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new StripRecommended(id), pawnshop.inven), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new ClearDisplayById(id), pawnshop.display), pawnshop.date, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -209,18 +209,18 @@ namespace VelmeRix.NoUmbrellasAllowed
 			DomainTypes.Item item = inven.item;
 			if (i == 0)
 			{
-				DomainTypes.Item recommendedItem = new DomainTypes.Item(item.origId, item.imageId, item.name, Infoscreen.assume(Card.createRecommended(pawnshop), item.cardlist), item.info);
-				updated = new DomainTypes.Inven(inven.preprice, inven.customPrice, recommendedItem, inven.validity, inven.inspected, Infoscreen.assume(Card.createRecommended(pawnshop), inven.cardlist));
+				DomainTypes.Item recommendedItem = new DomainTypes.Item(item.id, item.imageId, item.name, Infoscreen.assume(Card.createRecommended(pawnshop), item.cards), item.info);
+				updated = new DomainTypes.Inven(inven.preprice, inven.customPrice, recommendedItem, inven.lentOut, inven.inspected, Infoscreen.assume(Card.createRecommended(pawnshop), inven.cardlist));
 			}
 			else
 			{
-				updated = new DomainTypes.Inven(inven.preprice, inven.customPrice, new DomainTypes.Item(item.origId, item.imageId, item.name, Infoscreen.withoutCardOfCategory("recommended", item.cardlist), item.info), inven.validity, inven.inspected, Infoscreen.withoutCardOfCategory("recommended", inven.cardlist));
+				updated = new DomainTypes.Inven(inven.preprice, inven.customPrice, new DomainTypes.Item(item.id, item.imageId, item.name, Infoscreen.withoutCardOfCategory("recommended", item.cards), item.info), inven.lentOut, inven.inspected, Infoscreen.withoutCardOfCategory("recommended", inven.cardlist));
 			}
-			FSharpList<DomainTypes.Inven> inventory = ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new ReplaceInven(inven, updated), pawnshop.inventory);
-			FSharpOption<DomainTypes.Display>[] array = ListModule.ToArray<FSharpOption<DomainTypes.Display>>(pawnshop.displayed);
+			FSharpList<DomainTypes.Inven> inventory = ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new ReplaceInven(inven, updated), pawnshop.inven);
+			FSharpOption<DomainTypes.Display>[] array = ListModule.ToArray<FSharpOption<DomainTypes.Display>>(pawnshop.display);
 			// The list is copied to an array only to set one index. An out-of-range i throws here.
 			array[i] = FSharpOption<DomainTypes.Display>.Some(new DomainTypes.Display(updated, false));
-			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, inventory, ArrayModule.ToList<FSharpOption<DomainTypes.Display>>(array), pawnshop.count, pawnshop.cardList);
+			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.visitors, pawnshop.globalVars, pawnshop.history, pawnshop.estates, pawnshop.loans, inventory, ArrayModule.ToList<FSharpOption<DomainTypes.Display>>(array), pawnshop.date, pawnshop.cardList);
 		}
 
 		/// <summary>
@@ -231,21 +231,21 @@ namespace VelmeRix.NoUmbrellasAllowed
 		public static DomainTypes.Pawnshop displayItem(int i, DomainTypes.Inven inven, DomainTypes.Pawnshop pawnshop)
 		{
 			// i must be a valid slot index; list indexing throws otherwise.
-			FSharpOption<DomainTypes.Display> current = pawnshop.displayed[i];
+			FSharpOption<DomainTypes.Display> current = pawnshop.display[i];
 			if (current == null)
 			{
-				return insertItemInDisplay(i, inven, removeItemFromDisplayById(inven.item.origId, pawnshop));
+				return insertItemInDisplay(i, inven, removeItemFromDisplayById(inven.item.id, pawnshop));
 			}
 			DomainTypes.Display value = current.Value;
 			// The incoming item is already on another shelf while slot i is taken, so the two
 			// items swap places. The occupant goes into the incoming item's old slot.
-			FSharpOption<int> from = isDisplayedIn(pawnshop, inven.item.origId);
+			FSharpOption<int> from = isDisplayedIn(pawnshop, inven.item.id);
 			if (from != null)
 			{
 				int previousSlot = from.Value;
 				// Both ids are cleared before either is inserted. If either were left in place,
 				// insertItemInDisplay would add a second copy next to the one still shown.
-				return insertItemInDisplay(previousSlot, value.inven, insertItemInDisplay(i, inven, removeItemFromDisplayById(value.inven.item.origId, removeItemFromDisplayById(inven.item.origId, pawnshop))));
+				return insertItemInDisplay(previousSlot, value.inven, insertItemInDisplay(i, inven, removeItemFromDisplayById(value.inven.item.id, removeItemFromDisplayById(inven.item.id, pawnshop))));
 			}
 			switch (i)
 			{
@@ -257,23 +257,23 @@ namespace VelmeRix.NoUmbrellasAllowed
 				FSharpOption<int> emptySlot = firstEmptyNotRecommendDisplay(pawnshop);
 				if (emptySlot == null)
 				{
-					return insertItemInDisplay(i, inven, removeItemFromDisplayById(value.inven.item.origId, pawnshop));
+					return insertItemInDisplay(i, inven, removeItemFromDisplayById(value.inven.item.id, pawnshop));
 				}
 				int slot = emptySlot.Value;
-				return insertItemInDisplay(i, inven, insertItemInDisplay(slot, value.inven, removeItemFromDisplayById(value.inven.item.origId, pawnshop)));
+				return insertItemInDisplay(i, inven, insertItemInDisplay(slot, value.inven, removeItemFromDisplayById(value.inven.item.id, pawnshop)));
 			}
 			default:
-				return insertItemInDisplay(i, inven, removeItemFromDisplayById(value.inven.item.origId, pawnshop));
+				return insertItemInDisplay(i, inven, removeItemFromDisplayById(value.inven.item.id, pawnshop));
 			}
 		}
 
 		public static DomainTypes.Pawnshop removeItemFromDisplay(int i, DomainTypes.Pawnshop pawnshop)
 		{
-			if (FSharpOption<DomainTypes.Display>.get_IsNone(pawnshop.displayed[i]))
+			if (FSharpOption<DomainTypes.Display>.get_IsNone(pawnshop.display[i]))
 			{
 				return pawnshop;
 			}
-			return removeItemFromDisplayById(pawnshop.displayed[i].Value.inven.item.origId, pawnshop);
+			return removeItemFromDisplayById(pawnshop.display[i].Value.inven.item.id, pawnshop);
 		}
 
 		/// <summary>
@@ -283,7 +283,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop setItemPrice(string itemId, FSharpOption<double> price, DomainTypes.Pawnshop pawnshop)
 		{
-			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.estateLevel, pawnshop.others, pawnshop.history, pawnshop.estate, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new SetInvenPrice(itemId, price), pawnshop.inventory), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new SetDisplayPrice(itemId, price), pawnshop.displayed), pawnshop.count, pawnshop.cardList);
+			return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.visitors, pawnshop.globalVars, pawnshop.history, pawnshop.estates, pawnshop.loans, ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(new SetInvenPrice(itemId, price), pawnshop.inven), ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(new SetDisplayPrice(itemId, price), pawnshop.display), pawnshop.date, pawnshop.cardList);
 		}
 
 		public static FSharpFunc<b, Unit> mapInven<a, b>(a f, DomainTypes.Pawnshop p)
@@ -315,7 +315,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			double rent;
 			// From count 31 onward rent rises from 200 to 270. The check is ">= 31", so count 31
 			// already pays 270.
-			if (p.count >= 31)
+			if (p.date >= 31)
 			{
 				rent = 270.0;
 			}
@@ -329,9 +329,9 @@ namespace VelmeRix.NoUmbrellasAllowed
 			if (balance < rent)
 			{
 				DomainTypes.Pawnshop failed = setContextTrue("failToPay", p);
-				return new DomainTypes.Pawnshop(failed.balance, failed.estateLevel, failed.others, failed.history, failed.estate, failed.loans, failed.inventory, failed.displayed, failed.count, failed.cardList);
+				return new DomainTypes.Pawnshop(failed.balance, failed.visitors, failed.globalVars, failed.history, failed.estates, failed.loans, failed.inven, failed.display, failed.date, failed.cardList);
 			}
-			return new DomainTypes.Pawnshop(balance - rent, p.estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
+			return new DomainTypes.Pawnshop(balance - rent, p.visitors, p.globalVars, p.history, p.estates, p.loans, p.inven, p.display, p.date, p.cardList);
 		}
 
 		/// <summary>
@@ -341,7 +341,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop checkReportSteady(DomainTypes.Pawnshop p)
 		{
-			FSharpOption<string> report = p.others.TryFind("todayReport");
+			FSharpOption<string> report = p.globalVars.TryFind("todayReport");
 			if (report == null)
 			{
 				return GeneralUtils.saveGlobalVar("reportSteady", "false", p);
@@ -367,13 +367,13 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				return p;
 			}
-			return new DomainTypes.Pawnshop(p.balance, p.estateLevel, p.others.Add("failByOverdue", "true"), p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
+			return new DomainTypes.Pawnshop(p.balance, p.visitors, p.globalVars.Add("failByOverdue", "true"), p.history, p.estates, p.loans, p.inven, p.display, p.date, p.cardList);
 		}
 
 		public static DomainTypes.Pawnshop countDisplayedItems(DomainTypes.Pawnshop p)
 		{
-			int displayedItems = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsOccupiedDisplay(), p.displayed));
-			return new DomainTypes.Pawnshop(p.balance, p.estateLevel, p.others.Add("displayedItems", displayedItems.ToString()), p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
+			int displayedItems = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsOccupiedDisplay(), p.display));
+			return new DomainTypes.Pawnshop(p.balance, p.visitors, p.globalVars.Add("displayedItems", displayedItems.ToString()), p.history, p.estates, p.loans, p.inven, p.display, p.date, p.cardList);
 		}
 
 		/// <summary>
@@ -383,7 +383,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop checkAddedVisitor(DomainTypes.Pawnshop p)
 		{
-			FSharpOption<string> visitors = p.others.TryFind("visitorsToAdd");
+			FSharpOption<string> visitors = p.globalVars.TryFind("visitorsToAdd");
 			if (visitors == null || string.Equals(visitors.Value, "0"))
 			{
 				return p;
@@ -398,7 +398,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				text = value.Replace("_", "");
 			}
-			DomainTypes.Pawnshop updated = new DomainTypes.Pawnshop(p.balance, p.estateLevel + double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
+			DomainTypes.Pawnshop updated = new DomainTypes.Pawnshop(p.balance, p.visitors + double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), p.globalVars, p.history, p.estates, p.loans, p.inven, p.display, p.date, p.cardList);
 			return GeneralUtils.saveGlobalVar("visitorsToAdd", "0", updated);
 		}
 
@@ -463,7 +463,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Item mostExpensive(DomainTypes.Pawnshop p)
 		{
-			FSharpList<DomainTypes.Inven> list = p.inventory;
+			FSharpList<DomainTypes.Inven> list = p.inven;
 			FSharpFunc<DomainTypes.Inven, double> projection = new EstimatedPrice();
 			if (list.TailOrNull == null)
 			{
@@ -495,9 +495,9 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static DomainTypes.Pawnshop eyeShopping(DomainTypes.Pawnshop p)
 		{
-			double displayedCount = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsFilledDisplay(), p.displayed));
+			double displayedCount = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsFilledDisplay(), p.display));
 			double num = displayedCount / 32.0;
-			FSharpList<FSharpOption<DomainTypes.Display>> filled = ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsSomeDisplay(), p.displayed);
+			FSharpList<FSharpOption<DomainTypes.Display>> filled = ListModule.Filter<FSharpOption<DomainTypes.Display>>(new IsSomeDisplay(), p.display);
 			double variety;
 			if (ListModule.Length<Tuple<string, FSharpList<FSharpOption<DomainTypes.Display>>>>(ListModule.GroupBy<FSharpOption<DomainTypes.Display>, string>(new GrayIdOfDisplay(), ListModule.Filter<FSharpOption<DomainTypes.Display>>(new DisplayHasGray(), filled))) > 8)
 			{
@@ -544,15 +544,15 @@ namespace VelmeRix.NoUmbrellasAllowed
 				recommended = 0.0;
 			}
 			double series;
-			if (FSharpOption<DomainTypes.Display>.get_IsNone(p.displayed[0]))
+			if (FSharpOption<DomainTypes.Display>.get_IsNone(p.display[0]))
 			{
 				series = 0.0;
 			}
 			else
 			{
 				// Slot 0 is assumed to carry a gray card whenever it is filled.
-				string id = ItemFunctions.getGray(p.displayed[0].Value.inven.item).id;
-				double sameGray = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new DisplayHasGrayId(id), p.displayed));
+				string id = ItemFunctions.getGray(p.display[0].Value.inven.item).id;
+				double sameGray = ListModule.Length<FSharpOption<DomainTypes.Display>>(ListModule.Filter<FSharpOption<DomainTypes.Display>>(new DisplayHasGrayId(id), p.display));
 				series = sameGray * 0.05;
 			}
 			bool halveLevel;
@@ -562,7 +562,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			}
 			else
 			{
-				FSharpOption<string> topReporter = p.others.TryFind("Report.topReporter");
+				FSharpOption<string> topReporter = p.globalVars.TryFind("Report.topReporter");
 				if (topReporter != null)
 				{
 					// Only these three spellings trigger halving. Any other value leaves the level
@@ -575,7 +575,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 				}
 			}
 			double dailyGain;
-			if (p.count == 1)
+			if (p.date == 1)
 			{
 				dailyGain = 0.15;
 			}
@@ -583,14 +583,14 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				dailyGain = 0.3;
 			}
-			double estateLevel = p.estateLevel + dailyGain + num + variety + appraised + recommended + series + flower;
+			double estateLevel = p.visitors + dailyGain + num + variety + appraised + recommended + series + flower;
 			// The halving covers the whole level including the old value, not just today's gain.
 			// The old 4.0 plus a gain of 0.8 becomes 2.4.
 			if (halveLevel)
 			{
 				estateLevel = estateLevel / 2.0;
 			}
-			return new DomainTypes.Pawnshop(p.balance, estateLevel, p.others, p.history, p.estate, p.loans, p.inventory, p.displayed, p.count, p.cardList);
+			return new DomainTypes.Pawnshop(p.balance, estateLevel, p.globalVars, p.history, p.estates, p.loans, p.inven, p.display, p.date, p.cardList);
 		}
 
 		/// <summary>
@@ -598,7 +598,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		/// </summary>
 		public static bool shouldSaleEventOccur(DomainTypes.Pawnshop p)
 		{
-			double estateLevel = p.estateLevel;
+			double estateLevel = p.visitors;
 			if (estateLevel < 1.0)
 			{
 				return false;
@@ -623,7 +623,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Display d)
 			{
-				return string.Equals(d.inven.item.origId, itemId);
+				return string.Equals(d.inven.item.id, itemId);
 			}
 		}
 
@@ -729,7 +729,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Inven i)
 			{
-				return string.Equals(i.item.origId, itemId);
+				return string.Equals(i.item.id, itemId);
 			}
 		}
 
@@ -751,7 +751,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 					return null;
 				}
 				DomainTypes.Display value = d.Value;
-				if (!string.Equals(value.inven.item.origId, i.item.origId))
+				if (!string.Equals(value.inven.item.id, i.item.id))
 				{
 					return d;
 				}
@@ -774,7 +774,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Inven i)
 			{
-				return !string.Equals(i.item.origId, itemId);
+				return !string.Equals(i.item.id, itemId);
 			}
 		}
 
@@ -791,7 +791,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Inven i)
 			{
-				return string.Equals(i.item.origId, itemId);
+				return string.Equals(i.item.id, itemId);
 			}
 		}
 
@@ -808,7 +808,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Inven i)
 			{
-				return !string.Equals(i.item.origId, itemId);
+				return !string.Equals(i.item.id, itemId);
 			}
 		}
 
@@ -830,7 +830,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 					return null;
 				}
 				DomainTypes.Display value = d.Value;
-				if (!string.Equals(value.inven.item.origId, itemId))
+				if (!string.Equals(value.inven.item.id, itemId))
 				{
 					return d;
 				}
@@ -851,7 +851,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override bool Invoke(DomainTypes.Inven i)
 			{
-				return string.Equals(i.item.origId, itemId);
+				return string.Equals(i.item.id, itemId);
 			}
 		}
 
@@ -993,12 +993,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override DomainTypes.Inven Invoke(DomainTypes.Inven inv)
 			{
-				if (!string.Equals(inv.item.origId, id))
+				if (!string.Equals(inv.item.id, id))
 				{
 					return inv;
 				}
 				DomainTypes.Item item = inv.item;
-				return new DomainTypes.Inven(inv.preprice, inv.customPrice, new DomainTypes.Item(item.origId, item.imageId, item.name, ListModule.Filter<DomainTypes.Card>(new IsNotRecommendedInItem(), inv.item.cardlist), item.info), inv.validity, inv.inspected, ListModule.Filter<DomainTypes.Card>(new IsNotRecommendedInInven(), inv.cardlist));
+				return new DomainTypes.Inven(inv.preprice, inv.customPrice, new DomainTypes.Item(item.id, item.imageId, item.name, ListModule.Filter<DomainTypes.Card>(new IsNotRecommendedInItem(), inv.item.cards), item.info), inv.lentOut, inv.inspected, ListModule.Filter<DomainTypes.Card>(new IsNotRecommendedInInven(), inv.cardlist));
 			}
 		}
 
@@ -1020,7 +1020,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 				{
 					return null;
 				}
-				if (string.Equals(a.Value.inven.item.origId, id))
+				if (string.Equals(a.Value.inven.item.id, id))
 				{
 					return null;
 				}
@@ -1046,7 +1046,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 			{
 				// Matches on origId, not reference, so every inventory entry with the same id is
 				// replaced.
-				if (string.Equals(inv.item.origId, inven.item.origId))
+				if (string.Equals(inv.item.id, inven.item.id))
 				{
 					return replacement;
 				}
@@ -1070,11 +1070,11 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override DomainTypes.Inven Invoke(DomainTypes.Inven x)
 			{
-				if (!string.Equals(x.item.origId, itemId))
+				if (!string.Equals(x.item.id, itemId))
 				{
 					return x;
 				}
-				return new DomainTypes.Inven(x.preprice, price, x.item, x.validity, x.inspected, x.cardlist);
+				return new DomainTypes.Inven(x.preprice, price, x.item, x.lentOut, x.inspected, x.cardlist);
 			}
 		}
 
@@ -1099,12 +1099,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 					return null;
 				}
 				DomainTypes.Display value = x.Value;
-				if (!string.Equals(value.inven.item.origId, itemId))
+				if (!string.Equals(value.inven.item.id, itemId))
 				{
 					return FSharpOption<DomainTypes.Display>.Some(value);
 				}
 				DomainTypes.Inven inven = value.inven;
-				return FSharpOption<DomainTypes.Display>.Some(new DomainTypes.Display(new DomainTypes.Inven(inven.preprice, price, inven.item, inven.validity, inven.inspected, inven.cardlist), value.forced));
+				return FSharpOption<DomainTypes.Display>.Some(new DomainTypes.Display(new DomainTypes.Inven(inven.preprice, price, inven.item, inven.lentOut, inven.inspected, inven.cardlist), value.forced));
 			}
 		}
 

@@ -13,8 +13,8 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static double margin(DomainTypes.Display display)
         {
-            double Value = Infoscreen.estimateItemPrice(display.cft.cfp);
-            double Value2 = display.cft.cfo.Value;
+            double Value = Infoscreen.estimateItemPrice(display.inven.item);
+            double Value2 = display.inven.customPrice.Value;
             double result;
             if (Value2 != 0.0)
             {
@@ -54,7 +54,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>> byPrice(DomainTypes.Pawnshop pawnshop, DomainTypes.Display display)
         {
             double num = GeneralUtils.rnd.NextDouble();
-            DomainTypes.Item item = display.cft.cfp;
+            DomainTypes.Item item = display.inven.item;
             double num2 = margin(display);
             Tuple<string, string, DomainTypes.Pawnshop> outcome;
             // The customer buys when margin < roll - 0.3. With a margin of 0.1 that means a roll
@@ -68,16 +68,16 @@ namespace VelmeRix.NoUmbrellasAllowed
                 {
                     if (num2 > 0.2)
                     {
-                        outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldExpensive", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop));
+                        outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldExpensive", item.id, Pawnshop.sellItem(item.id, pawnshop));
                     }
                     else
                     {
-                        outcome = new Tuple<string, string, DomainTypes.Pawnshop>("sold", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop));
+                        outcome = new Tuple<string, string, DomainTypes.Pawnshop>("sold", item.id, Pawnshop.sellItem(item.id, pawnshop));
                     }
                 }
                 else
                 {
-                    outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldGlad", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop));
+                    outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldGlad", item.id, Pawnshop.sellItem(item.id, pawnshop));
                 }
             }
             else
@@ -90,21 +90,21 @@ namespace VelmeRix.NoUmbrellasAllowed
                     {
                         if (num2 > 0.4)
                         {
-                            outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyInsane", item.cdt, pawnshop);
+                            outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyInsane", item.id, pawnshop);
                         }
                         else
                         {
-                            outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyExpensive", item.cdt, pawnshop);
+                            outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyExpensive", item.id, pawnshop);
                         }
                     }
                     else
                     {
-                        outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyJust", item.cdt, pawnshop);
+                        outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyJust", item.id, pawnshop);
                     }
                 }
                 else
                 {
-                    outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyCheap", item.cdt, pawnshop);
+                    outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyCheap", item.id, pawnshop);
                 }
             }
             return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(outcome);
@@ -117,18 +117,18 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>> ifCheap(DomainTypes.Pawnshop pawnshop, DomainTypes.Display display)
         {
             double num = margin(display);
-            DomainTypes.Item item = display.cft.cfp;
+            DomainTypes.Item item = display.inven.item;
             double num2 = num;
             // Test the bargain band first so that margins at or below -0.2 get "soldGlad" and not
             // "sold".
             if (num2 <= -0.2)
             {
-                Tuple<string, string, DomainTypes.Pawnshop> outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldGlad", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop));
+                Tuple<string, string, DomainTypes.Pawnshop> outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldGlad", item.id, Pawnshop.sellItem(item.id, pawnshop));
                 return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(outcome);
             }
             if (num2 <= 0.0)
             {
-                Tuple<string, string, DomainTypes.Pawnshop> outcome = new Tuple<string, string, DomainTypes.Pawnshop>("sold", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop));
+                Tuple<string, string, DomainTypes.Pawnshop> outcome = new Tuple<string, string, DomainTypes.Pawnshop>("sold", item.id, Pawnshop.sellItem(item.id, pawnshop));
                 return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(outcome);
             }
             return null;
@@ -136,16 +136,16 @@ namespace VelmeRix.NoUmbrellasAllowed
 
         /// <summary>
         /// Counts mismatches between the item's real cards and the cards on display. Item cards are
-        /// compared to displayed cards by cdr. Displayed cards are checked against the item by cdq.
+        /// compared to displayed cards by category. Displayed cards are checked against the item by id.
         /// The sum is graded between 3.0 and 0.0 into either a suspicious refusal or no verdict.
         /// </summary>
         public static FSharpOption<Tuple<string, string, a>> byCard<a>(a pawnshop, DomainTypes.Display display)
         {
-            DomainTypes.Item item = display.cft.cfp;
+            DomainTypes.Item item = display.inven.item;
             FSharpFunc<DomainTypes.Card, bool> predicate = new MissingFromDisplay(display);
             FSharpFunc<DomainTypes.Card, bool> predicate2 = new MissingFromItem(item);
-            int count = ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(predicate, item.cdw));
-            int count2 = ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(predicate2, display.cft.cfs));
+            int count = ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(predicate, item.cards));
+            int count2 = ListModule.Length<DomainTypes.Card>(ListModule.Filter<DomainTypes.Card>(predicate2, display.inven.cardlist));
             return Pipe.createGradient<Unit, FSharpOption<Tuple<string, string, a>>>(count + count2, 3.0, 0.0, new DenyCardSuspicious<a>(pawnshop, item), new NoCardVerdict<a>(), null);
         }
 
@@ -156,11 +156,11 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>> byCondition(DomainTypes.Pawnshop pawnshop, DomainTypes.Display display)
         {
-            DomainTypes.Item item = display.cft.cfp;
+            DomainTypes.Item item = display.inven.item;
             FSharpFunc<DomainTypes.Card, string> cardKey = new CardKey();
             FSharpFunc<FSharpOption<DomainTypes.Card>, FSharpOption<string>> mapping = new MapCardKey(cardKey);
-            FSharpOption<DomainTypes.Card> option = Infoscreen.findCondition(display.cft.cfs);
-            FSharpOption<DomainTypes.Card> option2 = Infoscreen.findCondition(item.cdw);
+            FSharpOption<DomainTypes.Card> option = Infoscreen.findCondition(display.inven.cardlist);
+            FSharpOption<DomainTypes.Card> option2 = Infoscreen.findCondition(item.cards);
             Tuple<FSharpOption<string>, FSharpOption<string>> conditions = new Tuple<FSharpOption<string>, FSharpOption<string>>(mapping.Invoke(option), mapping.Invoke(option2));
             // Either side lacking a condition card means there is nothing to compare, so another
             // rule decides.
@@ -178,11 +178,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 return null;
             }
-            FSharpList<DomainTypes.Card> cards = item.cdw;
+            FSharpList<DomainTypes.Card> cards = item.cards;
             // The item is valued as if its cards included the displayed condition, not its real
             // one.
             double Value = Infoscreen.estimatePrice(Infoscreen.accept(option.Value, cards));
-            double Value2 = display.cft.cfo.Value;
+            double Value2 = display.inven.customPrice.Value;
             double num;
             if (Value2 != 0.0)
             {
@@ -202,15 +202,15 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 if (string.Equals(shownKey.Value, "blue_perfect"))
                 {
-                    return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousPerfect", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop)));
+                    return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousPerfect", item.id, Pawnshop.sellItem(item.id, pawnshop)));
                 }
                 if (string.Equals(shownKey.Value, "blue_slightdmg"))
                 {
-                    return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousSlightDmg", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop)));
+                    return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousSlightDmg", item.id, Pawnshop.sellItem(item.id, pawnshop)));
                 }
                 if (string.Equals(shownKey.Value, "blue_fairlydmg"))
                 {
-                    return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousFairlyDmg", item.cdt, Pawnshop.sellItem(item.cdt, pawnshop)));
+                    return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(new Tuple<string, string, DomainTypes.Pawnshop>("SuspiciousFairlyDmg", item.id, Pawnshop.sellItem(item.id, pawnshop)));
                 }
             }
             // Reached only if the shown key matches none of the three labels below.
@@ -225,7 +225,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static Tuple<string, string, DomainTypes.Pawnshop> shopping(DomainTypes.Pawnshop pawnshop)
         {
             FSharpFunc<FSharpOption<DomainTypes.Display>, bool> predicate = new IsOnSale(pawnshop);
-            FSharpList<FSharpOption<DomainTypes.Display>> fSharpList = ListModule.Filter<FSharpOption<DomainTypes.Display>>(predicate, pawnshop.cgk);
+            FSharpList<FSharpOption<DomainTypes.Display>> fSharpList = ListModule.Filter<FSharpOption<DomainTypes.Display>>(predicate, pawnshop.display);
             Tuple<string, string, DomainTypes.Pawnshop> result;
             if (!fSharpList.IsEmpty)
             {
@@ -270,7 +270,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static DomainTypes.CustomerPresentation playerSuggestPrice(double price, DomainTypes.Inven inven, DomainTypes.Pawnshop pawnshop)
         {
-            DomainTypes.Item item = inven.cfp;
+            DomainTypes.Item item = inven.item;
             double num = Infoscreen.estimateItemPrice(item);
             double num2 = price;
             DomainTypes.CustomerPresentation result;
@@ -304,7 +304,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         }
 
         /// <summary>
-        /// Matches cards by cdr.
+        /// Matches cards by category.
         /// </summary>
         private sealed class SameCardId : FSharpFunc<DomainTypes.Card, bool>
         {
@@ -317,12 +317,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 
             public override bool Invoke(DomainTypes.Card other)
             {
-                return string.Equals(other.cdr, card.cdr);
+                return string.Equals(other.category, card.category);
             }
         }
 
         /// <summary>
-        /// True for a card whose cdr appears on no displayed card.
+        /// True for a card whose category appears on no displayed card.
         /// </summary>
         private sealed class MissingFromDisplay : FSharpFunc<DomainTypes.Card, bool>
         {
@@ -335,12 +335,12 @@ namespace VelmeRix.NoUmbrellasAllowed
 
             public override bool Invoke(DomainTypes.Card card)
             {
-                return !ListModule.Exists<DomainTypes.Card>(new SameCardId(card), display.cft.cfs);
+                return !ListModule.Exists<DomainTypes.Card>(new SameCardId(card), display.inven.cardlist);
             }
         }
 
         /// <summary>
-        /// True for a displayed card whose cdq the item does not have.
+        /// True for a displayed card whose id the item does not have.
         /// </summary>
         private sealed class MissingFromItem : FSharpFunc<DomainTypes.Card, bool>
         {
@@ -353,7 +353,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
             public override bool Invoke(DomainTypes.Card card)
             {
-                return !Infoscreen.has(card.cdq, item.cdw);
+                return !Infoscreen.has(card.id, item.cards);
             }
         }
 
@@ -370,7 +370,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
             public override FSharpOption<Tuple<string, string, T>> Invoke(Unit unit)
             {
-                return FSharpOption<Tuple<string, string, T>>.Some(new Tuple<string, string, T>("denyCardSuspicious", item.cdt, pawnshop));
+                return FSharpOption<Tuple<string, string, T>>.Some(new Tuple<string, string, T>("denyCardSuspicious", item.id, pawnshop));
             }
         }
 
@@ -386,12 +386,12 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             public override string Invoke(DomainTypes.Card card)
             {
-                return card.cdq;
+                return card.id;
             }
         }
 
         /// <summary>
-        /// Turns an optional card into its optional cdq key; None stays None.
+        /// Turns an optional card into its optional id key; None stays None.
         /// </summary>
         private sealed class MapCardKey : FSharpFunc<FSharpOption<DomainTypes.Card>, FSharpOption<string>>
         {
@@ -409,7 +409,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         }
 
         /// <summary>
-        /// Skips empty slots and displays whose cfu flag is set before asking whether the item is
+        /// Skips empty slots and displays whose forced flag is set before asking whether the item is
         /// for sale.
         /// </summary>
         private sealed class IsOnSale : FSharpFunc<FSharpOption<DomainTypes.Display>, bool>
@@ -423,9 +423,9 @@ namespace VelmeRix.NoUmbrellasAllowed
 
             public override bool Invoke(FSharpOption<DomainTypes.Display> display)
             {
-                if (display != null && !display.Value.cfu)
+                if (display != null && !display.Value.forced)
                 {
-                    return ItemForSale.isForSale(display.Value.cft.cfp, pawnshop);
+                    return ItemForSale.isForSale(display.Value.inven.item, pawnshop);
                 }
                 return false;
             }

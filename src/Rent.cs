@@ -13,9 +13,9 @@ namespace VelmeRix.NoUmbrellasAllowed
             // never on show.
             var removedPawnshop = Pawnshop.removeItemFromDisplayById(id, pawnshop);
 
-            return new DomainTypes.Pawnshop(removedPawnshop.RemainingSchedule, removedPawnshop.HighFiveStarsTomorrow, removedPawnshop.NotDrop, removedPawnshop.History, removedPawnshop.CID, removedPawnshop.PID,
-                ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(i => i.item.itemId == id ? new DomainTypes.Inven(i.pawnshopDate, i.playerbot, i.item, true, i.rented, i.infocards) : i), removedPawnshop.Sheets),
-                removedPawnshop.Desk, removedPawnshop.TID, removedPawnshop.Cards);
+            return new DomainTypes.Pawnshop(removedPawnshop.balance, removedPawnshop.visitors, removedPawnshop.globalVars, removedPawnshop.history, removedPawnshop.estates, removedPawnshop.loans,
+                ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(i => i.item.id == id ? new DomainTypes.Inven(i.preprice, i.customPrice, i.item, true, i.inspected, i.cardlist) : i), removedPawnshop.inven),
+                removedPawnshop.display, removedPawnshop.date, removedPawnshop.cardList);
         }
 
         /// <summary>
@@ -26,27 +26,27 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             var pshop = pawnshop;
 
-            return new DomainTypes.Pawnshop(pshop.RemainingSchedule, pshop.HighFiveStarsTomorrow, pshop.NotDrop, pshop.History, pshop.CID, pshop.PID,
-                ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(i => i.item.itemId == id ? new DomainTypes.Inven(i.pawnshopDate, i.playerbot, i.item, false, i.rented, i.infocards) : i), pshop.Sheets),
-                pshop.Desk, pshop.TID, pshop.Cards);
+            return new DomainTypes.Pawnshop(pshop.balance, pshop.visitors, pshop.globalVars, pshop.history, pshop.estates, pshop.loans,
+                ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(i => i.item.id == id ? new DomainTypes.Inven(i.preprice, i.customPrice, i.item, false, i.inspected, i.cardlist) : i), pshop.inven),
+                pshop.display, pshop.date, pshop.cardList);
         }
 
         public static DomainTypes.Pawnshop damageItem(string itemID, DomainTypes.Pawnshop pawnshop)
         {
-            Func<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>> removeTier1Condition = cards => ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => !(c.condition == 0 && String.Equals(c.cardtype, "condition"))), cards);
-                Func<FSharpList<DomainTypes.Card>, FSharpOption<DomainTypes.Card>> getTier1Condition = cards => ListModule.TryFind<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.condition == 0 && String.Equals(c.cardtype, "condition")), cards);
+            Func<FSharpList<DomainTypes.Card>, FSharpList<DomainTypes.Card>> removeTier1Condition = cards => ListModule.Filter<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => !(c.tier == 0 && String.Equals(c.category, "condition"))), cards);
+                Func<FSharpList<DomainTypes.Card>, FSharpOption<DomainTypes.Card>> getTier1Condition = cards => ListModule.TryFind<DomainTypes.Card>(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.tier == 0 && String.Equals(c.category, "condition")), cards);
 
             Func<DomainTypes.Card, DomainTypes.Card> getCardConditionDowngrade = card =>
                 {
-                    string cardKey = card.cardkey;
+                    string cardKey = card.id;
 
                     // Each damage lowers the key by one step: perfect to slightly damaged, to
                     // fairly damaged, to no value. A card already at no value or with any other
                     // key stays as it is. The next card is read from the shop's card table by key,
                     // so a missing key there makes the indexer fail.
-                    if (String.Equals(cardKey, "blue_perfect")) return pawnshop.Cards["blue_slightdmg"];
-                    else if (String.Equals(cardKey, "blue_slightdmg")) return pawnshop.Cards["blue_fairlydmg"];
-                    else if (String.Equals(cardKey, "blue_fairlydmg")) return pawnshop.Cards["blue_novalue"];
+                    if (String.Equals(cardKey, "blue_perfect")) return pawnshop.cardList["blue_slightdmg"];
+                    else if (String.Equals(cardKey, "blue_slightdmg")) return pawnshop.cardList["blue_fairlydmg"];
+                    else if (String.Equals(cardKey, "blue_fairlydmg")) return pawnshop.cardList["blue_novalue"];
                     else return card;
                 };
 
@@ -84,19 +84,19 @@ namespace VelmeRix.NoUmbrellasAllowed
 
             var invenItemDowngrade = new Func<DomainTypes.Inven, DomainTypes.Inven>(inven =>
                 new DomainTypes.Inven(
-                    inven.pawnshopDate, inven.playerbot,
-                    new DomainTypes.Item(inven.item.itemId, inven.item.item_name, inven.item.inputted_desc,
+                    inven.preprice, inven.customPrice,
+                    new DomainTypes.Item(inven.item.id, inven.item.imageId, inven.item.name,
                         cardConditionDowngrade(inven.item.cards),
-                        inven.item.required_schedule),
-                    inven.givenTo, inven.rented, inven.infocards
+                        inven.item.info),
+                    inven.lentOut, inven.inspected, inven.cardlist
                     )
             );
 
             var invenInfoDowngrade = new Func<DomainTypes.Inven, DomainTypes.Inven>(inven =>
                 new DomainTypes.Inven(
-                    inven.pawnshopDate, inven.playerbot,
-                    inven.item, inven.givenTo, inven.rented,
-                    applyConditionDowngradeToInfo(inven.infocards, inven.item.cards)
+                    inven.preprice, inven.customPrice,
+                    inven.item, inven.lentOut, inven.inspected,
+                    applyConditionDowngradeToInfo(inven.cardlist, inven.item.cards)
                     )
             );
 
@@ -105,14 +105,14 @@ namespace VelmeRix.NoUmbrellasAllowed
                 // Only the matching item is changed; the item's cards are downgraded first, then
                 // the display info is rebuilt from those downgraded cards, so the order of the two
                 // calls matters.
-                return inv.item.itemId == itemID ?
+                return inv.item.id == itemID ?
                     invenInfoDowngrade(invenItemDowngrade(inv))
                     : inv;
             });
 
-            var sheets = ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(invenConditionDowngrade.Invoke), pawnshop.Sheets);
+            var sheets = ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(invenConditionDowngrade.Invoke), pawnshop.inven);
 
-            return new DomainTypes.Pawnshop(pawnshop.RemainingSchedule, pawnshop.HighFiveStarsTomorrow, pawnshop.NotDrop, pawnshop.History, pawnshop.CID, pawnshop.PID, sheets, pawnshop.Desk, pawnshop.TID, pawnshop.Cards);
+            return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.visitors, pawnshop.globalVars, pawnshop.history, pawnshop.estates, pawnshop.loans, sheets, pawnshop.display, pawnshop.date, pawnshop.cardList);
         }
 
         /// <summary>
@@ -122,34 +122,34 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.Pawnshop applyTotallyWrecked(string itemID, DomainTypes.Pawnshop pawnshop)
         {
             var func = new Func<DomainTypes.Inven, DomainTypes.Inven>(inv =>
-                inv.item.itemId == itemID ?
-                new DomainTypes.Inven(inv.pawnshopDate, inv.playerbot,
-                    new DomainTypes.Item(inv.item.itemId, inv.item.item_name, inv.item.inputted_desc, Infoscreen.assume(Card.totallyWrecked, inv.item.cards), inv.item.required_schedule),
-                    inv.givenTo, inv.rented,
-                    Infoscreen.assume(Card.totallyWrecked, inv.infocards)
+                inv.item.id == itemID ?
+                new DomainTypes.Inven(inv.preprice, inv.customPrice,
+                    new DomainTypes.Item(inv.item.id, inv.item.imageId, inv.item.name, Infoscreen.assume(Card.totallyWrecked, inv.item.cards), inv.item.info),
+                    inv.lentOut, inv.inspected,
+                    Infoscreen.assume(Card.totallyWrecked, inv.cardlist)
                     ) : inv);
 
-            var sheets = ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(func.Invoke), pawnshop.Sheets);
+            var sheets = ListModule.Map<DomainTypes.Inven, DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, DomainTypes.Inven>.FromConverter(func.Invoke), pawnshop.inven);
 
-            return new DomainTypes.Pawnshop(pawnshop.RemainingSchedule, pawnshop.HighFiveStarsTomorrow, pawnshop.NotDrop, pawnshop.History, pawnshop.CID, pawnshop.PID, sheets, pawnshop.Desk, pawnshop.TID, pawnshop.Cards);
+            return new DomainTypes.Pawnshop(pawnshop.balance, pawnshop.visitors, pawnshop.globalVars, pawnshop.history, pawnshop.estates, pawnshop.loans, sheets, pawnshop.display, pawnshop.date, pawnshop.cardList);
         }
 
         public static DomainTypes.Pawnshop returnItemFail(string itemId, DomainTypes.Pawnshop pawnshop)
         {
-            FSharpOption<DomainTypes.Inven> inv = ListModule.TryFind<DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, bool>.FromConverter(i => String.Equals(i.item.itemId, itemId)), pawnshop.Sheets);
+            FSharpOption<DomainTypes.Inven> inv = ListModule.TryFind<DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, bool>.FromConverter(i => String.Equals(i.item.id, itemId)), pawnshop.inven);
             // An F# None is null in C#, so this branch runs only when the item exists in the
             // sheets; an unknown id returns the shop unchanged.
             if (inv is FSharpOption<DomainTypes.Inven> && inv != null)
             {
                 return new DomainTypes.Pawnshop(
-                    pawnshop.RemainingSchedule,
-                    pawnshop.HighFiveStarsTomorrow,
-                    pawnshop.NotDrop,
-                    FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.TID, DomainTypes.Record.NewLost(new DomainTypes.Lost(inv.Value.item))), pawnshop.History),
-                    pawnshop.CID, pawnshop.PID,
-                    ListModule.Filter<DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, bool>.FromConverter(i => !String.Equals(i.item.itemId, itemId)), pawnshop.Sheets),
-                    ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(FSharpFunc<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>.FromConverter(d => d == null ? null : String.Equals(d.Value.curr.item.itemId, itemId) ? null : d), pawnshop.Desk),
-                    pawnshop.TID, pawnshop.Cards
+                    pawnshop.balance,
+                    pawnshop.visitors,
+                    pawnshop.globalVars,
+                    FSharpList<Tuple<int, DomainTypes.Record>>.Cons(new Tuple<int, DomainTypes.Record>(pawnshop.date, DomainTypes.Record.NewLost(new DomainTypes.Lost(inv.Value.item))), pawnshop.history),
+                    pawnshop.estates, pawnshop.loans,
+                    ListModule.Filter<DomainTypes.Inven>(FSharpFunc<DomainTypes.Inven, bool>.FromConverter(i => !String.Equals(i.item.id, itemId)), pawnshop.inven),
+                    ListModule.Map<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>(FSharpFunc<FSharpOption<DomainTypes.Display>, FSharpOption<DomainTypes.Display>>.FromConverter(d => d == null ? null : String.Equals(d.Value.inven.item.id, itemId) ? null : d), pawnshop.display),
+                    pawnshop.date, pawnshop.cardList
                 );
             }
             // No matching item leaves the shop untouched, with no history record added.

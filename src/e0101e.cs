@@ -20,9 +20,9 @@ namespace VelmeRix.NoUmbrellasAllowed
       FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> keep = new KeepHaggle();
       // Tick pipes are reset to empty, and the keep function is an identity, so later steps leave
       // the haggle as it is.
-      return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces,
-        offerHandler, h.ceu, h.cev, new PlayerAcceptsOffer(), h.cex, h.cey, h.cez,
-        tickPipes, FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>>.Some(keep), h.cfc, h.cfd, h.cfe);
+      return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard,
+        offerHandler, h.cardPipes, h.pricePipes, new PlayerAcceptsOffer(), h.onDecline, h.onAcceptAgain, h.onDeclineAgain,
+        tickPipes, FSharpOption<FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>>.Some(keep), h.onTool, h.onTick, h.onHide);
     }
 
     [Serializable]
@@ -33,11 +33,11 @@ namespace VelmeRix.NoUmbrellasAllowed
         // At or below 230 the customer asks for less but keeps haggling. Up to 300 the deal is
         // declined after "good_final".
         if (price <= 230d)
-          return Customer.inSomeHaggle(h, Customer.callChunk("lower", h.cen));
+          return Customer.inSomeHaggle(h, Customer.callChunk("lower", h.customer));
         if (price <= 300d)
-          return Customer.inSomeHaggle(h, Customer.DeclineDeal(Customer.callChunk("good_final", h.cen)));
+          return Customer.inSomeHaggle(h, Customer.DeclineDeal(Customer.callChunk("good_final", h.customer)));
         // Above 300 the customer plays "too_high_final" without declining.
-        return Customer.inSomeHaggle(h, Customer.callChunk("too_high_final", h.cen));
+        return Customer.inSomeHaggle(h, Customer.callChunk("too_high_final", h.customer));
       }
     }
     [Serializable]
@@ -63,26 +63,26 @@ namespace VelmeRix.NoUmbrellasAllowed
         // Bands are checked in ascending order. For example, 199 gives "very_low", 229 gives "low"
         // and 349 gives "high".
         if (price < 200d)
-          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("very_low", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("very_low", h.customer)));
         if (price < 230d)
-          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("low", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("low", h.customer)));
         // Only an exact 230 reaches this branch, because the comparisons are exact on doubles. A
         // value like 230.0001 falls into "high".
         if (price == 230d)
         {
-          DomainTypes.Haggle r = Customer.inHaggle(h, Customer.suggestPrice(300d, "", Customer.callChunk("good", h.cen)));
+          DomainTypes.Haggle r = Customer.inHaggle(h, Customer.suggestPrice(300d, "", Customer.callChunk("good", h.customer)));
           // The offer handler is swapped to finalOffer, so every later offer uses the final bands.
-          DomainTypes.Haggle next = new DomainTypes.Haggle(r.cej, r.cek, r.cel, r.cem, r.cen, r.ceo, r.cep, r.ceq, r.cer, r.ces,
+          DomainTypes.Haggle next = new DomainTypes.Haggle(r.customerId, r.tickCount, r.status, r.item, r.customer, r.offer, r.playerCards, r.history, r.dialogue, r.onCard,
             FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(finalOffer),
-            r.ceu, r.cev, r.cew, r.cex, r.cey, r.cez, r.cfa, r.cfb, r.cfc, r.cfd, r.cfe);
+            r.cardPipes, r.pricePipes, r.onAccept, r.onDecline, r.onAcceptAgain, r.onDeclineAgain, r.tickPipes, r.onIdle, r.onTool, r.onTick, r.onHide);
           return FSharpOption<DomainTypes.Haggle>.Some(next);
         }
         if (price < 350d)
-          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("high", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("high", h.customer)));
         // Only an exact 350 gives "guideline"; anything above it is "too_high".
         if (price == 350d)
-          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("guideline", h.cen)));
-        return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("too_high", h.cen)));
+          return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("guideline", h.customer)));
+        return FSharpOption<DomainTypes.Haggle>.Some(Customer.inHaggle(h, Customer.callChunk("too_high", h.customer)));
       }
     }
     [Serializable]
@@ -92,8 +92,8 @@ namespace VelmeRix.NoUmbrellasAllowed
       {
         // Accepting the counter price still fails the deal. Unlike the other routine, the
         // presentation is not cleared first.
-        var failed = new DomainTypes.Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
-        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", h.cen)));
+        var failed = new DomainTypes.Haggle(h.customerId, h.tickCount, HaggleStatus.Fail, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
+        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", h.customer)));
       }
     }
   }

@@ -16,7 +16,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
     public static DomainTypes.Haggle customize(DomainTypes.Haggle h) {
       FSharpFunc<double, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> calculatePriceStopper1 = new PriceLimit();
       FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> suggestThousand2 = new OnPriceSuggest(calculatePriceStopper1);
-      return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(suggestThousand2), h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+      return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(suggestThousand2), h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
     }
     [Serializable()]
     internal sealed class PriceLimit : OptimizedClosures.FSharpFunc<double, double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> {
@@ -32,14 +32,14 @@ namespace VelmeRix.NoUmbrellasAllowed {
       /// </summary>
       public override FSharpOption<DomainTypes.Haggle> Invoke(double pp, double p, DomainTypes.Haggle h) {
         if (p < pp) {
-          DomainTypes.Haggle inDeclinePrice1 = Customer.inHaggle(h, Customer.callChunk("toolow01022", h.cen));
+          DomainTypes.Haggle inDeclinePrice1 = Customer.inHaggle(h, Customer.callChunk("toolow01022", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inDeclinePrice1);
         }
         if (p > 70d) {
-          DomainTypes.Haggle inDeclinePrice2 = Customer.inHaggle(h, Customer.callChunk("toomuch010202", h.cen));
+          DomainTypes.Haggle inDeclinePrice2 = Customer.inHaggle(h, Customer.callChunk("toomuch010202", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inDeclinePrice2);
         }
-        return Customer.inSomeHaggle(h, Customer.AcceptDeal(p, Customer.callChunk("success", h.cen)));
+        return Customer.inSomeHaggle(h, Customer.AcceptDeal(p, Customer.callChunk("success", h.customer)));
       }
     }
     [Serializable()]
@@ -58,19 +58,19 @@ namespace VelmeRix.NoUmbrellasAllowed {
       /// </summary>
       public override FSharpOption<DomainTypes.Haggle> Invoke(double p, DomainTypes.Haggle h) {
         if (p < 50d) {
-          DomainTypes.Haggle inDeclinePrice = Customer.inHaggle(h, Customer.callChunk("toolow0102", h.cen));
+          DomainTypes.Haggle inDeclinePrice = Customer.inHaggle(h, Customer.callChunk("toolow0102", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inDeclinePrice);
         }
         // This uses >= 70 while PriceLimit uses > 70, so exactly 70 is refused here but accepted
         // on the second offer.
         if (p >= 70d) {
-          DomainTypes.Haggle inSuggestPrice1 = Customer.inHaggle(h, Customer.callChunk("toomuch010201", h.cen));
+          DomainTypes.Haggle inSuggestPrice1 = Customer.inHaggle(h, Customer.callChunk("toomuch010201", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inSuggestPrice1);
         }
         DomainTypes.Haggle askCustomerToOffer = askForPriceSuggest.askForMoreGenerous(h);
         // Built from askCustomerToOffer, not h, so changes made by askForMoreGenerous are kept
         // while only the price handler is replaced.
-        DomainTypes.Haggle askForPriceSuggest1 = new DomainTypes.Haggle(askCustomerToOffer.cej, askCustomerToOffer.cek, askCustomerToOffer.cel, askCustomerToOffer.cem, askCustomerToOffer.cen, askCustomerToOffer.ceo, askCustomerToOffer.cep, askCustomerToOffer.ceq, askCustomerToOffer.cer, askCustomerToOffer.ces, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(suggestThousand2.Invoke(p)), askCustomerToOffer.ceu, askCustomerToOffer.cev, askCustomerToOffer.cew, askCustomerToOffer.cex, askCustomerToOffer.cey, askCustomerToOffer.cez, askCustomerToOffer.cfa, askCustomerToOffer.cfb, askCustomerToOffer.cfc, askCustomerToOffer.cfd, askCustomerToOffer.cfe);
+        DomainTypes.Haggle askForPriceSuggest1 = new DomainTypes.Haggle(askCustomerToOffer.customerId, askCustomerToOffer.tickCount, askCustomerToOffer.status, askCustomerToOffer.item, askCustomerToOffer.customer, askCustomerToOffer.offer, askCustomerToOffer.playerCards, askCustomerToOffer.history, askCustomerToOffer.dialogue, askCustomerToOffer.onCard, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(suggestThousand2.Invoke(p)), askCustomerToOffer.cardPipes, askCustomerToOffer.pricePipes, askCustomerToOffer.onAccept, askCustomerToOffer.onDecline, askCustomerToOffer.onAcceptAgain, askCustomerToOffer.onDeclineAgain, askCustomerToOffer.tickPipes, askCustomerToOffer.onIdle, askCustomerToOffer.onTool, askCustomerToOffer.onTick, askCustomerToOffer.onHide);
         return FSharpOption<DomainTypes.Haggle>.Some(askForPriceSuggest1);
       }
     }

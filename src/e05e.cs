@@ -27,7 +27,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
       /// Final stage: accepts blue_slightdmg and sets no further stopper, so the chain ends.
       /// </summary>
       public override DomainTypes.Haggle Invoke(DomainTypes.Card card, DomainTypes.Haggle haggle) {
-        if (string.Equals(card.cdq, "blue_slightdmg")) {
+        if (string.Equals(card.id, "blue_slightdmg")) {
           return Haggle.customerAcceptCard(card, haggle);
         }
         return Haggle.customerDeclineCard(card, haggle);
@@ -48,7 +48,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
       /// already-updated haggle.
       /// </summary>
       public override DomainTypes.Haggle Invoke(DomainTypes.Card card, DomainTypes.Haggle haggle) {
-        if (string.Equals(card.cdq, "green_besch_cowhide")) {
+        if (string.Equals(card.id, "green_besch_cowhide")) {
           DomainTypes.Haggle accepted = Haggle.customerAcceptCard(card, haggle);
           return Pipe.setCardStopper(waitingForSlightDmg, accepted);
         }

@@ -13,9 +13,9 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Only the four player-response slots are replaced; every other field of the haggle is
       // carried over unchanged.
-      return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev,
+      return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes,
         new PlayerAccepts(), new PlayerDeclines(), new PlayerAcceptsAgain(), new PlayerDeclinesAgain(),
-        h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+        h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
     }
 
     [Serializable]
@@ -25,10 +25,10 @@ namespace VelmeRix.NoUmbrellasAllowed
       {
         // The status is set to Fail before the reaction is applied, so the decline reaction runs
         // on a haggle that has already failed.
-        var failed = new DomainTypes.Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+        var failed = new DomainTypes.Haggle(h.customerId, h.tickCount, HaggleStatus.Fail, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
         // The offered price is ignored; the customer clears the presentation, plays
         // "player_accept" and declines.
-        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", Customer.clearPresentation(h.cen))));
+        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", Customer.clearPresentation(h.customer))));
       }
     }
     [Serializable]
@@ -36,9 +36,9 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
       {
-        var failed = new DomainTypes.Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+        var failed = new DomainTypes.Haggle(h.customerId, h.tickCount, HaggleStatus.Fail, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
         // Same failure path as an accept, but plays "player_decline".
-        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_decline", Customer.clearPresentation(h.cen))));
+        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_decline", Customer.clearPresentation(h.customer))));
       }
     }
     [Serializable]
@@ -47,8 +47,8 @@ namespace VelmeRix.NoUmbrellasAllowed
       public override DomainTypes.Haggle Invoke(double price, DomainTypes.Haggle h)
       {
         // Same as the first accept, so a repeated accept also fails the deal.
-        var failed = new DomainTypes.Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
-        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", Customer.clearPresentation(h.cen))));
+        var failed = new DomainTypes.Haggle(h.customerId, h.tickCount, HaggleStatus.Fail, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
+        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_accept", Customer.clearPresentation(h.customer))));
       }
     }
     [Serializable]
@@ -56,9 +56,9 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h)
       {
-        var failed = new DomainTypes.Haggle(h.cej, h.cek, HaggleStatus.Fail, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+        var failed = new DomainTypes.Haggle(h.customerId, h.tickCount, HaggleStatus.Fail, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
         // A repeated decline fails the deal as well.
-        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_decline", Customer.clearPresentation(h.cen))));
+        return Customer.inHaggle(failed, Customer.DeclineDeal(Customer.callChunk("player_decline", Customer.clearPresentation(h.customer))));
       }
     }
   }

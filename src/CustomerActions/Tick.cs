@@ -23,10 +23,10 @@ namespace VelmeRix.NoUmbrellasAllowed.CustomerActions
         public static DomainTypes.Haggle replaceTickPipe(DomainTypes.TickPipe kind, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> pipe, DomainTypes.Haggle h)
         {
             var entry = Tuple.Create(kind, pipe);
-            var pipes = ListModule.Exists(FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, bool>.FromConverter(x => x.Item1.Equals(kind)), h.cfa)
-                ? ListModule.Map(FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.FromConverter(x => x.Item1.Equals(kind) ? entry : x), h.cfa)
-                : ListModule.Append(h.cfa, ListModule.Singleton(entry));
-            return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, pipes, h.cfb, h.cfc, h.cfd, h.cfe);
+            var pipes = ListModule.Exists(FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, bool>.FromConverter(x => x.Item1.Equals(kind)), h.tickPipes)
+                ? ListModule.Map(FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.FromConverter(x => x.Item1.Equals(kind) ? entry : x), h.tickPipes)
+                : ListModule.Append(h.tickPipes, ListModule.Singleton(entry));
+            return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, pipes, h.onIdle, h.onTool, h.onTick, h.onHide);
         }
 
         /// <summary>

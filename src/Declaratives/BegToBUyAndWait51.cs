@@ -11,15 +11,15 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         [CompilationArgumentCounts(new int[] { 1, 1 })]
         public static FSharpOption<DomainTypes.Haggle> ch(DomainTypes.Card c, DomainTypes.Haggle h)
             {
-            // Unlisted cdq values return null and are left to other handlers.
-            switch (c.cdq)
+            // Unlisted id values return null and are left to other handlers.
+            switch (c.id)
                 {
                 case "blue_novalue":
                 case "blue_slightdmg":
                     {
-                        // Accepted cards record a chunk named after their own cdq.
+                        // Accepted cards record a chunk named after their own id.
                         return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
-                                                                   c.cdq, h)));
+                                                                   c.id, h)));
                     }
                 case "blue_perfect":
                     {

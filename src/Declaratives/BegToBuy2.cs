@@ -12,18 +12,18 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         [CompilationArgumentCounts(new int[] { 1, 1 })]
         public static FSharpOption<DomainTypes.Haggle> ch(DomainTypes.Card c, DomainTypes.Haggle h)
             {
-            // Matching is on the card's cdq string exactly; any other card returns null, meaning
+            // Matching is on the card's id string exactly; any other card returns null, meaning
             // no handling here, so other hooks or the default mechanism decide.
-            switch (c.cdq)
+            switch (c.id)
                 {
                 case "blue_fakesign":
                 case "blue_art_good":
                 case "blue_art_bad":
                     {
-                        // The chunk name is the card's own cdq, so each accepted card records a
+                        // The chunk name is the card's own id, so each accepted card records a
                         // distinct step.
                         return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk(                       // - suggested card is correct or incorrect, but it is "blue"
-                                                               c.cdq, h)));
+                                                               c.id, h)));
                     }
                 case "blue_art_artist":
                 case "blue_art_best":

@@ -20,9 +20,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
             {
 
-            // Only cards whose cdr is exactly "material" match; the comparison is ordinal and
+            // Only cards whose category is exactly "material" match; the comparison is ordinal and
             // case-sensitive.
-            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = FuncConvert.FromFunc((DomainTypes.Card c, DomainTypes.Haggle _arg1) => string.Equals(c.cdr, "material"));
+            FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = FuncConvert.FromFunc((DomainTypes.Card c, DomainTypes.Haggle _arg1) => string.Equals(c.category, "material"));
 
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = FuncConvert.FromFunc((DomainTypes.Card _arg2, DomainTypes.Haggle h2) => Haggle.chunk("mat", h2));
 

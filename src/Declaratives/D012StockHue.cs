@@ -17,7 +17,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
     public static DomainTypes.Haggle customize(DomainTypes.Haggle h) {
       FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> onPriceSuggest2 = new OnPriceSuggest();
       FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> onPlayerDeclineDeal = new OnPlayerGiveUp();
-      return Haggle.onPlayerDeclineDeal(onPlayerDeclineDeal, new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(onPriceSuggest2), h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe));
+      return Haggle.onPlayerDeclineDeal(onPlayerDeclineDeal, new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, FSharpOption<FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Some(onPriceSuggest2), h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide));
     }
     [Serializable()]
     internal sealed class PriceLimit : OptimizedClosures.FSharpFunc<double, double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>> {
@@ -32,14 +32,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
       /// </summary>
       public override FSharpOption<DomainTypes.Haggle> Invoke(double pp, double p, DomainTypes.Haggle h) {
         if (p < pp) {
-          DomainTypes.Haggle inDeclinePrice1 = Customer.inHaggle(h, Customer.callChunk("toolow01022", h.cen));
+          DomainTypes.Haggle inDeclinePrice1 = Customer.inHaggle(h, Customer.callChunk("toolow01022", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inDeclinePrice1);
         }
         if (p > 70d) {
-          DomainTypes.Haggle inDeclinePrice2 = Customer.inHaggle(h, Customer.callChunk("toomuch010202", h.cen));
+          DomainTypes.Haggle inDeclinePrice2 = Customer.inHaggle(h, Customer.callChunk("toomuch010202", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inDeclinePrice2);
         }
-        return Customer.inSomeHaggle(h, Customer.AcceptDeal(p, Customer.callChunk("success", h.cen)));
+        return Customer.inSomeHaggle(h, Customer.AcceptDeal(p, Customer.callChunk("success", h.customer)));
       }
     }
     [Serializable()]
@@ -57,17 +57,17 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
       public override FSharpOption<DomainTypes.Haggle> Invoke(double p, DomainTypes.Haggle h) {
         double priceSuggest = p;
         if (priceSuggest < 28d) {
-          DomainTypes.Haggle inPrice1 = Customer.inHaggle(h, Customer.callChunk("e27", h.cen));
+          DomainTypes.Haggle inPrice1 = Customer.inHaggle(h, Customer.callChunk("e27", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inPrice1);
         }
         // This must stay ahead of the 40 check; swapping them would send every price of 56 or more
         // to the e40 line.
         if (priceSuggest >= 56d) {
-          DomainTypes.Haggle inPrice2 = Customer.inHaggle(h, Customer.callChunk("e56", h.cen));
+          DomainTypes.Haggle inPrice2 = Customer.inHaggle(h, Customer.callChunk("e56", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inPrice2);
         }
         if (priceSuggest >= 40d) {
-          DomainTypes.Haggle inPrice3 = Customer.inHaggle(h, Customer.callChunk("e40", h.cen));
+          DomainTypes.Haggle inPrice3 = Customer.inHaggle(h, Customer.callChunk("e40", h.customer));
           return FSharpOption<DomainTypes.Haggle>.Some(inPrice3);
         }
         // Accepts through Haggle.customerAcceptPrice rather than Customer.AcceptDeal as PriceLimit

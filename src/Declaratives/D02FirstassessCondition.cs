@@ -21,14 +21,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       return Haggle.onPlayerDeclineDeal(
           FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
             (hd) =>
-                Infoscreen.hasCategory("condition", hd.session.infoscreen) ?
+                Infoscreen.hasCategory("condition", hd.customer.knownCards) ?
                   Haggle.failHaggle(hd) :
                   Haggle.chunk("playerGiveUpWithoutDamage", hd)), 
               Haggle.onPlayerSuggestCardHook(
             FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(
               (c, hc) => {
                 // Cards not listed here return None and get no scripted reaction from this hook.
-                switch (c.cid) {
+                switch (c.id) {
                   case "blue_slightdmg":
                     return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk("sdmg", hc)));
                   // blue_perfect is answered like blue_slightdmg, with the sdmg chunk and a

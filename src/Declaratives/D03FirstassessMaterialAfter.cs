@@ -20,9 +20,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       FSharpFunc<Boolean, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> cardHook =
         FuncConvert.FromFunc<Boolean, DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(
           (t, c, hc) => FSharpOption<DomainTypes.Haggle>.Some(
-            c.typeId == "material" ?
+            c.category == "material" ?
               t ?
-                c.cid == "green_24kGold" ?
+                c.id == "green_24kGold" ?
                   Haggle.chunk("gold", Haggle.customerDeclineCard(c, hc)) :
                     Haggle.chunk("accept", Haggle.customerAcceptCard(c, hc)) :
                       Haggle.chunk("eye", Haggle.customerDeclineCard(c, hc)) :

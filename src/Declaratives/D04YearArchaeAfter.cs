@@ -23,9 +23,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
           FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
             (hd) => {
               // A means neither gray_poster nor blue_archae is on the infoscreen.
-              FSharpFunc<DomainTypes.Haggle, Boolean> is_A = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.session.infoscreen) && !Infoscreen.has("blue_archae", x.session.infoscreen));
+              FSharpFunc<DomainTypes.Haggle, Boolean> is_A = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.customer.knownCards) && !Infoscreen.has("blue_archae", x.customer.knownCards));
               // B needs blue_archae present as well as gray_poster absent, so A and B never overlap.
-              FSharpFunc<DomainTypes.Haggle, Boolean> is_B = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.session.infoscreen) && Infoscreen.has("blue_archae", x.session.infoscreen));
+              FSharpFunc<DomainTypes.Haggle, Boolean> is_B = FuncConvert.FromFunc<DomainTypes.Haggle, Boolean>((x) => !Infoscreen.has("gray_poster", x.customer.knownCards) && Infoscreen.has("blue_archae", x.customer.knownCards));
               DomainTypes.Haggle h1 = hd; DomainTypes.Haggle h2 = h1;
               // With gray_poster present, the haggle fails.
               if (is_A.Invoke(h2))
@@ -41,9 +41,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
               // Without gray_poster the price is refused with price1. With blue_archae as well,
               // None lets the offer pass. Otherwise price2 plays before the refusal and the
               // context is cleared.
-              if (!Infoscreen.has("gray_poster", hp.session.infoscreen))
+              if (!Infoscreen.has("gray_poster", hp.customer.knownCards))
                 return FSharpOption<DomainTypes.Haggle>.Some(Haggle.chunk("price1", Haggle.customerDeclinePrice(p, hp)));
-              else if (Infoscreen.has("blue_archae", hp.session.infoscreen))
+              else if (Infoscreen.has("blue_archae", hp.customer.knownCards))
                 return null;
               else
                 return FSharpOption<DomainTypes.Haggle>.Some(Haggle.clearContext(Haggle.customerDeclinePrice(p, Haggle.chunk("price2", hp))));
@@ -53,9 +53,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
               (c, hc) => {
                 // Only blue_archae gets a scripted reaction here. It is refused while gray_poster
                 // is absent and accepted once it is present.
-                switch (c.cid) {
+                switch (c.id) {
                   case "blue_archae":
-                    if (!Infoscreen.has("gray_poster", hc.session.infoscreen))
+                    if (!Infoscreen.has("gray_poster", hc.customer.knownCards))
                       return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(c, Haggle.chunk("blue_archae", hc)));
                     else
                       return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(c, Haggle.chunk("blue_archae2", hc)));

@@ -8,7 +8,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     {
       FSharpFunc<string, bool> has;
 
-      has = FSharpFunc<string, bool>.FromConverter(s => Infoscreen.has(s, h.cen.cee));
+      has = FSharpFunc<string, bool>.FromConverter(s => Infoscreen.has(s, h.customer.knownCards));
       // Each fact is checked only if the one before it is known, so all four must be known, in
       // this chain, for the haggle to fail.
       bool knowsJunkPotential;

@@ -16,7 +16,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       // An offer at or above twice the estimate is rejected before the fixed price bands are
       // checked. With an estimate of 20, any offer of 40 or more lands here, even one of 45 or
       // more.
-      if (offered >= Infoscreen.estimatePrice(h.cen.cee) * 2)
+      if (offered >= Infoscreen.estimatePrice(h.customer.knownCards) * 2)
       {
         var declinedPrice = price;
         var declined = Haggle.customerDeclinePrice(declinedPrice, h);

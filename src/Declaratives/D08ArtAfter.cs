@@ -10,7 +10,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         {
             // Once the best or deceased piece is already in the card context, the customer stops
             // reacting to prices and the hook yields None, leaving the price to default handling.
-            if (Infoscreen.has("green_art_best", h.cen.cee) || Infoscreen.has("green_art_deceased", h.cen.cee))
+            if (Infoscreen.has("green_art_best", h.customer.knownCards) || Infoscreen.has("green_art_deceased", h.customer.knownCards))
             {
                 return null;
             }
@@ -31,7 +31,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         /// </summary>
         public static FSharpOption<DomainTypes.Haggle> ch(int x, int y, int z, DomainTypes.Card c, DomainTypes.Haggle h)
         {
-            switch (c.cdq)
+            switch (c.id)
             {
                 case "green_art_worst":
                 case "green_art_bad":
@@ -119,7 +119,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         /// </summary>
         public static DomainTypes.Haggle dh(DomainTypes.Haggle h)
         {
-            if (Infoscreen.hasCategory("art", h.cen.cee))
+            if (Infoscreen.hasCategory("art", h.customer.knownCards))
             {
                 return Haggle.failHaggle(h);
             }

@@ -18,7 +18,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
             public override global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle> Invoke(double p, global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle h) {
                 // Offers below twice the estimate fall through. For example, with an estimate of
                 // 150 the threshold is 300, so 299 passes and 300 is declined.
-                if (p < Infoscreen.estimatePrice(h.cen.cee) * 2d) {
+                if (p < Infoscreen.estimatePrice(h.customer.knownCards) * 2d) {
                     return null;
                 }
                 // The price is declined before the context is cleared, and the hook stays

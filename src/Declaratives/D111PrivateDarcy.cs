@@ -10,14 +10,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     /// Returning None for "green_vertivo" keeps that card from being hidden.
     /// </summary>
     public static FSharpOption<DomainTypes.Haggle> hh (DomainTypes.Card c, DomainTypes.Haggle h) {
-      var a = c.cdq;
-      // Any other card yields a copy of h with the card removed from cep, all other fields passed
+      var a = c.id;
+      // Any other card yields a copy of h with the card removed from playerCards, all other fields passed
       // through unchanged.
       if(a == "green_vertivo")return null;
       else
       return FSharpOption<DomainTypes.Haggle>.Some(
-        new DomainTypes.Haggle(h.cej,h.cek,h.cel,h.cem,h.cen,h.ceo, Infoscreen.withoutCard(c.cdq, h.cep),h.ceq,h.cer,h.ces,h.cet,h.ceu,h.cev,h.cew,h.cex,h.cey,h.cez,
-          h.cfa,h.cfb,h.cfc,h.cfd,h.cfe));
+        new DomainTypes.Haggle(h.customerId,h.tickCount,h.status,h.item,h.customer,h.offer, Infoscreen.withoutCard(c.id, h.playerCards),h.history,h.dialogue,h.onCard,h.onPrice,h.cardPipes,h.pricePipes,h.onAccept,h.onDecline,h.onAcceptAgain,h.onDeclineAgain,
+          h.tickPipes,h.onIdle,h.onTool,h.onTick,h.onHide));
     }
     
     

@@ -30,18 +30,18 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
         
         /// <summary>
         /// Hide hook: x and y select which card, if hidden, ends the customer's reaction with a
-        /// specific chunk. Once both cards are on h.cep the hide hook is removed instead.
+        /// specific chunk. Once both cards are on h.playerCards the hide hook is removed instead.
         /// </summary>
         public static global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle> ResolveHideOffer(bool x, bool y, global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Card c, global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle h) {
             // Tested first so that a flagged card hidden after both are known still removes the
             // hook rather than playing its own chunk.
-            if ((Infoscreen.has("blue_nationalhis", h.cep) && Infoscreen.has("blue_pop", h.cep))) {
+            if ((Infoscreen.has("blue_nationalhis", h.playerCards) && Infoscreen.has("blue_pop", h.playerCards))) {
                 return global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle>.Some(Haggle.removeHideHook(Haggle.chunk("onHide", h)));
             }
             // When x is set, any card other than the matching one returns null here, and the
             // checks for y and the final check are never reached.
             if (x) {
-                switch (c.cdq) {
+                switch (c.id) {
                     case "blue_nationalhis":
                         return global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle>.Some(Haggle.chunk("hueStopNH", h));
                     default:
@@ -50,7 +50,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
             }
             // Reached only when x is false; a true x shadows y entirely.
             if (y) {
-                switch (c.cdq) {
+                switch (c.id) {
                     case "blue_pop":
                         return global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle>.Some(Haggle.chunk("hueStopP", h));
                     default:
@@ -59,7 +59,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
             }
             // Same condition as the first check and h is unchanged in between, so this branch
             // never yields a result the first check did not already give.
-            if ((Infoscreen.has("blue_nationalhis", h.cep) && Infoscreen.has("blue_pop", h.cep))) {
+            if ((Infoscreen.has("blue_nationalhis", h.playerCards) && Infoscreen.has("blue_pop", h.playerCards))) {
                 return global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle>.Some(Haggle.removeHideHook(Haggle.chunk("onHide", h)));
             }
             return null;
@@ -71,7 +71,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
         /// the other card's progress.
         /// </summary>
         public static global::Microsoft.FSharp.Core.FSharpOption<global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle> ResolveCardOffer(int x, int y, global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Card c, global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle h) {
-            switch (c.cdq) {
+            switch (c.id) {
                 case "blue_nationalhis":
                     switch (x) {
                         case 0:
@@ -104,14 +104,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
         }
         
         /// <summary>
-        /// Outcome depends on whether both cards are known from either source, h.cen.cee or h.cep;
+        /// Outcome depends on whether both cards are known from either source, h.customer.knownCards or h.playerCards;
         /// only then does the haggle fail outright.
         /// </summary>
         public static global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle ResolveGiveUp(global::VelmeRix.NoUmbrellasAllowed.DomainTypes.Haggle h) {
             // Either source is enough for each card, so knowing one card from each place still
             // counts as both.
-            bool knowsPop = Infoscreen.has("blue_pop", h.cen.cee) || Infoscreen.has("blue_pop", h.cep);
-            bool knowsBoth = knowsPop && (Infoscreen.has("blue_nationalhis", h.cen.cee) || Infoscreen.has("blue_nationalhis", h.cep));
+            bool knowsPop = Infoscreen.has("blue_pop", h.customer.knownCards) || Infoscreen.has("blue_pop", h.playerCards);
+            bool knowsBoth = knowsPop && (Infoscreen.has("blue_nationalhis", h.customer.knownCards) || Infoscreen.has("blue_nationalhis", h.playerCards));
             if (knowsBoth) {
                 return Haggle.failHaggle(h);
             }

@@ -19,7 +19,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         /// </summary>
         public static FSharpOption<DomainTypes.Haggle> phad(double p, DomainTypes.Haggle h)
         {
-            return Infoscreen.has("green_goodmovement", h.cen.cee) ? null : phd1(p).Invoke(h);
+            return Infoscreen.has("green_goodmovement", h.customer.knownCards) ? null : phd1(p).Invoke(h);
         }
     }
 }

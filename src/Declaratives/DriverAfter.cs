@@ -6,17 +6,17 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
   public static partial class DriverAfter {
 
     /// <summary>
-    /// Switch arms are tried in order, so "green_fakeBrand" gets "reason" even when its cdp is 4 or
-    /// more; other fakeBrand cards need cdp of at least 4, and anything else yields null.
+    /// Switch arms are tried in order, so "green_fakeBrand" gets "reason" even when its tier is 4 or
+    /// more; other fakeBrand cards need tier of at least 4, and anything else yields null.
     /// </summary>
     public static FSharpOption<DomainTypes.Haggle> chd (DomainTypes.Card c, DomainTypes.Haggle h) {
       var b = 
       
         c switch{
 
-          var i when i.cdq == "green_goodmovement" => Haggle.chunk("eye", Haggle.customerDeclineCard(c, h)),
-          var i when i.cdq == "green_fakeBrand" => Haggle.chunk("reason", Haggle.customerDeclineCard(c, h)),
-          var i when i.cdq.Contains("fakeBrand") && i.cdp >= 4 => Haggle.chunk("insane", Haggle.customerDeclineCard(c, h)),
+          var i when i.id == "green_goodmovement" => Haggle.chunk("eye", Haggle.customerDeclineCard(c, h)),
+          var i when i.id == "green_fakeBrand" => Haggle.chunk("reason", Haggle.customerDeclineCard(c, h)),
+          var i when i.id.Contains("fakeBrand") && i.tier >= 4 => Haggle.chunk("insane", Haggle.customerDeclineCard(c, h)),
           _ => null
         
         };
@@ -34,9 +34,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
       var b = 
       
         c switch{
-          var i when i.cdq == "green_goodmovement" => Haggle.chunk("accept", Haggle.customerAcceptCard(c, h)),
-          var i when i.cdq == "green_fakeBrand" => Haggle.chunk("reason", Haggle.customerDeclineCard(c, h)),
-          var i when i.cdq.Contains("fakeBrand") && i.cdp >= 4 => Haggle.chunk("insane", Haggle.customerDeclineCard(c, h)),
+          var i when i.id == "green_goodmovement" => Haggle.chunk("accept", Haggle.customerAcceptCard(c, h)),
+          var i when i.id == "green_fakeBrand" => Haggle.chunk("reason", Haggle.customerDeclineCard(c, h)),
+          var i when i.id.Contains("fakeBrand") && i.tier >= 4 => Haggle.chunk("insane", Haggle.customerDeclineCard(c, h)),
           _ => null
 
         };
@@ -68,10 +68,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
   //We give up with no movement
       
       public static DomainTypes.Haggle dh (DomainTypes.Haggle h){
-        // With a good-movement card in cen.cee, declining fails the haggle; without one it only
+        // With a good-movement card in customer.knownCards, declining fails the haggle; without one it only
         // plays the give-up chunk.
         return 
-          Infoscreen.has("green_goodmovement", h.cen.cee)
+          Infoscreen.has("green_goodmovement", h.customer.knownCards)
           ? Haggle.failHaggle(h)
           : Haggle.chunk("playerGiveUpWithoutMovement", h)
           ;

@@ -33,7 +33,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
 
             // The pipe will get triggered when player suggest PreAvarice, if the following circumstane is true
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle,bool>> circumstance = 
-                FuncConvert.FromFunc((DomainTypes.Card p, DomainTypes.Haggle h) => Infoscreen.isTrueCard(h,p.cdq));
+                FuncConvert.FromFunc((DomainTypes.Card p, DomainTypes.Haggle h) => Infoscreen.isTrueCard(h,p.id));
 
 
             // If the suggestion of PreAvarice is profitable, the first stage replaces the pipe with the next stage
@@ -42,7 +42,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 {
                     // A profit of exactly zero counts as profitable, so it takes the staged
                     // branch.
-                    if (Infoscreen.isProfit(p, h.cen.cee) >= 0) // For Eddie, beneficial preavarice card is outvalued preavarice cards
+                    if (Infoscreen.isProfit(p, h.customer.knownCards) >= 0) // For Eddie, beneficial preavarice card is outvalued preavarice cards
                     {
                         // Stage 0 records "high1" and installs stage 1; any later stage records
                         // "high2" and leaves the pipe as it is, so further profitable suggestions
@@ -88,11 +88,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
             }
 
         /// <summary>
-        /// Only sets the hide flag when h.cep is non-empty; with an empty h.cep the Pawnshop is
+        /// Only sets the hide flag when h.playerCards is non-empty; with an empty h.playerCards the Pawnshop is
         /// returned unchanged.
         /// </summary>
         [CompilationArgumentCounts(new int[] { 1, 1 })]
-        public static DomainTypes.Pawnshop onSuccess(DomainTypes.Haggle h, DomainTypes.Pawnshop p) => h.cep.IsEmpty ?
+        public static DomainTypes.Pawnshop onSuccess(DomainTypes.Haggle h, DomainTypes.Pawnshop p) => h.playerCards.IsEmpty ?
             p :
             GeneralUtils.saveGlobalVar("PreAvarice3Hide", "true", p);
 

@@ -9,14 +9,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     {
         public static FSharpOption<DomainTypes.Haggle> priceA(double price, DomainTypes.Haggle haggle)
         {
-            var mod = EvaluatePrice.ratioOf(price, haggle.cen.cee);
+            var mod = EvaluatePrice.ratioOf(price, haggle.customer.knownCards);
 
             FSharpOption<DomainTypes.Haggle> result;
 
             if (mod <= 0.5)
             {
                 // only n sold for x, x expensive
-                if (HaggleContextPrice.isFirstTimePlayerOffered(haggle.ceq))
+                if (HaggleContextPrice.isFirstTimePlayerOffered(haggle.history))
                 {
                     // remark
                     result = FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclinePrice(price, Haggle.chunk("under50first", haggle)));
@@ -30,7 +30,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
             else if (mod <= 0.7)
             {
                 // only n sold for x, x a tad expensive
-                if (HaggleContextPrice.isFirstTimePlayerOffered(haggle.ceq))
+                if (HaggleContextPrice.isFirstTimePlayerOffered(haggle.history))
                 {
                     // remark
                     result = FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclinePrice(price, Haggle.chunk("under70first", haggle)));
@@ -55,9 +55,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
 
         public static DomainTypes.Haggle onDecline(DomainTypes.Haggle h)
         {
-            return HaggleContextPrice.timePlayerOffered(h.ceq) != 0
+            return HaggleContextPrice.timePlayerOffered(h.history) != 0
                 ? Haggle.failHaggle(Haggle.chunk("refuseWithHaggle", h))
-                : ListModule.Length(HaggleContextCard.cardsSuggests<int>(h.ceq)) == 0
+                : ListModule.Length(HaggleContextCard.cardsSuggests<int>(h.history)) == 0
                     ? Haggle.failHaggle(Haggle.chunk("refuseWithoutAppraisal", h))
                     : Haggle.failHaggle(Haggle.chunk("refuseWithAppraisal", h));
         }
@@ -65,7 +65,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         public static FSharpOption<DomainTypes.Haggle> onTrueCard(
            string cardID, string text, DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            if (string.Equals(card.cdq, cardID))
+            if (string.Equals(card.id, cardID))
             {
                 return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(card, Haggle.chunk(text, h)));
             }
@@ -75,7 +75,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         public static FSharpOption<DomainTypes.Haggle> onFalseCard(
            string cardID, string text, DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            if (string.Equals(card.cdq, cardID))
+            if (string.Equals(card.id, cardID))
             {
                 return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(card, Haggle.chunk(text, h)));
             }
@@ -86,9 +86,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         public static FSharpOption<DomainTypes.Haggle> declineOnce(
             string cardID, string declineText, string acceptText, DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            if (string.Equals(card.cdq, cardID))
+            if (string.Equals(card.id, cardID))
             {
-                return HaggleContextCard.isSuggestedCard(h.ceq)
+                return HaggleContextCard.isSuggestedCard(h.history)
                     ? FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(card, Haggle.chunk(acceptText, h)))
                     : FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(card, Haggle.chunk(declineText, h)));
             }
@@ -99,8 +99,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         public static FSharpOption<DomainTypes.Haggle> wrongCondition(
             DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            if ((string.Equals(card.cdr, "condition")
-                && !Infoscreen.isTrueCard(h, card.cdq)))
+            if ((string.Equals(card.category, "condition")
+                && !Infoscreen.isTrueCard(h, card.id)))
             {
                 return FSharpOption<DomainTypes.Haggle>.Some(Haggle.chunk("wrongCondition", h));
             }
@@ -206,9 +206,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 card => FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>.FromConverter(
                     haggle_ =>
                     {
-                        if (string.Equals(card.cdq, "green_art_artist")
-                                && Infoscreen.has("green_art_artist", haggle_.cen.cee)
-                                && !HaggleContextCard.isSuggestedCard(h.ceq))
+                        if (string.Equals(card.id, "green_art_artist")
+                                && Infoscreen.has("green_art_artist", haggle_.customer.knownCards)
+                                && !HaggleContextCard.isSuggestedCard(h.history))
                         {
                             return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptCard(card, Haggle.chunk("green_art_artistAgain", haggle_)));
                         }

@@ -22,7 +22,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
             // other card ends the whole deal, not just the card.
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> a = FuncConvert.FromFunc(
 
-                (DomainTypes.Card c, DomainTypes.Haggle h2) => Infoscreen.isTrueCard(h2, c.cdq) ?
+                (DomainTypes.Card c, DomainTypes.Haggle h2) => Infoscreen.isTrueCard(h2, c.id) ?
                     null : // for card that make the condition true, let the card accepting/rejecting mechanism does the work
                     FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(VelmeRix.NoUmbrellasAllowed.CustomerActions.expressFeeling.QuestionProfessionalism(
                             Haggle.customerDeclineCard(c, h2))))); // for card that does not make the condition true, reject the card and the deal
@@ -31,7 +31,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
             // two or more cards, die quickly; otherwise reject prices that are too high
             FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> b = FuncConvert.FromFunc(
 
-                       (double p, DomainTypes.Haggle h2) => HaggleContextPrice.timeOfferedEachOther<int>(h2.ceq) > 1 ?
+                       (double p, DomainTypes.Haggle h2) => HaggleContextPrice.timeOfferedEachOther<int>(h2.history) > 1 ?
 
                        FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("ItemNotAppreciated",
                             Haggle.customerDeclinePrice(p, h2)))) :
@@ -40,7 +40,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                        FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(VelmeRix.NoUmbrellasAllowed.CustomerActions.expressFeeling.QuestionProfessionalism(
                                     Haggle.customerSay("AppraisalNeeded",
                                         Haggle.customerDeclinePrice(p, h2))))) :
-                       EvaluatePrice.ratioOf(p, h2.cen.cee) > 1.5 ?
+                       EvaluatePrice.ratioOf(p, h2.customer.knownCards) > 1.5 ?
 
                        FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("ItemNotAppreciated",
                             Haggle.customerDeclinePrice(p, h2)))) : 

@@ -30,7 +30,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
       /// Last stage: accepts red_potential and installs no further stopper.
       /// </summary>
       public override DomainTypes.Haggle Invoke(DomainTypes.Card card, DomainTypes.Haggle haggle) {
-        if (string.Equals(card.cdq, "red_potential")) {
+        if (string.Equals(card.id, "red_potential")) {
           return Haggle.customerAcceptCard(card, haggle);
         }
         return Haggle.customerDeclineCard(card, haggle);
@@ -51,7 +51,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
       /// is declined and the stopper stays here.
       /// </summary>
       public override DomainTypes.Haggle Invoke(DomainTypes.Card card, DomainTypes.Haggle haggle) {
-        if (string.Equals(card.cdq, "blue_unpop")) {
+        if (string.Equals(card.id, "blue_unpop")) {
           return Pipe.setCardStopper(waitingForPotential, Haggle.customerAcceptCard(card, haggle));
         }
         return Haggle.customerDeclineCard(card, haggle);
@@ -72,7 +72,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
       /// this stage waiting.
       /// </summary>
       public override DomainTypes.Haggle Invoke(DomainTypes.Card card, DomainTypes.Haggle haggle) {
-        if (string.Equals(card.cdq, "green_everbrown_wikatanus")) {
+        if (string.Equals(card.id, "green_everbrown_wikatanus")) {
           return Pipe.setCardStopper(blue_unpop, Haggle.customerAcceptCard(card, haggle));
         }
         return Haggle.customerDeclineCard(card, haggle);
@@ -93,7 +93,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives {
       /// is declined without advancing.
       /// </summary>
       public override DomainTypes.Haggle Invoke(DomainTypes.Card card, DomainTypes.Haggle haggle) {
-        if (string.Equals(card.cdq, "green_everbrown")) {
+        if (string.Equals(card.id, "green_everbrown")) {
           return Pipe.setCardStopper(waitingForEvWik, Haggle.customerAcceptCard(card, haggle));
         }
         return Haggle.customerDeclineCard(card, haggle);

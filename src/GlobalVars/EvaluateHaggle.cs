@@ -11,14 +11,14 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         public static DomainTypes.Pawnshop checkForBuyBack(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
             string name = "yellow_buyback";
-            FSharpList<DomainTypes.Card> cards = haggle.cen.cee;
+            FSharpList<DomainTypes.Card> cards = haggle.customer.knownCards;
             return Infoscreen.has(name, cards) ? GeneralUtils.contextPlusPlus("buyBackPromise", pawnshop) : pawnshop;
         }
 
         public static DomainTypes.Pawnshop checkForFirstFake(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
-            FSharpFunc<DomainTypes.Card, bool> predicate = FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.idValue.Contains("fakeBrand"));
-            FSharpList<DomainTypes.Card> source = ListModule.Filter(predicate, haggle.cem.cdw);
+            FSharpFunc<DomainTypes.Card, bool> predicate = FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.id.Contains("fakeBrand"));
+            FSharpList<DomainTypes.Card> source = ListModule.Filter(predicate, haggle.item.cards);
             // Only exactly one fakeBrand card sets firstFake; none or several leave the shop
             // unchanged.
             return ListModule.Length(source) == 1 ? Pawnshop.setContextTrue("firstFake", pawnshop) : pawnshop;
@@ -30,7 +30,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
             // not know of, or a failed basic appraisal, raises precise.
             FSharpOption<string> fSharpOption = pawnshop.globalVariables.TryFind("openYellowCard");
             if (fSharpOption != null) {
-                return ((ItemFunctions.isFake(haggle.cem) && !Customer.knowsFake<DomainTypes.Haggle>(haggle.cen)) || Haggle.failedBasicAppraisal(haggle)) ? GeneralUtils.contextPlusPlus("precise", pawnshop) : pawnshop;
+                return ((ItemFunctions.isFake(haggle.item) && !Customer.knowsFake<DomainTypes.Haggle>(haggle.customer)) || Haggle.failedBasicAppraisal(haggle)) ? GeneralUtils.contextPlusPlus("precise", pawnshop) : pawnshop;
             } else {
                 return pawnshop;
             }
@@ -39,22 +39,22 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         public static DomainTypes.Pawnshop checkForPrecise(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
             string name = "yellow_precise";
-            FSharpList<DomainTypes.Card> cards = haggle.cen.cee;
+            FSharpList<DomainTypes.Card> cards = haggle.customer.knownCards;
             // Lowers precise, offsetting the raise in checkForFakeOrBasicError.
             return Infoscreen.has(name, cards) ? GeneralUtils.contextMinusMinus("precise", pawnshop) : pawnshop;
         }
 
         public static DomainTypes.Pawnshop checkForFraud(double price, DomainTypes.Haggle haggle, DomainTypes.Pawnshop p)
         {
-            FSharpList<DomainTypes.Card> cards = Infoscreen.removeYellowRed(Infoscreen.combineInfoscreen(haggle.cen.cee, haggle.cep));
-            // Needs a non-empty cep and a price strictly below half the estimate of the combined
+            FSharpList<DomainTypes.Card> cards = Infoscreen.removeYellowRed(Infoscreen.combineInfoscreen(haggle.customer.knownCards, haggle.playerCards));
+            // Needs a non-empty playerCards and a price strictly below half the estimate of the combined
             // cards after removeYellowRed: with an estimate of 200, 99 counts but 100 does not.
-            return (haggle.cep.Length > 0) && (price < Infoscreen.estimatePrice(cards) * 0.50) ? GeneralUtils.contextPlusPlus("fraud", p) : p;
+            return (haggle.playerCards.Length > 0) && (price < Infoscreen.estimatePrice(cards) * 0.50) ? GeneralUtils.contextPlusPlus("fraud", p) : p;
         }
 
         public static DomainTypes.Pawnshop checkForFixieSuccess(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
-            switch (haggle.cen.cef) {
+            switch (haggle.customer.personality) {
                 case DomainTypes.Personality.Fixie:
                     return GeneralUtils.contextPlusPlus("dealWithFixieSuccess", pawnshop);
                 default:
@@ -64,7 +64,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
 
         public static DomainTypes.Pawnshop checkForFixieFail(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
-            switch (haggle.cen.cef) {
+            switch (haggle.customer.personality) {
                 case DomainTypes.Personality.Fixie:
                     return GeneralUtils.contextPlusPlus("dealWithFixieFail", pawnshop);
                 default:
@@ -75,7 +75,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         public static DomainTypes.Pawnshop checkForRed(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
             // Adds at most one per haggle, whatever the number of matching cards.
-            return Infoscreen.hasRed(haggle.cen.cee) ? GeneralUtils.contextPlusPlus("redUsed", pawnshop) : pawnshop;
+            return Infoscreen.hasRed(haggle.customer.knownCards) ? GeneralUtils.contextPlusPlus("redUsed", pawnshop) : pawnshop;
         }
 
         public static DomainTypes.Pawnshop checkForUnder75(double price, DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
@@ -85,9 +85,9 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
                 FSharpOption<string> fSharpOption2 = fSharpOption;
                 // Only the exact strings "true" and "True" enable this check.
                 if (string.Equals(fSharpOption2.Value, "true", StringComparison.Ordinal) || string.Equals(fSharpOption2.Value, "True", StringComparison.Ordinal)) {
-                    // Estimated from cen.cee alone and compared strictly: with an estimate of 400,
+                    // Estimated from customer.knownCards alone and compared strictly: with an estimate of 400,
                     // 299 counts but 300 does not.
-                    return (Infoscreen.estimatePrice(haggle.cen.cee) * 0.75 > price) ? GeneralUtils.contextPlusPlus("under75", pawnshop) : pawnshop;
+                    return (Infoscreen.estimatePrice(haggle.customer.knownCards) * 0.75 > price) ? GeneralUtils.contextPlusPlus("under75", pawnshop) : pawnshop;
                 }
             }
             return pawnshop;

@@ -14,7 +14,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
             // num detects back-to-back insisting.
             int num = Pawnshop.getGenHaggleNum(p);
             FSharpOption<string> fSharpOption = p.globalVariables.TryFind("lastInsisted");
-            if (HaggleContextPrice.playerInsistedOnHaggle(h.ceq))
+            if (HaggleContextPrice.playerInsistedOnHaggle(h.history))
             {
                 FSharpOption<string> fSharpOption2 = fSharpOption;
                 if (fSharpOption2 == null)
@@ -52,7 +52,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
 
         public static bool reportForInsists(DomainTypes.Haggle h, DomainTypes.Pawnshop p)
         {
-            if (HaggleContextPrice.playerInsistedOnHaggle(h.ceq))
+            if (HaggleContextPrice.playerInsistedOnHaggle(h.history))
             {
                 FSharpOption<string> fSharpOption = p.globalVariables.TryFind("playerInsists");
                 if (fSharpOption != null)
@@ -75,12 +75,12 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         {
             // The bound is inclusive: suggesting 30 against a stamp of 100 gives 0.3 and is
             // reported.
-            return ListModule.Exists(FSharpFunc<double, bool>.FromConverter(ratio => ratio <= 0.3), stampedRatios(h.ceq));
+            return ListModule.Exists(FSharpFunc<double, bool>.FromConverter(ratio => ratio <= 0.3), stampedRatios(h.history));
         }
 
         public static DomainTypes.Pawnshop checkForShakes(DomainTypes.Haggle h, DomainTypes.Pawnshop p)
         {
-            return HaggleContextPrice.playerSuggestedOnHesitate(h.ceq) ? GeneralUtils.contextPlusPlus("playerShakes", p) : GeneralUtils.contextMinusMinus("playerShakes", p);
+            return HaggleContextPrice.playerSuggestedOnHesitate(h.history) ? GeneralUtils.contextPlusPlus("playerShakes", p) : GeneralUtils.contextMinusMinus("playerShakes", p);
         }
 
         /// <summary>

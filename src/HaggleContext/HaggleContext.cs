@@ -56,6 +56,6 @@ namespace VelmeRix.NoUmbrellasAllowed.HaggleContext
                 FSharpFunc<DomainTypes.TickPipe, bool>.FromConverter((DomainTypes.TickPipe tp) => goingToAccept(tp)),
                 ListModule.Map(
                     FSharpFunc<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>, DomainTypes.TickPipe>.FromConverter(p => p.Item1),
-                    h.tickPipeHistory));
+                    h.tickPipes));
     }
 }

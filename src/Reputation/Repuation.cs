@@ -53,32 +53,32 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
         {
             // All tier checks share this gate: two or more negative cards fail the tier before any
             // price is estimated.
-            var nagCards = inven.cfs.Where(c => Card.isNagative(c)).ToList();
+            var nagCards = inven.cardlist.Where(c => Card.isNagative(c)).ToList();
             if (nagCards.Count() < 2)
             {
                 // Price Display estimatedPrice >= 30
-                return Display.estimatePriceForSale(pawnshop, true, inven.cfp.cdw) >= 30;
+                return Display.estimatePriceForSale(pawnshop, true, inven.item.cards) >= 30;
             }
             return false;
         }
 
         public static bool tier2(DomainTypes.Inven inven, DomainTypes.Pawnshop pawnshop)
         {
-            var nagCards = inven.cfs.Where(c => Card.isNagative(c)).ToList();
+            var nagCards = inven.cardlist.Where(c => Card.isNagative(c)).ToList();
             if (nagCards.Count() < 2)
             {
                 // has popularity positive
                 // Price Display estimatedPrice >= 80
-                bool hasPop = inven.cfs.Any(card =>
+                bool hasPop = inven.cardlist.Any(card =>
                 {
-                    if (string.Equals(card.cdr, "popularity"))
+                    if (string.Equals(card.category, "popularity"))
                         return Card.isPositive(card);
                     return false;
                 });
 
                 if (hasPop)
                 {
-                    return Display.estimatePriceForSale(pawnshop, true, inven.cfp.cdw) >= 80;
+                    return Display.estimatePriceForSale(pawnshop, true, inven.item.cards) >= 80;
                 }
 
                 return false;
@@ -88,22 +88,22 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
         public static bool tier3(DomainTypes.Inven inven, DomainTypes.Pawnshop pawnshop)
         {
-            var nagCards = inven.cfs.Where(c => Card.isNagative(c)).ToList();
+            var nagCards = inven.cardlist.Where(c => Card.isNagative(c)).ToList();
             if (nagCards.Count() < 2)
             {
                 // has figure positive
                 // has brand in A or AA
                 // Price Display estimatedPrice >= 200
-                bool hasFigure = inven.cfs.Any(card =>
+                bool hasFigure = inven.cardlist.Any(card =>
                 {
-                    if (string.Equals(card.cdr, "figure"))
+                    if (string.Equals(card.category, "figure"))
                         return Card.isPositive(card);
                     return false;
                 });
 
-                bool hasBrand = inven.cfs.Any(card =>
+                bool hasBrand = inven.cardlist.Any(card =>
                 {
-                    string tmp = card.cdq;
+                    string tmp = card.id;
                     // A brand matches when the card's text contains any listed name as a
                     // substring, not only when it equals one.
                     if (ItemFunctions.brandListA.Any(b => tmp.Contains(b))) return true;
@@ -112,7 +112,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
                 if (hasFigure && hasBrand)
                 {
-                    return Display.estimatePriceForSale(pawnshop, true, inven.cfp.cdw) >= 200;
+                    return Display.estimatePriceForSale(pawnshop, true, inven.item.cards) >= 200;
                 }
 
                 return false;
@@ -122,17 +122,17 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
         public static bool tier4(DomainTypes.Inven inven, DomainTypes.Pawnshop pawnshop)
         {
-            var nagCards = inven.cfs.Where(c => Card.isNagative(c)).ToList();
+            var nagCards = inven.cardlist.Where(c => Card.isNagative(c)).ToList();
             if (nagCards.Count() < 2)
             {
                 // has doubling card
                 // has brand in AA
                 // Price Display estimatedPrice >= 300
-                bool hasDoubling = inven.cfs.Any(card => Card.isDoubling(card));
+                bool hasDoubling = inven.cardlist.Any(card => Card.isDoubling(card));
 
-                bool hasBrand = inven.cfs.Any(card =>
+                bool hasBrand = inven.cardlist.Any(card =>
                 {
-                    string tmp = card.cdq;
+                    string tmp = card.id;
                     // Only the AA list counts here, so a brand that is only on the A list does not
                     // meet tier 4.
                     return ItemFunctions.brandListAA.Any(cc => tmp.Contains(cc));
@@ -140,7 +140,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
                 if (hasDoubling && hasBrand)
                 {
-                    return Display.estimatePriceForSale(pawnshop, true, inven.cfp.cdw) >= 300;
+                    return Display.estimatePriceForSale(pawnshop, true, inven.item.cards) >= 300;
                 }
 
                 return false;
@@ -152,9 +152,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
         {
             // Only a sale whose item matches the first display slot moves the score. An empty slot
             // or a different item leaves the pawnshop unchanged.
-            if (FSharpOption<DomainTypes.Display>.get_IsSome(pawnshop.cgk[0]) &&
-                String.Equals(pawnshop.cgk[0].Value.cft.cfp.cdt,
-                   inven.cfp.cdt))
+            if (FSharpOption<DomainTypes.Display>.get_IsSome(pawnshop.display[0]) &&
+                String.Equals(pawnshop.display[0].Value.inven.item.id,
+                   inven.item.id))
             {
                 var tmp = Card.recommendedTier(pawnshop);
                 bool flag;
@@ -210,7 +210,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
             var missing = HaggleContext.EvaluateInfo.numMissingCard(haggle);
 
-            var negCondi = haggle.cep.Length > 0;
+            var negCondi = haggle.playerCards.Length > 0;
 
             var matchPattern = new Tuple<int, int, int, bool>(wrong, missing, tmp, negCondi);
             // 5 (+15%) no wrong card, no missing, less than 4 appraise point and no negative condition

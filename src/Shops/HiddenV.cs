@@ -20,31 +20,31 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             // Order matters: the three marker cards make an item valuable outright, before the
             // figure, fake-sign and jewelry checks run. Without a "figure" card the answer is
             // false; with one, it is true only when neither fake-sign nor jewelry is present.
-            return Infoscreen.has("blue_archae", i.cfs) ? true : 
-                Infoscreen.has("blue_nationalhis", i.cfs) ? true : 
-                Infoscreen.has("blue_greatgreat", i.cfs) ? true : 
-                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigure(), i.cfs) ? false : 
-                !Infoscreen.has("blue_fakesign", i.cfs) ? !Infoscreen.has("blue_jewelry", i.cfs) : false;
+            return Infoscreen.has("blue_archae", i.cardlist) ? true : 
+                Infoscreen.has("blue_nationalhis", i.cardlist) ? true : 
+                Infoscreen.has("blue_greatgreat", i.cardlist) ? true : 
+                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigure(), i.cardlist) ? false : 
+                !Infoscreen.has("blue_fakesign", i.cardlist) ? !Infoscreen.has("blue_jewelry", i.cardlist) : false;
         }
 
         public static bool isTruelyValuable(Inven i)
         {
-            // Same rule as isValuable, but applied to the cards on i.cfp.cdw instead of i.cfs.
-            return Infoscreen.has("blue_archae", i.cfp.cdw) ? true : 
-                Infoscreen.has("blue_nationalhis", i.cfp.cdw) ? true : 
-                Infoscreen.has("blue_greatgreat", i.cfp.cdw) ? true : 
-                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigureOfInven(), i.cfp.cdw) ? false : 
-                !Infoscreen.has("blue_fakesign", i.cfp.cdw) ? !Infoscreen.has("blue_jewelry", i.cfp.cdw) : false;
+            // Same rule as isValuable, but applied to the cards on i.item.cards instead of i.cardlist.
+            return Infoscreen.has("blue_archae", i.item.cards) ? true : 
+                Infoscreen.has("blue_nationalhis", i.item.cards) ? true : 
+                Infoscreen.has("blue_greatgreat", i.item.cards) ? true : 
+                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigureOfInven(), i.item.cards) ? false : 
+                !Infoscreen.has("blue_fakesign", i.item.cards) ? !Infoscreen.has("blue_jewelry", i.item.cards) : false;
         }
 
         public static bool isTruelyValuableItem(Item item)
         {
             // Same rule as isTruelyValuable, applied directly to an item's card list.
-            return Infoscreen.has("blue_archae", item.cdw) ? true : 
-                Infoscreen.has("blue_nationalhis", item.cdw) ? true : 
-                Infoscreen.has("blue_greatgreat", item.cdw) ? true : 
-                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigureOfItem(), item.cdw) ? false : 
-                !Infoscreen.has("blue_fakesign", item.cdw) ? !Infoscreen.has("blue_jewelry", item.cdw) : false;
+            return Infoscreen.has("blue_archae", item.cards) ? true : 
+                Infoscreen.has("blue_nationalhis", item.cards) ? true : 
+                Infoscreen.has("blue_greatgreat", item.cards) ? true : 
+                !ListModule.Exists<DomainTypes.Card>(new HiddenV.IsFigureOfItem(), item.cards) ? false : 
+                !Infoscreen.has("blue_fakesign", item.cards) ? !Infoscreen.has("blue_jewelry", item.cards) : false;
         }
 
         /// <summary>
@@ -54,9 +54,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         /// </summary>
         public static double hammer(Inven i)
         {
-            double num = Infoscreen.estimatePrice(i.cfp.cdw);
+            double num = Infoscreen.estimatePrice(i.item.cards);
             double roll = GeneralUtils.rnd.NextDouble();
-            FSharpList<DomainTypes.Card> cards = i.cfp.cdw;
+            FSharpList<DomainTypes.Card> cards = i.item.cards;
             if (Infoscreen.has("blue_archae", cards))
                 return num * (4.0 + roll);
             if (Infoscreen.has("blue_nationalhis", cards))
@@ -96,9 +96,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         /// </summary>
         public static double hammerItem(Item item)
         {
-            double num = Infoscreen.estimatePrice(item.cdw);
+            double num = Infoscreen.estimatePrice(item.cards);
             double roll = GeneralUtils.rnd.NextDouble();
-            FSharpList<DomainTypes.Card> cards = item.cdw;
+            FSharpList<DomainTypes.Card> cards = item.cards;
             if (Infoscreen.has("blue_archae", cards))
                 return num * (4.0 + roll);
             if (Infoscreen.has("blue_nationalhis", cards))
@@ -138,7 +138,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
 
             public override bool Invoke(DomainTypes.Card card)
             {
-                return string.Equals(card.cdr, "figure");
+                return string.Equals(card.category, "figure");
             }
         }
 
@@ -152,7 +152,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
 
             public override bool Invoke(DomainTypes.Card card)
             {
-                return string.Equals(card.cdr, "figure");
+                return string.Equals(card.category, "figure");
             }
         }
 
@@ -166,7 +166,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
 
             public override bool Invoke(DomainTypes.Card card)
             {
-                return string.Equals(card.cdr, "figure");
+                return string.Equals(card.category, "figure");
             }
         }
     }

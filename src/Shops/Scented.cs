@@ -33,12 +33,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
         public static DomainTypes.Haggle checkFlower4(DomainTypes.Haggle haggle, DomainTypes.Pawnshop p)
         {
             // The effect applies only while flower type 4 is active and the item's tier-1
-            // condition card matches the one on haggle.cen.cee.
+            // condition card matches the one on haggle.customer.knownCards.
             bool flower4 = GeneralUtils.getIntGlobalVar("Flower.type", p) == 4;
-            bool hasConditions = ItemFunctions.hasOnlyTier1Condition(haggle.cem)
-                && OptionModule.IsSome(Infoscreen.getTier1Condition(haggle.cem.cdw))
-                && OptionModule.IsSome(Infoscreen.getTier1Condition(haggle.cen.cee));
-            bool sameCondition = hasConditions && string.Equals(Infoscreen.getTier1Condition(haggle.cem.cdw).Value.cdq, Infoscreen.getTier1Condition(haggle.cen.cee).Value.cdq);
+            bool hasConditions = ItemFunctions.hasOnlyTier1Condition(haggle.item)
+                && OptionModule.IsSome(Infoscreen.getTier1Condition(haggle.item.cards))
+                && OptionModule.IsSome(Infoscreen.getTier1Condition(haggle.customer.knownCards));
+            bool sameCondition = hasConditions && string.Equals(Infoscreen.getTier1Condition(haggle.item.cards).Value.id, Infoscreen.getTier1Condition(haggle.customer.knownCards).Value.id);
 
             if (!(flower4 && sameCondition))
                 return haggle;
@@ -47,24 +47,24 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             // unconditionally; the middle two go up a step with probability 0.6 and down
             // otherwise.
             double rnd = GeneralUtils.rnd.NextDouble();
-            FSharpOption<DomainTypes.Card> condition = Infoscreen.getTier1Condition(haggle.cem.cdw);
+            FSharpOption<DomainTypes.Card> condition = Infoscreen.getTier1Condition(haggle.item.cards);
 
             if (condition == null)
                 throw new CoreException("Item with no condition");
 
             DomainTypes.Card card = condition.Value;
 
-            if (string.Equals(card.cdq, "blue_novalue"))
-                return Haggle.overwriteItemAndInfoscreen(p.cgm["blue_fairlydmg"], haggle);
+            if (string.Equals(card.id, "blue_novalue"))
+                return Haggle.overwriteItemAndInfoscreen(p.cardList["blue_fairlydmg"], haggle);
 
-            if (string.Equals(card.cdq, "blue_fairlydmg"))
-                return Haggle.overwriteItemAndInfoscreen((rnd <= 0.6) ? p.cgm["blue_slightdmg"] : p.cgm["blue_novalue"], haggle);
+            if (string.Equals(card.id, "blue_fairlydmg"))
+                return Haggle.overwriteItemAndInfoscreen((rnd <= 0.6) ? p.cardList["blue_slightdmg"] : p.cardList["blue_novalue"], haggle);
 
-            if (string.Equals(card.cdq, "blue_slightdmg"))
-                return Haggle.overwriteItemAndInfoscreen((rnd <= 0.6) ? p.cgm["blue_perfect"] : p.cgm["blue_fairlydmg"], haggle);
+            if (string.Equals(card.id, "blue_slightdmg"))
+                return Haggle.overwriteItemAndInfoscreen((rnd <= 0.6) ? p.cardList["blue_perfect"] : p.cardList["blue_fairlydmg"], haggle);
 
-            if (string.Equals(card.cdq, "blue_perfect"))
-                return Haggle.overwriteItemAndInfoscreen(p.cgm["blue_slightdmg"], haggle);
+            if (string.Equals(card.id, "blue_perfect"))
+                return Haggle.overwriteItemAndInfoscreen(p.cardList["blue_slightdmg"], haggle);
 
             // Any tier-1 condition outside these four is treated as an error rather than left as
             // it is.
@@ -114,9 +114,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             int intGlobalVar0_4 = GeneralUtils.getIntGlobalVar0("Flower.type", p);
             // With no active flower (type 0), a random available one stands in for any empty slot.
             int active = (intGlobalVar0_4 == 0) ? getFlower(p) : intGlobalVar0_4;
-            var tuple = Tuple.Create(intGlobalVar0, intGlobalVar0_2, intGlobalVar0_3, p.cgl);
+            var tuple = Tuple.Create(intGlobalVar0, intGlobalVar0_2, intGlobalVar0_3, p.date);
 
-            // Below 6 on p.cgl, the stand always offers flowers 1, 2 and 3.
+            // Below 6 on p.date, the stand always offers flowers 1, 2 and 3.
             if (tuple.Item4 < 6)
             {
                 return Tuple.Create(1, 2, 3);
@@ -159,10 +159,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Shops
             int intGlobalVar0_2 = GeneralUtils.getIntGlobalVar0("Flower.slot2", p);
             int intGlobalVar0_3 = GeneralUtils.getIntGlobalVar0("Flower.slot3", p);
             int intGlobalVar0_4 = GeneralUtils.getIntGlobalVar0("Flower.type", p);
-            var tuple = Tuple.Create(intGlobalVar0, intGlobalVar0_2, intGlobalVar0_3, p.cgl);
+            var tuple = Tuple.Create(intGlobalVar0, intGlobalVar0_2, intGlobalVar0_3, p.date);
 
             // On first run, with all slots empty, the stand is seeded with 1, 2, 3 before the
-            // threshold on p.cgl is checked.
+            // threshold on p.date is checked.
             if (tuple.Item1 == 0 && tuple.Item2 == 0 && tuple.Item3 == 0)
             {
                 return saveFlowers(1, 2, 3, p);

@@ -33,30 +33,30 @@ namespace GameLogic.Tests
                 null, null, null, null, FSharpList<Tuple<DomainTypes.TickPipe, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>>.Empty, null, null, null, null);
 
         static string[] Lines(DomainTypes.Haggle h) =>
-            h.cen.ceg.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
+            h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
 
         // Job 1: the customer answers a price the player offers.
         [Fact]
         public void CustomerAnswersAPriceByEstimateAndByTheWishyWashyStages()
         {
             var h = Haggle0(L(watch), L(watch));   // the customer's cards are worth 100
-            Assert.True(Pipe.run(90.0, h, h.cev).ceq.Head.Item2.IsCustomerAcceptDeal);
-            Assert.True(Pipe.run(50.0, h, h.cev).ceq.Head.Item2.IsCustomerDeclinePrice);
+            Assert.True(Pipe.run(90.0, h, h.pricePipes).history.Head.Item2.IsCustomerAcceptDeal);
+            Assert.True(Pipe.run(50.0, h, h.pricePipes).history.Head.Item2.IsCustomerDeclinePrice);
 
             // The WishyWashy stages run in front of the stopper: the first offer of 60 is countered halfway to 100.
             var shop = Create(vars: MapModule.OfArray(new[] { Tuple.Create("Flower.type", "0") }));
             var first = Haggle0(L(watch), L(watch), H(HA.NewPlayerSuggestPrice(60)));
-            var tubing = Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(shop), first.cev);
-            Assert.Equal(8, tubing.ceh.Length);
+            var tubing = Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(shop), first.pricePipes);
+            Assert.Equal(8, tubing.pipes.Length);
             var countered = Pipe.run(60.0, first, tubing);
-            Assert.Equal(80.0, ((HA.CustomerSuggestPrice)countered.ceq.Head.Item2).Item);
-            Assert.Equal(80.0, countered.ceo.Value);
+            Assert.Equal(80.0, ((HA.CustomerSuggestPrice)countered.history.Head.Item2).Item);
+            Assert.Equal(80.0, countered.offer.Value);
 
             // Flower 1 makes the first offer acceptable from 0.7 of the estimate.
             var flower = Create(vars: MapModule.OfArray(new[] { Tuple.Create("Flower.type", "1") }));
             var first75 = Haggle0(L(watch), L(watch), H(HA.NewPlayerSuggestPrice(75)));
-            Assert.True(Pipe.run(75.0, first75, Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(flower), first75.cev)).ceq.Head.Item2.IsCustomerAcceptDeal);
-            Assert.True(Pipe.run(75.0, first75, tubing).ceq.Head.Item2.IsCustomerSuggestPrice);
+            Assert.True(Pipe.run(75.0, first75, Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(flower), first75.pricePipes)).history.Head.Item2.IsCustomerAcceptDeal);
+            Assert.True(Pipe.run(75.0, first75, tubing).history.Head.Item2.IsCustomerSuggestPrice);
         }
 
         // Job 2: the customer answers a card the player shows.
@@ -68,17 +68,17 @@ namespace GameLogic.Tests
             var stranger = C(DomainTypes.CardColor.Green, 3, "green_other", "brand", 50);
             var h = Haggle0(L(watch, brand, scarce), L(watch));
             var pipes = new[] { VelmeRix.NoUmbrellasAllowed.Personality.Fixie.CardSuggested.OnBlue.pipe, VelmeRix.NoUmbrellasAllowed.Personality.Fixie.CardSuggested.OnRed.pipe, VelmeRix.NoUmbrellasAllowed.Personality.Fixie.CardSuggested.OnGreen.pipe, PG.OnFake.Fake.pipe };
-            var tubing = Pipe.setPipes(ListModule.OfArray(pipes), h.ceu);
+            var tubing = Pipe.setPipes(ListModule.OfArray(pipes), h.cardPipes);
 
             // A true card of a category the customer lacks, which raises the price: taken.
             var taken = Pipe.run(brand, h, tubing);
-            Assert.True(taken.ceq.Head.Item2.IsCustomerAcceptCard);
+            Assert.True(taken.history.Head.Item2.IsCustomerAcceptCard);
             Assert.Contains("AcceptNewCard", Lines(taken));
-            Assert.True(Infoscreen.has("green_besch", taken.cen.cee));
+            Assert.True(Infoscreen.has("green_besch", taken.customer.knownCards));
 
             // A wrong card that still brings profit irritates; the customer keeps their cards.
             var wrong = Pipe.run(stranger, h, tubing);
-            Assert.True(wrong.ceq.Head.Item2.IsCustomerDeclineCard);
+            Assert.True(wrong.history.Head.Item2.IsCustomerDeclineCard);
             Assert.Equal(new[] { "GetIrritatedAtWrongCard" }, Lines(wrong));
 
             // A true rarity card goes through the blue pipe: the glad answer.
@@ -87,22 +87,22 @@ namespace GameLogic.Tests
             // The customer owns a lower-tier card of the category: the better card is taken; a higher one: declined.
             var low = C(DomainTypes.CardColor.Green, 1, "green_cheap", "brand", 20);
             var high = C(DomainTypes.CardColor.Green, 5, "green_best", "brand", 900);
-            Assert.True(PG.CardSuggested.Stopper.stopper(brand, Haggle0(L(watch, brand, low), L(watch, low))).ceq.Head.Item2.IsCustomerAcceptCard);
-            Assert.True(PG.CardSuggested.Stopper.stopper(brand, Haggle0(L(watch, brand, high), L(watch, high))).ceq.Head.Item2.IsCustomerDeclineCard);
+            Assert.True(PG.CardSuggested.Stopper.stopper(brand, Haggle0(L(watch, brand, low), L(watch, low))).history.Head.Item2.IsCustomerAcceptCard);
+            Assert.True(PG.CardSuggested.Stopper.stopper(brand, Haggle0(L(watch, brand, high), L(watch, high))).history.Head.Item2.IsCustomerDeclineCard);
 
             // A fake-brand claim on an item without a fake: the customer gets mad and rejects it.
             var fake = C(DomainTypes.CardColor.Green, 3, "green_fakeBrand", "brand", 0);
             var rejected = Pipe.run(fake, h, tubing);
             Assert.Equal(new[] { "MadAtFakeBrand", "RejectFake" }, Lines(rejected));
-            Assert.True(rejected.ceq.Head.Item2.IsCustomerDeclineCard);
+            Assert.True(rejected.history.Head.Item2.IsCustomerDeclineCard);
 
             // One fake on the item: the generic claim halves the brand and swaps the "Fake" pipe for the follow-ups.
             var withFake = Haggle0(L(watch, brand, fake), L(watch));
             withFake = Pipe.pushCardPipe(PG.OnFake.Fake.pipe.Item1, PG.OnFake.Fake.pipe.Item2, withFake);
-            var halved = Pipe.run(fake, withFake, withFake.ceu);
+            var halved = Pipe.run(fake, withFake, withFake.cardPipes);
             Assert.Equal(new[] { "FakeBrandHalf" }, Lines(halved));
-            Assert.True(Infoscreen.has("green_fakeBrandHalfbesch", halved.cen.cee));
-            Assert.Equal(new[] { "FakeAgain", "AttemptToCorrect" }, halved.ceu.ceh.Select(p => p.Item1).ToArray());
+            Assert.True(Infoscreen.has("green_fakeBrandHalfbesch", halved.customer.knownCards));
+            Assert.Equal(new[] { "FakeAgain", "AttemptToCorrect" }, halved.cardPipes.pipes.Select(p => p.Item1).ToArray());
 
             // red_shop_plenty: with two watches in stock a customer whose cards are worth as much gets mad; with fewer the pipe gives no answer.
             var plenty = C(DomainTypes.CardColor.Red, 0, "red_shop_plenty", "shop", 0);
@@ -126,19 +126,19 @@ namespace GameLogic.Tests
             h = Pipe.pushCardPipe(b.Item1, b.Item2, h);                 // pushed on top: B, A
             h = Pipe.addCardPipeBefore("B", c2.Item1, c2.Item2, h);      // C, B, A
             h = Pipe.addCardPipeBefore("Missing", "D", a.Item2, h);       // an absent anchor puts it last
-            Assert.Equal(new[] { "C", "B", "A", "D" }, h.ceu.ceh.Select(p => p.Item1).ToArray());
-            Assert.Equal(new[] { "C" }, Lines(Pipe.run(watch, h, h.ceu)));
+            Assert.Equal(new[] { "C", "B", "A", "D" }, h.cardPipes.pipes.Select(p => p.Item1).ToArray());
+            Assert.Equal(new[] { "C" }, Lines(Pipe.run(watch, h, h.cardPipes)));
 
             // Replaced in place, removed by name; when no pipe answers, the stopper does.
             h = Pipe.removeCardPipe("C", Pipe.replaceCardPipe("B", a.Item2, h));
-            Assert.Equal(new[] { "B", "A", "D" }, h.ceu.ceh.Select(p => p.Item1).ToArray());
+            Assert.Equal(new[] { "B", "A", "D" }, h.cardPipes.pipes.Select(p => p.Item1).ToArray());
             var stopped = Pipe.setCardStopper(FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, DomainTypes.Haggle>((c, x) => VelmeRix.NoUmbrellasAllowed.Haggle.customerSay("stop", x)), h);
-            Assert.Equal(new[] { "stop" }, Lines(Pipe.run(watch, stopped, stopped.ceu)));
+            Assert.Equal(new[] { "stop" }, Lines(Pipe.run(watch, stopped, stopped.cardPipes)));
 
             // Price pipes: emptied, the stopper stays.
             var priced = Pipe.emptyPricePipe(stopped);
-            Assert.Empty(priced.cev.ceh);
-            Assert.True(Pipe.run(90.0, priced, priced.cev).ceq.Head.Item2.IsCustomerAcceptDeal);
+            Assert.Empty(priced.pricePipes.pipes);
+            Assert.True(Pipe.run(90.0, priced, priced.pricePipes).history.Head.Item2.IsCustomerAcceptDeal);
         }
 
         // Job 3: time passes.
@@ -153,14 +153,14 @@ namespace GameLogic.Tests
                 var h = Haggle0(L(watch), L(watch), tick: t - 1);
                 h = VelmeRix.NoUmbrellasAllowed.CustomerActions.Tick.replaceTickPipe(nag.Item1, nag.Item2, h);
                 var r = VelmeRix.NoUmbrellasAllowed.Haggle.tick(h);
-                Assert.Equal(t, r.cek);
-                if (r.ceq.IsEmpty) continue;
+                Assert.Equal(t, r.tickCount);
+                if (r.history.IsEmpty) continue;
                 fired++;
                 Assert.InRange(t, 120, 149);
-                Assert.True(r.ceq.Head.Item2.IsCeqEntry);
+                Assert.True(r.history.Head.Item2.IsCeqEntry);
                 Assert.Equal(new[] { "ToSilenceNagging" }, Lines(r));
-                Assert.Single(r.cfa);                                   // the nagging slot now holds nagging2
-                Assert.NotSame(nag.Item2, r.cfa.Head.Item2);
+                Assert.Single(r.tickPipes);                                   // the nagging slot now holds nagging2
+                Assert.NotSame(nag.Item2, r.tickPipes.Head.Item2);
             }
             Assert.Equal(1, fired);
 
@@ -168,7 +168,7 @@ namespace GameLogic.Tests
             var upDown = PG.OnTick.naggingUpDown.Item2;
             Assert.Equal(new[] { "ToSilenceNagging" }, Lines(upDown.Invoke(Haggle0(L(watch), L(watch), tick: 120)).Value));
             Assert.Null(upDown.Invoke(Haggle0(L(watch), L(watch), tick: 121)));
-            Assert.True(upDown.Invoke(Haggle0(L(watch), L(watch), tick: 400)).Value.ceq.Head.Item2.IsCustomerDeclineDeal);
+            Assert.True(upDown.Invoke(Haggle0(L(watch), L(watch), tick: 400)).Value.history.Head.Item2.IsCustomerDeclineDeal);
             var waiting = Haggle0(L(watch), L(watch), H(HA.NewCustomerSuggestPrice(90)), tick: 120 + 0);
             Assert.Null(upDown.Invoke(waiting));
 
@@ -192,7 +192,7 @@ namespace GameLogic.Tests
             var three = Haggle0(L(watch), L(watch), H(HA.CeqEntry, HA.CeqEntry, HA.CeqEntry));
             var r = Hue.hueCustomerNaggingSeveral.Item2.Invoke(three).Value;
             Assert.Equal(new[] { "Hue_customerNaggingSeveral", "SuggestForHue" }, Lines(r));
-            Assert.Equal(70.0, r.ceo.Value, 6);
+            Assert.Equal(70.0, r.offer.Value, 6);
             Assert.Null(Hue.hueCustomerNaggingSeveral.Item2.Invoke(Haggle0(L(watch), L(watch), H(HA.CeqEntry, HA.CeqEntry))));
 
             // First fake: the one fake on the item is the generic card the customer just declined.

@@ -38,14 +38,14 @@ namespace GameLogic.Tests
         static DomainTypes.Haggle Price(double p, DomainTypes.Haggle h) => Haggle.playerSuggestPrice(p, h);
         static DomainTypes.Haggle Show(DomainTypes.Card c, DomainTypes.Haggle h) => Haggle.playerSuggestCard(c, h);
         static DomainTypes.Haggle GiveUp(DomainTypes.Haggle h) => Haggle.playerDeclineDeal(h);
-        static DomainTypes.Haggle Accept(double p, DomainTypes.Haggle h) => h.cew.Invoke(p).Invoke(h);
+        static DomainTypes.Haggle Accept(double p, DomainTypes.Haggle h) => h.onAccept.Invoke(p).Invoke(h);
 
         static string[] Lines(DomainTypes.Haggle h) =>
-            h.cen.ceg.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
+            h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
         static bool GaveUp(DomainTypes.Haggle h) =>
-            h.cen.ceg.Any(p => p is DomainTypes.CustomerPresentation.CustomerAction a && a.Item.IsGiveUpDeal);
+            h.customer.presentations.Any(p => p is DomainTypes.CustomerPresentation.CustomerAction a && a.Item.IsGiveUpDeal);
         static double? AcceptedAt(DomainTypes.Haggle h) =>
-            h.cen.ceg.OfType<DomainTypes.CustomerPresentation.CustomerAction>().Select(a => a.Item).OfType<DomainTypes.CustomerAction.AcceptDeal>().Select(a => (double?)a.Item).LastOrDefault();
+            h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerAction>().Select(a => a.Item).OfType<DomainTypes.CustomerAction.AcceptDeal>().Select(a => (double?)a.Item).LastOrDefault();
 
         // Job 1: apply story moments by name and make the moves their hooks answer.
         [Fact]
@@ -53,22 +53,22 @@ namespace GameLogic.Tests
         {
             var darcy = Price(200, Price(190, Price(150, Apply("D01_1_haggle_darcy", H()))));
             Assert.Equal(new[] { "no", "yes", "e299" }, Lines(darcy));
-            Assert.Equal(240.0, darcy.ceo.Value);
+            Assert.Equal(240.0, darcy.offer.Value);
             Assert.True(GaveUp(darcy));
 
             var silver = C(DomainTypes.CardColor.Green, "green_silver", "material", 20);
             var kanasian = Apply("kanasian1", H());
             kanasian = Price(40, Show(vase, Show(silver, kanasian)));
             Assert.Equal(new[] { "green_silver", "wrong", "under50first" }, Lines(kanasian));
-            Assert.Contains(kanasian.cen.cee, c => c.cdq == "green_silver");
+            Assert.Contains(kanasian.customer.knownCards, c => c.id == "green_silver");
             kanasian = GiveUp(kanasian);
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, kanasian.cel);
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, kanasian.status);
             Assert.Equal("refuseWithHaggle", Lines(kanasian).Last());
 
             var condition = Apply("D02_firstassess_condition", H());
             condition = GiveUp(Show(C(DomainTypes.CardColor.Blue, "blue_novalue", "condition", 0), Price(80, condition)));
             Assert.Equal(new[] { "wait", "novalue", "playerGiveUpWithoutDamage" }, Lines(condition));
-            Assert.Equal(DomainTypes.HaggleStatus.Haggling, condition.cel);
+            Assert.Equal(DomainTypes.HaggleStatus.Haggling, condition.status);
 
             var beg = Apply("begToBuy2", H());
             beg = Show(C(DomainTypes.CardColor.Green, "green_art_deceased", "art", 0), Show(C(DomainTypes.CardColor.Blue, "blue_fakesign", "sign", 0), beg));
@@ -92,14 +92,14 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "very_low", "good", "good_final" }, Lines(bml));
             Assert.True(GaveUp(bml));
             var accepted = Accept(300, e0101e.bml(H()));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, accepted.cel);
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, accepted.status);
             Assert.Equal(new[] { "player_accept" }, Lines(accepted));
 
             var bmk = e10e.bmk(Haggle.customerSay("hello", H()));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, Accept(100, bmk).cel);
-            Assert.Equal(new[] { "player_decline" }, Lines(bmk.cex.Invoke(bmk)));
-            Assert.Equal(new[] { "player_accept" }, Lines(bmk.cey.Invoke(100).Invoke(bmk)));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, bmk.cez.Invoke(bmk).cel);
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, Accept(100, bmk).status);
+            Assert.Equal(new[] { "player_decline" }, Lines(bmk.onDecline.Invoke(bmk)));
+            Assert.Equal(new[] { "player_accept" }, Lines(bmk.onAcceptAgain.Invoke(100).Invoke(bmk)));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, bmk.onDeclineAgain.Invoke(bmk).status);
 
             var slight = C(DomainTypes.CardColor.Blue, "blue_slightdmg", "condition", -10);
             var cowhide = C(DomainTypes.CardColor.Green, "green_besch_cowhide", "material", 30);
@@ -108,8 +108,8 @@ namespace GameLogic.Tests
             // e05e takes the cowhide first; the damage shown too early is declined and kept waiting.
             var e05 = Show(slight, Show(cowhide, Show(slight, e05e.customize(H()))));
             Assert.Equal(new[] { "CustomerDeclineCard", "CustomerAcceptCard", "CustomerAcceptCard" },
-                e05.ceq.Reverse().Select(t => t.Item2).Where(a => !a.IsPlayerSuggestCard).Select(a => a.GetType().Name).ToArray());
-            Assert.Contains(e05.cen.cee, c => c.cdq == "blue_slightdmg");
+                e05.history.Reverse().Select(t => t.Item2).Where(a => !a.IsPlayerSuggestCard).Select(a => a.GetType().Name).ToArray());
+            Assert.Contains(e05.customer.knownCards, c => c.id == "blue_slightdmg");
 
             // e0103t: the first price between 50 and 70 becomes the floor of the second.
             Assert.Equal(new[] { "toolow0102" }, Lines(Price(45, e0103t.customize(H()))));
@@ -126,12 +126,12 @@ namespace GameLogic.Tests
             // Hiding: forVid answers with its line; without a hook the card is just hidden.
             var vid = Haggle.playerHide(vase, Apply("forVid", H(player: L(vase, watch))));
             Assert.Equal(new[] { "onHide" }, Lines(vid));
-            Assert.Equal(new[] { "gray_watch" }, vid.cep.Select(c => c.cdq).ToArray());
-            Assert.True(Haggle.playerHide(vase, H()).ceq.Head.Item2.IsPlayerHideCard);
+            Assert.Equal(new[] { "gray_watch" }, vid.playerCards.Select(c => c.id).ToArray());
+            Assert.True(Haggle.playerHide(vase, H()).history.Head.Item2.IsPlayerHideCard);
             // Giving up is recorded, then the moment's handler answers; taking the standing offer runs the accept handler.
             var gaveUp = Haggle.playerDeclineDeal(Apply("driver_after", H()));
             Assert.Equal(new[] { "playerGiveUpWithoutMovement" }, Lines(gaveUp));
-            Assert.True(gaveUp.ceq.Head.Item2.IsPlayerGiveUp);
+            Assert.True(gaveUp.history.Head.Item2.IsPlayerGiveUp);
             Assert.True(GaveUp(Haggle.playerAcceptOffer(Price(239, Price(190, Apply("D01_1_haggle_darcy", H()))))));
         }
 
@@ -145,7 +145,7 @@ namespace GameLogic.Tests
             Assert.Equal("e301", Lines(Price(239, darcy)).Last());
             Assert.False(GaveUp(Price(239, darcy)));
             Assert.True(GaveUp(Accept(240, darcy)));
-            Assert.Equal(darcy.cek + 1, Haggle.tick(darcy).cek);
+            Assert.Equal(darcy.tickCount + 1, Haggle.tick(darcy).tickCount);
 
             // Choi: offers of twice the estimate (100) or more are refused for two rounds, then the deal ends.
             var choi = Price(200, Price(250, Apply("D07_choi", H())));
@@ -187,7 +187,7 @@ namespace GameLogic.Tests
             var best = Show(Art("green_art_best"), Show(Art("green_art_best"), Show(Art("green_art_best"), Apply("D08_art_after", H()))));
             Assert.Equal(new[] { "best", "best", "best2" }, Lines(best));
             Assert.Equal(new[] { "art" }, Lines(Price(80, Apply("D08_art_after", H()))));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(Show(Art("green_art_deceased"), Apply("D08_art_after", H()))).cel);
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(Show(Art("green_art_deceased"), Apply("D08_art_after", H()))).status);
 
             // D11_private_after: each card is declined once and accepted the second time, pop as well.
             var pop = C(DomainTypes.CardColor.Blue, "blue_pop", "pop", 10);
@@ -196,7 +196,7 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "hueStop", "happy" }, Lines(priv));
             priv = Show(his, Show(his, priv));
             Assert.Equal(new[] { "hueStop", "happy", "hueStop", "happy" }, Lines(priv));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(priv).cel);
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, GiveUp(priv).status);
             Assert.Equal(new[] { "more", "more", "default" }, Lines(Price(60, Price(60, Price(60, Apply("D11_private_after", H()))))));
 
             // D04_year_archae_after: giving up without the poster plays the Mindows line, or the archae line once blue_archae is known.
@@ -217,7 +217,7 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "high1", "high2" }, Lines(avarice));
             var low = Show(down, Apply("D21_preAvarice302", H(trueCards: L(watch, up, down))));
             Assert.Equal(new[] { "low" }, Lines(low));
-            Assert.True(low.ceq.Head.Item2.IsCustomerDeclineCard);
+            Assert.True(low.history.Head.Item2.IsCustomerDeclineCard);
             Assert.Equal(new[] { "default" }, Lines(Show(vase, Apply("D20_preAvarice301", H()))));
 
             // driver_after: prices wait for the movement, which is refused until the screw is used;
@@ -232,13 +232,13 @@ namespace GameLogic.Tests
 
             // Hides: Darcy keeps green_vertivo in view; forVid answers two hides, then none.
             var darcy = Apply("D11_privateslot_darcy", H(player: L(vase, Gray("green_vertivo", 0))));
-            Assert.Null(darcy.cfe.Value.Invoke(Gray("green_vertivo", 0)).Invoke(darcy));
-            Assert.Equal(new[] { "green_vertivo" }, darcy.cfe.Value.Invoke(vase).Invoke(darcy).Value.cep.Select(c => c.cdq).ToArray());
+            Assert.Null(darcy.onHide.Value.Invoke(Gray("green_vertivo", 0)).Invoke(darcy));
+            Assert.Equal(new[] { "green_vertivo" }, darcy.onHide.Value.Invoke(vase).Invoke(darcy).Value.playerCards.Select(c => c.id).ToArray());
             var vid = Apply("forVid", H(player: L(vase, watch)));
-            vid = vid.cfe.Value.Invoke(vase).Invoke(vid).Value;
-            vid = vid.cfe.Value.Invoke(watch).Invoke(vid).Value;
-            Assert.Empty(vid.cep);
-            Assert.Null(vid.cfe.Value.Invoke(watch).Invoke(vid));
+            vid = vid.onHide.Value.Invoke(vase).Invoke(vid).Value;
+            vid = vid.onHide.Value.Invoke(watch).Invoke(vid).Value;
+            Assert.Empty(vid.playerCards);
+            Assert.Null(vid.onHide.Value.Invoke(watch).Invoke(vid));
             Assert.Equal(new[] { "onHide", "onHide2", "on110" }, Lines(Price(110, vid)));
         }
     }

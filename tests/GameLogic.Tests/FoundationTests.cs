@@ -23,7 +23,7 @@ namespace GameLogic.Tests
 
             var ruby = Card.createJewelryCard("ruby", 2, "pear");
             Assert.Equal("green_jewel_ruby_2_pear", ruby.id);
-            Assert.Equal(1600.0, ruby.func.Invoke(0.0));
+            Assert.Equal(1600.0, ruby.estimateFunc.Invoke(0.0));
 
             var plant = Gray("gray_plant", 65);
             Assert.Equal(0.0, Infoscreen.estimatePrice(FSharpList<DomainTypes.Card>.Empty));

@@ -31,12 +31,12 @@ namespace GameLogic.Tests
 
         // The caller records the player's own moves in the history, as the readers expect.
         static DomainTypes.Haggle Player(DomainTypes.HaggleAction a, DomainTypes.Haggle h, int tick = 0) =>
-            new DomainTypes.Haggle(h.cej, tick, h.cel, h.cem, h.cen, h.ceo, h.cep, FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Cons(Tuple.Create(tick, a), h.ceq), h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+            new DomainTypes.Haggle(h.customerId, tick, h.status, h.item, h.customer, h.offer, h.playerCards, FSharpList<Tuple<int, DomainTypes.HaggleAction>>.Cons(Tuple.Create(tick, a), h.history), h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
 
         static FSharpMap<string, string> Vars(params (string, string)[] kv) => MapModule.OfArray(kv.Select(x => Tuple.Create(x.Item1, x.Item2)).ToArray());
 
         static string[] Lines(DomainTypes.Haggle h) =>
-            h.cen.ceg.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
+            h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
 
         // Job 3: a haggle's state moves and what the readers see afterwards.
         [Fact]
@@ -50,32 +50,32 @@ namespace GameLogic.Tests
             h = Haggle.customerAskForPriceSuggest(h);
             h = Haggle.customerDeclineDeal(h);
 
-            Assert.True(h.ceq.Head.Item2.IsCustomerDeclineDeal);
-            Assert.Equal(30, h.ceq.Head.Item1);
-            Assert.Equal(90.0, h.ceo.Value);
-            Assert.Equal(1, HaggleContextPrice.timePlayerOffered(h.ceq));
-            Assert.Equal(2, HaggleContextPrice.timeOfferedEachOther<int>(h.ceq));
-            Assert.Equal(1, HaggleContextPrice.numCustomerNagging(h.ceq));
-            Assert.Equal(50.0, HaggleContextPrice.getLastPlayerSuggest(h.ceq).Value);
-            Assert.True(HaggleContextPrice.isFirstTimePlayerOffered(h.ceq));
-            Assert.Equal(new[] { 90.0 }, HaggleContextPrice.customerPriceOffers(h.ceq).ToArray());
-            Assert.Equal(new[] { "green_oz", "green_besch" }, HaggleContextCard.suggestedCards(h.ceq).Select(c => c.cdq).ToArray());
-            Assert.Equal(2, HaggleContextCard.cardsSuggests<int>(h.ceq).Length);
-            Assert.Equal(new[] { "green_oz" }, HaggleContextCard.suggestedFalseCards(h).Select(c => c.cdq).ToArray());
+            Assert.True(h.history.Head.Item2.IsCustomerDeclineDeal);
+            Assert.Equal(30, h.history.Head.Item1);
+            Assert.Equal(90.0, h.offer.Value);
+            Assert.Equal(1, HaggleContextPrice.timePlayerOffered(h.history));
+            Assert.Equal(2, HaggleContextPrice.timeOfferedEachOther<int>(h.history));
+            Assert.Equal(1, HaggleContextPrice.numCustomerNagging(h.history));
+            Assert.Equal(50.0, HaggleContextPrice.getLastPlayerSuggest(h.history).Value);
+            Assert.True(HaggleContextPrice.isFirstTimePlayerOffered(h.history));
+            Assert.Equal(new[] { 90.0 }, HaggleContextPrice.customerPriceOffers(h.history).ToArray());
+            Assert.Equal(new[] { "green_oz", "green_besch" }, HaggleContextCard.suggestedCards(h.history).Select(c => c.id).ToArray());
+            Assert.Equal(2, HaggleContextCard.cardsSuggests<int>(h.history).Length);
+            Assert.Equal(new[] { "green_oz" }, HaggleContextCard.suggestedFalseCards(h).Select(c => c.id).ToArray());
             Assert.Equal(1.0, EvaluateInfo.appraiseProportion(h));
             Assert.Equal(0, EvaluateInfo.numMissingCard(h));
 
             // Presentations come out in the order they were made.
-            var c = h.cen;
-            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Head, "Hello"));
+            var c = h.customer;
+            Assert.True(CustomerPresentations.isCustomerLine(c.presentations.Head, "Hello"));
             c = Customer.popPresentation(c);
-            Assert.True(CustomerPresentations.isCustomerLine(c.ceg.Head, "AskForAll"));
+            Assert.True(CustomerPresentations.isCustomerLine(c.presentations.Head, "AskForAll"));
             c = Customer.popPresentation(c);
-            Assert.True(CustomerPresentations.isPriceSuggest(c.ceg.Head));
-            Assert.Equal(90.0, CustomerPresentations.getSuggestedPrice(c.ceg.Head));
-            Assert.Equal("false", CustomerPresentations.getSuggestedCard(c.ceg.Head));
+            Assert.True(CustomerPresentations.isPriceSuggest(c.presentations.Head));
+            Assert.Equal(90.0, CustomerPresentations.getSuggestedPrice(c.presentations.Head));
+            Assert.Equal("false", CustomerPresentations.getSuggestedCard(c.presentations.Head));
             c = Customer.popPresentation(c);
-            Assert.True(c.ceg.Head is DomainTypes.CustomerPresentation.CustomerAction a && a.Item.IsGiveUpDeal);
+            Assert.True(c.presentations.Head is DomainTypes.CustomerPresentation.CustomerAction a && a.Item.IsGiveUpDeal);
             c = Customer.popPresentation(c);
             // Popping an empty queue is harmless: the same customer comes back.
             Assert.Same(c, Customer.popPresentation(c));
@@ -90,19 +90,19 @@ namespace GameLogic.Tests
             var h = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(40), H());
             h = Haggle.customerSuggestPrice(120, "", h);
             h = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), h);
-            Assert.True(HaggleContextPrice.isCounterSuggestFromPlayer(h.ceq));
-            Assert.Equal(1, HaggleContextPrice.countCustomerCounterSuggest(h.ceq));
+            Assert.True(HaggleContextPrice.isCounterSuggestFromPlayer(h.history));
+            Assert.Equal(1, HaggleContextPrice.countCustomerCounterSuggest(h.history));
 
             // Accepting a card changes the customer's price, so earlier offers no longer pair up.
             var after = Haggle.customerAcceptCard(brand, h);
-            Assert.False(HaggleContextPrice.isCounterSuggestFromPlayer(after.ceq));
-            Assert.True(HaggleContextPrice.isCounterSuggestFromPlayer(Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), Haggle.customerSuggestPrice(120, "", Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(40), after))).ceq));
+            Assert.False(HaggleContextPrice.isCounterSuggestFromPlayer(after.history));
+            Assert.True(HaggleContextPrice.isCounterSuggestFromPlayer(Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(60), Haggle.customerSuggestPrice(120, "", Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(40), after))).history));
 
             var cleared = Haggle.clearContext(h);
-            Assert.True(cleared.ceq.IsEmpty);
-            Assert.Equal(0, HaggleContextPrice.timePlayerOffered(cleared.ceq));
-            Assert.Null(HaggleContextPrice.getLastPlayerSuggest(cleared.ceq));
-            Assert.False(HaggleContextPrice.isFirstTimePlayerOffered(cleared.ceq));
+            Assert.True(cleared.history.IsEmpty);
+            Assert.Equal(0, HaggleContextPrice.timePlayerOffered(cleared.history));
+            Assert.Null(HaggleContextPrice.getLastPlayerSuggest(cleared.history));
+            Assert.False(HaggleContextPrice.isFirstTimePlayerOffered(cleared.history));
         }
 
         [Fact]
@@ -111,7 +111,7 @@ namespace GameLogic.Tests
             var h = H(known: L(watch));
             foreach (var p in new[] { 200.0, 160.0, 140.0 })
                 h = Haggle.customerSuggestPrice(p, "", h);
-            Assert.Equal(new[] { 200.0, 160.0, 140.0 }, HaggleContextPrice.offeredPrices<int>(h.ceq).ToArray());
+            Assert.Equal(new[] { 200.0, 160.0, 140.0 }, HaggleContextPrice.offeredPrices<int>(h.history).ToArray());
             // Estimate of the examined cards is 100: rates 2.0, 1.6, 1.4 step down by 0.4 and 0.2.
             Assert.Equal(0.3, EvaluatePrice.compromiseRate(h), 6);
             Assert.True(EvaluatePrice.isAbove(1.5, 160, L(watch)));
@@ -124,24 +124,24 @@ namespace GameLogic.Tests
         public void CardsAcceptedReplaceTheirCategoryAddedCardsDoNotAndHiddenCardsLeaveThePlayer()
         {
             var h = H(known: L(watch, wrong));
-            Assert.Equal(new[] { "gray_watch", "green_besch" }, Haggle.customerAcceptCard(brand, h).cen.cee.Select(c => c.cdq).OrderBy(x => x).ToArray());
+            Assert.Equal(new[] { "gray_watch", "green_besch" }, Haggle.customerAcceptCard(brand, h).customer.knownCards.Select(c => c.id).OrderBy(x => x).ToArray());
             var added = Haggle.customerAddCard(brand, h);
-            Assert.Equal(3, added.cen.cee.Length);
+            Assert.Equal(3, added.customer.knownCards.Length);
 
             var hidden = Haggle.playerHideCard(wrong, h);
-            Assert.Equal(new[] { "green_besch" }, hidden.cep.Select(c => c.cdq).ToArray());
-            Assert.True(hidden.ceq.Head.Item2.IsPlayerHideCard);
+            Assert.Equal(new[] { "green_besch" }, hidden.playerCards.Select(c => c.id).ToArray());
+            Assert.True(hidden.history.Head.Item2.IsPlayerHideCard);
 
             var failed = Haggle.failHaggle(Haggle.playerGiveUpHaggle(h));
-            Assert.True(failed.cel.IsFail);
+            Assert.True(failed.status.IsFail);
             Assert.True(Haggle.failed(failed));
-            Assert.True(failed.ceq.Head.Item2.IsPlayerGiveUp);
+            Assert.True(failed.history.Head.Item2.IsPlayerGiveUp);
 
             var accepted = Haggle.customerAcceptPrice(75, h);
-            Assert.True(accepted.ceq.Head.Item2.IsCustomerAcceptDeal);
-            Assert.True(accepted.cel.IsSold);
+            Assert.True(accepted.history.Head.Item2.IsCustomerAcceptDeal);
+            Assert.True(accepted.status.IsSold);
             Assert.False(Haggle.failed(accepted));
-            Assert.True(accepted.cen.ceg.Head is DomainTypes.CustomerPresentation.CustomerAction ca && ca.Item is DomainTypes.CustomerAction.AcceptDeal d && d.Item == 75);
+            Assert.True(accepted.customer.presentations.Head is DomainTypes.CustomerPresentation.CustomerAction ca && ca.Item is DomainTypes.CustomerAction.AcceptDeal d && d.Item == 75);
             Assert.Equal(new[] { "Hue_firstFake" }, Lines(Haggle.hueSay("Hue_firstFake", h)));
         }
 
@@ -199,11 +199,11 @@ namespace GameLogic.Tests
                 L(0), FSharpList<DomainTypes.Loan>.Empty, FSharpList<DomainTypes.Inven>.Empty, L<FSharpOption<DomainTypes.Display>>(null, null), date, cards);
 
             // Day 1: filtered (pink and tier-1 blue dropped) and the generic material swapped.
-            Assert.Equal(new[] { "gray_watch", "blue_slightdmg", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(1), item, DomainTypes.Personality.WishyWashy).Select(c => c.cdq).ToArray());
+            Assert.Equal(new[] { "gray_watch", "blue_slightdmg", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(1), item, DomainTypes.Personality.WishyWashy).Select(c => c.id).ToArray());
             // Later days: the customer mistakes the slight damage for a perfect condition.
-            Assert.Equal(new[] { "gray_watch", "blue_perfect", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Active).Select(c => c.cdq).ToArray());
+            Assert.Equal(new[] { "gray_watch", "blue_perfect", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Active).Select(c => c.id).ToArray());
             // A shady customer keeps only the category and physical cards.
-            Assert.Equal(new[] { "gray_watch", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Shady).Select(c => c.cdq).ToArray());
+            Assert.Equal(new[] { "gray_watch", "green_gold" }, GenerativeInfoscreen.generateInfo(Shop(3), item, DomainTypes.Personality.Shady).Select(c => c.id).ToArray());
             Assert.Same(watch, GenerativeInfoscreen.replaceCard(Shop(3), watch));
         }
 
@@ -261,11 +261,11 @@ namespace GameLogic.Tests
 
             var s = Pawnshop.stockItem(60, h, p);
             Assert.Equal(940, s.balance);
-            var inv = s.inventory.Head;
-            Assert.Equal(60, inv.cfn);
-            Assert.Null(inv.cfo);
+            var inv = s.inven.Head;
+            Assert.Equal(60, inv.preprice);
+            Assert.Null(inv.customPrice);
             // The player's brand replaces the customer's wrong one; red, yellow and pink_trusted are left out.
-            Assert.Equal(new[] { "gray_watch", "green_besch", "pink_appraised_0" }, inv.cfs.Select(c => c.cdq).OrderBy(x => x).ToArray());
+            Assert.Equal(new[] { "gray_watch", "green_besch", "pink_appraised_0" }, inv.cardlist.Select(c => c.id).OrderBy(x => x).ToArray());
             var bought = Assert.IsType<DomainTypes.Record.Bought>(s.history.Head.Item2).Item;
             Assert.Equal(("dlg", 60.0), (bought.dialogue, bought.price));
 
@@ -276,7 +276,7 @@ namespace GameLogic.Tests
             s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(h, s);
             s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForShakes(h, s);
             s = VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(h, s);
-            var v = s.globalContext;
+            var v = s.globalVars;
             Assert.Equal("true", v["firstFake"]);
             Assert.Equal(("1", "1", "1"), (v["redUsed"], v["buyBackPromise"], v["fraud"]));
             Assert.Equal(("1", "1", "4"), (v["playerInsists"], v["InsistStack"], v["lastInsisted"]));
@@ -291,18 +291,18 @@ namespace GameLogic.Tests
             var insisted = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(70), Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(70), H()));
             var p = Create(vars: Vars(("genHaggleNum", "5"), ("lastInsisted", "4"), ("playerInsists", "2"), ("InsistStack", "1")));
             var s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(insisted, p);
-            Assert.Equal(("3", "2", "5"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
+            Assert.Equal(("3", "2", "5"), (s.globalVars["playerInsists"], s.globalVars["InsistStack"], s.globalVars["lastInsisted"]));
             // A gap between the insisting haggles restarts the stack.
             s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(insisted, GeneralUtils.saveGlobalVar("genHaggleNum", "7", s));
-            Assert.Equal(("4", "1", "7"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
+            Assert.Equal(("4", "1", "7"), (s.globalVars["playerInsists"], s.globalVars["InsistStack"], s.globalVars["lastInsisted"]));
             // No insist lowers the tally and zeroes the stack; a missing tally starts at 0.
             var plain = Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(90), Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(70), H()));
             s = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(plain, s);
-            Assert.Equal(("3", "0", "7"), (s.globalContext["playerInsists"], s.globalContext["InsistStack"], s.globalContext["lastInsisted"]));
-            Assert.Equal("0", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForShakes(H(), Create()).globalContext["playerShakes"]);
+            Assert.Equal(("3", "0", "7"), (s.globalVars["playerInsists"], s.globalVars["InsistStack"], s.globalVars["lastInsisted"]));
+            Assert.Equal("0", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForShakes(H(), Create()).globalVars["playerShakes"]);
 
             // With the ask flag on, an offer under 75% of the customer's estimate of 100 is counted.
-            Assert.Equal("1", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForUnder75(74, H(), Create(vars: Vars(("charCbokhoAsk", "true")))).globalContext["under75"]);
+            Assert.Equal("1", VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggle.checkForUnder75(74, H(), Create(vars: Vars(("charCbokhoAsk", "true")))).globalVars["under75"]);
 
             // Genuine item, no red or buy-back card, price at half the estimate: nothing is set.
             var clean = H(known: L(watch, brand), player: L(brand));
@@ -316,8 +316,8 @@ namespace GameLogic.Tests
 
             // With the mechanic on, a clean appraisal adds to the score, which is kept at most 375.
             var on = Create(vars: Vars(("Mechanic.Reputation.appraised", "true"), ("Reputation.appraised", "373")));
-            Assert.Equal("375", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, on).globalContext["Reputation.appraised"]);
-            Assert.Equal("4", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, Create(vars: Vars(("Mechanic.Reputation.appraised", "true")))).globalContext["Reputation.appraised"]);
+            Assert.Equal("375", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, on).globalVars["Reputation.appraised"]);
+            Assert.Equal("4", VelmeRix.NoUmbrellasAllowed.Reputation.Appraised.evaluateHaggle(clean, Create(vars: Vars(("Mechanic.Reputation.appraised", "true")))).globalVars["Reputation.appraised"]);
         }
 
         // A haggle as the example builds it: the Fixie card pipes and the WishyWashy price stages
@@ -326,10 +326,10 @@ namespace GameLogic.Tests
         {
             h ??= H();
             var stopper = Pipe.initStopper(FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>(VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested.Stopper.RespondToSuggestedPrice));
-            return new DomainTypes.Haggle(h.cej, h.cek, h.cel, h.cem, h.cen, h.ceo, h.cep, h.ceq, h.cer, null, null, VelmeRix.NoUmbrellasAllowed.Personality.Personalities.pipeHead,
+            return new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, h.item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, null, null, VelmeRix.NoUmbrellasAllowed.Personality.Personalities.pipeHead,
                 stages ? Pipe.setPipes(VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest.Pipes.pipes(Create()), stopper) : stopper,
                 FuncConvert.FromFunc<double, DomainTypes.Haggle, DomainTypes.Haggle>(Haggle.customerAcceptPrice), FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>.FromConverter(Haggle.customerDeclineDeal),
-                h.cey, h.cez, h.cfa, null, null, null, null);
+                h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, null, null, null, null);
         }
 
         static DomainTypes.Haggle Offer(DomainTypes.Haggle h, params double[] prices) => prices.Aggregate(h, (x, p) => Haggle.playerSuggestPrice(p, x));
@@ -338,7 +338,7 @@ namespace GameLogic.Tests
         public void HuePraisesAGoodFirstOfferTheCustomerTookAndScoldsOnlyALowOneDeclined()
         {
             var accepted = Offer(Played(), 90);
-            Assert.True(accepted.ceq.Head.Item2 is DomainTypes.HaggleAction.CustomerAcceptDeal d && d.Item == 90);
+            Assert.True(accepted.history.Head.Item2 is DomainTypes.HaggleAction.CustomerAcceptDeal d && d.Item == 90);
             Assert.Equal(new[] { "Hue_playerSuccessFirst15" }, Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInitialSuggest.Item2.Invoke(accepted).Value));
             // Declined by the stopper alone: 30 of 100 is scolded, 69 of 100 is not.
             Assert.Equal(new[] { "Hue_playerFailFirst60" }, Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInitialSuggest.Item2.Invoke(Offer(Played(stages: false), 30)).Value));
@@ -348,10 +348,10 @@ namespace GameLogic.Tests
         [Fact]
         public void TheHalvedFakeBrandLeavesTheDeclineOnTopForHue()
         {
-            var fake = H(fake: true).cem.cdw.Last();
+            var fake = H(fake: true).item.cards.Last();
             var h = Pipe.pushCardPipe(VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.pipe.Item1, VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake.Fake.pipe.Item2, Played(H(fake: true)));
             var halved = Haggle.playerSuggestCard(fake, h);
-            Assert.True(Infoscreen.has("green_fakeBrandHalfbesch", halved.cen.cee));
+            Assert.True(Infoscreen.has("green_fakeBrandHalfbesch", halved.customer.knownCards));
             Assert.Equal("Hue_firstFake", Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.hueOnFirstFake.Item2.Invoke(halved).Value).Last());
         }
 
@@ -360,10 +360,10 @@ namespace GameLogic.Tests
         {
             // 50 is countered at 75; 50 again is insisting, under 0.6 of the estimate: the customer leaves.
             var insisted = Offer(Played(), 50, 50);
-            Assert.True(insisted.ceq.Head.Item2.IsPlayerInsist);
-            Assert.Contains(insisted.ceq, t => t.Item2.IsCustomerDeclineDeal);
+            Assert.True(insisted.history.Head.Item2.IsPlayerInsist);
+            Assert.Contains(insisted.history, t => t.Item2.IsCustomerDeclineDeal);
             Assert.Equal("Hue_playerInsistFailFirst", Lines(VelmeRix.NoUmbrellasAllowed.Personality.Hue.Pipes.huePlayerInsist(Create()).Item2.Invoke(insisted).Value).Last());
-            Assert.False(Offer(Played(), 50, 60).ceq.Head.Item2.IsPlayerInsist);
+            Assert.False(Offer(Played(), 50, 60).history.Head.Item2.IsPlayerInsist);
         }
 
         [Fact]
@@ -380,21 +380,21 @@ namespace GameLogic.Tests
             var p = Create();
             for (int i = 0; i < 2; i++)
                 p = VelmeRix.NoUmbrellasAllowed.GlobalVars.EvaluateHaggleContext.checkForInsists(insisted,
-                    GenerativeCustomer.generateIntro(null, DomainTypes.Personality.WishyWashy, insisted.cem, p).Item2);
-            Assert.Equal(("2", "2"), (p.globalContext["genHaggleNum"], p.globalContext["InsistStack"]));
+                    GenerativeCustomer.generateIntro(null, DomainTypes.Personality.WishyWashy, insisted.item, p).Item2);
+            Assert.Equal(("2", "2"), (p.globalVars["genHaggleNum"], p.globalVars["InsistStack"]));
         }
 
         [Fact]
         public void EveryWishyWashyStageAnswersInItsOwnSituation()
         {
             // 40 is countered at 70; 60 covers two thirds of the gap: CompromisedSuggest takes it.
-            Assert.True(Offer(Played(), 40, 60).ceq.Head.Item2.IsCustomerAcceptDeal);
+            Assert.True(Offer(Played(), 40, 60).history.Head.Item2.IsCustomerAcceptDeal);
             Assert.Equal("PlayerCurtail", Lines(Offer(Played(), 40, 30)).Last());
             // After a card changed the customer's price, the next offer finds them weighing it
             // (OnHesitate: 60 is under 0.7 of the new 150); raised after that, it is a resuggest.
             var carded = Haggle.playerSuggestCard(brand, Offer(Played(), 40));
             Assert.Equal("OnHesitate", Lines(Offer(carded, 60)).Last());
-            Assert.True(Offer(carded, 60, 110).ceq.Head.Item2.IsCustomerAcceptDeal);
+            Assert.True(Offer(carded, 60, 110).history.Head.Item2.IsCustomerAcceptDeal);
         }
 
         [Fact]
@@ -403,7 +403,7 @@ namespace GameLogic.Tests
             var scarce = C(DomainTypes.CardColor.Blue, 0, "blue_scarce", "rare", 10);
             var item = new DomainTypes.Item("w1", 1, "watch", L(watch, scarce), FSharpList<DomainTypes.Card>.Empty);
             var h = Played(H(DomainTypes.Personality.Fixie));
-            h = new DomainTypes.Haggle(h.cej, h.cek, h.cel, item, h.cen, h.ceo, h.cep, h.ceq, h.cer, h.ces, h.cet, h.ceu, h.cev, h.cew, h.cex, h.cey, h.cez, h.cfa, h.cfb, h.cfc, h.cfd, h.cfe);
+            h = new DomainTypes.Haggle(h.customerId, h.tickCount, h.status, item, h.customer, h.offer, h.playerCards, h.history, h.dialogue, h.onCard, h.onPrice, h.cardPipes, h.pricePipes, h.onAccept, h.onDecline, h.onAcceptAgain, h.onDeclineAgain, h.tickPipes, h.onIdle, h.onTool, h.onTick, h.onHide);
             Assert.Single(Lines(Haggle.playerSuggestCard(scarce, Haggle.playerSuggestCard(scarce, h))), l => l == "AcceptRarityGlad");
         }
     }

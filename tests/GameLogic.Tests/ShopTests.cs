@@ -30,7 +30,7 @@ namespace GameLogic.Tests
             Blue("blue_fairlydmg", "condition", 0.6), Blue("blue_novalue", "condition", 0.2),
             Blue("blue_archae", "history", 1.0), Blue("blue_pop", "popularity", 1.1),
             Brand("green_async"), Brand("green_oz"), Brand("green_besch"), Brand("green_realbird"),
-        }.Select(c => Tuple.Create(c.cdq, c)));
+        }.Select(c => Tuple.Create(c.id, c)));
 
         static DomainTypes.Item It(string id, params string[] cards) =>
             new DomainTypes.Item(id, 1, id, L(cards.Select(c => Cards[c]).ToArray()), FSharpList<DomainTypes.Card>.Empty);
@@ -41,9 +41,9 @@ namespace GameLogic.Tests
                 L<FSharpOption<DomainTypes.Display>>(null, null, null, null, null), date, Cards);
 
         static DomainTypes.Pawnshop Stock(DomainTypes.Pawnshop p, params DomainTypes.Item[] items) =>
-            items.Aggregate(p, (s, i) => Pawnshop.stockItemBruteWithCustomInfo(50, i, L(i.cdw.Select(c => c.cdq).ToArray()), s));
+            items.Aggregate(p, (s, i) => Pawnshop.stockItemBruteWithCustomInfo(50, i, L(i.cards.Select(c => c.id).ToArray()), s));
 
-        static DomainTypes.Inven Inv(DomainTypes.Pawnshop p, string id) => p.inventory.First(i => i.cfp.cdt == id);
+        static DomainTypes.Inven Inv(DomainTypes.Pawnshop p, string id) => p.inven.First(i => i.item.id == id);
 
         static DomainTypes.Pawnshop Var(DomainTypes.Pawnshop p, string k, string v) => GeneralUtils.saveGlobalVar(k, v, p);
 
@@ -52,8 +52,8 @@ namespace GameLogic.Tests
             DomainTypes.Pawnshop p = Stock(Shop3(), items);
             for (int k = 0; k < items.Length; k++)
             {
-                p = Pawnshop.displayItem(k + 1, Inv(p, items[k].cdt), p);
-                p = Pawnshop.setItemPrice(items[k].cdt, FSharpOption<double>.Some(factor * Infoscreen.estimateItemPrice(items[k])), p);
+                p = Pawnshop.displayItem(k + 1, Inv(p, items[k].id), p);
+                p = Pawnshop.setItemPrice(items[k].id, FSharpOption<double>.Some(factor * Infoscreen.estimateItemPrice(items[k])), p);
             }
             return p;
         }
@@ -70,21 +70,21 @@ namespace GameLogic.Tests
                 new StreamReader(Path.Combine(dir, "cards.csv")), ",", '"', true, false, 0, false);
             var cards = ForSimulation.cardList(cardCsv);
             Assert.Equal(4, cards.Count);
-            Assert.True(cards["gray_watch"].cdo.IsGray);
-            Assert.True(cards["blue_odd"].cdo.IsBlue);          // unknown colour becomes Blue
-            Assert.Equal(0, cards["blue_odd"].cdp);             // unknown tier becomes 0
-            Assert.Equal(8, cards["green_oz"].cdp);
-            Assert.Equal(GreenCards.green_oz.Invoke(100.0), cards["green_oz"].cds.Invoke(100.0));
-            Assert.Equal(100.0, cards["blue_perfect"].cds.Invoke(100.0));  // no estimate: unchanged
+            Assert.True(cards["gray_watch"].cardColor.IsGray);
+            Assert.True(cards["blue_odd"].cardColor.IsBlue);          // unknown colour becomes Blue
+            Assert.Equal(0, cards["blue_odd"].tier);             // unknown tier becomes 0
+            Assert.Equal(8, cards["green_oz"].tier);
+            Assert.Equal(GreenCards.green_oz.Invoke(100.0), cards["green_oz"].estimateFunc.Invoke(100.0));
+            Assert.Equal(100.0, cards["blue_perfect"].estimateFunc.Invoke(100.0));  // no estimate: unchanged
 
             var itemCsv = CsvFile<Tuple<string, string, string, string, string, string, string, Tuple<string>>>.Create(
                 (o, r) => new Tuple<string, string, string, string, string, string, string, Tuple<string>>(r[0], r[1], r[2], r[3], r[4], r[5], r[6], Tuple.Create(r[7])),
                 t => new[] { t.Item1 }, new StreamReader(Path.Combine(dir, "items.csv")), ",", '"', true, false, 0, false);
             var items = ForSimulation.itemList(itemCsv, cards);
-            Assert.Equal(new[] { "w1", "w2" }, items.Select(i => i.cdt));
-            Assert.Equal(new[] { "gray_watch", "blue_perfect" }, items.Head.cdw.Select(c => c.cdq));
-            Assert.Empty(items.Head.cdx);                        // blank cell: no cards
-            Assert.Equal(4, items.Tail.Head.cdu);
+            Assert.Equal(new[] { "w1", "w2" }, items.Select(i => i.id));
+            Assert.Equal(new[] { "gray_watch", "blue_perfect" }, items.Head.cards.Select(c => c.id));
+            Assert.Empty(items.Head.info);                        // blank cell: no cards
+            Assert.Equal(4, items.Tail.Head.imageId);
             Directory.Delete(dir, true);
             // The simulation's boundary line has a y for each of its three x.
             Assert.Equal(3, ((System.Collections.IEnumerable)ForSimulation.boundary.y).Cast<object>().Count());
@@ -95,20 +95,20 @@ namespace GameLogic.Tests
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch"), It("v1", "gray_vase"));
             Assert.Equal(900, p.balance);
-            Assert.Equal(2, p.inventory.Length);
+            Assert.Equal(2, p.inven.Length);
             p = Pawnshop.displayItem(2, Inv(p, "w1"), p);
             p = Pawnshop.displayItem(3, Inv(p, "v1"), p);
             p = Pawnshop.setItemPrice("w1", FSharpOption<double>.Some(150), p);
-            Assert.Equal(150, p.displayed[2].Value.cft.cfo.Value);
-            Assert.Equal(150, Inv(p, "w1").cfo.Value);
-            Assert.True(ItemForSale.isForSale(Inv(p, "w1").cfp, p));
-            Assert.False(ItemForSale.isForSale(Var(p, "forSale.w1", "false").inventory.First(i => i.cfp.cdt == "w1").cfp, Var(p, "forSale.w1", "false")));
+            Assert.Equal(150, p.display[2].Value.inven.customPrice.Value);
+            Assert.Equal(150, Inv(p, "w1").customPrice.Value);
+            Assert.True(ItemForSale.isForSale(Inv(p, "w1").item, p));
+            Assert.False(ItemForSale.isForSale(Var(p, "forSale.w1", "false").inven.First(i => i.item.id == "w1").item, Var(p, "forSale.w1", "false")));
             // moving an item to another slot leaves one copy
             p = Pawnshop.displayItem(4, Inv(p, "w1"), p);
-            Assert.Equal(1, p.displayed.Count(d => d != null && d.Value.cft.cfp.cdt == "w1"));
+            Assert.Equal(1, p.display.Count(d => d != null && d.Value.inven.item.id == "w1"));
             p = Pawnshop.removeItemFromDisplay(4, p);
             p = Pawnshop.removeItemFromDisplayById("v1", p);
-            Assert.True(p.displayed.All(d => d == null));
+            Assert.True(p.display.All(d => d == null));
             Assert.Same(p, Pawnshop.removeItemFromDisplay(1, p));   // empty slot: unchanged
         }
 
@@ -116,14 +116,14 @@ namespace GameLogic.Tests
         public void Job3_sell_dispose_and_books()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch"), It("v1", "gray_vase"), It("u1", "gray_umbrella"));
-            Assert.Equal("v1", Pawnshop.mostExpensive(p).cdt);
+            Assert.Equal("v1", Pawnshop.mostExpensive(p).id);
             p = Pawnshop.setItemPrice("w1", FSharpOption<double>.Some(120), p);
             p = Pawnshop.sellItem("w1", p);
             p = Pawnshop.sellItemWithCustomPrice(90, "v1", p);
             p = Pawnshop.collectItemWithCustomPrice(10, "u1", p);
             Assert.Same(p, Pawnshop.sellItemWithCustomPrice(10, "nope", p));
             Assert.Equal(850 + 120 + 90 + 10, p.balance);
-            Assert.Empty(p.inventory);
+            Assert.Empty(p.inven);
             Assert.Equal((int)(210 * 100.0 / 150) - 100, Pawnshop.profitRatio(p, 0, 5));
             Assert.Equal(0, Pawnshop.profitRatio(p, 6, 9));
             Assert.Equal(1070, Loan.estate(p));
@@ -139,11 +139,11 @@ namespace GameLogic.Tests
                 DomainTypes.Pawnshop p = OnShow(0.9, It("w1", "gray_watch"), It("v1", "gray_vase"));
                 var (label, id, after) = PawnshopDT.shopping(p);
                 Assert.Contains(label, new[] { "sold", "denyJust" });
-                Assert.Equal(label == "sold", after.inventory.All(i => i.cfp.cdt != id));
+                Assert.Equal(label == "sold", after.inven.All(i => i.item.id != id));
             }
             Assert.Equal("empty", PawnshopDT.shopping(Shop3()).Item1);
             DomainTypes.Pawnshop shown = OnShow(0.9, It("w1", "gray_watch"));
-            Assert.Equal(new[] { "onDiscount" }, Display.checkDisplay(shown.displayed[1].Value));
+            Assert.Equal(new[] { "onDiscount" }, Display.checkDisplay(shown.display[1].Value));
             Assert.Empty(Display.checkDisplays(shown));
             Assert.Equal(1.0 + 0.3 + 0.2 + 1 / 32.0, Pawnshop.eyeShopping(Var(shown, "storeBrokenLevel", "0")).visitors, 6);   // appraised tier 2 adds 0.2
             Assert.Equal((1.0 + 0.3 + 0.2 + 1 / 32.0) / 2, Pawnshop.eyeShopping(Var(shown, "storeBrokenLevel", "2")).visitors, 6);
@@ -169,9 +169,9 @@ namespace GameLogic.Tests
             var items = Card.brandAPlusPlus.Select(b => It("i_" + b, "gray_watch", b)).ToArray();
             DomainTypes.Pawnshop p = OnShow(1.0, items);
             Assert.True(Display.brandStore(p));
-            Assert.False(Display.brandStore(Pawnshop.sellItem(items[0].cdt, p)));   // a sold shelf is forced
+            Assert.False(Display.brandStore(Pawnshop.sellItem(items[0].id, p)));   // a sold shelf is forced
             DomainTypes.Pawnshop fake = items.Aggregate(Shop3(), (s, i) => Pawnshop.stockItemBruteWithCustomInfo(50, i, L("gray_watch"), s));
-            fake = Enumerable.Range(0, 4).Aggregate(fake, (s, k) => Pawnshop.displayItem(k + 1, Inv(s, items[k].cdt), s));
+            fake = Enumerable.Range(0, 4).Aggregate(fake, (s, k) => Pawnshop.displayItem(k + 1, Inv(s, items[k].id), s));
             Assert.False(Display.brandStore(fake));   // the shop's cards show no brand
         }
 
@@ -181,7 +181,7 @@ namespace GameLogic.Tests
             int Sold(double factor)
             {
                 DomainTypes.Pawnshop p = OnShow(factor, It("w1", "gray_watch"));
-                return Enumerable.Range(0, 200).Count(_ => PawnshopDT.byPrice(p, p.displayed[1].Value).Value.Item1.StartsWith("sold"));
+                return Enumerable.Range(0, 200).Count(_ => PawnshopDT.byPrice(p, p.display[1].Value).Value.Item1.StartsWith("sold"));
             }
             Assert.True(Sold(0.5) > Sold(2.0));
 
@@ -189,7 +189,7 @@ namespace GameLogic.Tests
             DomainTypes.Pawnshop shown = Pawnshop.stockItemBruteWithCustomInfo(50, It("v1", "gray_vase", "blue_novalue"), L("gray_vase", "blue_fairlydmg"), Shop3());
             shown = Pawnshop.displayItem(1, Inv(shown, "v1"), shown);
             shown = Pawnshop.setItemPrice("v1", FSharpOption<double>.Some(100), shown);
-            Assert.Equal("SuspiciousFairlyDmg", PawnshopDT.byCondition(shown, shown.displayed[1].Value).Value.Item1);
+            Assert.Equal("SuspiciousFairlyDmg", PawnshopDT.byCondition(shown, shown.display[1].Value).Value.Item1);
         }
 
         [Fact]
@@ -253,18 +253,18 @@ namespace GameLogic.Tests
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch", "blue_perfect"), It("v1", "gray_vase", "blue_slightdmg"));
             p = Pawnshop.displayItem(1, Inv(p, "w1"), p);
             p = Rent.rentItem("w1", p);
-            Assert.True(Inv(p, "w1").cfq);
-            Assert.Null(p.displayed[1]);
+            Assert.True(Inv(p, "w1").lentOut);
+            Assert.Null(p.display[1]);
             p = Rent.returnItem("w1", p);
-            Assert.False(Inv(p, "w1").cfq);
+            Assert.False(Inv(p, "w1").lentOut);
             p = Rent.damageItem("w1", Rent.damageItem("v1", p));
-            Assert.Contains(Inv(p, "w1").cfp.cdw, c => c.cdq == "blue_slightdmg");
-            Assert.Contains(Inv(p, "v1").cfp.cdw, c => c.cdq == "blue_fairlydmg");
-            Assert.Contains(Inv(p, "v1").cfs, c => c.cdq == "blue_fairlydmg");
+            Assert.Contains(Inv(p, "w1").item.cards, c => c.id == "blue_slightdmg");
+            Assert.Contains(Inv(p, "v1").item.cards, c => c.id == "blue_fairlydmg");
+            Assert.Contains(Inv(p, "v1").cardlist, c => c.id == "blue_fairlydmg");
             p = Rent.applyTotallyWrecked("v1", p);
-            Assert.False(ItemForSale.isForSale(Inv(p, "v1").cfp, p));
+            Assert.False(ItemForSale.isForSale(Inv(p, "v1").item, p));
             p = Rent.returnItemFail("w1", p);
-            Assert.DoesNotContain(p.inventory, i => i.cfp.cdt == "w1");
+            Assert.DoesNotContain(p.inven, i => i.item.id == "w1");
             Assert.True(p.history.Head.Item2.IsLost);
             Assert.Same(p, Rent.returnItemFail("nope", p));
         }
@@ -297,13 +297,13 @@ namespace GameLogic.Tests
             Assert.False(RepairShop.fixable(Inv(p, "u1")));
             p = Pawnshop.displayItem(1, Inv(p, "w1"), p);
             p = RepairShop.requestFix("w1", 1, p);
-            Assert.Contains(Inv(p, "w1").cfp.cdw, c => c.cdq == "blue_slightdmg");
-            Assert.Contains(p.displayed[1].Value.cft.cfs, c => c.cdq == "blue_slightdmg");
+            Assert.Contains(Inv(p, "w1").item.cards, c => c.id == "blue_slightdmg");
+            Assert.Contains(p.display[1].Value.inven.cardlist, c => c.id == "blue_slightdmg");
             p = RepairShop.requestFix("v1", 1, p);
             Assert.Equal("v1", p.globalVars["fixRequest1"]);
             Assert.True(Pawnshop.isContextTrue("Repair.havePickup", p));
             p = RepairShop.resolveFix(p);
-            Assert.Contains(Inv(p, "v1").cfp.cdw, c => c.cdq == "blue_slightdmg");
+            Assert.Contains(Inv(p, "v1").item.cards, c => c.id == "blue_slightdmg");
             Assert.Equal("", p.globalVars["fixRequest1"]);
             Assert.False(Pawnshop.isContextTrue("Repair.havePickup", p));
             Assert.ThrowsAny<Exception>(() => RepairShop.requestFix("nope", 1, p));
@@ -340,7 +340,7 @@ namespace GameLogic.Tests
             {
                 Assert.InRange(HiddenV.hammer(a), 800, 1000);
                 Assert.InRange(HiddenV.hammer(w), 75, 100);
-                Assert.InRange(HiddenV.hammerItem(a.cfp), 800, 1000);
+                Assert.InRange(HiddenV.hammerItem(a.item), 800, 1000);
             }
         }
 
@@ -374,7 +374,7 @@ namespace GameLogic.Tests
             Assert.Equal(2, RunnableList.runnables["testForSale"].Invoke(p).Item1);
             var (count, after) = RunnableList.forfeitGrayUmbrella(p);
             Assert.Equal(2, count);
-            Assert.Equal(new[] { "w1" }, after.inventory.Select(i => i.cfp.cdt));
+            Assert.Equal(new[] { "w1" }, after.inven.Select(i => i.item.id));
             Assert.Equal("true", after.globalVars["umbrellaForfeited"]);
             Assert.Equal("false", RunnableList.forfeitGrayUmbrella(after).Item2.globalVars["umbrellaForfeited"]);
             DomainTypes.Pawnshop sold = Pawnshop.sellItemWithCustomPrice(60, "u1", new DomainTypes.Pawnshop(p.balance, p.visitors, p.globalVars, p.history, p.estates, p.loans, p.inven, p.display, 3, p.cardList));

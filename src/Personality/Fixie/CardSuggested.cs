@@ -30,7 +30,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Fixie.CardSuggested
     {
         public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } =
             Tuple.Create("OnRed", FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((c, h) =>
-                c.cdo.Equals(DomainTypes.CardColor.Red) ? FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(c, h)) : null));
+                c.cardColor.Equals(DomainTypes.CardColor.Red) ? FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineCard(c, h)) : null));
     }
 
     /// <summary>Green cards: the jewel pipe.</summary>

@@ -98,7 +98,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
         private static bool isSomeoneWaiting(DomainTypes.Haggle h)
         {
-            return HaggleContextPrice.isPlayerWaiting(h.actions) || HaggleContextPrice.isCustomerWaiting(h.actions);
+            return HaggleContextPrice.isPlayerWaiting(h.history) || HaggleContextPrice.isCustomerWaiting(h.history);
         }
 
         internal sealed class NaggingByTimeFlowerCheck : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
@@ -112,7 +112,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // These checks compare the absolute tickCount, not the time since the last action,
                 // so each nag fires at most once per haggle. With tick 750 the nags land at 250
                 // and 500, and walking away is possible from 750 on.
@@ -139,7 +139,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // With tick 500 the single nag lands at tickCount 250; it is skipped, not
                 // postponed, if someone is waiting on that exact tick.
                 if (h.tickCount == tick / 2 && !isSomeoneWaiting(h))
@@ -161,7 +161,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // An exact match means the check fires only on that one tick; if someone is
                 // waiting then, the chance passes and the timer only comes round again after a new
                 // action resets the elapsed count.
@@ -182,7 +182,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // After the notice the pipe is replaced by nagging3, so the next silence of 80 to
                 // 99 ticks ends the deal.
                 if (ticknum == tick && !isSomeoneWaiting(h))
@@ -209,7 +209,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 if (ticknum == tick && !isSomeoneWaiting(h))
                 {
                     DomainTypes.Haggle said = Haggle.customerAskForPriceSuggest(Haggle.customerSay("ToSilenceNotice", h));
@@ -231,7 +231,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // The chain goes nagging, then nagging2, then nagging3; each step draws a fresh
                 // random delay, so the pipe being replaced must keep the same TickPipe slot.
                 if (ticknum == tick && !isSomeoneWaiting(h))
@@ -255,7 +255,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 if (ticknum == tick && !isSomeoneWaiting(h))
                 {
                     // Unlike the other rules, the flower remark does not ask the player for a
@@ -276,7 +276,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // These steps use fixed numbers, so one shared instance can serve every customer;
                 // the exact cases fire on one tick only.
                 switch (ticknum)
@@ -312,7 +312,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 switch (ticknum)
                 {
                     case 120:
@@ -345,7 +345,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General
 
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h)
             {
-                int ticknum = getTickNum(h.actions, h.tickCount);
+                int ticknum = getTickNum(h.history, h.tickCount);
                 // This rule installs a fresh copy of itself, so the customer keeps nagging every
                 // 120 to 139 idle ticks and never walks away on its own.
                 if (ticknum == tick && !isSomeoneWaiting(h))

@@ -30,8 +30,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
                 if (!HaggleContextPrice.playerInsistedOnHaggle(h.history))
                     return FSharpOption<DomainTypes.Haggle>.None;
 
-                var y = p.actionFlags.TryFind("lastInsisted");
-                var p2 = p.actionFlags.TryFind("InsistStack");
+                var y = p.globalVars.TryFind("lastInsisted");
+                var p2 = p.globalVars.TryFind("InsistStack");
 
                 DomainTypes.Haggle nh;
                 if (OptionModule.IsNone(p2) || p2.Value == "0")
@@ -70,7 +70,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
                 if (n == 3)
                 {
                     var h2 = Haggle.hueSay("Hue_customerNaggingSeveral", h);
-                    var newH = Haggle.customerSuggestPrice(Infoscreen.estimatePrice(h.deal.item) * 0.7, "SuggestForHue", h2);
+                    var newH = Haggle.customerSuggestPrice(Infoscreen.estimatePrice(h.customer.knownCards) * 0.7, "SuggestForHue", h2);
                     return FSharpOption<DomainTypes.Haggle>.Some(newH);
                 }
                 return FSharpOption<DomainTypes.Haggle>.None;
@@ -89,7 +89,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
                 var d = HaggleContextPrice.getLastPlayerSuggest(h.history);
                 if (HaggleContextPrice.timeOfferedEachOther<int>(h.history) == 1)
                 {
-                    var ratio = EvaluatePrice.ratioOf(d.Value, h.deal.item) * 100.0;
+                    var ratio = EvaluatePrice.ratioOf(d.Value, h.customer.knownCards) * 100.0;
                     if (ratio <= 40.0)
                     {
                         var nh = Haggle.hueSay("Hue_playerFailFirst60", h);
@@ -114,7 +114,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
                 var d = HaggleContextPrice.getLastPlayerSuggest(h.history);
                 if (HaggleContextPrice.timeOfferedEachOther<int>(h.history) == 1)
                 {
-                    var ratio = EvaluatePrice.ratioOf(d.Value, h.deal.item) * 100.0;
+                    var ratio = EvaluatePrice.ratioOf(d.Value, h.customer.knownCards) * 100.0;
                     if (ratio >= 85.0 && ratio < 100.0)
                     {
                         var n = Haggle.hueSay("Hue_playerSuccessFirst15", h);
@@ -151,7 +151,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
 
         public static HueRule hueOnFirstFake { get; } = new HueRule("HueOnFirstFake", HueCheck.FromConverter(h =>
         {
-            var fakes = ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.id.Contains("fakeBrand")), h.deck.cards);
+            var fakes = ListModule.Filter(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => c.id.Contains("fakeBrand")), h.item.cards);
             if (!fakes.IsEmpty && fakes.Tail.IsEmpty && fakes.Head.id == "green_fakeBrand")
             {
                 if (!h.history.IsEmpty
@@ -170,9 +170,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
         {
             if (!h.history.IsEmpty
                 && h.history.Head.Item2 is DomainTypes.HaggleAction.CustomerDeclineCard f
-                && f.item.kind == "figure"
-                && Infoscreen.has(f.item.id, h.deck.usedCards)
-                && !Infoscreen.has("blue_fakesign", h.deck.cards)
+                && f.item.category == "figure"
+                && Infoscreen.has(f.item.id, h.item.info)
+                && !Infoscreen.has("blue_fakesign", h.item.cards)
                 && !HaggleContextCard.isSuggestedCard(h.history))
             {
                 var nh = Haggle.hueSay("HueOnChangedSignDeclined", h);
@@ -180,9 +180,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
             }
             if (!h.history.IsEmpty
                 && h.history.Head.Item2 is DomainTypes.HaggleAction.CustomerAcceptCard a
-                && a.item.kind == "figure"
-                && Infoscreen.has(a.item.id, h.deck.usedCards)
-                && !Infoscreen.has("blue_fakesign", h.deck.cards)
+                && a.item.category == "figure"
+                && Infoscreen.has(a.item.id, h.item.info)
+                && !Infoscreen.has("blue_fakesign", h.item.cards)
                 && !HaggleContextCard.isSuggestedCard(h.history))
             {
                 var nh = Haggle.hueSay("HueOnChangedSignAccept", h);

@@ -20,7 +20,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// </summary>
     public static DomainTypes.Haggle customerDoesNotHaveCardMatchingCategory(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
-      var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.cen.cee);
+      var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.customer.knownCards);
       var 이익 = 카드로부터발생하는이익;
 
       switch (이익)
@@ -39,13 +39,13 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     }
 
     /// <summary>
-    /// Called for a wanted card; a matching owned card is compared by tier cdp, then by exact cdq
+    /// Called for a wanted card; a matching owned card is compared by tier tier, then by exact id
     /// when the tiers are equal.
     /// </summary>
     public static DomainTypes.Haggle reactToTrueCard(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
 
-      var maybeGet = findCardMatchingCategory(card, haggle.cen.cee);
+      var maybeGet = findCardMatchingCategory(card, haggle.customer.knownCards);
 
       if (!(maybeGet is null))
       {
@@ -53,16 +53,16 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
 
         // If the owned card's own kind is not one the customer wants, the offer is taken as a
         // correction whatever its tier.
-        switch (Infoscreen.isTrueCard(haggle, 원하는.cdq))
+        switch (Infoscreen.isTrueCard(haggle, 원하는.id))
         {
           case true:
 
-            switch (원하는.cdp)
+            switch (원하는.tier)
             {
-              case var c1 when c1 == card.cdp:
-                switch (원하는.cdq)
+              case var c1 when c1 == card.tier:
+                switch (원하는.id)
                 {
-                  case var 카드종류같음 when String.Equals(원하는.cdq, card.cdq):
+                  case var 카드종류같음 when String.Equals(원하는.id, card.id):
                     return customerHasExactCard(card, haggle);
 
                   default:
@@ -73,7 +73,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
 
               // An owned card with a higher tier than the offered one counts as superior, a lower
               // one as inferior.
-              case var c2 when c2 > card.cdp:
+              case var c2 when c2 > card.tier:
                 return customerHasSuperiorCard(card, 원하는, haggle);
 
               default:
@@ -101,7 +101,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// </summary>
     public static DomainTypes.Haggle reactToWrongCard(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
-      var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.cen.cee);
+      var 카드로부터발생하는이익 = Infoscreen.isProfit(card, haggle.customer.knownCards);
       var 이익 = 카드로부터발생하는이익;
 
       switch (이익)
@@ -121,7 +121,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested
     /// </summary>
     public static DomainTypes.Haggle stopper(DomainTypes.Card card, DomainTypes.Haggle haggle)
     {
-      switch (Infoscreen.isTrueCard(haggle, card.cdq))
+      switch (Infoscreen.isTrueCard(haggle, card.id))
       {
         //당신이 원하는 카드입니다.
         case true:

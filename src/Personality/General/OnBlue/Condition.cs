@@ -25,7 +25,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     /// </summary>
     public static bool hasWorseConditionCardThen(DomainTypes.Card c, DomainTypes.Haggle h)
     {
-      var maybe获取 = findCardMatchingCategory(c, h.cen.cee);
+      var maybe获取 = findCardMatchingCategory(c, h.customer.knownCards);
 
       if (!(maybe获取 is null))
       {
@@ -39,10 +39,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
       var 원하는 = maybe获取.Value ;
       // An offered blue_novalue card falls to the default and never counts as better, since
       // nothing ranks below it.
-      switch (c.cdq)
+      switch (c.id)
       {
         case "blue_perfect":
-          switch (원하는.cdq)
+          switch (원하는.id)
           {
             case "blue_perfect":
               return false;
@@ -57,7 +57,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
           }
         case "blue_slightdmg":
-          switch (원하는.cdq)
+          switch (원하는.id)
           {
             case "blue_perfect":
               return false;
@@ -72,7 +72,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
           }
         case "blue_fairlydmg":
-          switch (원하는.cdq)
+          switch (원하는.id)
           {
             case "blue_perfect":
               return false;
@@ -101,7 +101,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     {
       
 
-      var maybe获取 = findCardMatchingCategory(c, h.cen.cee);
+      var maybe获取 = findCardMatchingCategory(c, h.customer.knownCards);
 
       if (!(maybe获取 is null))
       {
@@ -114,25 +114,25 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
       var 원하는 = maybe获取.Value;
 
-      return 원하는.cdq == c.cdq;
+      return 원하는.id == c.id;
 
     }
 
 
 
     /// <summary>
-    /// Returns None for any card that is not a "condition" card or has a cdp above zero, so later
+    /// Returns None for any card that is not a "condition" card or has a tier above zero, so later
     /// pipes can handle it; otherwise always returns Some.
     /// </summary>
     public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle,FSharpOption< DomainTypes.Haggle>>>>("Condition", FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((card,h) => {
       {
         //명시된 조건과 일치할경우 손님이 카드를 수용한 결과를 반환한다.
 
-        var multiplier = h.cem.cdu;
+        var multiplier = h.item.imageId;
 
-        // A cdp of zero or less is required here, so only the lowest tier of condition cards
+        // A tier of zero or less is required here, so only the lowest tier of condition cards
         // reaches the switch below.
-        if (!string.Equals(card.cdr, "condition") || card.cdp > 0)
+        if (!string.Equals(card.category, "condition") || card.tier > 0)
         {
           return null;
         }
@@ -140,7 +140,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
         // Each condition has its own multiplier bands: at or below the low bound the customer
         // disagrees, above the high bound the outcome is fixed, and in between it depends on the
         // owned card. For slightdmg, 5 disagrees, 31 is greedy and 20 compares.
-        switch (card.cdq)
+        switch (card.id)
         {
           // A perfect card is never refused: a multiplier above 10 gives the greedy reaction,
           // anything else agreement.

@@ -11,19 +11,19 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
         public static FSharpOption<DomainTypes.Haggle> f(DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            // Only cards whose cdr is exactly "popularity" and whose cdp is zero or below are
+            // Only cards whose category is exactly "popularity" and whose tier is zero or below are
             // handled. Other cards get null (None), which leaves them to other pipes.
-            if ((!string.Equals(card.cdr, "popularity") || (card.cdp > 0)))
+            if ((!string.Equals(card.category, "popularity") || (card.tier > 0)))
             {
                 return null;
             }
 
             string id = Personality.General.OnBlue.Pop.id;
             DomainTypes.Haggle updated;
-            if (Infoscreen.isTrueCard(h, card.cdq))
+            if (Infoscreen.isTrueCard(h, card.id))
             {
                 DomainTypes.Haggle trueResult;
-                string cardKind = card.cdq;
+                string cardKind = card.id;
                 // Both "blue_minor" and "blue_pop" go to the favourable side: glad when true,
                 // greedy when false.
                 if (string.Equals(cardKind, "blue_minor") || string.Equals(cardKind, "blue_pop"))
@@ -34,7 +34,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                 else
                 {
                     // Both "blue_unpop" and "blue_reput_hurt" go to the unfavourable side. Any
-                    // other cdq throws a CoreException, so an unknown popularity kind stops the
+                    // other id throws a CoreException, so an unknown popularity kind stops the
                     // haggle instead of being ignored.
                     if ((!(string.Equals(cardKind, "blue_unpop")) && !(string.Equals(cardKind, "blue_reput_hurt"))))
                     {
@@ -48,7 +48,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             else
             {
                 DomainTypes.Haggle falseResult;
-                string cardKind = card.cdq;
+                string cardKind = card.id;
                 if (string.Equals(cardKind, "blue_minor") || string.Equals(cardKind, "blue_pop"))
                 {
                     DomainTypes.Haggle current = h;

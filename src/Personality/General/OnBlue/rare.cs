@@ -11,22 +11,22 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
 
         public static FSharpOption<DomainTypes.Haggle> f(DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            // Only cards whose cdr is exactly "rare" and whose cdp is zero or below are handled.
+            // Only cards whose category is exactly "rare" and whose tier is zero or below are handled.
             // Anything else returns null, which F# reads as None, so other pipes can still take
             // the card.
-            if ((!string.Equals(card.cdr, "rare") || (card.cdp > 0)))
+            if ((!string.Equals(card.category, "rare") || (card.tier > 0)))
             {
                 return null;
             }
 
             string id = "Rare";
             DomainTypes.Haggle updated;
-            // Truth is checked against the card's cdq on the current haggle. The outcome picks the
+            // Truth is checked against the card's id on the current haggle. The outcome picks the
             // reaction pair: glad or irritated when true, greedy or declining when false.
-            if (Infoscreen.isTrueCard(h, card.cdq))
+            if (Infoscreen.isTrueCard(h, card.id))
             {
                 DomainTypes.Haggle trueResult;
-                string cardKind = card.cdq;
+                string cardKind = card.id;
                 if (string.Equals(cardKind, "blue_scarce"))
                 {
                     DomainTypes.Haggle current = h;
@@ -34,7 +34,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
                 }
                 else
                 {
-                    // Any cdq other than "blue_scarce" or "blue_common" throws a CoreException
+                    // Any id other than "blue_scarce" or "blue_common" throws a CoreException
                     // rather than falling through. New rarity kinds must be added to both
                     // branches.
                     if (!(string.Equals(cardKind, "blue_common")))
@@ -49,7 +49,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
             else
             {
                 DomainTypes.Haggle falseResult;
-                string cardKind = card.cdq;
+                string cardKind = card.id;
                 if (string.Equals(cardKind, "blue_scarce"))
                 {
                     DomainTypes.Haggle current = h;

@@ -35,15 +35,15 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
         /// </summary>
         internal static bool attemptToCorrectCircumstance(DomainTypes.Card card, DomainTypes.Haggle h)
         {
-            FSharpOption<DomainTypes.Card> discussed = HaggleContextCard.findDiscussedCategory(h.context);
+            FSharpOption<DomainTypes.Card> discussed = HaggleContextCard.findDiscussedCategory(h.history);
             if (discussed == null)
                 return false;
 
             DomainTypes.Card category = discussed.Value;
             // Revealed cards are matched by name only.
-            bool revealed = ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => string.Equals(c.name, category.name)), h.item.revealedCards);
+            bool revealed = ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(c => string.Equals(c.category, category.category)), h.item.info);
             bool isTrue = Infoscreen.isTrueCard(h, card.id);
-            bool shown = Infoscreen.has(category.id, h.customer.entries);
+            bool shown = Infoscreen.has(category.id, h.customer.knownCards);
             return !(shown && revealed && isTrue);
         }
 
@@ -126,7 +126,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
                 string halfName = string.Concat("green_fakeBrandHalf", brandName.Substring(6));
                 // The brand's price function is sampled at zero and halved; if it yields 80 there,
                 // the half card adds 40 to whatever price it is applied to.
-                double halfPrice = brand.price.Invoke(0d) / 2d;
+                double halfPrice = brand.estimateFunc.Invoke(0d) / 2d;
                 DomainTypes.Card halfCard = new DomainTypes.Card(DomainTypes.CardColor.Green, 3, halfName, "brand", FSharpFunc<double, double>.FromConverter(price => Card.add(halfPrice, price)));
 
                 // The "Fake" card pipe is removed first, then the repeat-fake and correction
@@ -142,7 +142,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
             // the gray card's category decides which rejection wording applies.
             if (!Infoscreen.isTrueCard(h, card.id))
             {
-                FSharpOption<FSharpList<string>> category = MapModule.TryFind(gray.name, fakeCategory);
+                FSharpOption<FSharpList<string>> category = MapModule.TryFind(gray.category, fakeCategory);
                 // Every gray category that can hold fake cards must have an entry in fakeCategory;
                 // a missing one is treated as a core error rather than a silent rejection.
                 if (category == null)
@@ -192,12 +192,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnFake
                 // immutable.
                 case "green_fakeBrand":
                     DomainTypes.Haggle aborted = cardSuggested.customerAbortFakeBrand(card).Invoke(cleared);
-                    DomainTypes.Haggle waitingCard = new DomainTypes.Haggle(aborted.cej, aborted.cek, aborted.cel, aborted.cem, aborted.cen, aborted.ceo, aborted.cep, aborted.ceq, aborted.cer, aborted.ces, aborted.cet,
+                    DomainTypes.Haggle waitingCard = new DomainTypes.Haggle(aborted.customerId, aborted.tickCount, aborted.status, aborted.item, aborted.customer, aborted.offer, aborted.playerCards, aborted.history, aborted.dialogue, aborted.onCard, aborted.onPrice,
                         Pipe.pushPipe<DomainTypes.Card, DomainTypes.Haggle>(waitingForEvidenceCard.Item1, waitingForEvidenceCard.Item2, aborted.cardPipes),
-                        aborted.pricePipes, aborted.cew, aborted.cex, aborted.cey, aborted.cez, aborted.cfa, aborted.cfb, aborted.cfc, aborted.cfd, aborted.cfe);
-                    result = new DomainTypes.Haggle(waitingCard.cej, waitingCard.cek, waitingCard.cel, waitingCard.cem, waitingCard.cen, waitingCard.ceo, waitingCard.cep, waitingCard.ceq, waitingCard.cer, waitingCard.ces, waitingCard.cet, waitingCard.cardPipes,
+                        aborted.pricePipes, aborted.onAccept, aborted.onDecline, aborted.onAcceptAgain, aborted.onDeclineAgain, aborted.tickPipes, aborted.onIdle, aborted.onTool, aborted.onTick, aborted.onHide);
+                    result = new DomainTypes.Haggle(waitingCard.customerId, waitingCard.tickCount, waitingCard.status, waitingCard.item, waitingCard.customer, waitingCard.offer, waitingCard.playerCards, waitingCard.history, waitingCard.dialogue, waitingCard.onCard, waitingCard.onPrice, waitingCard.cardPipes,
                         Pipe.pushPipe<double, DomainTypes.Haggle>(waitingForEvidencePrice.Item1, waitingForEvidencePrice.Item2, waitingCard.pricePipes),
-                        waitingCard.cew, waitingCard.cex, waitingCard.cey, waitingCard.cez, waitingCard.cfa, waitingCard.cfb, waitingCard.cfc, waitingCard.cfd, waitingCard.cfe);
+                        waitingCard.onAccept, waitingCard.onDecline, waitingCard.onAcceptAgain, waitingCard.onDeclineAgain, waitingCard.tickPipes, waitingCard.onIdle, waitingCard.onTool, waitingCard.onTick, waitingCard.onHide);
                     break;
                 // Any other card containing "fakeBrand" that reaches this point is treated as a
                 // core error.

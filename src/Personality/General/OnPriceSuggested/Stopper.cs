@@ -23,7 +23,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnPriceSuggested
     /// </summary>
     public static DomainTypes.Haggle RespondToSuggestedPrice(double p, DomainTypes.Haggle h)
     {
-      var 카드가원하는가격 = Infoscreen.estimatePrice(h.cen.cee);
+      var 카드가원하는가격 = Infoscreen.estimatePrice(h.customer.knownCards);
 
       switch (p)
       {

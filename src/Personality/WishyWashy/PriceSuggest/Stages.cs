@@ -13,7 +13,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } =
             Tuple.Create("RepeatedSuggests", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.countCustomerCounterSuggest(h.ceq) >= 3
+                HaggleContextPrice.countCustomerCounterSuggest(h.history) >= 3
                     ? FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerSay("RepeatedSuggests", h)))
                     : null));
     }
@@ -27,9 +27,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
         private static FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> initial(double ratio) =>
             FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
             {
-                if (HaggleContextPrice.playerPriceOffers(h.ceq).Length != 1)
+                if (HaggleContextPrice.playerPriceOffers(h.history).Length != 1)
                     return null;
-                double estimate = Infoscreen.estimatePrice(h.cen.cee);
+                double estimate = Infoscreen.estimatePrice(h.customer.knownCards);
                 return FSharpOption<DomainTypes.Haggle>.Some(p >= ratio * estimate
                     ? priceSuggested.acceptPrice(p, h)
                     : Haggle.customerSuggestPrice((p + estimate) / 2d, "InitialSuggest", h));
@@ -50,8 +50,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe(DomainTypes.Pawnshop shop) =>
             Tuple.Create("OnHesitate", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.playerSuggestedOnHesitate(h.ceq) && HaggleContextPrice.priceOffers(HaggleContextPrice.takeUntilLastPriceChange(h.ceq)).Length == 1
-                    ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.7 * Infoscreen.estimatePrice(h.cen.cee) ? priceSuggested.acceptPrice(p, h) : priceSuggested.declinePrice(p, Haggle.customerSay("OnHesitate", h)))
+                HaggleContextPrice.playerSuggestedOnHesitate(h.history) && HaggleContextPrice.priceOffers(HaggleContextPrice.takeUntilLastPriceChange(h.history)).Length == 1
+                    ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.7 * Infoscreen.estimatePrice(h.customer.knownCards) ? priceSuggested.acceptPrice(p, h) : priceSuggested.declinePrice(p, Haggle.customerSay("OnHesitate", h)))
                     : null));
     }
 
@@ -60,7 +60,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } =
             Tuple.Create("PlayerCurtail", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.playerCurtail(h.ceq)
+                HaggleContextPrice.playerCurtail(h.history)
                     ? FSharpOption<DomainTypes.Haggle>.Some(priceSuggested.declinePrice(p, Haggle.customerSay("PlayerCurtail", h)))
                     : null));
     }
@@ -70,8 +70,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe(DomainTypes.Pawnshop shop) =>
             Tuple.Create("PlayerInsists", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.playerInsistedOnPrice(h.ceq)
-                    ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.6 * Infoscreen.estimatePrice(h.cen.cee) ? priceSuggested.acceptPrice(p, h) : Haggle.customerDeclineDeal(Haggle.customerSay("PlayerInsists", h)))
+                HaggleContextPrice.playerInsistedOnPrice(h.history)
+                    ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.6 * Infoscreen.estimatePrice(h.customer.knownCards) ? priceSuggested.acceptPrice(p, h) : Haggle.customerDeclineDeal(Haggle.customerSay("PlayerInsists", h)))
                     : null));
     }
 
@@ -84,12 +84,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } =
             Tuple.Create("CompromisedSuggest", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
             {
-                if (!HaggleContextPrice.isCompromisedSuggest(h.ceq))
+                if (!HaggleContextPrice.isCompromisedSuggest(h.history))
                     return null;
-                FSharpOption<double> by = HaggleContextPrice.playerCompromisedBy(h.ceq);
+                FSharpOption<double> by = HaggleContextPrice.playerCompromisedBy(h.history);
                 if (by != null && by.Value >= 0.5)
                     return FSharpOption<DomainTypes.Haggle>.Some(priceSuggested.acceptPrice(p, h));
-                return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerSuggestPrice((p + HaggleContextPrice.customerPriceOffers(h.ceq).Head) / 2d, "CompromisedSuggest", h));
+                return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerSuggestPrice((p + HaggleContextPrice.customerPriceOffers(h.history).Head) / 2d, "CompromisedSuggest", h));
             }));
     }
 
@@ -98,8 +98,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } =
             Tuple.Create("CounterSuggest", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.isCounterSuggestFromPlayer(h.ceq)
-                    ? FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerSuggestPrice((p + HaggleContextPrice.customerPriceOffers(h.ceq).Head) / 2d, "CounterSuggest", h))
+                HaggleContextPrice.isCounterSuggestFromPlayer(h.history)
+                    ? FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerSuggestPrice((p + HaggleContextPrice.customerPriceOffers(h.history).Head) / 2d, "CounterSuggest", h))
                     : null));
     }
 
@@ -108,8 +108,8 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.WishyWashy.PriceSuggest
     {
         public static Tuple<string, FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } =
             Tuple.Create("PlayerResuggest", FuncConvert.FromFunc<double, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>((p, h) =>
-                HaggleContextPrice.isPlayerResuggest(h.ceq)
-                    ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.7 * Infoscreen.estimatePrice(h.cen.cee) ? priceSuggested.acceptPrice(p, h) : priceSuggested.declinePrice(p, h))
+                HaggleContextPrice.isPlayerResuggest(h.history)
+                    ? FSharpOption<DomainTypes.Haggle>.Some(p >= 0.7 * Infoscreen.estimatePrice(h.customer.knownCards) ? priceSuggested.acceptPrice(p, h) : priceSuggested.declinePrice(p, h))
                     : null));
     }
 }

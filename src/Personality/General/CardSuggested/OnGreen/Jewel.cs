@@ -14,19 +14,19 @@ using static VelmeRix.NoUmbrellasAllowed.Pipe;
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnGreen
 {
   /// <summary>
-  /// Pipe for certified jewel cards: it applies only when cdr is "jewel" and cdq contains "cert",
+  /// Pipe for certified jewel cards: it applies only when category is "jewel" and id contains "cert",
   /// and the customer always ends up accepting the card.
   /// </summary>
   public static class Jewel
   {
 
     public static Tuple<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>>> pipe { get; } = Tuple.Create<string, FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle,FSharpOption<DomainTypes.Haggle>>>>(nameof(Jewel), JewelPipe(
-        FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, bool>((DomainTypes.Card c, DomainTypes.Haggle h)=>String.Equals(c.cdr,"jewel") && c.cdq.Contains("cert"))
+        FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, bool>((DomainTypes.Card c, DomainTypes.Haggle h)=>String.Equals(c.category,"jewel") && c.id.Contains("cert"))
        ,FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, DomainTypes.Haggle>((DomainTypes.Card c, DomainTypes.Haggle h)=> {
 
          string necessity;
          //검증부분
-         switch (c.cdq)
+         switch (c.id)
          {
            case "green_cubic_cert":
              necessity = "green_cubic";
@@ -52,7 +52,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnGreen
          }
          // Owning the uncertified jewel already means the certificate is all the customer gains,
          // so the reply line is chosen at random; otherwise the card counts as a correction.
-         if(has(necessity, h.cen.cee))
+         if(has(necessity, h.customer.knownCards))
          {
            // Roughly half the time the neutral line is used, otherwise the hostile one.
            if(rnd.NextDouble() > 0.5)

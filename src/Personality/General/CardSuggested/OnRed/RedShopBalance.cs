@@ -34,7 +34,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
             {
                 // Only the card code decides the match; the haggle state is ignored, and the
                 // comparison is exact and case-sensitive.
-                return string.Equals(c.cdq, "red_shop_balance");
+                return string.Equals(c.id, "red_shop_balance");
             }
         }
 
@@ -49,7 +49,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
 
             public override DomainTypes.Haggle Invoke(DomainTypes.Card c, DomainTypes.Haggle h)
             {
-                switch (h.cen.cef)
+                switch (h.customer.personality)
                 {
                     case DomainTypes.Personality.WishyWashy:
                         // Every branch first runs customerAcceptCard on the haggle, so the card
@@ -58,15 +58,15 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                     case DomainTypes.Personality.Active:
                     case DomainTypes.Personality.Emotional:
                     {
-                        var gear = h.cen.cee;
+                        var gear = h.customer.knownCards;
                         double estimatedGearPrice = Infoscreen.estimatePrice(gear);
                         var customerOffer = estimatedGearPrice;
                         // The offer equals the estimate, so an estimate exactly equal to the
                         // balance still asks for it all; only an estimate above the balance leads
                         // to a refusal.
-                        if (customerOffer <= Shop.cgd) 
+                        if (customerOffer <= Shop.balance) 
                             return
-                                Haggle.customerSuggestPrice (Shop.cgd, "AskForAll", 
+                                Haggle.customerSuggestPrice (Shop.balance, "AskForAll", 
                                     Haggle.customerAcceptCard (c, h));
                         else
                             return

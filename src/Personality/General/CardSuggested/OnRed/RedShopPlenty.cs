@@ -20,7 +20,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, Boolean>> a = FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, Boolean>(
                     (DomainTypes.Card c, DomainTypes.Haggle h) =>
             {
-                return (String.Equals(c.title, "red_shop_plenty"));
+                return (String.Equals(c.id, "red_shop_plenty"));
             });
 
             // The price table is built once, when pipe is called, so it reflects the inventory at
@@ -119,7 +119,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                             , ListModule.GroupBy<Inven, string>(FuncConvert.FromFunc<Inven, string>(
                                      (Inven i) =>
             {
-                return ItemFunctions.getGray(i.item).title;
+                return ItemFunctions.getGray(i.item).id;
             })
                             , ListModule.Filter<Inven>(FuncConvert.FromFunc<Inven, bool>(
                                      (Inven i) =>
@@ -128,7 +128,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                 // that have one.
                 return (ItemFunctions.hasGray(i.item));
             })
-                            , pawnshop.inventory)))));
+                            , pawnshop.inven)))));
 
 
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> b = FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, DomainTypes.Haggle>(
@@ -137,7 +137,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
 
                 // The circumstance below lets through only an item with a gray whose kind has at
                 // least two items in stock at pipe time, so TryFind finds its entry.
-                Tuple<Double, Double> prices = storeHas.TryFind(ItemFunctions.getGray(h.item).title).Value;
+                Tuple<Double, Double> prices = storeHas.TryFind(ItemFunctions.getGray(h.item).id).Value;
                 FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle> immediatelyDeclined =
                                         FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Haggle>(
                                         (DomainTypes.Haggle h2) =>
@@ -165,7 +165,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
                                             return Haggle.customerAcceptCard(c,
                                                 Haggle.customerSay("RedShopPlentyAccept", h2));
                                         });
-                double wares = Infoscreen.estimatePrice(h.customer.gameState);
+                double wares = Infoscreen.estimatePrice(h.customer.knownCards);
                 // The highest price is checked before the average. Since the average is never
                 // above the maximum, swapping the two tests would make the decline branch
                 // unreachable. Equal values fall into the harsher branch. Example with average 20
@@ -183,7 +183,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
             });
             String redShopPlenty = "RedShopPlenty";
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, bool>> circumstance = FuncConvert.FromFunc<DomainTypes.Card, DomainTypes.Haggle, bool>(
-                (DomainTypes.Card c, DomainTypes.Haggle h) => FSharpFunc<DomainTypes.Card, DomainTypes.Haggle>.InvokeFast(a, c, h) && ItemFunctions.hasGray(h.item) && storeHas.ContainsKey(ItemFunctions.getGray(h.item).title));
+                (DomainTypes.Card c, DomainTypes.Haggle h) => FSharpFunc<DomainTypes.Card, DomainTypes.Haggle>.InvokeFast(a, c, h) && ItemFunctions.hasGray(h.item) && storeHas.ContainsKey(ItemFunctions.getGray(h.item).id));
             FSharpFunc<DomainTypes.Card, FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>> action = b;
             // The returned name pairs with a function that combines the circumstance test and the
             // action through Pipe.createPipe.
