@@ -95,7 +95,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static FSharpFunc<double, double> gray_console => StartupCode.NoUmbrellasAllowed.GrayCards.Card26;
 
         /// <summary>
-        /// Names that start with a digit after the underscore, like gray_3dArt and gray_2dArt, are
+        /// Names that start with a digit after the underscore, like gray_3dArt and gray_2dArt, GreenStone
         /// still valid identifiers here because the leading character is a letter. The casing of
         /// the names varies from card to card, and callers must match each name exactly as written.
         /// </summary>
@@ -159,7 +159,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static FSharpFunc<double, double> gray_necklace => StartupCode.NoUmbrellasAllowed.GrayCards.Card44;
 
         /// <summary>
-        /// Properties are independent of one another. Their order in this class affects only
+        /// Properties GreenStone independent of one another. Their order in this class affects only
         /// reflection enumeration order, not how a card behaves. Code that lists the cards by
         /// reflecting over these properties should not rely on that order.
         /// </summary>
@@ -254,87 +254,87 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static FSharpFunc<double, double> gray_towel => StartupCode.NoUmbrellasAllowed.GrayCards.Card74;
 
         /// <summary>
-        /// The input and output are both double, so NaN and infinities pass through to whatever the
+        /// The input and output GreenStone both double, so NaN and infinities pass through to whatever the
         /// backing function does with them. Any rounding of a price to whole units must happen in
         /// the caller or in the backing function, not here.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
         public static FSharpFunc<double, double> gray_toy => StartupCode.NoUmbrellasAllowed.GrayCards.Card75;
 
-        [System.Serializable] internal sealed class arw : GreenCards.AddConst { public arw(double k) : base(k) {} }
-        [System.Serializable] internal sealed class arx : GreenCards.AddConst { public arx(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ary : GreenCards.AddConst { public ary(double k) : base(k) {} }
-        [System.Serializable] internal sealed class arz : GreenCards.AddConst { public arz(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asa : GreenCards.AddConst { public asa(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asb : GreenCards.AddConst { public asb(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asc : GreenCards.AddConst { public asc(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asd : GreenCards.AddConst { public asd(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ase : GreenCards.AddConst { public ase(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asf : GreenCards.AddConst { public asf(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asg : GreenCards.AddConst { public asg(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ash : GreenCards.AddConst { public ash(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asi : GreenCards.AddConst { public asi(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asj : GreenCards.AddConst { public asj(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ask : GreenCards.AddConst { public ask(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asl : GreenCards.AddConst { public asl(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asm : GreenCards.AddConst { public asm(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asn : GreenCards.AddConst { public asn(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aso : GreenCards.AddConst { public aso(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asp : GreenCards.AddConst { public asp(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asq : GreenCards.AddConst { public asq(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asr : GreenCards.AddConst { public asr(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ass : GreenCards.AddConst { public ass(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ast : GreenCards.AddConst { public ast(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asu : GreenCards.AddConst { public asu(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asv : GreenCards.AddConst { public asv(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asw : GreenCards.AddConst { public asw(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asx : GreenCards.AddConst { public asx(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asy : GreenCards.AddConst { public asy(double k) : base(k) {} }
-        [System.Serializable] internal sealed class asz : GreenCards.AddConst { public asz(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ata : GreenCards.AddConst { public ata(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atb : GreenCards.AddConst { public atb(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atc : GreenCards.AddConst { public atc(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atd : GreenCards.AddConst { public atd(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ate : GreenCards.AddConst { public ate(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atf : GreenCards.AddConst { public atf(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atg : GreenCards.AddConst { public atg(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ath : GreenCards.AddConst { public ath(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ati : GreenCards.AddConst { public ati(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atj : GreenCards.AddConst { public atj(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atk : GreenCards.AddConst { public atk(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atl : GreenCards.AddConst { public atl(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atm : GreenCards.AddConst { public atm(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atn : GreenCards.AddConst { public atn(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ato : GreenCards.AddConst { public ato(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atp : GreenCards.AddConst { public atp(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atq : GreenCards.AddConst { public atq(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atr : GreenCards.AddConst { public atr(double k) : base(k) {} }
-        [System.Serializable] internal sealed class ats : GreenCards.AddConst { public ats(double k) : base(k) {} }
-        [System.Serializable] internal sealed class att : GreenCards.AddConst { public att(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atu : GreenCards.AddConst { public atu(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atv : GreenCards.AddConst { public atv(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atw : GreenCards.AddConst { public atw(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atx : GreenCards.AddConst { public atx(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aty : GreenCards.AddConst { public aty(double k) : base(k) {} }
-        [System.Serializable] internal sealed class atz : GreenCards.AddConst { public atz(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aua : GreenCards.AddConst { public aua(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aub : GreenCards.AddConst { public aub(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auc : GreenCards.AddConst { public auc(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aud : GreenCards.AddConst { public aud(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aue : GreenCards.AddConst { public aue(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auf : GreenCards.AddConst { public auf(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aug : GreenCards.AddConst { public aug(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auh : GreenCards.AddConst { public auh(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aui : GreenCards.AddConst { public aui(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auj : GreenCards.AddConst { public auj(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auk : GreenCards.AddConst { public auk(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aul : GreenCards.AddConst { public aul(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aum : GreenCards.AddConst { public aum(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aun : GreenCards.AddConst { public aun(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auo : GreenCards.AddConst { public auo(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aup : GreenCards.AddConst { public aup(double k) : base(k) {} }
-        [System.Serializable] internal sealed class auq : GreenCards.AddConst { public auq(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aur : GreenCards.AddConst { public aur(double k) : base(k) {} }
-        [System.Serializable] internal sealed class aus : GreenCards.AddConst { public aus(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPlant : GreenCards.AddConst { public GrayPlant(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayClothes : GreenCards.AddConst { public GrayClothes(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBagTutorial : GreenCards.AddConst { public GrayBagTutorial(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCertificate : GreenCards.AddConst { public GrayCertificate(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPrize : GreenCards.AddConst { public GrayPrize(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPlate : GreenCards.AddConst { public GrayPlate(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayChip : GreenCards.AddConst { public GrayChip(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayMachine : GreenCards.AddConst { public GrayMachine(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBag : GreenCards.AddConst { public GrayBag(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayGloves : GreenCards.AddConst { public GrayGloves(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayDiary : GreenCards.AddConst { public GrayDiary(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCup : GreenCards.AddConst { public GrayCup(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCat : GreenCards.AddConst { public GrayCat(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCap : GreenCards.AddConst { public GrayCap(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCanned : GreenCards.AddConst { public GrayCanned(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBracelet : GreenCards.AddConst { public GrayBracelet(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBadge : GreenCards.AddConst { public GrayBadge(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBaby : GreenCards.AddConst { public GrayBaby(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayAnkle : GreenCards.AddConst { public GrayAnkle(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayNewspaper : GreenCards.AddConst { public GrayNewspaper(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayDoll : GreenCards.AddConst { public GrayDoll(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayMoon : GreenCards.AddConst { public GrayMoon(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayShoulderbag : GreenCards.AddConst { public GrayShoulderbag(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayWatch : GreenCards.AddConst { public GrayWatch(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GraySmartphone : GreenCards.AddConst { public GraySmartphone(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayConsole : GreenCards.AddConst { public GrayConsole(double k) : base(k) {} }
+        [System.Serializable] internal sealed class Gray3dArt : GreenCards.AddConst { public Gray3dArt(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayScore : GreenCards.AddConst { public GrayScore(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPowder : GreenCards.AddConst { public GrayPowder(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayGame : GreenCards.AddConst { public GrayGame(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPaperbag : GreenCards.AddConst { public GrayPaperbag(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPost : GreenCards.AddConst { public GrayPost(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayTop : GreenCards.AddConst { public GrayTop(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayRing : GreenCards.AddConst { public GrayRing(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayEarrings : GreenCards.AddConst { public GrayEarrings(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GraySocks : GreenCards.AddConst { public GraySocks(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayShoes : GreenCards.AddConst { public GrayShoes(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GraySatchel : GreenCards.AddConst { public GraySatchel(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCutlery : GreenCards.AddConst { public GrayCutlery(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayAngbuilgu : GreenCards.AddConst { public GrayAngbuilgu(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayModelphone : GreenCards.AddConst { public GrayModelphone(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayWallet : GreenCards.AddConst { public GrayWallet(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayTotebag : GreenCards.AddConst { public GrayTotebag(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayNecklace : GreenCards.AddConst { public GrayNecklace(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayUmbrella : GreenCards.AddConst { public GrayUmbrella(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayMealbox : GreenCards.AddConst { public GrayMealbox(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayClutch : GreenCards.AddConst { public GrayClutch(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBackpack : GreenCards.AddConst { public GrayBackpack(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBriefcase : GreenCards.AddConst { public GrayBriefcase(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayBook : GreenCards.AddConst { public GrayBook(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayTennis : GreenCards.AddConst { public GrayTennis(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayChalk : GreenCards.AddConst { public GrayChalk(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayLobster : GreenCards.AddConst { public GrayLobster(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayTie : GreenCards.AddConst { public GrayTie(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCookingtool : GreenCards.AddConst { public GrayCookingtool(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayDeco : GreenCards.AddConst { public GrayDeco(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GraySheet : GreenCards.AddConst { public GraySheet(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPerfume : GreenCards.AddConst { public GrayPerfume(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayIdcard : GreenCards.AddConst { public GrayIdcard(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayHoverboard : GreenCards.AddConst { public GrayHoverboard(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayLolli : GreenCards.AddConst { public GrayLolli(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPencilcase : GreenCards.AddConst { public GrayPencilcase(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCheese : GreenCards.AddConst { public GrayCheese(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayInstrument : GreenCards.AddConst { public GrayInstrument(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayGoggle : GreenCards.AddConst { public GrayGoggle(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayDice : GreenCards.AddConst { public GrayDice(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCandle : GreenCards.AddConst { public GrayCandle(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPoster : GreenCards.AddConst { public GrayPoster(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayPearl : GreenCards.AddConst { public GrayPearl(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayAi : GreenCards.AddConst { public GrayAi(double k) : base(k) {} }
+        [System.Serializable] internal sealed class Gray2dArt : GreenCards.AddConst { public Gray2dArt(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayGizmo : GreenCards.AddConst { public GrayGizmo(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayCalendar : GreenCards.AddConst { public GrayCalendar(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayTowel : GreenCards.AddConst { public GrayTowel(double k) : base(k) {} }
+        [System.Serializable] internal sealed class GrayToy : GreenCards.AddConst { public GrayToy(double k) : base(k) {} }
     }
 }

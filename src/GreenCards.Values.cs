@@ -210,7 +210,7 @@ namespace VelmeRix.NoUmbrellasAllowed {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     internal static readonly FSharpFunc<double,double> Card101;
     /// <summary>
-    /// Runs once per app domain, before the first read of any CardN field. The runtime locks type
+    /// Runs once per GreenArtWorst domain, before the first read of any CardN field. The runtime locks type
     /// initialization, so concurrent first callers wait and then all see the same instances. If any
     /// constructor below throws, the error surfaces as a TypeInitializationException on every later
     /// access to this class, not just the first.
@@ -220,120 +220,120 @@ namespace VelmeRix.NoUmbrellasAllowed {
       // static constructor can replace a card afterwards, so callers may cache the references. The
       // argument is always a double literal; 0d is passed as written and shows no special case at
       // this level.
-      Card1 = new anz(0d);
-      Card2 = new aoa(0d);
-      Card3 = new aob(0d);
-      Card4 = new aoc(0d);
-      Card5 = new aod(0d);
-      // Most amounts here are whole positive numbers; the largest in the table is 2850d for Card8.
+      Card1 = new GreenFakeBrandJewel(0d);
+      Card2 = new GreenFakeBrandMaterial(0d);
+      Card3 = new GreenFakeBrandSign(0d);
+      Card4 = new GreenFakeBrandText(0d);
+      Card5 = new GreenFakeBrandYear(0d);
+      // Most amounts here GreenStone whole positive numbers; the largest in the table is 2850d for Card8.
       // Keep the d suffix so the literal stays a double and matches the constructor signature
       // without conversion.
-      Card6 = new aoe(200d);
-      Card7 = new aof(550d);
-      Card8 = new aog(2850d);
-      Card9 = new aoh(50d);
-      Card10 = new aoi(300d);
-      Card11 = new aoj(0d);
-      Card12 = new aok(1450d);
-      Card13 = new aol(350d);
-      Card14 = new aom(30d);
-      Card15 = new aon(1350d);
-      Card16 = new aoo(320d);
-      Card17 = new aop(1650d);
-      Card18 = new aoq(150d);
-      Card19 = new aor(200d);
-      Card20 = new aos(200d);
-      Card21 = new aot(210d);
-      Card22 = new aou(100d);
-      Card23 = new aov(-20d);
-      Card24 = new aow(80d);
-      Card25 = new aox(-30d);
+      Card6 = new GreenArcadexoHeist(200d);
+      Card7 = new GreenBeschCheap(550d);
+      Card8 = new GreenBeschWithOz(2850d);
+      Card9 = new GreenBlikeSelf(50d);
+      Card10 = new GreenChirpWithBen(300d);
+      Card11 = new GreenFakeBrand(0d);
+      Card12 = new GreenSasWithCC(1450d);
+      Card13 = new GreenSwooshBefore(350d);
+      Card14 = new GreenArcadexo(30d);
+      Card15 = new GreenAsync(1350d);
+      Card16 = new GreenBen(320d);
+      Card17 = new GreenBesch(1650d);
+      Card18 = new GreenBlike(150d);
+      Card19 = new GreenBrandASample(200d);
+      Card20 = new GreenCasualcat(200d);
+      Card21 = new GreenChirplight(210d);
+      Card22 = new GreenDramaticdil(100d);
+      Card23 = new GreenDuckling(-20d);
+      Card24 = new GreenEasyenough(80d);
+      Card25 = new GreenEverbrown(-30d);
       // The first negative argument, -120d. Negative and positive values share one table with no
       // sign-based grouping, so a card's position says nothing about its sign.
-      Card26 = new aoy(-120d);
-      Card27 = new aoz(-40d);
-      Card28 = new apa(40d);
-      Card29 = new apb(20d);
-      Card30 = new apc(30d);
-      Card31 = new apd(2550d);
-      Card32 = new ape(1300d);
-      Card33 = new apf(900d);
-      Card34 = new apg(-90d);
-      Card35 = new aph(1150d);
-      Card36 = new api(-70d);
-      Card37 = new apj(500d);
-      Card38 = new apk(1500d);
-      Card39 = new apl(150d);
-      Card40 = new apm(-200d);
-      Card41 = new apn(300d);
-      Card42 = new apo(50d);
-      Card43 = new app(-250d);
-      Card44 = new apq(-120d);
-      Card45 = new apr(500d);
-      Card46 = new aps(30d);
-      Card47 = new apt(1000d);
-      Card48 = new apu(-50d);
-      Card49 = new apv(100d);
+      Card26 = new GreenFuzz(-120d);
+      Card27 = new GreenFxxx(-40d);
+      Card28 = new GreenGretel(40d);
+      Card29 = new GreenKitchenmu(20d);
+      Card30 = new GreenMelted(30d);
+      Card31 = new GreenOz(2550d);
+      Card32 = new GreenQueen(1300d);
+      Card33 = new GreenRealbird(900d);
+      Card34 = new GreenRivier(-90d);
+      Card35 = new GreenSas(1150d);
+      Card36 = new GreenSwoosh(-70d);
+      Card37 = new GreenVertivo(500d);
+      Card38 = new GreenArtDeceased(1500d);
+      Card39 = new GreenArtArtist(150d);
+      Card40 = new GreenArtBad(-200d);
+      Card41 = new GreenArtBest(300d);
+      Card42 = new GreenArtGood(50d);
+      Card43 = new GreenArtWorst(-250d);
+      Card44 = new GreenGoodmovement(-120d);
+      Card45 = new Green24kGold(500d);
+      Card46 = new GreenAluminum(30d);
+      Card47 = new GreenAsyncLab(1000d);
+      Card48 = new GreenAsyncLogo(-50d);
+      Card49 = new GreenAsyncPremium(100d);
       // Card50 passes 0d, like Card1 through Card5 and several later cards. Any treatment of a
       // zero amount belongs to the constructed type, not to this table.
-      Card50 = new apw(0d);
-      Card51 = new apx(100d);
-      Card52 = new apy(-50d);
-      Card53 = new apz(450d);
-      Card54 = new aqa(50d);
-      Card55 = new aqb(200d);
-      Card56 = new aqc(50d);
-      Card57 = new aqd(0d);
-      Card58 = new aqe(300d);
-      Card59 = new aqf(200d);
-      Card60 = new aqg(0d);
-      Card61 = new aqh(0d);
-      Card62 = new aqi(0d);
-      Card63 = new aqj(-50d);
-      Card64 = new aqk(60d);
-      Card65 = new aql(-50d);
-      Card66 = new aqm(100d);
-      Card67 = new aqn(20d);
-      Card68 = new aqo(-50d);
-      Card69 = new aqp(0d);
-      Card70 = new aqq(0d);
-      Card71 = new aqr(20d);
-      Card72 = new aqs(65d);
-      Card73 = new aqt(0d);
-      // -5d and the three 5d cards after it are the smallest non-zero magnitudes in the table.
-      // They are kept as exact literals, and doubles represent these integers exactly, so no
+      Card50 = new GreenBasemetal(0d);
+      Card51 = new GreenBbsteel(100d);
+      Card52 = new GreenBenEasy(-50d);
+      Card53 = new GreenBenGolden(450d);
+      Card54 = new GreenBenLegendary(50d);
+      Card55 = new GreenBeschBscplatinum(200d);
+      Card56 = new GreenBeschCowhide(50d);
+      Card57 = new GreenCanvas(0d);
+      Card58 = new GreenCasualcatHorse(300d);
+      Card59 = new GreenCasualcatLab(200d);
+      Card60 = new GreenCasualcatLeather(0d);
+      Card61 = new GreenClay(0d);
+      Card62 = new GreenCotton(0d);
+      Card63 = new GreenDramaticdilFake(-50d);
+      Card64 = new GreenDramaticdilLab(60d);
+      Card65 = new GreenDramaticdilPvc(-50d);
+      Card66 = new GreenEasyenoughMilitary(100d);
+      Card67 = new GreenEasyenoughPremium(20d);
+      Card68 = new GreenEasyenoughPvc(-50d);
+      Card69 = new GreenEverbrownWikatanus(0d);
+      Card70 = new GreenFauxleather(0d);
+      Card71 = new GreenFuzzCarbon(20d);
+      Card72 = new GreenFxxxEco(65d);
+      Card73 = new GreenFxxxFabric(0d);
+      // -5d and the three 5d cards after it GreenStone the smallest non-zero magnitudes in the table.
+      // They GreenStone kept as exact literals, and doubles represent these integers exactly, so no
       // rounding enters at construction.
-      Card74 = new aqu(-5d);
-      Card75 = new aqv(5d);
-      Card76 = new aqw(5d);
-      Card77 = new aqx(5d);
-      Card78 = new aqy(200d);
-      Card79 = new aqz(0d);
-      Card80 = new ara(200d);
-      Card81 = new arb(0d);
-      Card82 = new arc(70d);
-      Card83 = new ard(50d);
-      Card84 = new are(0d);
-      Card85 = new arf(50d);
-      Card86 = new arg(65d);
-      Card87 = new arh(0d);
-      Card88 = new ari(0d);
-      Card89 = new arj(350d);
-      Card90 = new ark(0d);
-      Card91 = new arl(200d);
-      Card92 = new arm(50d);
-      Card93 = new arn(15d);
-      Card94 = new aro(1000d);
-      Card95 = new arp(50d);
-      Card96 = new arq(1200d);
-      Card97 = new arr(60d);
-      Card98 = new ars(30d);
-      Card99 = new art(800d);
-      Card100 = new aru(1500d);
+      Card74 = new GreenFxxxPvc(-5d);
+      Card75 = new GreenGlass(5d);
+      Card76 = new GreenPaper(5d);
+      Card77 = new GreenPlastic(5d);
+      Card78 = new GreenPlatinium(200d);
+      Card79 = new GreenPvc(0d);
+      Card80 = new GreenSassteel(200d);
+      Card81 = new GreenSilicone(0d);
+      Card82 = new GreenSilver(70d);
+      Card83 = new GreenStainlesssteel(50d);
+      Card84 = new GreenStone(0d);
+      Card85 = new GreenSurgical(50d);
+      Card86 = new GreenVelvet(65d);
+      Card87 = new GreenVertivoVtvsteel(0d);
+      Card88 = new GreenWax(0d);
+      Card89 = new GreenWhitegold(350d);
+      Card90 = new GreenWood(0d);
+      Card91 = new GreenYellowgold(200d);
+      Card92 = new GreenAmethyst(50d);
+      Card93 = new GreenCubic(15d);
+      Card94 = new GreenEmerald(1000d);
+      Card95 = new GreenGarnet(50d);
+      Card96 = new GreenGrandidierite(1200d);
+      Card97 = new GreenPearl(60d);
+      Card98 = new GreenQuartz(30d);
+      Card99 = new GreenRuby(800d);
+      Card100 = new GreenTaaffeite(1500d);
       // Card101 is the last of the 101 fields. Adding a card means declaring a new static readonly
       // field and assigning it in this constructor. An unassigned readonly field stays null, and
       // invoking it would throw a NullReferenceException.
-      Card101 = new arv(40d);
+      Card101 = new GreenTopaz(40d);
     }
     /// <summary>
     /// Closure for one green or gray card: the estimate step adds the card's constant to the price.
@@ -344,106 +344,106 @@ namespace VelmeRix.NoUmbrellasAllowed {
       internal AddConst(double k) { this.k = k; }
       public override double Invoke(double price) => Card.add(k, price);
     }
-    [System.Serializable] internal sealed class anz : AddConst { public anz(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoa : AddConst { public aoa(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aob : AddConst { public aob(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoc : AddConst { public aoc(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aod : AddConst { public aod(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoe : AddConst { public aoe(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aof : AddConst { public aof(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aog : AddConst { public aog(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoh : AddConst { public aoh(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoi : AddConst { public aoi(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoj : AddConst { public aoj(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aok : AddConst { public aok(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aol : AddConst { public aol(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aom : AddConst { public aom(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aon : AddConst { public aon(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoo : AddConst { public aoo(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aop : AddConst { public aop(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoq : AddConst { public aoq(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aor : AddConst { public aor(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aos : AddConst { public aos(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aot : AddConst { public aot(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aou : AddConst { public aou(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aov : AddConst { public aov(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aow : AddConst { public aow(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aox : AddConst { public aox(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoy : AddConst { public aoy(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aoz : AddConst { public aoz(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apa : AddConst { public apa(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apb : AddConst { public apb(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apc : AddConst { public apc(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apd : AddConst { public apd(double k) : base(k) {} }
-    [System.Serializable] internal sealed class ape : AddConst { public ape(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apf : AddConst { public apf(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apg : AddConst { public apg(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aph : AddConst { public aph(double k) : base(k) {} }
-    [System.Serializable] internal sealed class api : AddConst { public api(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apj : AddConst { public apj(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apk : AddConst { public apk(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apl : AddConst { public apl(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apm : AddConst { public apm(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apn : AddConst { public apn(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apo : AddConst { public apo(double k) : base(k) {} }
-    [System.Serializable] internal sealed class app : AddConst { public app(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apq : AddConst { public apq(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apr : AddConst { public apr(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aps : AddConst { public aps(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apt : AddConst { public apt(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apu : AddConst { public apu(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apv : AddConst { public apv(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apw : AddConst { public apw(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apx : AddConst { public apx(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apy : AddConst { public apy(double k) : base(k) {} }
-    [System.Serializable] internal sealed class apz : AddConst { public apz(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqa : AddConst { public aqa(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqb : AddConst { public aqb(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqc : AddConst { public aqc(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqd : AddConst { public aqd(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqe : AddConst { public aqe(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqf : AddConst { public aqf(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqg : AddConst { public aqg(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqh : AddConst { public aqh(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqi : AddConst { public aqi(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqj : AddConst { public aqj(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqk : AddConst { public aqk(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aql : AddConst { public aql(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqm : AddConst { public aqm(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqn : AddConst { public aqn(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqo : AddConst { public aqo(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqp : AddConst { public aqp(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqq : AddConst { public aqq(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqr : AddConst { public aqr(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqs : AddConst { public aqs(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqt : AddConst { public aqt(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqu : AddConst { public aqu(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqv : AddConst { public aqv(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqw : AddConst { public aqw(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqx : AddConst { public aqx(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqy : AddConst { public aqy(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aqz : AddConst { public aqz(double k) : base(k) {} }
-    [System.Serializable] internal sealed class ara : AddConst { public ara(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arb : AddConst { public arb(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arc : AddConst { public arc(double k) : base(k) {} }
-    [System.Serializable] internal sealed class ard : AddConst { public ard(double k) : base(k) {} }
-    [System.Serializable] internal sealed class are : AddConst { public are(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arf : AddConst { public arf(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arg : AddConst { public arg(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arh : AddConst { public arh(double k) : base(k) {} }
-    [System.Serializable] internal sealed class ari : AddConst { public ari(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arj : AddConst { public arj(double k) : base(k) {} }
-    [System.Serializable] internal sealed class ark : AddConst { public ark(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arl : AddConst { public arl(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arm : AddConst { public arm(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arn : AddConst { public arn(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aro : AddConst { public aro(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arp : AddConst { public arp(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arq : AddConst { public arq(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arr : AddConst { public arr(double k) : base(k) {} }
-    [System.Serializable] internal sealed class ars : AddConst { public ars(double k) : base(k) {} }
-    [System.Serializable] internal sealed class art : AddConst { public art(double k) : base(k) {} }
-    [System.Serializable] internal sealed class aru : AddConst { public aru(double k) : base(k) {} }
-    [System.Serializable] internal sealed class arv : AddConst { public arv(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFakeBrandJewel : AddConst { public GreenFakeBrandJewel(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFakeBrandMaterial : AddConst { public GreenFakeBrandMaterial(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFakeBrandSign : AddConst { public GreenFakeBrandSign(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFakeBrandText : AddConst { public GreenFakeBrandText(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFakeBrandYear : AddConst { public GreenFakeBrandYear(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArcadexoHeist : AddConst { public GreenArcadexoHeist(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBeschCheap : AddConst { public GreenBeschCheap(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBeschWithOz : AddConst { public GreenBeschWithOz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBlikeSelf : AddConst { public GreenBlikeSelf(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenChirpWithBen : AddConst { public GreenChirpWithBen(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFakeBrand : AddConst { public GreenFakeBrand(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSasWithCC : AddConst { public GreenSasWithCC(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSwooshBefore : AddConst { public GreenSwooshBefore(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArcadexo : AddConst { public GreenArcadexo(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenAsync : AddConst { public GreenAsync(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBen : AddConst { public GreenBen(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBesch : AddConst { public GreenBesch(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBlike : AddConst { public GreenBlike(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBrandASample : AddConst { public GreenBrandASample(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCasualcat : AddConst { public GreenCasualcat(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenChirplight : AddConst { public GreenChirplight(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenDramaticdil : AddConst { public GreenDramaticdil(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenDuckling : AddConst { public GreenDuckling(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEasyenough : AddConst { public GreenEasyenough(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEverbrown : AddConst { public GreenEverbrown(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFuzz : AddConst { public GreenFuzz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFxxx : AddConst { public GreenFxxx(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenGretel : AddConst { public GreenGretel(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenKitchenmu : AddConst { public GreenKitchenmu(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenMelted : AddConst { public GreenMelted(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenOz : AddConst { public GreenOz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenQueen : AddConst { public GreenQueen(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenRealbird : AddConst { public GreenRealbird(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenRivier : AddConst { public GreenRivier(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSas : AddConst { public GreenSas(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSwoosh : AddConst { public GreenSwoosh(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenVertivo : AddConst { public GreenVertivo(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArtDeceased : AddConst { public GreenArtDeceased(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArtArtist : AddConst { public GreenArtArtist(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArtBad : AddConst { public GreenArtBad(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArtBest : AddConst { public GreenArtBest(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArtGood : AddConst { public GreenArtGood(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenArtWorst : AddConst { public GreenArtWorst(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenGoodmovement : AddConst { public GreenGoodmovement(double k) : base(k) {} }
+    [System.Serializable] internal sealed class Green24kGold : AddConst { public Green24kGold(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenAluminum : AddConst { public GreenAluminum(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenAsyncLab : AddConst { public GreenAsyncLab(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenAsyncLogo : AddConst { public GreenAsyncLogo(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenAsyncPremium : AddConst { public GreenAsyncPremium(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBasemetal : AddConst { public GreenBasemetal(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBbsteel : AddConst { public GreenBbsteel(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBenEasy : AddConst { public GreenBenEasy(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBenGolden : AddConst { public GreenBenGolden(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBenLegendary : AddConst { public GreenBenLegendary(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBeschBscplatinum : AddConst { public GreenBeschBscplatinum(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenBeschCowhide : AddConst { public GreenBeschCowhide(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCanvas : AddConst { public GreenCanvas(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCasualcatHorse : AddConst { public GreenCasualcatHorse(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCasualcatLab : AddConst { public GreenCasualcatLab(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCasualcatLeather : AddConst { public GreenCasualcatLeather(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenClay : AddConst { public GreenClay(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCotton : AddConst { public GreenCotton(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenDramaticdilFake : AddConst { public GreenDramaticdilFake(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenDramaticdilLab : AddConst { public GreenDramaticdilLab(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenDramaticdilPvc : AddConst { public GreenDramaticdilPvc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEasyenoughMilitary : AddConst { public GreenEasyenoughMilitary(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEasyenoughPremium : AddConst { public GreenEasyenoughPremium(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEasyenoughPvc : AddConst { public GreenEasyenoughPvc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEverbrownWikatanus : AddConst { public GreenEverbrownWikatanus(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFauxleather : AddConst { public GreenFauxleather(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFuzzCarbon : AddConst { public GreenFuzzCarbon(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFxxxEco : AddConst { public GreenFxxxEco(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFxxxFabric : AddConst { public GreenFxxxFabric(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenFxxxPvc : AddConst { public GreenFxxxPvc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenGlass : AddConst { public GreenGlass(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenPaper : AddConst { public GreenPaper(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenPlastic : AddConst { public GreenPlastic(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenPlatinium : AddConst { public GreenPlatinium(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenPvc : AddConst { public GreenPvc(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSassteel : AddConst { public GreenSassteel(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSilicone : AddConst { public GreenSilicone(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSilver : AddConst { public GreenSilver(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenStainlesssteel : AddConst { public GreenStainlesssteel(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenStone : AddConst { public GreenStone(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenSurgical : AddConst { public GreenSurgical(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenVelvet : AddConst { public GreenVelvet(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenVertivoVtvsteel : AddConst { public GreenVertivoVtvsteel(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenWax : AddConst { public GreenWax(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenWhitegold : AddConst { public GreenWhitegold(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenWood : AddConst { public GreenWood(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenYellowgold : AddConst { public GreenYellowgold(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenAmethyst : AddConst { public GreenAmethyst(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenCubic : AddConst { public GreenCubic(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenEmerald : AddConst { public GreenEmerald(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenGarnet : AddConst { public GreenGarnet(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenGrandidierite : AddConst { public GreenGrandidierite(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenPearl : AddConst { public GreenPearl(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenQuartz : AddConst { public GreenQuartz(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenRuby : AddConst { public GreenRuby(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenTaaffeite : AddConst { public GreenTaaffeite(double k) : base(k) {} }
+    [System.Serializable] internal sealed class GreenTopaz : AddConst { public GreenTopaz(double k) : base(k) {} }
   }
 }
