@@ -35,25 +35,25 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// when a card's id equals the key exactly.
         /// </summary>
         [Serializable]
-        internal sealed class bfm : FSharpFunc<DomainTypes.Item, bool>
+        internal sealed class FakeBrandTextMatch : FSharpFunc<DomainTypes.Item, bool>
         {
             public readonly string cid;
-            internal bfm(string cid) { this.cid = cid; }
+            internal FakeBrandTextMatch(string cid) { this.cid = cid; }
             public override bool Invoke(DomainTypes.Item item) => hasCard(cid, item);
         }
 
-        [Serializable] internal sealed class bfg : CategoryFilter { internal bfg(string category) : base(category) {} }
-        [Serializable] internal sealed class bfi : CategoryFilter { internal bfi(string category) : base(category) {} }
-        [Serializable] internal sealed class bfj : CategoryFilter { internal bfj(string category) : base(category) {} }
-        [Serializable] internal sealed class bfk : CategoryFilter { internal bfk(string category) : base(category) {} }
-        [Serializable] internal sealed class bfl : CategoryFilter { internal bfl(string category) : base(category) {} }
-        [Serializable] internal sealed class bfn : CategoryFilter { internal bfn(string category) : base(category) {} }
-        [Serializable] internal sealed class bfo : CategoryFilter { internal bfo(string category) : base(category) {} }
-        [Serializable] internal sealed class bfs : BrandListFilter { internal bfs(FSharpList<string> list) : base(list) {} }
-        [Serializable] internal sealed class bft : BrandListFilter { internal bft(FSharpList<string> list) : base(list) {} }
-        [Serializable] internal sealed class bfu : BrandListFilter { internal bfu(FSharpList<string> list) : base(list) {} }
-        [Serializable] internal sealed class bfv : BrandListFilter { internal bfv(FSharpList<string> list) : base(list) {} }
-        [Serializable] internal sealed class bfw : BrandListFilter { internal bfw(FSharpList<string> list) : base(list) {} }
+        [Serializable] internal sealed class ConditionMatch : CategoryFilter { internal ConditionMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class MaterialMatch : CategoryFilter { internal MaterialMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class FigureMatch : CategoryFilter { internal FigureMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class HistoryMatch : CategoryFilter { internal HistoryMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class JewelMatch : CategoryFilter { internal JewelMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class ArtMatch : CategoryFilter { internal ArtMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class MovementMatch : CategoryFilter { internal MovementMatch(string category) : base(category) {} }
+        [Serializable] internal sealed class BrandAMatch : BrandListFilter { internal BrandAMatch(FSharpList<string> list) : base(list) {} }
+        [Serializable] internal sealed class BrandATextMatch : BrandListFilter { internal BrandATextMatch(FSharpList<string> list) : base(list) {} }
+        [Serializable] internal sealed class BrandBMatch : BrandListFilter { internal BrandBMatch(FSharpList<string> list) : base(list) {} }
+        [Serializable] internal sealed class BrandCMatch : BrandListFilter { internal BrandCMatch(FSharpList<string> list) : base(list) {} }
+        [Serializable] internal sealed class BrandDMatch : BrandListFilter { internal BrandDMatch(FSharpList<string> list) : base(list) {} }
 
         /// <summary>
         /// A fake-brand card: its id holds "fakeBrand" (Card.isFake).

@@ -55,14 +55,14 @@ namespace VelmeRix.NoUmbrellasAllowed
         }
 
         /// <summary>
-        /// The startup holder's loan filters: awv, awx and awz keep the loans their predicate
-        /// (awu debts, aww repaid, awy offers) accepts.
+        /// The startup holder's loan filters keep the loans their predicate accepts: debts,
+        /// repaid loans or offers.
         /// </summary>
         [Serializable]
-        internal sealed class awu : FSharpFunc<DomainTypes.Loan, bool>
+        internal sealed class IsDebtPredicate : FSharpFunc<DomainTypes.Loan, bool>
         {
             [DebuggerNonUserCode]
-            internal awu() { }
+            internal IsDebtPredicate() { }
 
             public override bool Invoke(DomainTypes.Loan loan) => isDebt(loan);
         }
@@ -79,28 +79,28 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override FSharpList<DomainTypes.Loan> Invoke(FSharpList<DomainTypes.Loan> list) => ListModule.Filter(predicate, list);
         }
 
-        [Serializable] internal sealed class awv : LoanFilter { internal awv(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
+        [Serializable] internal sealed class DebtsFilter : LoanFilter { internal DebtsFilter(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
 
         [Serializable]
-        internal sealed class aww : FSharpFunc<DomainTypes.Loan, bool>
+        internal sealed class IsReimbursedPredicate : FSharpFunc<DomainTypes.Loan, bool>
         {
             [DebuggerNonUserCode]
-            internal aww() { }
+            internal IsReimbursedPredicate() { }
 
             public override bool Invoke(DomainTypes.Loan loan) => isReimbursed(loan);
         }
 
-        [Serializable] internal sealed class awx : LoanFilter { internal awx(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
+        [Serializable] internal sealed class ReimbursesFilter : LoanFilter { internal ReimbursesFilter(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
 
         [Serializable]
-        internal sealed class awy : FSharpFunc<DomainTypes.Loan, bool>
+        internal sealed class IsLoanSuggestPredicate : FSharpFunc<DomainTypes.Loan, bool>
         {
             [DebuggerNonUserCode]
-            internal awy() { }
+            internal IsLoanSuggestPredicate() { }
 
             public override bool Invoke(DomainTypes.Loan loan) => isLoanSuggest(loan);
         }
 
-        [Serializable] internal sealed class awz : LoanFilter { internal awz(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
+        [Serializable] internal sealed class LoanSuggestsFilter : LoanFilter { internal LoanSuggestsFilter(FSharpFunc<DomainTypes.Loan, bool> predicate) : base(predicate) { } }
     }
 }

@@ -11,7 +11,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     /// Installs a two-stage offer handler. The first stage answers by price band and counters at
     /// 300; the second gives the final answers.
     /// </summary>
-    public static DomainTypes.Haggle bml(DomainTypes.Haggle h)
+    public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
     {
       FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> finalOffer = new FinalOfferResponse();
       FSharpFunc<double, FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>> offer = new OfferResponse(finalOffer);

@@ -9,7 +9,7 @@ namespace VelmeRix.NoUmbrellasAllowed
   /// </summary>
   public static class e10e
   {
-    public static DomainTypes.Haggle bmk(DomainTypes.Haggle h)
+    public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
     {
       // Only the four player-response slots are replaced; every other field of the haggle is
       // carried over unchanged.

@@ -7,7 +7,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     {
         /// <summary>The decline-deal hook customize installs: dh.</summary>
         [Serializable]
-        internal sealed class rc : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
+        internal sealed class DeclineDealHook : FSharpFunc<DomainTypes.Haggle, DomainTypes.Haggle>
         {
             public override DomainTypes.Haggle Invoke(DomainTypes.Haggle h) => dh(h);
         }

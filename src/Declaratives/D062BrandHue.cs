@@ -34,6 +34,6 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     }
 
     public static DomainTypes.Haggle customize(DomainTypes.Haggle h) =>
-      Haggle.onPlayerDeclineDeal(new rc(), h);
+      Haggle.onPlayerDeclineDeal(new DeclineDealHook(), h);
   }
 }

@@ -87,19 +87,19 @@ namespace GameLogic.Tests
         [Fact]
         public void Job2_SpecialCustomersOfTheEpisodes()
         {
-            var bml = e0101e.bml(H());
-            bml = Price(250, Price(230, Price(199, bml)));
-            Assert.Equal(new[] { "very_low", "good", "good_final" }, Lines(bml));
-            Assert.True(GaveUp(bml));
-            var accepted = Accept(300, e0101e.bml(H()));
+            var offers = e0101e.customize(H());
+            offers = Price(250, Price(230, Price(199, offers)));
+            Assert.Equal(new[] { "very_low", "good", "good_final" }, Lines(offers));
+            Assert.True(GaveUp(offers));
+            var accepted = Accept(300, e0101e.customize(H()));
             Assert.Equal(DomainTypes.HaggleStatus.Fail, accepted.status);
             Assert.Equal(new[] { "player_accept" }, Lines(accepted));
 
-            var bmk = e10e.bmk(Haggle.customerSay("hello", H()));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, Accept(100, bmk).status);
-            Assert.Equal(new[] { "player_decline" }, Lines(bmk.onDecline.Invoke(bmk)));
-            Assert.Equal(new[] { "player_accept" }, Lines(bmk.onAcceptAgain.Invoke(100).Invoke(bmk)));
-            Assert.Equal(DomainTypes.HaggleStatus.Fail, bmk.onDeclineAgain.Invoke(bmk).status);
+            var failing = e10e.customize(Haggle.customerSay("hello", H()));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, Accept(100, failing).status);
+            Assert.Equal(new[] { "player_decline" }, Lines(failing.onDecline.Invoke(failing)));
+            Assert.Equal(new[] { "player_accept" }, Lines(failing.onAcceptAgain.Invoke(100).Invoke(failing)));
+            Assert.Equal(DomainTypes.HaggleStatus.Fail, failing.onDeclineAgain.Invoke(failing).status);
 
             var slight = C(DomainTypes.CardColor.Blue, "blue_slightdmg", "condition", -10);
             var cowhide = C(DomainTypes.CardColor.Green, "green_besch_cowhide", "material", 30);

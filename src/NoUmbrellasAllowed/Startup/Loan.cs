@@ -13,9 +13,9 @@ namespace NoUmbrellasAllowed.Startup
         {
             // Each filter wraps a fresh helper instance; the three filters share no state with
             // each other.
-            Loan.loanFilter1 = new VelmeRix.NoUmbrellasAllowed.Loan.awv(new VelmeRix.NoUmbrellasAllowed.Loan.awu());
-            Loan.loanFilter2 = new VelmeRix.NoUmbrellasAllowed.Loan.awx(new VelmeRix.NoUmbrellasAllowed.Loan.aww());
-            Loan.loanFilter3 = new VelmeRix.NoUmbrellasAllowed.Loan.awz(new VelmeRix.NoUmbrellasAllowed.Loan.awy());
+            Loan.debtsFilter = new VelmeRix.NoUmbrellasAllowed.Loan.DebtsFilter(new VelmeRix.NoUmbrellasAllowed.Loan.IsDebtPredicate());
+            Loan.reimbursesFilter = new VelmeRix.NoUmbrellasAllowed.Loan.ReimbursesFilter(new VelmeRix.NoUmbrellasAllowed.Loan.IsReimbursedPredicate());
+            Loan.loanSuggestsFilter = new VelmeRix.NoUmbrellasAllowed.Loan.LoanSuggestsFilter(new VelmeRix.NoUmbrellasAllowed.Loan.IsLoanSuggestPredicate());
             // Arguments run as two names, then amount, interest rate as a fraction, then term;
             // executor lends 1500 at 0.15 over 3, so simple interest comes to 225.
             Loan.executorLoan = VelmeRix.NoUmbrellasAllowed.Loan.createLoanSuggest("executor", "executor", 1500, 0.15, 3);
@@ -28,13 +28,13 @@ namespace NoUmbrellasAllowed.Startup
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanFilter1;
+        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> debtsFilter;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanFilter2;
+        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> reimbursesFilter;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanFilter3;
+        internal static readonly FSharpFunc<Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>, Microsoft.FSharp.Collections.FSharpList<VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan>> loanSuggestsFilter;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static readonly VelmeRix.NoUmbrellasAllowed.DomainTypes.Loan executorLoan;

@@ -9,43 +9,43 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
         // same name above.
 
         [Serializable]
-        internal sealed class aiz : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class CustomerDeclineTwiceStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => hueCustomerDeclineTwice.Item2.Invoke(h);
         }
 
         [Serializable]
-        internal sealed class aja : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class CustomerNaggingSeveralStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => hueCustomerNaggingSeveral.Item2.Invoke(h);
         }
 
         [Serializable]
-        internal sealed class ajb : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class PlayerInitialSuggestStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => huePlayerInitialSuggest.Item2.Invoke(h);
         }
 
         [Serializable]
-        internal sealed class ajc : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class PlayerHasFewCardsStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => huePlayerHasFewCards.Item2.Invoke(h);
         }
 
         [Serializable]
-        internal sealed class ajd : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class PlayerAboutToLeaveStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => huePlayerAboutToLeave.Item2.Invoke(h);
         }
 
         [Serializable]
-        internal sealed class ajf : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class OnFirstFakeStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => hueOnFirstFake.Item2.Invoke(h);
         }
 
         [Serializable]
-        internal sealed class ajg : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
+        internal sealed class OnChangedSignStep : FSharpFunc<DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>
         {
             public override FSharpOption<DomainTypes.Haggle> Invoke(DomainTypes.Haggle h) => hueOnChangedSign.Item2.Invoke(h);
         }

@@ -43,37 +43,37 @@ namespace StartupCode.NoUmbrellasAllowed
             // Each filter below wraps one key string in its own function object; the key is the
             // tag or field name that the filter matches on.
             var conditionKey = "condition";
-              var conditionMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfg(conditionKey);
+              var conditionMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.ConditionMatch(conditionKey);
             conditionFilter= conditionMatch;
             
             var materialKey = "material";
-              var materialMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfi(materialKey);
+              var materialMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.MaterialMatch(materialKey);
             materialFilter = materialMatch;
             
             var figureKey = "figure";
-              var figureMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfj(figureKey);
+              var figureMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.FigureMatch(figureKey);
             figureFilter = figureMatch;
             
             var historyKey = "history";
-              var historyMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfk(historyKey);
+              var historyMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.HistoryMatch(historyKey);
             historyFilter = historyMatch;
             
             var jewelKey = "jewel";
-              var jewelMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfl(jewelKey);
+              var jewelMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.JewelMatch(jewelKey);
             jewelFilter = jewelMatch;
             
             // This key carries the green_ prefix, unlike the other single-key filters above, so it
             // matches the green tag family rather than a plain category.
             var fakeBrandTextKey = "green_fakeBrandText";
-              var fakeBrandTextMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfm(fakeBrandTextKey);
+              var fakeBrandTextMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.FakeBrandTextMatch(fakeBrandTextKey);
             fakeBrandTextFilter = fakeBrandTextMatch;
             
             var artKey = "art";
-              var artMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfn(artKey);
+              var artMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.ArtMatch(artKey);
             artFilter = artMatch;
             
             var movementKey = "movement";
-              var movementMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfo(movementKey);
+              var movementMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.MovementMatch(movementKey);
             movementFilter = movementMatch;
             
             // Cons builds from head to tail, so the list reads in source order: "async" is the
@@ -98,25 +98,25 @@ namespace StartupCode.NoUmbrellasAllowed
             // The brand filters take the whole list rather than one key, so adding a name to a
             // list widens its filter without further changes here.
             var listA = global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.brandListA;
-              var brandAMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfs(listA);
+              var brandAMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.BrandAMatch(listA);
             brandListAFilter= brandAMatch;
             
-            // Both brand-A filters wrap the same list. One uses bfs and the other bft, so their
+            // Both brand-A filters wrap the same list. One uses BrandAMatch and the other BrandATextMatch, so their
             // matching rules can differ while the brand names stay shared.
             var textListA = global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.brandListA;
-              var brandATextMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bft(textListA);
+              var brandATextMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.BrandATextMatch(textListA);
             brandListATextFilter= brandATextMatch;
             
             var listB = global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.brandListB;
-              var brandBMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfu(listB);
+              var brandBMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.BrandBMatch(listB);
             brandListBFilter= brandBMatch;
             
             var listC = global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.brandListC;
-              var brandCMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfv(listC);
+              var brandCMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.BrandCMatch(listC);
             brandListCFilter= brandCMatch;
             
             var listD = global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.brandListD;
-              var brandDMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.bfw(listD);
+              var brandDMatch = new global::VelmeRix.NoUmbrellasAllowed.ItemFunctions.BrandDMatch(listD);
             brandListDFilter= brandDMatch;
             
             // The green tag groups do not follow the A to E brand grouping. They mix brands from

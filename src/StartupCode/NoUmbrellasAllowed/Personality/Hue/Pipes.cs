@@ -36,13 +36,13 @@ namespace StartupCode.NoUmbrellasAllowed.Personality.Hue
         /// </summary>
         static Pipes()
         {
-            customerDeclineTwice = Tuple.Create<string, HaggleStep>("HueCustomerDeclineTwice", new HuePipes.aiz());
-            customerNaggingSeveral = Tuple.Create<string, HaggleStep>("HueCustomerNaggingSeveral", new HuePipes.aja());
-            initialSuggest = Tuple.Create<string, HaggleStep>("HueInitialSuggest", new HuePipes.ajb());
-            playerHasFewCards = Tuple.Create<string, HaggleStep>("HuePlayerHasFewCards", new HuePipes.ajc());
-            playerAboutToLeave = Tuple.Create<string, HaggleStep>("HuePlayerAboutToLeave", new HuePipes.ajd());
-            firstFake = Tuple.Create<string, HaggleStep>("HueFirstFake", new HuePipes.ajf());
-            reactToChangedSign = Tuple.Create<string, HaggleStep>("HueReactToChangedSign", new HuePipes.ajg());
+            customerDeclineTwice = Tuple.Create<string, HaggleStep>("HueCustomerDeclineTwice", new HuePipes.CustomerDeclineTwiceStep());
+            customerNaggingSeveral = Tuple.Create<string, HaggleStep>("HueCustomerNaggingSeveral", new HuePipes.CustomerNaggingSeveralStep());
+            initialSuggest = Tuple.Create<string, HaggleStep>("HueInitialSuggest", new HuePipes.PlayerInitialSuggestStep());
+            playerHasFewCards = Tuple.Create<string, HaggleStep>("HuePlayerHasFewCards", new HuePipes.PlayerHasFewCardsStep());
+            playerAboutToLeave = Tuple.Create<string, HaggleStep>("HuePlayerAboutToLeave", new HuePipes.PlayerAboutToLeaveStep());
+            firstFake = Tuple.Create<string, HaggleStep>("HueFirstFake", new HuePipes.OnFirstFakeStep());
+            reactToChangedSign = Tuple.Create<string, HaggleStep>("HueReactToChangedSign", new HuePipes.OnChangedSignStep());
         }
     }
 }
