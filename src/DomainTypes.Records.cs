@@ -259,7 +259,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             public override string ToString() => new[] { "Haggling", "Sold", "Fail" }[this._tag];
         }
 
-        /// <summary>One move of a haggle, kept in its history with the tick it happened at (CeqEntry: the customer nags for a price).</summary>
+        /// <summary>One move of a haggle, kept in its history with the tick it happened at (CustomerAskForPriceSuggest: the customer nags for a price).</summary>
         [Serializable]
         [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class HaggleAction
@@ -278,7 +278,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 public const int CustomerDeclineDeal = 9;
                 public const int PlayerGiveUp = 10;
                 public const int PlayerHideCard = 11;
-                public const int CeqEntry = 12;
+                public const int CustomerAskForPriceSuggest = 12;
                 public const int PriceStamp = 13;
             }
 
@@ -381,10 +381,10 @@ namespace VelmeRix.NoUmbrellasAllowed
                 [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
                 public DomainTypes.Card Item => this.item;
             }
-            public bool IsCeqEntry => this._tag == 12;
+            public bool IsCustomerAskForPriceSuggest => this._tag == 12;
             [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
-            public static HaggleAction CeqEntry { get; } = new _CeqEntry();
-            internal sealed class _CeqEntry : HaggleAction { internal _CeqEntry() : base(12) { } }
+            public static HaggleAction CustomerAskForPriceSuggest { get; } = new _CustomerAskForPriceSuggest();
+            internal sealed class _CustomerAskForPriceSuggest : HaggleAction { internal _CustomerAskForPriceSuggest() : base(12) { } }
             public bool IsPriceStamp => this._tag == 13;
             [CompilationMapping(SourceConstructFlags.UnionCase, 13)]
             public static HaggleAction NewPriceStamp(double item) => new PriceStamp(item);

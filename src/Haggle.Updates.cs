@@ -60,8 +60,8 @@ namespace VelmeRix.NoUmbrellasAllowed
             return new DomainTypes.Haggle(r.customerId, r.tickCount, r.status, r.item, r.customer, FSharpOption<double>.Some(price), r.playerCards, r.history, r.dialogue, r.onCard, r.onPrice, r.cardPipes, r.pricePipes, r.onAccept, r.onDecline, r.onAcceptAgain, r.onDeclineAgain, r.tickPipes, r.onIdle, r.onTool, r.onTick, r.onHide);
         }
 
-        /// <summary>The customer nags the player for a price (CeqEntry, counted by numCustomerNagging).</summary>
-        public static DomainTypes.Haggle customerAskForPriceSuggest(DomainTypes.Haggle h) => record(DomainTypes.HaggleAction.CeqEntry, h);
+        /// <summary>The customer nags the player for a price (counted by numCustomerNagging).</summary>
+        public static DomainTypes.Haggle customerAskForPriceSuggest(DomainTypes.Haggle h) => record(DomainTypes.HaggleAction.CustomerAskForPriceSuggest, h);
 
         /// <summary>The customer walks away: the deal is shown as given up.</summary>
         public static DomainTypes.Haggle customerDeclineDeal(DomainTypes.Haggle h) =>

@@ -29,10 +29,10 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static int timeOfferedEachOther<T>(FSharpList<Tuple<T, DomainTypes.HaggleAction>> hc) => ListModule.Length(offeredPrices(hc));
 
         /// <summary>
-        /// Number of times the customer nagged for a price (CeqEntry).
+        /// Number of times the customer nagged for a price.
         /// </summary>
         public static int numCustomerNagging(FSharpList<Tuple<int, DomainTypes.HaggleAction>> hc) =>
-            ListModule.Length(ListModule.Filter(FSharpFunc<Tuple<int, DomainTypes.HaggleAction>, bool>.FromConverter(t => t.Item2.IsCeqEntry), hc));
+            ListModule.Length(ListModule.Filter(FSharpFunc<Tuple<int, DomainTypes.HaggleAction>, bool>.FromConverter(t => t.Item2.IsCustomerAskForPriceSuggest), hc));
 
         /// <summary>
         /// The player's newest price, or None when the player never offered.

@@ -157,7 +157,7 @@ namespace GameLogic.Tests
                 if (r.history.IsEmpty) continue;
                 fired++;
                 Assert.InRange(t, 120, 149);
-                Assert.True(r.history.Head.Item2.IsCeqEntry);
+                Assert.True(r.history.Head.Item2.IsCustomerAskForPriceSuggest);
                 Assert.Equal(new[] { "ToSilenceNagging" }, Lines(r));
                 Assert.Single(r.tickPipes);                                   // the nagging slot now holds nagging2
                 Assert.NotSame(nag.Item2, r.tickPipes.Head.Item2);
@@ -189,11 +189,11 @@ namespace GameLogic.Tests
             Assert.Equal("HueOnFirstFake", Hue.pipes(fakeShop, DomainTypes.Personality.WishyWashy, null).Head.Item1);
 
             // The third nag: Hue speaks and the customer offers 0.7 of the estimate; the second nag passes.
-            var three = Haggle0(L(watch), L(watch), H(HA.CeqEntry, HA.CeqEntry, HA.CeqEntry));
+            var three = Haggle0(L(watch), L(watch), H(HA.CustomerAskForPriceSuggest, HA.CustomerAskForPriceSuggest, HA.CustomerAskForPriceSuggest));
             var r = Hue.hueCustomerNaggingSeveral.Item2.Invoke(three).Value;
             Assert.Equal(new[] { "Hue_customerNaggingSeveral", "SuggestForHue" }, Lines(r));
             Assert.Equal(70.0, r.offer.Value, 6);
-            Assert.Null(Hue.hueCustomerNaggingSeveral.Item2.Invoke(Haggle0(L(watch), L(watch), H(HA.CeqEntry, HA.CeqEntry))));
+            Assert.Null(Hue.hueCustomerNaggingSeveral.Item2.Invoke(Haggle0(L(watch), L(watch), H(HA.CustomerAskForPriceSuggest, HA.CustomerAskForPriceSuggest))));
 
             // First fake: the one fake on the item is the generic card the customer just declined.
             var fake = C(DomainTypes.CardColor.Green, 3, "green_fakeBrand", "brand", 0);

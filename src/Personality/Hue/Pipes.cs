@@ -11,7 +11,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
     {
         public static FSharpOption<DomainTypes.Haggle> hueTest(DomainTypes.Haggle h)
         {
-            if (!h.history.IsEmpty && h.history.Head.Item2.IsCeqEntry)
+            if (!h.history.IsEmpty && h.history.Head.Item2.IsCustomerAskForPriceSuggest)
             {
                 var c = Haggle.hueSay("Shut up", h);
                 var nh = c;
@@ -64,7 +64,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
 
         public static HueRule hueCustomerNaggingSeveral { get; } = new HueRule("HueCustomerNaggingSeveral", HueCheck.FromConverter(h =>
         {
-            if (!h.history.IsEmpty && h.history.Head.Item2.IsCeqEntry)
+            if (!h.history.IsEmpty && h.history.Head.Item2.IsCustomerAskForPriceSuggest)
             {
                 var n = HaggleContextPrice.numCustomerNagging(h.history);
                 if (n == 3)
