@@ -35,7 +35,7 @@ namespace GameLogic.Tests
         static string[] Lines(DomainTypes.Haggle h) =>
             h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
 
-        // Job 1: the customer answers a price the player offers.
+        // The customer answers a price the player offers.
         [Fact]
         public void CustomerAnswersAPriceByEstimateAndByTheWishyWashyStages()
         {
@@ -59,7 +59,7 @@ namespace GameLogic.Tests
             Assert.True(Pipe.run(75.0, first75, tubing).history.Head.Item2.IsCustomerSuggestPrice);
         }
 
-        // Job 2: the customer answers a card the player shows.
+        // The customer answers a card the player shows.
         [Fact]
         public void CustomerAnswersACardThroughThePipesAndTheStopper()
         {
@@ -141,7 +141,7 @@ namespace GameLogic.Tests
             Assert.True(Pipe.run(90.0, priced, priced.pricePipes).history.Head.Item2.IsCustomerAcceptDeal);
         }
 
-        // Job 3: time passes.
+        // Time passes.
         [Fact]
         public void CustomerNagsOnItsTickThenHandsOverToTheNextStage()
         {
@@ -175,7 +175,7 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "ToSilenceNagging" }, Lines(VelmeRix.NoUmbrellasAllowed.CustomerActions.Tick.ToSilenceNagging.Invoke(Haggle0(L(watch), L(watch)))));
         }
 
-        // Job 4: Hue's comments.
+        // Hue's comments.
         [Fact]
         public void HueCommentsByPersonalityFlagsAndHistory()
         {

@@ -47,9 +47,9 @@ namespace GameLogic.Tests
         static double? AcceptedAt(DomainTypes.Haggle h) =>
             h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerAction>().Select(a => a.Item).OfType<DomainTypes.CustomerAction.AcceptDeal>().Select(a => (double?)a.Item).LastOrDefault();
 
-        // Job 1: apply story moments by name and make the moves their hooks answer.
+        // Apply story moments by name and make the moves their hooks answer.
         [Fact]
-        public void Job1_StoryMomentsAppliedByNameAnswerThePlayersMoves()
+        public void StoryMomentsAppliedByNameAnswerThePlayersMoves()
         {
             var darcy = Price(200, Price(190, Price(150, Apply("D01_1_haggle_darcy", H()))));
             Assert.Equal(new[] { "no", "yes", "e299" }, Lines(darcy));
@@ -83,9 +83,9 @@ namespace GameLogic.Tests
             Assert.Equal(32, DeclarativeLookup.HaggleDeclaratives.Count);
         }
 
-        // Job 2: the special customers the e* customizers make.
+        // The special customers the e* customizers make.
         [Fact]
-        public void Job2_SpecialCustomersOfTheEpisodes()
+        public void SpecialCustomersOfTheEpisodes()
         {
             var offers = e0101e.customize(H());
             offers = Price(250, Price(230, Price(199, offers)));

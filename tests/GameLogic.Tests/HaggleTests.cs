@@ -38,9 +38,9 @@ namespace GameLogic.Tests
         static string[] Lines(DomainTypes.Haggle h) =>
             h.customer.presentations.OfType<DomainTypes.CustomerPresentation.CustomerLine>().Select(l => l.Item).ToArray();
 
-        // Job 3: a haggle's state moves and what the readers see afterwards.
+        // A haggle's state moves and what the readers see afterwards.
         [Fact]
-        public void Job3_StateMovesAreSeenByTheReaders()
+        public void StateMovesAreSeenByTheReaders()
         {
             var h = Haggle.customerSay("Hello", H());
             h = Haggle.customerDeclinePrice(50, Player(DomainTypes.HaggleAction.NewPlayerSuggestPrice(50), h, 10));
@@ -145,9 +145,9 @@ namespace GameLogic.Tests
             Assert.Equal(new[] { "Hue_firstFake" }, Lines(Haggle.hueSay("Hue_firstFake", h)));
         }
 
-        // Job 2: pick a modifier for a haggle and apply it.
+        // Pick a modifier for a haggle and apply it.
         [Fact]
-        public void Job2_SelectAndApplyAModifier()
+        public void SelectAndApplyAModifier()
         {
             var p = Create(vars: Vars(("Modifier.addedCustomerToday", "true")));
             for (int i = 0; i < 20; i++)
@@ -184,9 +184,9 @@ namespace GameLogic.Tests
             Assert.False(Modifier.deceiveBusy(H(), plain));
         }
 
-        // Job 1 (info screen part): the cards the customer claims.
+        // The cards the customer claims.
         [Fact]
-        public void Job1_CustomerInfoScreen()
+        public void CustomerInfoScreen()
         {
             var pink = C(DomainTypes.CardColor.Pink, 0, "pink_trusted", "trusted", 0);
             var perfect = C(DomainTypes.CardColor.Blue, 0, "blue_perfect", "condition", 0);
@@ -209,9 +209,9 @@ namespace GameLogic.Tests
 
         static DomainTypes.Item Itm(params DomainTypes.Card[] cs) => new DomainTypes.Item("i", 1, "thing", L(cs), FSharpList<DomainTypes.Card>.Empty);
 
-        // Job 1: how many customers come, which difficulty, and the intro lines.
+        // How many customers come, which difficulty, and the intro lines.
         [Fact]
-        public void Job1_TodaysCustomersDifficultyAndIntro()
+        public void TodaysCustomersDifficultyAndIntro()
         {
             Assert.Equal(2, GenerativeCustomer.todaysCustomer(Create(vars: Vars(("storeBrokenLevel", "3")))));
             Assert.Equal(4, GenerativeCustomer.todaysCustomer(Create(vars: Vars(("storeBrokenLevel", "2")))));
@@ -247,9 +247,9 @@ namespace GameLogic.Tests
                 GenerativeCustomer.generateIntro(DomainTypes.Modifier.Busy, DomainTypes.Personality.Active, item, p).Item1.ToArray());
         }
 
-        // Job 4: buy the item at the end of a haggle, stock it, then the flags and points the haggle sets.
+        // Buy the item at the end of a haggle, stock it, then the flags and points the haggle sets.
         [Fact]
-        public void Job4_StockTheBoughtItemAndSetTheHaggleFlags()
+        public void StockTheBoughtItemAndSetTheHaggleFlags()
         {
             var red = C(DomainTypes.CardColor.Red, 0, "red_shopBalance", "red", 0);
             var buyback = C(DomainTypes.CardColor.Yellow, 0, "yellow_buyback", "buyback", 0);

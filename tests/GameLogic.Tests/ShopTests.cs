@@ -59,7 +59,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job1_catalogues_load_from_csv()
+        public void Catalogues_load_from_csv()
         {
             string dir = Path.Combine(Path.GetTempPath(), "shoptests-" + Guid.NewGuid());
             Directory.CreateDirectory(dir);
@@ -91,7 +91,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job2_stock_display_price_and_take_down()
+        public void Stock_display_price_and_take_down()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch"), It("v1", "gray_vase"));
             Assert.Equal(900, p.balance);
@@ -113,7 +113,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job3_sell_dispose_and_books()
+        public void Sell_dispose_and_books()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch"), It("v1", "gray_vase"), It("u1", "gray_umbrella"));
             Assert.Equal("v1", Pawnshop.mostExpensive(p).id);
@@ -132,7 +132,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job4_walk_in_customers_shop_the_display()
+        public void Walk_in_customers_shop_the_display()
         {
             for (int n = 0; n < 20; n++)
             {
@@ -211,7 +211,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job5_loans_from_offer_to_end()
+        public void Loans_from_offer_to_end()
         {
             DomainTypes.Pawnshop p = Loan.startCentral(Loan.startCapital(Shop3(balance: 100, date: 3)));
             Assert.Same(p, Loan.startCapital(p));                       // only once
@@ -248,7 +248,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job6_rent_out_and_back()
+        public void Rent_out_and_back()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch", "blue_perfect"), It("v1", "gray_vase", "blue_slightdmg"));
             p = Pawnshop.displayItem(1, Inv(p, "w1"), p);
@@ -270,7 +270,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job7_reputation_from_sales()
+        public void Reputation_from_sales()
         {
             DomainTypes.Pawnshop p = OnShow(1.0, It("w1", "gray_watch"));
             p = Pawnshop.displayItem(0, Inv(p, "w1"), p);
@@ -290,7 +290,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job8_repair_shop()
+        public void Repair_shop()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("w1", "gray_watch", "blue_fairlydmg"), It("v1", "gray_vase", "blue_novalue"), It("u1", "gray_umbrella", "blue_perfect"));
             Assert.True(RepairShop.fixable(Inv(p, "w1")) && RepairShop.fixable(Inv(p, "v1")));
@@ -310,7 +310,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job9_flower_shop()
+        public void Flower_shop()
         {
             DomainTypes.Pawnshop p = Scented.displayFlowers(Shop3(date: 8));
             Assert.Equal(Tuple.Create(1, 2, 3), Scented.getFlowerList(p));
@@ -330,7 +330,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job10_hidden_valuables_and_hammer()
+        public void Hidden_valuables_and_hammer()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(), It("a1", "gray_vase", "blue_archae"), It("w1", "gray_watch"));
             DomainTypes.Inven a = Inv(p, "a1"), w = Inv(p, "w1");
@@ -345,7 +345,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job11_evening_checks()
+        public void Evening_checks()
         {
             DomainTypes.Pawnshop p = OnShow(1.0, It("w1", "gray_watch"), It("v1", "gray_vase"));
             p = Var(p, "payingRent", "true");
@@ -367,7 +367,7 @@ namespace GameLogic.Tests
         }
 
         [Fact]
-        public void Job12_runnables_and_story_score()
+        public void Runnables_and_story_score()
         {
             DomainTypes.Pawnshop p = Stock(Shop3(date: 4), It("u1", "gray_umbrella"), It("u2", "gray_umbrella"), It("w1", "gray_watch"));
             Assert.Equal(new[] { "displayedGrayUmbrella", "forfeitFakeBesch", "forfeitGrayUmbrella", "soldGrayUmbrella", "testForSale" }, RunnableList.runnables.Select(kv => kv.Key));
