@@ -2,7 +2,7 @@ using System;
 using static VelmeRix.NoUmbrellasAllowed.DomainTypes.HaggleAction;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using type1 = System.Tuple<int, VelmeRix.NoUmbrellasAllowed.DomainTypes.HaggleAction>;
+using HistoryEntry = System.Tuple<int, VelmeRix.NoUmbrellasAllowed.DomainTypes.HaggleAction>;
 
 namespace VelmeRix.NoUmbrellasAllowed
 {
@@ -13,18 +13,18 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Lists here are newest first, so the head is the latest offer. Only actions for which
         /// isPlayerSuggestedPrice holds are kept, and their order is preserved.
         /// </summary>
-        public static FSharpList<double> playerPriceOffers(FSharpList<type1> hc)
+        public static FSharpList<double> playerPriceOffers(FSharpList<HistoryEntry> hc)
         {
-            return ListModule.Map(FSharpFunc<DomainTypes.HaggleAction, double>.FromConverter(ha => HaggleAction.getSuggestedPrice(ha)), ListModule.Filter(FSharpFunc<DomainTypes.HaggleAction, bool>.FromConverter(ha => HaggleAction.isPlayerSuggestedPrice(ha)), ListModule.Map(FSharpFunc<type1, DomainTypes.HaggleAction>.FromConverter(tup => tup.Item2), hc)));
+            return ListModule.Map(FSharpFunc<DomainTypes.HaggleAction, double>.FromConverter(ha => HaggleAction.getSuggestedPrice(ha)), ListModule.Filter(FSharpFunc<DomainTypes.HaggleAction, bool>.FromConverter(ha => HaggleAction.isPlayerSuggestedPrice(ha)), ListModule.Map(FSharpFunc<HistoryEntry, DomainTypes.HaggleAction>.FromConverter(tup => tup.Item2), hc)));
         }
 
         /// <summary>
         /// Same as playerPriceOffers but keeps customer offers. The result is newest first and
         /// empty when the customer never offered.
         /// </summary>
-        public static FSharpList<double> customerPriceOffers(FSharpList<type1> hc)
+        public static FSharpList<double> customerPriceOffers(FSharpList<HistoryEntry> hc)
         {
-            return ListModule.Map(FSharpFunc<DomainTypes.HaggleAction, double>.FromConverter(ha => HaggleAction.getSuggestedPrice(ha)), ListModule.Filter(FSharpFunc<DomainTypes.HaggleAction, bool>.FromConverter(ha => HaggleAction.isCustomerSuggestedPrice(ha)), ListModule.Map(FSharpFunc<type1, DomainTypes.HaggleAction>.FromConverter(tup => tup.Item2), hc)));
+            return ListModule.Map(FSharpFunc<DomainTypes.HaggleAction, double>.FromConverter(ha => HaggleAction.getSuggestedPrice(ha)), ListModule.Filter(FSharpFunc<DomainTypes.HaggleAction, bool>.FromConverter(ha => HaggleAction.isCustomerSuggestedPrice(ha)), ListModule.Map(FSharpFunc<HistoryEntry, DomainTypes.HaggleAction>.FromConverter(tup => tup.Item2), hc)));
         }
 
         /// <summary>
@@ -32,28 +32,28 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// action. The result is empty when the head is itself price-changing or the history is
         /// empty, and the whole history when no action changes the price.
         /// </summary>
-        public static FSharpList<type1> takeUntilLastPriceChange(FSharpList<type1> hc)
+        public static FSharpList<HistoryEntry> takeUntilLastPriceChange(FSharpList<HistoryEntry> hc)
         {
             // An FSharpList whose TailOrNull is null is the empty list; this also ends the
             // recursion.
             if (hc.TailOrNull == null)
             {
-                return FSharpList<type1>.Empty;
+                return FSharpList<HistoryEntry>.Empty;
             }
             if (HaggleAction.isPriceChangingAction(hc.HeadOrDefault.Item2))
             {
-                return FSharpList<type1>.Empty;
+                return FSharpList<HistoryEntry>.Empty;
             }
             // Recursion depth equals the number of actions before the stop point, so very long
             // histories deepen the stack.
-            return FSharpList<type1>.Cons(hc.HeadOrDefault, takeUntilLastPriceChange(hc.TailOrNull));
+            return FSharpList<HistoryEntry>.Cons(hc.HeadOrDefault, takeUntilLastPriceChange(hc.TailOrNull));
         }
 
         /// <summary>
         /// Only the newest action counts. A customer offer followed by anything else is no longer
         /// awaiting an answer.
         /// </summary>
-        public static bool isWaitingForPriceResponse(FSharpList<type1> hc)
+        public static bool isWaitingForPriceResponse(FSharpList<HistoryEntry> hc)
         {
             var ha = HaggleAction.haggleActions(hc);
             if (ha.TailOrNull != null && ha.HeadOrDefault.IsCustomerSuggestPrice)
@@ -67,7 +67,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// True when the latest offer since the last price change is the player's and the one
         /// before it is the customer's. At least two offers are required.
         /// </summary>
-        public static bool isCounterSuggestFromPlayer(FSharpList<type1> hc)
+        public static bool isCounterSuggestFromPlayer(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if(priceOffers.TailOrNull != null)
@@ -88,7 +88,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// This mirrors isCounterSuggestFromPlayer with the roles swapped: the customer answered a
         /// player offer.
         /// </summary>
-        public static bool isCounterSuggestFromCustomer(FSharpList<type1> hc)
+        public static bool isCounterSuggestFromCustomer(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -108,7 +108,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// The pattern is player, customer, player (newest first): the player offered, the customer
         /// countered, and the player moved again.
         /// </summary>
-        public static bool isCompromisedSuggest(FSharpList<type1> hc)
+        public static bool isCompromisedSuggest(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -134,7 +134,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Example: p2 = 60, c1 = 100, p1 = 80 gives (80 - 60) / (100 - 60) = 0.5. When c1 equals
         /// p2, double division yields infinity or NaN instead of throwing.
         /// </summary>
-        public static FSharpOption<double> playerCompromisedBy(FSharpList<type1> hc)
+        public static FSharpOption<double> playerCompromisedBy(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -175,7 +175,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Midpoint between the customer's counter and the player's earlier offer. Example: p2 =
         /// 60, c1 = 100 gives 80. The player's newest offer is required to exist but is not used.
         /// </summary>
-        public static FSharpOption<double> getMeanCompromised(FSharpList<type1> hc)
+        public static FSharpOption<double> getMeanCompromised(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -208,7 +208,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Midpoint the player could offer right now, between their latest offer and the customer's
         /// counter before it. Example: p1 = 60, c1 = 100 gives 80.
         /// </summary>
-        public static FSharpOption<double> tryMeanCompromisable(FSharpList<type1> hc)
+        public static FSharpOption<double> tryMeanCompromisable(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -235,7 +235,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// True when the player made two offers in a row and the newer one is higher. Example: 90
         /// after 80 gives true, and an equal offer gives false.
         /// </summary>
-        public static bool isPlayerResuggest(FSharpList<type1> hc)
+        public static bool isPlayerResuggest(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -262,7 +262,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Signed change between the player's two newest back-to-back offers. Example: 90 after 80
         /// gives 10, and a lowered offer gives a negative value.
         /// </summary>
-        public static FSharpOption<double> howMuchPlayerImproved(FSharpList<type1> hc)
+        public static FSharpOption<double> howMuchPlayerImproved(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = HaggleAction.haggleActions(HaggleContextPrice.priceOffers(takeUntilLastPriceChange(hc)));
             if (priceOffers.TailOrNull != null)
@@ -289,7 +289,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Works on the whole history, not only the part since the last price change. True when any
         /// earlier player offer exceeds the latest one. Fewer than two offers gives false.
         /// </summary>
-        public static bool playerCurtail(FSharpList<type1> hc)
+        public static bool playerCurtail(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = playerPriceOffers(hc);
             switch (priceOffers)
@@ -309,7 +309,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Applies the curtail test at every position, but only to player offers made after the
         /// last price-changing action.
         /// </summary>
-        public static bool playerCurtailedOnHaggle(FSharpList<type1> hc)
+        public static bool playerCurtailedOnHaggle(FSharpList<HistoryEntry> hc)
         {
             return curtailedAnywhere(playerPriceOffers(takeUntilLastPriceChange(hc)));
         }
@@ -317,7 +317,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Compares only the two newest player offers over the whole history. An exact double
         /// equality is required.
         /// </summary>
-        public static bool playerInsistedOnPrice(FSharpList<type1> hc)
+        public static bool playerInsistedOnPrice(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = playerPriceOffers(hc);
             if(priceOffers.TailOrNull != null)
@@ -335,7 +335,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// True when any two adjacent player offers anywhere in the history are exactly equal.
         /// </summary>
-        public static bool playerInsistedOnHaggle(FSharpList<type1> hc)
+        public static bool playerInsistedOnHaggle(FSharpList<HistoryEntry> hc)
         {
             return insistedAnywhere(playerPriceOffers(hc));
         }
@@ -343,7 +343,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// True when the customer's newest offer is lower than the one before it. Fewer than two
         /// customer offers gives false.
         /// </summary>
-        public static bool didCustomerCompromised(FSharpList<type1> hc)
+        public static bool didCustomerCompromised(FSharpList<HistoryEntry> hc)
         {
             var priceOffers = customerPriceOffers(hc);
             if(priceOffers.TailOrNull != null)
@@ -363,21 +363,21 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// gives false, a customer offer gives true. Reaching the end without either also gives
         /// false.
         /// </summary>
-        public static bool isCustomerWaiting(FSharpList<type1> hc)
+        public static bool isCustomerWaiting(FSharpList<HistoryEntry> hc)
         {
             for(;;)
             {
                 switch (hc)
                 {
-                    case FSharpList<type1> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsPlayerDeclinePrice):
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsPlayerDeclinePrice):
                         {
                             return false;
                         }
-                    case FSharpList<type1> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsCustomerSuggestPrice):
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsCustomerSuggestPrice):
                         {
                             return true;
                         }
-                    case FSharpList<type1> li when li.TailOrNull != null:
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null:
                         {
                             var tl = li.TailOrNull;
                             hc = tl;
@@ -393,16 +393,16 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// Same scan as isCustomerWaiting, but returns the price of the customer offer still
         /// awaiting an answer.
         /// </summary>
-        public static FSharpOption<double> CustomerWaitForResponseToPrice(FSharpList<type1> hc)
+        public static FSharpOption<double> CustomerWaitForResponseToPrice(FSharpList<HistoryEntry> hc)
         {
             for (;;)
             {
                 switch (hc)
                 {
-                    case FSharpList<type1> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsPlayerDeclinePrice):
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsPlayerDeclinePrice):
                     {
                         return null; }
-                        case FSharpList<type1> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsCustomerSuggestPrice):
+                        case FSharpList<HistoryEntry> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsCustomerSuggestPrice):
                         {
                             // The cast relies on the IsCustomerSuggestPrice guard in this case
                             // clause.
@@ -410,7 +410,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                             var item = s.item;
                             return FSharpOption<double>.Some(item);
                         }
-                    case FSharpList<type1> li when li.TailOrNull != null:
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null:
                         {
                             var tl = li.TailOrNull;
                             hc = tl;
@@ -425,20 +425,20 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// The mirror of isCustomerWaiting: a customer decline seen first ends the wait, and a
         /// player offer seen first means the player is waiting.
         /// </summary>
-        public static bool isPlayerWaiting(FSharpList<type1> hc)
+        public static bool isPlayerWaiting(FSharpList<HistoryEntry> hc)
         {
             for (;;)
             {
                 switch (hc)
                 {
-                    case FSharpList<type1> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsCustomerDeclinePrice):
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsCustomerDeclinePrice):
                     {
                         return false; }
-                        case FSharpList<type1> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsPlayerSuggestPrice):
+                        case FSharpList<HistoryEntry> li when li.TailOrNull != null && (li.HeadOrDefault.Item2.IsPlayerSuggestPrice):
                         {
                             return true;
                         }
-                    case FSharpList<type1> li when li.TailOrNull != null:
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null:
                         {
                             var tl = li.TailOrNull;
                             hc = tl;
@@ -496,20 +496,20 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// before any customer decline gives true. A decline instead restarts the search past it
         /// through playerSuggestedOnHesitate.
         /// </summary>
-        public static bool playerSuggestedOnHesitate(FSharpList<type1> hc)
+        public static bool playerSuggestedOnHesitate(FSharpList<HistoryEntry> hc)
         {
             for (;;)
             {
                 switch (hc)
                 {
-                    case FSharpList<type1> li_2 when li_2.TailOrNull != null && li_2.HeadOrDefault.Item2.IsPlayerSuggestPrice:
+                    case FSharpList<HistoryEntry> li_2 when li_2.TailOrNull != null && li_2.HeadOrDefault.Item2.IsPlayerSuggestPrice:
                         {
                             var li_3 = li_2.TailOrNull;
                             // This is mutual recursion with playerSuggestedBeforeDecline. Each
                             // step consumes at least one element, so it ends on a finite list.
                             return playerSuggestedBeforeDecline(li_3);
                         }
-                    case FSharpList<type1> li_2 when li_2.TailOrNull != null:
+                    case FSharpList<HistoryEntry> li_2 when li_2.TailOrNull != null:
                         {
                             var li_3 = li_2.TailOrNull;
                             hc = li_3;
@@ -520,21 +520,21 @@ namespace VelmeRix.NoUmbrellasAllowed
             }
         }
 
-        private static bool playerSuggestedBeforeDecline(FSharpList<type1> hc)
+        private static bool playerSuggestedBeforeDecline(FSharpList<HistoryEntry> hc)
         {
             for (;;)
             {
                 switch (hc)
                 {
-                    case FSharpList<type1> li when li.TailOrNull != null && li.HeadOrDefault.Item2.IsCustomerDeclinePrice:
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null && li.HeadOrDefault.Item2.IsCustomerDeclinePrice:
                         {
                             return playerSuggestedOnHesitate(li.TailOrNull);
                         }
-                    case FSharpList<type1> li when li.TailOrNull != null && li.HeadOrDefault.Item2.IsPlayerSuggestPrice:
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null && li.HeadOrDefault.Item2.IsPlayerSuggestPrice:
                         {
                             return true;
                         }
-                    case FSharpList<type1> li when li.TailOrNull != null:
+                    case FSharpList<HistoryEntry> li when li.TailOrNull != null:
                         {
                             hc = li.TailOrNull;
                             continue;
@@ -547,12 +547,12 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// <summary>
         /// Counts positions in the offer list where the customer countered a player offer.
         /// </summary>
-        public static int countCustomerCounterSuggest(FSharpList<type1> hc)
+        public static int countCustomerCounterSuggest(FSharpList<HistoryEntry> hc)
         {
             return countCounterSuggests(priceOffers(hc));
         }
 
-        private static int countCounterSuggests(FSharpList<type1> hc)
+        private static int countCounterSuggests(FSharpList<HistoryEntry> hc)
         {
             // Lists with fewer than two offers cannot hold a counter, which also ends the
             // recursion.

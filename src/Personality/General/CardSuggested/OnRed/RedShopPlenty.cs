@@ -31,82 +31,49 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
             {
                 String gray = tupledArg.Item1;
                 FSharpList<Inven> invens = tupledArg.Item2;
-
-
-                String key = gray;
-                FSharpList<Inven> source = invens;
                 FSharpFunc<Inven, Double> projection = FuncConvert.FromFunc<Inven, Double>(
                         (Inven i) =>
             {
                 return Infoscreen.estimateItemPrice(i.item);
             });
-                FSharpList<Inven> source2 = source;
                 // In an F# list, only the empty node has a null tail, so this is the empty-list
                 // test.
-                if (source2.TailOrNull == null)
+                if (invens.TailOrNull == null)
                 {
                     throw new System.ArgumentException(LanguagePrimitives.ErrorStrings.InputSequenceEmptyString, "source");
                 }
                 else
                 {
-                    double num = 0.0;
-                    int num2 = 0;
-                    FSharpList<Inven> fSharpList = source2;
-                    FSharpList<Inven> tailOrNull;
-                    // The loop stops on the empty terminal node, so num2 counts exactly the items.
+                    double sum = 0.0;
+                    int count = 0;
+                    FSharpList<Inven> rest = invens;
+                    // The loop stops on the empty terminal node, so count counts exactly the items.
                     // Example: prices 10, 20, 30 give 60 / 3 = 20 as the average.
-                    for (; ; )
+                    while (rest.TailOrNull != null)
                     {
-                        tailOrNull = fSharpList.TailOrNull;
-                        if (tailOrNull == null)
-                        {
-                            break;
-                        }
-                        Inven i = fSharpList.HeadOrDefault;
-                        num += projection.Invoke(i);
-                        num2++;
-                        fSharpList = tailOrNull;
+                        sum += projection.Invoke(rest.HeadOrDefault);
+                        count++;
+                        rest = rest.TailOrNull;
                     }
-                    double num3 = num;
-                    double num4 = num2;
-                    double item = num3 / num4;
+                    double average = sum / count;
 
-                    FSharpFunc<Inven, Double> projection2 = FuncConvert.FromFunc<Inven, Double>(
-                        (Inven i) =>
-                    {
-                        return Infoscreen.estimateItemPrice(i.item);
-                    });
-                    FSharpList<Double> source1 = ListModule.Map<Inven, Double>(projection2, invens);
-                    FSharpList<Double> source3 = source1;
-                    if (!(!(source3.TailOrNull == null)))
+                    FSharpList<Double> prices = ListModule.Map<Inven, Double>(projection, invens);
+                    if (prices.TailOrNull == null)
                     {
                         throw new System.ArgumentException(LanguagePrimitives.ErrorStrings.InputSequenceEmptyString, "list");
                     }
-                    FSharpList<Double> fSharpList2 = source3;
-                    FSharpList<Double> tailOrNull2 = fSharpList2.TailOrNull;
                     // The maximum is seeded with the first price, so an all-negative list still
                     // gives a correct maximum. For 10, 20, 30 the result is 30.
-                    double val2 = fSharpList2.HeadOrDefault;
-                    double num5 = val2;
-                    FSharpList<Double> fSharpList3 = tailOrNull2;
-                    FSharpList<Double> tailOrNull3;
-                    for (; ; )
+                    double highest = prices.HeadOrDefault;
+                    for (FSharpList<Double> others = prices.TailOrNull; others.TailOrNull != null; others = others.TailOrNull)
                     {
-                        tailOrNull3 = fSharpList3.TailOrNull;
-                        if (tailOrNull3 == null)
+                        if (others.HeadOrDefault > highest)
                         {
-                            break;
+                            highest = others.HeadOrDefault;
                         }
-                        double val5 = fSharpList3.HeadOrDefault;
-                        if (val5 > num5)
-                        {
-                            num5 = val5;
-                        }
-                        fSharpList3 = tailOrNull3;
                     }
-                    double item2 = num5;
                     // The stored pair is (average price, highest price) for that kind.
-                    return new Tuple<string, Tuple<double, double>>(key, new Tuple<double, double>(item, item2));
+                    return new Tuple<string, Tuple<double, double>>(gray, new Tuple<double, double>(average, highest));
                 }
             })
                             , ListModule.Filter<Tuple<string, FSharpList<Inven>>>(FuncConvert.FromFunc<Tuple<string, FSharpList<Inven>>, bool>(
