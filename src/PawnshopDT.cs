@@ -13,12 +13,12 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static double margin(DomainTypes.Display display)
         {
-            double Value = Infoscreen.estimateItemPrice(display.inven.item);
-            double Value2 = display.inven.customPrice.Value;
+            double estimate = Infoscreen.estimateItemPrice(display.inven.item);
+            double askingPrice = display.inven.customPrice.Value;
             double result;
-            if (Value2 != 0.0)
+            if (askingPrice != 0.0)
             {
-                result = (Value2 - Value) / Value;
+                result = (askingPrice - estimate) / estimate;
             }
             else
             {
@@ -53,20 +53,20 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>> byPrice(DomainTypes.Pawnshop pawnshop, DomainTypes.Display display)
         {
-            double num = GeneralUtils.rnd.NextDouble();
+            double roll = GeneralUtils.rnd.NextDouble();
             DomainTypes.Item item = display.inven.item;
-            double num2 = margin(display);
+            double markup = margin(display);
             Tuple<string, string, DomainTypes.Pawnshop> outcome;
             // The customer buys when margin < roll - 0.3. With a margin of 0.1 that means a roll
             // above 0.4, a 60% chance. A margin of 0.7 or more never buys, and -0.3 or less always
             // buys.
-            if (num2 < num - 0.3)
+            if (markup < roll - 0.3)
             {
                 // The outcome label only picks the reaction: above 0.2 is dear, down to -0.2 is
                 // normal, and -0.2 or below is a bargain.
-                if (num2 > -0.2)
+                if (markup > -0.2)
                 {
-                    if (num2 > 0.2)
+                    if (markup > 0.2)
                     {
                         outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldExpensive", item.id, Pawnshop.sellItem(item.id, pawnshop));
                     }
@@ -84,11 +84,11 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // Refusals are graded by the same margin: above 0.4, above 0, down to -0.2, and at
                 // or below -0.2.
-                if (num2 > -0.2)
+                if (markup > -0.2)
                 {
-                    if (num2 > 0.0)
+                    if (markup > 0.0)
                     {
-                        if (num2 > 0.4)
+                        if (markup > 0.4)
                         {
                             outcome = new Tuple<string, string, DomainTypes.Pawnshop>("denyInsane", item.id, pawnshop);
                         }
@@ -116,17 +116,16 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>> ifCheap(DomainTypes.Pawnshop pawnshop, DomainTypes.Display display)
         {
-            double num = margin(display);
+            double markup = margin(display);
             DomainTypes.Item item = display.inven.item;
-            double num2 = num;
             // Test the bargain band first so that margins at or below -0.2 get "soldGlad" and not
             // "sold".
-            if (num2 <= -0.2)
+            if (markup <= -0.2)
             {
                 Tuple<string, string, DomainTypes.Pawnshop> outcome = new Tuple<string, string, DomainTypes.Pawnshop>("soldGlad", item.id, Pawnshop.sellItem(item.id, pawnshop));
                 return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(outcome);
             }
-            if (num2 <= 0.0)
+            if (markup <= 0.0)
             {
                 Tuple<string, string, DomainTypes.Pawnshop> outcome = new Tuple<string, string, DomainTypes.Pawnshop>("sold", item.id, Pawnshop.sellItem(item.id, pawnshop));
                 return FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>>.Some(outcome);
@@ -181,19 +180,19 @@ namespace VelmeRix.NoUmbrellasAllowed
             FSharpList<DomainTypes.Card> cards = item.cards;
             // The item is valued as if its cards included the displayed condition, not its real
             // one.
-            double Value = Infoscreen.estimatePrice(Infoscreen.accept(option.Value, cards));
-            double Value2 = display.inven.customPrice.Value;
-            double num;
-            if (Value2 != 0.0)
+            double estimate = Infoscreen.estimatePrice(Infoscreen.accept(option.Value, cards));
+            double askingPrice = display.inven.customPrice.Value;
+            double markup;
+            if (askingPrice != 0.0)
             {
-                num = (Value2 - Value) / Value;
+                markup = (askingPrice - estimate) / estimate;
             }
             else
             {
-                num = -1.0;
+                markup = -1.0;
             }
             // A price above that inflated value leaves the decision to later rules.
-            if (num > 0.0)
+            if (markup > 0.0)
             {
                 return null;
             }
@@ -225,13 +224,13 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static Tuple<string, string, DomainTypes.Pawnshop> shopping(DomainTypes.Pawnshop pawnshop)
         {
             FSharpFunc<FSharpOption<DomainTypes.Display>, bool> predicate = new IsOnSale(pawnshop);
-            FSharpList<FSharpOption<DomainTypes.Display>> fSharpList = ListModule.Filter<FSharpOption<DomainTypes.Display>>(predicate, pawnshop.display);
+            FSharpList<FSharpOption<DomainTypes.Display>> onSale = ListModule.Filter<FSharpOption<DomainTypes.Display>>(predicate, pawnshop.display);
             Tuple<string, string, DomainTypes.Pawnshop> result;
-            if (!fSharpList.IsEmpty)
+            if (!onSale.IsEmpty)
             {
                 // Uniform pick among the filtered displays. IsOnSale already removed None entries,
                 // so .Value has a value.
-                DomainTypes.Display display = fSharpList[GeneralUtils.rnd.Next(ListModule.Length<FSharpOption<DomainTypes.Display>>(fSharpList))].Value;
+                DomainTypes.Display display = onSale[GeneralUtils.rnd.Next(ListModule.Length<FSharpOption<DomainTypes.Display>>(onSale))].Value;
                 FSharpTypeFunc firstOutcome = new FirstOutcome(pawnshop, display);
                 // The chain starts with None so that the first rule is always consulted.
                 FSharpOption<Tuple<string, string, DomainTypes.Pawnshop>> outcome = attempt(firstOutcome, null, byChance<DomainTypes.Pawnshop, DomainTypes.Display, Tuple<string, string, DomainTypes.Pawnshop>>(0.5, new ByConditionRule()));
@@ -271,18 +270,17 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.CustomerPresentation playerSuggestPrice(double price, DomainTypes.Inven inven, DomainTypes.Pawnshop pawnshop)
         {
             DomainTypes.Item item = inven.item;
-            double num = Infoscreen.estimateItemPrice(item);
-            double num2 = price;
+            double estimate = Infoscreen.estimateItemPrice(item);
             DomainTypes.CustomerPresentation result;
-            if (num2 > num * 1.9)
+            if (price > estimate * 1.9)
             {
                 result = DomainTypes.CustomerPresentation.NewCustomerAction(DomainTypes.CustomerAction.GiveUpDeal);
             }
             else
             {
-                if (num2 > num * 1.4)
+                if (price > estimate * 1.4)
                 {
-                    result = DomainTypes.CustomerPresentation.NewCustomerSuggest(DomainTypes.CustomerSuggest.NewPrice(num * 1.2));
+                    result = DomainTypes.CustomerPresentation.NewCustomerSuggest(DomainTypes.CustomerSuggest.NewPrice(estimate * 1.2));
                 }
                 else
                 {
