@@ -34,10 +34,10 @@ namespace VelmeRix.NoUmbrellasAllowed
       // Only the four Reported tags count as reported; every other tag returns false.
       switch (m.Tag)
       {
-        case (int)DomainTypes.Modifier.Tags.FrightenedReported:
-        case (int)DomainTypes.Modifier.Tags.ConfusedReported:
-        case (int)DomainTypes.Modifier.Tags.AngryReported:
-        case (int)DomainTypes.Modifier.Tags.FrustratedReported:
+        case DomainTypes.Modifier.Tags.FrightenedReported:
+        case DomainTypes.Modifier.Tags.ConfusedReported:
+        case DomainTypes.Modifier.Tags.AngryReported:
+        case DomainTypes.Modifier.Tags.FrustratedReported:
           return true;
         default:
           return false;
@@ -192,32 +192,32 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       switch (m.Tag)
       {
-        case (int)DomainTypes.Modifier.Tags.Busy:
+        case DomainTypes.Modifier.Tags.Busy:
           // This excludes fake items, so DeceivingAsBusy and Busy never apply to the same item;
           // the draw gives about 10% for eligible customers.
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>((h, p) => (h.customer.personality == DomainTypes.Personality.Active || h.customer.personality == DomainTypes.Personality.Emotional) && !isFake(h.item) && rnd.NextDouble() > 0.9); // genuine Item and active or emotional personality
         // from List
-        case (int)DomainTypes.Modifier.Tags.AddedCustomerToday:
+        case DomainTypes.Modifier.Tags.AddedCustomerToday:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(customerToday);
         // AddedCustomerTomorrow has a predicate but is absent from the modifiers list, so
         // selectModifier never evaluates it.
-        case (int)DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
+        case DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(customerTomorrow);
-        case (int)DomainTypes.Modifier.Tags.DeceivingAsBusy:
+        case DomainTypes.Modifier.Tags.DeceivingAsBusy:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(deceiveBusy); // fraudulant Item
-        case (int)DomainTypes.Modifier.Tags.Easy:
+        case DomainTypes.Modifier.Tags.Easy:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(easy); // high probability Item and active or emotional personality
-        case (int)DomainTypes.Modifier.Tags.FrightenedReported:
+        case DomainTypes.Modifier.Tags.FrightenedReported:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(frightenedReported); // Haggle made if reporting has begun
-        case (int)DomainTypes.Modifier.Tags.ConfusedReported:
+        case DomainTypes.Modifier.Tags.ConfusedReported:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(confusedReported); // Haggle made if reporting has begun
-        case (int)DomainTypes.Modifier.Tags.AngryReported:
+        case DomainTypes.Modifier.Tags.AngryReported:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(angryReported); // Haggle made if reporting has begun
-        case (int)DomainTypes.Modifier.Tags.FrustratedReported:
+        case DomainTypes.Modifier.Tags.FrustratedReported:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(frustratedReported); // Haggle made if reporting has begun
         // DarcyFriend can be selected, but haggleModifiers has no case for it and returns None
         // through its default.
-        case (int)DomainTypes.Modifier.Tags.DarcyFriend:
+        case DomainTypes.Modifier.Tags.DarcyFriend:
           return FuncConvert.FromFunc<DomainTypes.Haggle, DomainTypes.Pawnshop, bool>(darcyFriend);
         default:
           // Any modifier without a case here is never selected.
@@ -230,24 +230,24 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       switch (m.Tag)
       {
-        case (int)DomainTypes.Modifier.Tags.AddedCustomerToday:
+        case DomainTypes.Modifier.Tags.AddedCustomerToday:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.AddedCustomerToday.modifier); // from List
-        case (int)DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
+        case DomainTypes.Modifier.Tags.AddedCustomerTomorrow:
           // AddedCustomerTomorrow shares the AddedCustomerToday modifier function.
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.AddedCustomerToday.modifier);
-        case (int)DomainTypes.Modifier.Tags.DeceivingAsBusy:
+        case DomainTypes.Modifier.Tags.DeceivingAsBusy:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.DeceivingAsBusy.modifier);
-        case (int)DomainTypes.Modifier.Tags.Busy:
+        case DomainTypes.Modifier.Tags.Busy:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.Busy.modifier);
-        case (int)DomainTypes.Modifier.Tags.Easy:
+        case DomainTypes.Modifier.Tags.Easy:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.Easy.modifier);
-        case (int)DomainTypes.Modifier.Tags.FrightenedReported:
+        case DomainTypes.Modifier.Tags.FrightenedReported:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.FrightenedReported.modifier);
-        case (int)DomainTypes.Modifier.Tags.ConfusedReported:
+        case DomainTypes.Modifier.Tags.ConfusedReported:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.ConfusedReported.modifier);
-        case (int)DomainTypes.Modifier.Tags.AngryReported:
+        case DomainTypes.Modifier.Tags.AngryReported:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.AngryReported.modifier);
-        case (int)DomainTypes.Modifier.Tags.FrustratedReported:
+        case DomainTypes.Modifier.Tags.FrustratedReported:
           return FuncConvert.FromFunc<DomainTypes.Pawnshop, DomainTypes.Haggle, FSharpOption<DomainTypes.Haggle>>(PipeModifiers.FrustratedReported.modifier);
         default:
           // Returning None means the haggle is left without a modification for this modifier.

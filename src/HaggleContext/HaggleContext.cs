@@ -24,27 +24,27 @@ namespace VelmeRix.NoUmbrellasAllowed.HaggleContext
     public static class Tick
     {
         /// <summary>
-        /// Only tag 2 counts as a decision to accept; tags 0, 1 and 3 to 5 do not.
+        /// Only GoingToAccept counts as a decision to accept; the other tick pipes do not.
         /// </summary>
         public static Boolean goingToAccept(DomainTypes.TickPipe tp)
         {
             switch (tp.Tag)
             {
-                case 0:
+                case DomainTypes.TickPipe.Tags.Nagging:
                     return false;
-                case 1:
+                case DomainTypes.TickPipe.Tags.Silence:
                     return false;
-                case 2:
+                case DomainTypes.TickPipe.Tags.GoingToAccept:
                     return true;
-                case 3:
+                case DomainTypes.TickPipe.Tags.GoingToDecline:
                     return false;
-                case 4:
+                case DomainTypes.TickPipe.Tags.Hue:
                     return false;
-                case 5:
+                case DomainTypes.TickPipe.Tags.Modifier:
                     return  false;
             }
 
-            // Any tag outside 0 to 5 counts as accepting.
+            // A tag outside the six tick pipes counts as accepting.
             return true;
         }
 
