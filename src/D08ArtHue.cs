@@ -11,10 +11,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static DomainTypes.Haggle customize(DomainTypes.Haggle h)
         {
-            var self2 = new PriceHook();
-            var self = new CardHook();
-            var self1 = new DeclineHook();
-            return Haggle.onPlayerDeclineDeal(self1, Haggle.onPlayerSuggestPriceHook(self2, Haggle.onPlayerSuggestCardHook(self.Invoke(0), h)));
+            return Haggle.onPlayerDeclineDeal(new DeclineHook(), Haggle.onPlayerSuggestPriceHook(new PriceHook(), Haggle.onPlayerSuggestCardHook(new CardHook().Invoke(0), h)));
         }
 
         [Serializable]
@@ -24,8 +21,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             {
                 // Every price offer is declined here; only a card can settle this deal.
                 var chunk = Haggle.chunk("hueStop", Haggle.customerDeclinePrice(p, h));
-                var ret = chunk;
-                return FSharpOption<DomainTypes.Haggle>.Some(ret);
+                return FSharpOption<DomainTypes.Haggle>.Some(chunk);
             }
         }
 
@@ -42,8 +38,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                     case "green_art_best":
                     case "green_art_deceased":
                         var chunk = Haggle.chunk("high", Haggle.customerDeclineCard(card, haggle));
-                        var ret = chunk;
-                        return FSharpOption<DomainTypes.Haggle>.Some(ret);
+                        return FSharpOption<DomainTypes.Haggle>.Some(chunk);
 
                     case "green_art_worst":
                     case "green_art_bad":
@@ -56,20 +51,17 @@ namespace VelmeRix.NoUmbrellasAllowed
                                 string l = "low";
                                 var apply = Haggle.customerDeclineCard(card, haggle);
                                 var chunk2 = Haggle.chunk(l, Haggle.onPlayerSuggestCardHook(this.Invoke(1), apply));
-                                var ret2 = chunk2;
-                                return FSharpOption<DomainTypes.Haggle>.Some(ret2);
+                                return FSharpOption<DomainTypes.Haggle>.Some(chunk2);
                             case 1:
                                 string l2 = "twice";
                                 var apply1 = Haggle.customerDeclineCard(card, haggle);
                                 var chunk1 = Haggle.chunk(l2, Haggle.onPlayerSuggestCardHook(this.Invoke(2), apply1));
-                                var ret1 = chunk1;
-                                return FSharpOption<DomainTypes.Haggle>.Some(ret1);
+                                return FSharpOption<DomainTypes.Haggle>.Some(chunk1);
                             default:
                                 // The unchanged haggle is used here, so this third card is not
                                 // declined separately before the deal ends.
                                 var chunk3 = Haggle.customerDeclineDeal(Haggle.chunk("mad", haggle));
-                                var ret3 = chunk3;
-                                return FSharpOption<DomainTypes.Haggle>.Some(ret3);
+                                return FSharpOption<DomainTypes.Haggle>.Some(chunk3);
                         }
                     case "green_art_good":
                         // Accepting the good piece clears context first and removes the price hook
@@ -79,8 +71,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                                 Haggle.chunk("success",
                                     Haggle.clearContext(haggle)))
                         );
-                        var ret4 = chunk4;
-                        return FSharpOption<DomainTypes.Haggle>.Some(ret4);
+                        return FSharpOption<DomainTypes.Haggle>.Some(chunk4);
                     default:
                         return null;
                 }

@@ -19,8 +19,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                 // The context is cleared after the decline so an earlier card reaction is not
                 // carried into the next turn.
                 var chunk = Haggle.clearContext(Haggle.chunk("art", Haggle.customerDeclinePrice(p, h)));
-                var ret = chunk;
-                return FSharpOption<DomainTypes.Haggle>.Some(ret);
+                return FSharpOption<DomainTypes.Haggle>.Some(chunk);
             }
         }
 
@@ -43,24 +42,15 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                     {
                         case 0:
                             var chunk = Haggle.chunk("hue", Haggle.customerDeclineCard(c, h));
-                            var x1 = 1;
-                            var y1 = y;
-                            var z1 = z;
-                            var self = Haggle.onPlayerSuggestCardHook(new CardHook(x1, y1, z1), chunk);
-                            var ret = self;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret);
+                            var self = Haggle.onPlayerSuggestCardHook(new CardHook(1, y, z), chunk);
+                            return FSharpOption<DomainTypes.Haggle>.Some(self);
                         case 1:
                             var chunk2 = Haggle.chunk("hue", Haggle.customerDeclineCard(c, h));
-                            var x2 = 2;
-                            var y2 = y;
-                            var z2 = z;
-                            var self2 = Haggle.onPlayerSuggestCardHook(new CardHook(x2, y2, z2), chunk2);
-                            var ret2 = self2;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret2);
+                            var self2 = Haggle.onPlayerSuggestCardHook(new CardHook(2, y, z), chunk2);
+                            return FSharpOption<DomainTypes.Haggle>.Some(self2);
                         default:
                             var chunk3 = Haggle.customerDeclineDeal(Haggle.chunk("mad", Haggle.customerDeclineCard(c, h)));
-                            var ret3 = chunk3;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret3);
+                            return FSharpOption<DomainTypes.Haggle>.Some(chunk3);
                     }
                 case "green_art_artist":
                     // Artist cards get their own allowance, separate from x: y at 0 and 1
@@ -70,23 +60,17 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                         case 0:
                         case 1:
                             var chunk4 = Haggle.chunk("artist", Haggle.customerDeclineCard(c, h));
-                            var x3 = x;
-                            var y3 = y +1;
-                            var z3 = z;
-                            var self3 = Haggle.onPlayerSuggestCardHook(new CardHook(x3, y3, z3), chunk4);
-                            var ret4 = self3;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret4);
+                            var self3 = Haggle.onPlayerSuggestCardHook(new CardHook(x, y + 1, z), chunk4);
+                            return FSharpOption<DomainTypes.Haggle>.Some(self3);
                         default:
                             var chunk5 = Haggle.customerDeclineDeal(Haggle.chunk("mad", Haggle.customerDeclineCard(c, h)));
-                            var ret5 = chunk5;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret5);
+                            return FSharpOption<DomainTypes.Haggle>.Some(chunk5);
                     }
                 case "green_art_deceased":
                     // The deceased piece is accepted at once and the existing hook is left in
                     // place.
                     var chunk6 = Haggle.chunk("deceased", Haggle.customerAcceptCard(c, h));
-                    var ret6 = chunk6;
-                    return FSharpOption<DomainTypes.Haggle>.Some(ret6);
+                    return FSharpOption<DomainTypes.Haggle>.Some(chunk6);
                 case "green_art_best":
                     // The best piece is accepted only on the third try: z at 0 and 1 decline and
                     // count up, and at z of 2 it is accepted and the card hook removed so no
@@ -96,16 +80,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
                         case 0:
                         case 1:
                             var chunk7 = Haggle.chunk("best", Haggle.customerDeclineCard(c, h));
-                            var x4 = x;
-                            var y4 = y;
-                            var z4 = z+1;
-                            var self4 = Haggle.onPlayerSuggestCardHook(new CardHook(x4, y4, z4), chunk7);
-                            var ret7 = self4;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret7);
+                            var self4 = Haggle.onPlayerSuggestCardHook(new CardHook(x, y, z + 1), chunk7);
+                            return FSharpOption<DomainTypes.Haggle>.Some(self4);
                         default:
                             var chunk8 = Haggle.removeCardHook(Haggle.chunk("best2", Haggle.customerAcceptCard(c, h)));
-                            var ret8 = chunk8;
-                            return FSharpOption<DomainTypes.Haggle>.Some(ret8);
+                            return FSharpOption<DomainTypes.Haggle>.Some(chunk8);
                     }
                 default:
                     // Cards outside this art set return None so other handlers can respond.
