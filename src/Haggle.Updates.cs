@@ -28,7 +28,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
         /// <summary>The customer takes the card into their cards, in place of their card of its category.</summary>
         public static DomainTypes.Haggle customerAcceptCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
-            withKnownCards(Infoscreen.accept(c, h.customer.knownCards), record(DomainTypes.HaggleAction.NewCustomerAcceptCard(c), h));
+            withKnownCards(Infoscreen.assume(c, h.customer.knownCards), record(DomainTypes.HaggleAction.NewCustomerAcceptCard(c), h));
 
         public static DomainTypes.Haggle customerDeclineCard(DomainTypes.Card c, DomainTypes.Haggle h) =>
             record(DomainTypes.HaggleAction.NewCustomerDeclineCard(c), h);

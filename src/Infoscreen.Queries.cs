@@ -20,11 +20,6 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static double estimateItemPrice(DomainTypes.Item item) => estimatePrice(item.cards);
 
         /// <summary>
-        /// The cards valued as if the given card were among them: the same rule as assume.
-        /// </summary>
-        public static FSharpList<DomainTypes.Card> accept(DomainTypes.Card card, FSharpList<DomainTypes.Card> infoscreen) => assume(card, infoscreen);
-
-        /// <summary>
         /// Builds the cards of the ids from the shop's card list, with createCardFromId's rules.
         /// </summary>
         public static FSharpList<DomainTypes.Card> createInfoScreenFromIdList(int day, FSharpList<string> ids, DomainTypes.Pawnshop p) =>

@@ -180,7 +180,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             FSharpList<DomainTypes.Card> cards = item.cards;
             // The item is valued as if its cards included the displayed condition, not its real
             // one.
-            double estimate = Infoscreen.estimatePrice(Infoscreen.accept(option.Value, cards));
+            double estimate = Infoscreen.estimatePrice(Infoscreen.assume(option.Value, cards));
             double askingPrice = display.inven.customPrice.Value;
             double markup;
             if (askingPrice != 0.0)
