@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static Microsoft.FSharp.Collections.ListModule;
 using Microsoft.FSharp.Reflection;
-using Cardcolors = VelmeRix.NoUmbrellasAllowed.DomainTypes.CardColor;
+using CardColor = VelmeRix.NoUmbrellasAllowed.DomainTypes.CardColor;
 
 
 namespace VelmeRix.NoUmbrellasAllowed
@@ -55,12 +55,12 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static bool isCategory(DomainTypes.Card cat, DomainTypes.Card card) {
             bool sameCategoryNotRed = string.Equals(card.category, cat.category)
-                && !card.cardColor.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer);
+                && !card.cardColor.Equals(CardColor.Red, LanguagePrimitives.GenericEqualityComparer);
             if (sameCategoryNotRed) {
                 return true;
             }
-            if (card.cardColor.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer)) {
-                return cat.cardColor.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer);
+            if (card.cardColor.Equals(CardColor.Gray, LanguagePrimitives.GenericEqualityComparer)) {
+                return cat.cardColor.Equals(CardColor.Gray, LanguagePrimitives.GenericEqualityComparer);
             }
             return false;
         }
@@ -155,7 +155,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             // Unknown ids become a tier 0 "lost" card with an identity estimate, so it leaves a
             // running price unchanged. It is gray when the id contains "gray" and green otherwise.
             bool isGray = id.Contains("gray");
-            Cardcolors color = isGray ? Cardcolors.Gray : Cardcolors.Green;
+            CardColor color = isGray ? CardColor.Gray : CardColor.Green;
             string prefix = isGray ? "gray" : "green";
             return new DomainTypes.Card(color, 0, string.Concat(prefix, "_lost"), "lost", new IdentityPrice());
         }
@@ -298,7 +298,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal RedCardPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card ic) {
-                return ic.cardColor.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer);
+                return ic.cardColor.Equals(CardColor.Red, LanguagePrimitives.GenericEqualityComparer);
                 }
         }
         [Serializable]
@@ -307,7 +307,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal RedColorTest() {
                 }
             public override bool Invoke(DomainTypes.Card ic) {
-                return ic.cardColor.Equals(Cardcolors.Yellow, LanguagePrimitives.GenericEqualityComparer);
+                return ic.cardColor.Equals(CardColor.Yellow, LanguagePrimitives.GenericEqualityComparer);
                 }
         }
         [Serializable]
@@ -322,7 +322,7 @@ namespace VelmeRix.NoUmbrellasAllowed
                 }
         }
         [Serializable]
-        internal sealed class ColorAndCategoryKey : FSharpFunc<DomainTypes.Card,Tuple<Cardcolors,string>> {
+        internal sealed class ColorAndCategoryKey : FSharpFunc<DomainTypes.Card,Tuple<CardColor,string>> {
             [System.Diagnostics.DebuggerNonUserCode()]
             internal ColorAndCategoryKey() {
                 }
@@ -330,20 +330,20 @@ namespace VelmeRix.NoUmbrellasAllowed
             /// Sort key is color first, with category breaking ties. F# List.sortBy is stable, so
             /// cards with equal keys keep their order.
             /// </summary>
-            public override Tuple<Cardcolors,string> Invoke(DomainTypes.Card card) {
-                return new Tuple<Cardcolors,string>(card.cardColor, card.category);
+            public override Tuple<CardColor,string> Invoke(DomainTypes.Card card) {
+                return new Tuple<CardColor,string>(card.cardColor, card.category);
                 }
         }
         [Serializable]
         internal sealed class SortByKey : FSharpFunc<FSharpList<DomainTypes.Card>,FSharpList<DomainTypes.Card>> {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public FSharpFunc<DomainTypes.Card,Tuple<Cardcolors,string>> projection;
+            public FSharpFunc<DomainTypes.Card,Tuple<CardColor,string>> projection;
             [System.Diagnostics.DebuggerNonUserCode()]
-            internal SortByKey(FSharpFunc<DomainTypes.Card,Tuple<Cardcolors,string>> projection) {
+            internal SortByKey(FSharpFunc<DomainTypes.Card,Tuple<CardColor,string>> projection) {
                 this.projection = projection;
                 }
             public override FSharpList<DomainTypes.Card> Invoke(FSharpList<DomainTypes.Card> list) {
-                return Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Card,Tuple<Cardcolors,string>>(projection, list);
+                return Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Card,Tuple<CardColor,string>>(projection, list);
                 }
         }
         [Serializable]
@@ -521,7 +521,7 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal GrayColorPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card card) {
-                return card.cardColor.Equals(Cardcolors.Gray, LanguagePrimitives.GenericEqualityComparer);
+                return card.cardColor.Equals(CardColor.Gray, LanguagePrimitives.GenericEqualityComparer);
                 }
         }
         [Serializable]
@@ -551,8 +551,8 @@ namespace VelmeRix.NoUmbrellasAllowed
             internal NotRedOrYellowPredicate() {
                 }
             public override bool Invoke(DomainTypes.Card c) {
-                bool redOrYellow = c.cardColor.Equals(Cardcolors.Red, LanguagePrimitives.GenericEqualityComparer)
-                    || c.cardColor.Equals(Cardcolors.Yellow, LanguagePrimitives.GenericEqualityComparer);
+                bool redOrYellow = c.cardColor.Equals(CardColor.Red, LanguagePrimitives.GenericEqualityComparer)
+                    || c.cardColor.Equals(CardColor.Yellow, LanguagePrimitives.GenericEqualityComparer);
                 return !redOrYellow;
                 }
         }

@@ -1,5 +1,4 @@
 using System;
-using Tuple = System.Tuple;
 using static System.Math;
 using Microsoft.FSharp.Core;
 namespace VelmeRix.NoUmbrellasAllowed.Personality.General.CardSuggested.OnRed
