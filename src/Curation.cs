@@ -46,7 +46,7 @@ namespace VelmeRix.NoUmbrellasAllowed
       }
 
       var item = action.Value;
-      if (item.IsCurationDone)
+      if (item.IsCurationAcceptItem)
       {
         // The flag passed to acceptItem is true only when the request was created with skipHaggle.
         CurationFucntions.FromAction(acceptItem).Invoke(curation.status.Equals(CurationStatus.SuggestWithoutHaggle));

@@ -961,7 +961,6 @@ namespace VelmeRix.NoUmbrellasAllowed
             public static DomainTypes.CurationAction CurationLeave { get; } = new DomainTypes.CurationAction(3);
             public bool IsCurationSay => this._tag == 0;
             public bool IsCurationAcceptItem => this._tag == 1;
-            public bool IsCurationDone => this._tag == 1;
             public bool IsCurationDeclineTrade => this._tag == 2;
             public bool IsCurationLeave => this._tag == 3;
             public override int GetHashCode() => this.ToString().GetHashCode();
