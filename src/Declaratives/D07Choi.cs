@@ -10,16 +10,12 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
     /// </summary>
     public static FSharpOption<DomainTypes.Haggle> ph(int n, double p, DomainTypes.Haggle h)
     {
-      var price = p;
-
-      var offered = price;
       // An offer at or above twice the estimate is rejected before the fixed price bands are
       // checked. With an estimate of 20, any offer of 40 or more lands here, even one of 45 or
       // more.
-      if (offered >= Infoscreen.estimatePrice(h.customer.knownCards) * 2)
+      if (p >= Infoscreen.estimatePrice(h.customer.knownCards) * 2)
       {
-        var declinedPrice = price;
-        var declined = Haggle.customerDeclinePrice(declinedPrice, h);
+        var declined = Haggle.customerDeclinePrice(p, h);
         // Rounds 0 and 1 reopen the haggle. Any other n, including a negative one, ends the deal.
         switch (n)
         {
@@ -76,30 +72,20 @@ namespace VelmeRix.NoUmbrellasAllowed.Declaratives
         }
       }
 
-      var highCheck = price;
       // This check must come before the 30 band, because every price of 45 or more also passes
       // that test.
-      if (highCheck >= 45)
+      if (p >= 45)
       {
-        var highPrice = price;
-        var highAccepted = Haggle.customerAcceptPrice(highPrice, Haggle.chunk("p45", h));
-        var highResult = highAccepted;
-        return FSharpOption<DomainTypes.Haggle>.Some(highResult);
+        return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptPrice(p, Haggle.chunk("p45", h)));
       }
 
-      var midCheck = price;
-      if (midCheck >= 30)
+      if (p >= 30)
       {
-        var midPrice = price;
-        var midAccepted = Haggle.customerAcceptPrice(midPrice, Haggle.chunk("p30", h));
-        var midResult = midAccepted;
-        return FSharpOption<DomainTypes.Haggle>.Some(midResult);
+        return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerAcceptPrice(p, Haggle.chunk("p30", h)));
       }
 
       // Below 30 the price is declined and then the whole deal is ended, with no further round.
-      var lowDeclined = Haggle.customerDeclineDeal(Haggle.customerDeclinePrice(p, Haggle.chunk("low", h)));
-      var lowResult = lowDeclined;
-      return FSharpOption<DomainTypes.Haggle>.Some(lowResult);
+      return FSharpOption<DomainTypes.Haggle>.Some(Haggle.customerDeclineDeal(Haggle.customerDeclinePrice(p, Haggle.chunk("low", h))));
     }
   }
 }
