@@ -16,8 +16,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
             {
                 // Random.Next excludes its upper bound, so each win moves the raw score down by
                 // exactly 1 or 2. The result is clamped to the range -100 to 100.
-                var tmp = Card.getTrustedRaw(pawnshop) - GeneralUtils.rnd.Next(1, 3);
-                var curr = tmp;
+                var curr = Card.getTrustedRaw(pawnshop) - GeneralUtils.rnd.Next(1, 3);
 
                 if (curr <= -100) return Card.saveTrustedRaw(-100, pawnshop);
                 if (curr >= 100) return Card.saveTrustedRaw(100, pawnshop);
@@ -34,8 +33,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
             {
                 // Each loss moves the raw score up by 1 or 2, the mirror of a win, with the same
                 // clamp to -100 to 100.
-                var tmp = Card.getTrustedRaw(pawnshop) + GeneralUtils.rnd.Next(1, 3);
-                var curr = tmp;
+                var curr = Card.getTrustedRaw(pawnshop) + GeneralUtils.rnd.Next(1, 3);
 
                 if (curr <= -100) return Card.saveTrustedRaw(-100, pawnshop);
                 if (curr >= 100) return Card.saveTrustedRaw(100, pawnshop);
@@ -103,11 +101,11 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
                 bool hasBrand = inven.cardlist.Any(card =>
                 {
-                    string tmp = card.id;
+                    string cardId = card.id;
                     // A brand matches when the card's text contains any listed name as a
                     // substring, not only when it equals one.
-                    if (ItemFunctions.brandListA.Any(b => tmp.Contains(b))) return true;
-                    return ItemFunctions.brandListAA.Any(cc => tmp.Contains(cc));
+                    if (ItemFunctions.brandListA.Any(b => cardId.Contains(b))) return true;
+                    return ItemFunctions.brandListAA.Any(cc => cardId.Contains(cc));
                 });
 
                 if (hasFigure && hasBrand)
@@ -132,10 +130,10 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
                 bool hasBrand = inven.cardlist.Any(card =>
                 {
-                    string tmp = card.id;
+                    string cardId = card.id;
                     // Only the AA list counts here, so a brand that is only on the A list does not
                     // meet tier 4.
-                    return ItemFunctions.brandListAA.Any(cc => tmp.Contains(cc));
+                    return ItemFunctions.brandListAA.Any(cc => cardId.Contains(cc));
                 });
 
                 if (hasDoubling && hasBrand)
@@ -156,25 +154,25 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
                 String.Equals(pawnshop.display[0].Value.inven.item.id,
                    inven.item.id))
             {
-                var tmp = Card.recommendedTier(pawnshop);
-                bool flag;
-                switch (tmp)
+                var tier = Card.recommendedTier(pawnshop);
+                bool rulesMet;
+                switch (tier)
                 {
                     case 1:
-                        flag = tier1(inven, pawnshop);
+                        rulesMet = tier1(inven, pawnshop);
                         break;
                     case 2:
-                        flag = tier2(inven, pawnshop);
+                        rulesMet = tier2(inven, pawnshop);
                         break;
                     case 3:
-                        flag = tier3(inven, pawnshop);
+                        rulesMet = tier3(inven, pawnshop);
                         break;
                     case 4:
-                        flag = tier4(inven, pawnshop);
+                        rulesMet = tier4(inven, pawnshop);
                         break;
                     case 5:
                         // Tier 5 has no checks of its own and applies the same rules as tier 4.
-                        flag = tier4(inven, pawnshop);
+                        rulesMet = tier4(inven, pawnshop);
                         break;
                     default:
                         // Any tier outside 1 to 5 throws instead of picking a default rule.
@@ -183,10 +181,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
                 // Every evaluated sale moves the score by exactly one point, up when the tier's
                 // rules are met and down otherwise.
-                int movePoint = flag ? 1 : -1;
+                int movePoint = rulesMet ? 1 : -1;
 
-                var tmpPoint = Card.getRecommendedRaw(pawnshop) + movePoint;
-                var curr = tmpPoint;
+                var curr = Card.getRecommendedRaw(pawnshop) + movePoint;
 
                 // The recommended score stays between 0 and 25, so a failed sale at 0 stays at 0.
                 if (curr <= 0) return Card.saveRecommendedRaw(0, pawnshop);
@@ -204,7 +201,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
     {
         public static int appraisalPoint(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
-            var tmp = Card.appraisedTier(pawnshop);
+            var tier = Card.appraisedTier(pawnshop);
 
             var wrong = HaggleContext.EvaluateInfo.numWrongCard(haggle);
 
@@ -212,7 +209,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
 
             var negCondi = haggle.playerCards.Length > 0;
 
-            var matchPattern = new Tuple<int, int, int, bool>(wrong, missing, tmp, negCondi);
+            var matchPattern = new Tuple<int, int, int, bool>(wrong, missing, tier, negCondi);
             // 5 (+15%) no wrong card, no missing, less than 4 appraise point and no negative condition
             if(matchPattern.Item1 == 0 && matchPattern.Item2 == 0 && !(matchPattern.Item4) &&
                matchPattern.Item3 < 4)
@@ -234,15 +231,14 @@ namespace VelmeRix.NoUmbrellasAllowed.Reputation
             // This is reached only when no bonus pattern matches. The penalty equals the current
             // appraised tier, so tier 3 with one wrong card gives -3, and a higher tier costs more
             // on a bad haggle.
-            return -1 * tmp;
+            return -1 * tier;
         }
 
         public static DomainTypes.Pawnshop evaluateHaggle(DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
             if (GeneralUtils.getBoolGlobalVar("Mechanic.Reputation.appraised", pawnshop))
             {
-                var tmp = Card.getAppraisedRaw(pawnshop) + appraisalPoint(haggle, pawnshop);
-                var curr = tmp;
+                var curr = Card.getAppraisedRaw(pawnshop) + appraisalPoint(haggle, pawnshop);
 
                 // The appraised score stays between -15 and 375. For example, a raw score of 372
                 // plus 5 is stored as 375.
