@@ -8,10 +8,9 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
         public static bool isPriceDecline(DomainTypes.CurationAction curationAction)
         {
-            DomainTypes.CurationAction curationAction2 = curationAction;
             // Tag 4 is the union case counted as a price decline; if the case order of
             // CurationAction changes, this number must change with it.
-            if (curationAction2.Tag == 4)
+            if (curationAction.Tag == 4)
             {
                 return true;
             }

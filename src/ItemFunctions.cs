@@ -1459,14 +1459,14 @@ namespace VelmeRix.NoUmbrellasAllowed
         /// </summary>
         public static Microsoft.FSharp.Core.FSharpOption<int> getBoughtDate(DomainTypes.Pawnshop p, DomainTypes.Item item)
         {
-            // historyEntries holds (day, record) pairs. The day is the int returned to the caller.
+            // The history holds (day, record) pairs. The day is the int returned to the caller.
             Microsoft.FSharp.Core.FSharpOption<Tuple<int, DomainTypes.Record>> r;
-            var idel = p.historyEntries;
+            var idel = p.history;
             // Matching uses the item's label, not any card id. getBoughtDateById compares its
             // argument against the same label field.
             var id = item.id;
             // TryFind returns the first matching entry in list order. If the same label was bought
-            // more than once, the day returned depends on how historyEntries is ordered.
+            // more than once, the day returned depends on how the history is ordered.
             r = Microsoft.FSharp.Collections.ListModule.TryFind(FSharpFunc<Tuple<int, DomainTypes.Record>, bool>.FromConverter(delegate (Tuple<int, DomainTypes.Record> tupledArg)
            {
                int b = tupledArg.Item1;
@@ -1494,9 +1494,9 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static Microsoft.FSharp.Core.FSharpOption<int> getBoughtDateById(DomainTypes.Pawnshop p, string itemId)
         {
             Microsoft.FSharp.Core.FSharpOption<Tuple<int, DomainTypes.Record>> r;
-            var idel = p.historyEntries;
+            var idel = p.history;
             var id = itemId;
-            // The first match in historyEntries order wins, exactly as in getBoughtDate.
+            // The first match in history order wins, exactly as in getBoughtDate.
             r = Microsoft.FSharp.Collections.ListModule.TryFind(FSharpFunc<Tuple<int, DomainTypes.Record>, bool>.FromConverter(delegate (Tuple<int, DomainTypes.Record> tupledArg)
             {
                 int b = tupledArg.Item1;

@@ -49,7 +49,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // A missing "precise" entry and a value of "0" both mean not precise; any other value,
       // including an empty string, enables the item-count comparison.
-      var setting = p.globalVariables.TryFind("precise");
+      var setting = p.globalVars.TryFind("precise");
       if (setting is null || setting.Value == "0")
       {
         return false;
@@ -61,7 +61,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     // checks if dialogue is recorded
     public static bool cddRecording<T>(T h, DomainTypes.Pawnshop p)
     {
-      var recorded = p.globalVariables.TryFind("dialogueRecorded");
+      var recorded = p.globalVars.TryFind("dialogueRecorded");
       if (recorded is null)
       {
         return false;
@@ -81,7 +81,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     // checks if dialogue is not recorded
     public static bool cddBlocked<T>(T h, DomainTypes.Pawnshop p)
     {
-      var notRecorded = p.globalVariables.TryFind("dialogueNotRecorded");
+      var notRecorded = p.globalVars.TryFind("dialogueNotRecorded");
       if (notRecorded is null)
       {
         return false;
@@ -136,7 +136,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     {
       // Only the exact spellings listed count as true; any other value falls through to the
       // week-based threshold.
-      var topReporter = p.globalVariables.TryFind("Report.topReporter");
+      var topReporter = p.globalVars.TryFind("Report.topReporter");
       if (topReporter is not null)
       {
         switch (topReporter.Value)

@@ -28,7 +28,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         {
             // Any stored openYellowCard value enables this, even "false"; a fake the customer does
             // not know of, or a failed basic appraisal, raises precise.
-            FSharpOption<string> fSharpOption = pawnshop.globalVariables.TryFind("openYellowCard");
+            FSharpOption<string> fSharpOption = pawnshop.globalVars.TryFind("openYellowCard");
             if (fSharpOption != null) {
                 return ((ItemFunctions.isFake(haggle.item) && !Customer.knowsFake<DomainTypes.Haggle>(haggle.customer)) || Haggle.failedBasicAppraisal(haggle)) ? GeneralUtils.contextPlusPlus("precise", pawnshop) : pawnshop;
             } else {
@@ -80,7 +80,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
 
         public static DomainTypes.Pawnshop checkForUnder75(double price, DomainTypes.Haggle haggle, DomainTypes.Pawnshop pawnshop)
         {
-            FSharpOption<string> fSharpOption = pawnshop.globalVariables.TryFind("charCbokhoAsk");
+            FSharpOption<string> fSharpOption = pawnshop.globalVars.TryFind("charCbokhoAsk");
             if (fSharpOption != null) {
                 FSharpOption<string> fSharpOption2 = fSharpOption;
                 // Only the exact strings "true" and "True" enable this check.

@@ -13,7 +13,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
             // lastInsisted holds the number of the latest haggle with an insist; comparing it with
             // num detects back-to-back insisting.
             int num = Pawnshop.getGenHaggleNum(p);
-            FSharpOption<string> fSharpOption = p.globalVariables.TryFind("lastInsisted");
+            FSharpOption<string> fSharpOption = p.globalVars.TryFind("lastInsisted");
             if (HaggleContextPrice.playerInsistedOnHaggle(h.history))
             {
                 FSharpOption<string> fSharpOption2 = fSharpOption;
@@ -54,7 +54,7 @@ namespace VelmeRix.NoUmbrellasAllowed.GlobalVars
         {
             if (HaggleContextPrice.playerInsistedOnHaggle(h.history))
             {
-                FSharpOption<string> fSharpOption = p.globalVariables.TryFind("playerInsists");
+                FSharpOption<string> fSharpOption = p.globalVars.TryFind("playerInsists");
                 if (fSharpOption != null)
                 {
                     FSharpOption<string> fSharpOption2 = fSharpOption;

@@ -13,9 +13,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.Hue
         {
             if (!h.history.IsEmpty && h.history.Head.Item2.IsCustomerAskForPriceSuggest)
             {
-                var c = Haggle.hueSay("Shut up", h);
-                var nh = c;
-                return FSharpOption<DomainTypes.Haggle>.Some(nh);
+                return FSharpOption<DomainTypes.Haggle>.Some(Haggle.hueSay("Shut up", h));
             }
             return FSharpOption<DomainTypes.Haggle>.None;
         }
