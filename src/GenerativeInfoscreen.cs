@@ -9,7 +9,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     public static partial class GenerativeInfoscreen
     {
 		public static FSharpMap<string, FSharpList<string>> mistaken {
-			get { return StartupCode.NoUmbrellasAllowed.GenerativeInfoscreen.cbc; }
+			get { return StartupCode.NoUmbrellasAllowed.GenerativeInfoscreen.mistaken; }
 		}
 		/// <summary>
 		/// Picks by giving every element a fresh random Guid and returning the one with the

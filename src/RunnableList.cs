@@ -9,7 +9,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 	public static class RunnableList
 	{
 		[global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Value)]
-		public static FSharpMap<string, FSharpFunc<DomainTypes.Pawnshop, Tuple<int, DomainTypes.Pawnshop>>> runnables => StartupCode.NoUmbrellasAllowed.RunnableList.blk;
+		public static FSharpMap<string, FSharpFunc<DomainTypes.Pawnshop, Tuple<int, DomainTypes.Pawnshop>>> runnables => StartupCode.NoUmbrellasAllowed.RunnableList.runnables;
 
 		/// <summary>
 		/// Only counts matching inventory; the shop is returned unchanged.

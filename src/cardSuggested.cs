@@ -13,7 +13,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         {
             get
             {
-                return StartupCode.NoUmbrellasAllowed.cardSuggested.bsk;
+                return StartupCode.NoUmbrellasAllowed.cardSuggested.tier1Condtions;
             }
         }
 

@@ -9,7 +9,7 @@ namespace StartupCode.NoUmbrellasAllowed
     /// </summary>
     internal static class GenerativeInfoscreen
     {
-        internal static readonly FSharpMap<string, FSharpList<string>> cbc = MapModule.OfArray(new[]
+        internal static readonly FSharpMap<string, FSharpList<string>> mistaken = MapModule.OfArray(new[]
         {
             Tuple.Create("blue_slightdmg", ListModule.OfArray(new[] { "blue_perfect" })),
             Tuple.Create("blue_fairlydmg", ListModule.OfArray(new[] { "blue_slightdmg" })),

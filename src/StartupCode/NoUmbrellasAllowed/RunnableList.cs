@@ -11,11 +11,11 @@ namespace StartupCode.NoUmbrellasAllowed
     /// </summary>
     internal static class RunnableList
     {
-        internal static readonly FSharpMap<string, FSharpFunc<DomainTypes.Pawnshop, Tuple<int, DomainTypes.Pawnshop>>> blk;
+        internal static readonly FSharpMap<string, FSharpFunc<DomainTypes.Pawnshop, Tuple<int, DomainTypes.Pawnshop>>> runnables;
 
         static RunnableList()
         {
-            blk = MapModule.OfList(ListModule.OfArray(new[]
+            runnables = MapModule.OfList(ListModule.OfArray(new[]
             {
                 Tuple.Create("testForSale", FSharpFunc<DomainTypes.Pawnshop, Tuple<int, DomainTypes.Pawnshop>>.FromConverter(VelmeRix.NoUmbrellasAllowed.RunnableList.testForSale)),
                 Tuple.Create("forfeitGrayUmbrella", FSharpFunc<DomainTypes.Pawnshop, Tuple<int, DomainTypes.Pawnshop>>.FromConverter(VelmeRix.NoUmbrellasAllowed.RunnableList.forfeitGrayUmbrella)),

@@ -12,6 +12,6 @@ namespace StartupCode.NoUmbrellasAllowed
         /// The four tier-one condition cards in the order Condition ranks them: perfect, slightdmg,
         /// fairlydmg, novalue.
         /// </summary>
-        internal static readonly FSharpList<Tuple<string, string, string, string>> bsk = ListModule.OfArray(new[] { Tuple.Create("blue_perfect", "blue_slightdmg", "blue_fairlydmg", "blue_novalue") });
+        internal static readonly FSharpList<Tuple<string, string, string, string>> tier1Condtions = ListModule.OfArray(new[] { Tuple.Create("blue_perfect", "blue_slightdmg", "blue_fairlydmg", "blue_novalue") });
     }
 }
