@@ -16,8 +16,8 @@ namespace VelmeRix.NoUmbrellasAllowed
                 || string.Equals(setting.Value, "true")
                 || string.Equals(setting.Value, "TRUE");
             DomainTypes.Inven invenToken = p.inven.FirstOrDefault(inven => string.Equals(inven.item.id, i.id));
-            // The item must be in inventory and unsold; both checks use the first inventory entry
-            // with this id.
+            // The item must be in inventory, neither inspected nor lent out; both checks use the
+            // first inventory entry with this id.
             bool needed = invenToken != null && !invenToken.inspected;
             DomainTypes.Inven discreteToken = p.inven.FirstOrDefault(inven => string.Equals(inven.item.id, i.id));
             bool discrete = discreteToken != null && !discreteToken.lentOut;
