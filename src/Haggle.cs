@@ -57,7 +57,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         }
 
         /// <summary>
-        /// True when the card is still in examinableCards, which is a different list from the one
+        /// True when the card is still in playerCards, which is a different list from the one
         /// the player has examined.
         /// </summary>
         public static Boolean cardHidden(String id, DomainTypes.Haggle h) => 
@@ -84,13 +84,13 @@ namespace VelmeRix.NoUmbrellasAllowed
             if (jewels.IsEmpty)
                 return null;
 
-            // Only the first two jewels are compared, and the one with the higher discoveryCost
+            // Only the first two jewels are compared, and the one with the higher tier
             // wins; on a tie the second is picked.
             DomainTypes.Card UnCertifiedJewel = jewels.Tail.IsEmpty
                 ? jewels.Head
                 : (jewels.Head.tier > jewels.Tail.Head.tier ? jewels.Head : jewels.Tail.Head);
 
-            // Only a jewel with discoveryCost zero gets the "_cert" suffix; a costlier one is
+            // Only a jewel with tier zero gets the "_cert" suffix; a costlier one is
             // offered as it is.
             DomainTypes.Card cl = UnCertifiedJewel.tier == 0
                 ? new DomainTypes.Card(

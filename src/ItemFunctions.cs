@@ -8,7 +8,7 @@ namespace VelmeRix.NoUmbrellasAllowed
     public static partial class ItemFunctions
     {
         /// <summary>
-        /// Every check in this class looks only at item.firstCards. Cards stored anywhere else on
+        /// Every check in this class looks only at item.cards. Cards stored anywhere else on
         /// the item are never seen. Exists stops at the first matching card and returns false for
         /// an empty list.
         /// </summary>
@@ -32,14 +32,14 @@ namespace VelmeRix.NoUmbrellasAllowed
             return ListModule.Exists(FSharpFunc<DomainTypes.Card, bool>.FromConverter(card =>
             {
                 // The static string.Equals is ordinal and case-sensitive. A null cid matches a
-                // card whose idValue is null, and nothing else.
+                // card whose id is null, and nothing else.
                 return string.Equals(card.id, cid);
             }), item.cards);
         }
 
         /// <summary>
         /// The whole category string must match, case-sensitively. For example, "brand" matches
-        /// only cards whose categoryValue is exactly "brand".
+        /// only cards whose category is exactly "brand".
         /// </summary>
         public static bool hasCategory(string c, DomainTypes.Item item)
         {
@@ -51,7 +51,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
         /// <summary>
         /// ListModule.Find throws KeyNotFoundException when no card is gray, so check hasGray first
-        /// where a gray card may be absent. If several cards are gray, the first one in firstCards
+        /// where a gray card may be absent. If several cards are gray, the first one in cards
         /// order is returned.
         /// </summary>
         public static DomainTypes.Card getGray(DomainTypes.Item item)
@@ -77,7 +77,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         }
 
         /// <summary>
-        /// Returns the first real brand card in firstCards order. If no brand card exists, or every
+        /// Returns the first real brand card in cards order. If no brand card exists, or every
         /// brand card is a fake one, Find throws KeyNotFoundException.
         /// </summary>
         public static DomainTypes.Card getBrand(DomainTypes.Item item)

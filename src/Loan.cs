@@ -379,7 +379,7 @@ namespace VelmeRix.NoUmbrellasAllowed
         public static DomainTypes.Pawnshop payInterests(DomainTypes.Pawnshop pawnshop)
         {
             // The history is sorted by interest before it goes to recinterest. The returned list
-            // of (loan, amount) pairs replaces the whole loan history, so the order of loanHistory
+            // of (loan, amount) pairs replaces the whole loan history, so the order of loans
             // changes after each call.
             var indbt = recinterest(pawnshop, 0, Microsoft.FSharp.Collections.ListModule.SortBy<DomainTypes.Loan, int>(FuncConvert.FromFunc<DomainTypes.Loan, int>(loan => interest(loan)), pawnshop.loans));
             // The total deducted is the sum of the second element of every pair. An empty history

@@ -378,7 +378,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 		/// <summary>
 		/// Underscores are stripped before parsing with the invariant culture, so "1_000" adds 1000
-		/// to estateLevel. The counter is then reset to "0" so a second call adds nothing.
+		/// to visitors. The counter is then reset to "0" so a second call adds nothing.
 		/// Unparsable text throws.
 		/// </summary>
 		public static DomainTypes.Pawnshop checkAddedVisitor(DomainTypes.Pawnshop p)
@@ -487,7 +487,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}
 
 		/// <summary>
-		/// Raises estateLevel once per call. The daily gain is 0.15 when count is 1 and 0.3
+		/// Raises the visitors level once per call. The daily gain is 0.15 when count is 1 and 0.3
 		/// otherwise. Each filled shelf adds 1/32. A fixed 0.2 is added for more than 8 distinct
 		/// gray ids, for appraised tier 2 or more, and for recommended tier 2 or more. Each shelf
 		/// sharing slot 0's gray id adds 0.05, slot 0 included. Flower types 2 and 6 add 0.3. For
@@ -1044,7 +1044,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 
 			public override DomainTypes.Inven Invoke(DomainTypes.Inven inv)
 			{
-				// Matches on origId, not reference, so every inventory entry with the same id is
+				// Matches on the item id, not reference, so every inventory entry with the same id is
 				// replaced.
 				if (string.Equals(inv.item.id, inven.item.id))
 				{

@@ -49,7 +49,7 @@ namespace VelmeRix.NoUmbrellasAllowed.HaggleContext
         }
 
         /// <summary>
-        /// True if any step in tickPipeHistory was an accept, even when a later step was not.
+        /// True if any step in tickPipes was an accept, even when a later step was not.
         /// </summary>
         public static Boolean wasGoingToAccept(DomainTypes.Haggle h) =>
             ListModule.Exists(
