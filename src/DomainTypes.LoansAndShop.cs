@@ -11,12 +11,12 @@ using Microsoft.FSharp.Core;
 namespace VelmeRix.NoUmbrellasAllowed
 {
 	/// <summary>
-	/// 域类型
+	/// The domain types.
 	/// </summary>
 	public static partial class DomainTypes
 	{
 		/// <summary>
-		/// 贷款的状态
+		/// The status of a loan.
 		/// </summary>
 		public partial class LoanStatus : IEquatable<DomainTypes.LoanStatus>, IStructuralEquatable, IComparable<DomainTypes.LoanStatus>, IComparable, IStructuralComparable
 		{
@@ -89,7 +89,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}
 
 		/// <summary>
-		/// 代表贷款的类型
+		/// A loan.
 		/// </summary>
 		[Serializable]
 		[CompilationMapping(SourceConstructFlags.RecordType)]
@@ -547,7 +547,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}
 
 		/// <summary>
-		/// 代表典当店的类型
+		/// The pawnshop.
 		/// </summary>
 		[Serializable]
 		[CompilationMapping(SourceConstructFlags.RecordType)]
@@ -703,7 +703,7 @@ namespace VelmeRix.NoUmbrellasAllowed
 		}
 
 		/// <summary>
-		/// 异常
+		/// The exception the game logic throws.
 		/// </summary>
 		[Serializable]
 		[CompilationMapping(SourceConstructFlags.Exception)]

@@ -25,9 +25,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     /// </summary>
     public static bool hasWorseConditionCardThen(DomainTypes.Card c, DomainTypes.Haggle h)
     {
-      var maybe获取 = findCardMatchingCategory(c, h.customer.knownCards);
+      var maybeFound = findCardMatchingCategory(c, h.customer.knownCards);
 
-      if (!(maybe获取 is null))
+      if (!(maybeFound is null))
       {
 
       }
@@ -36,7 +36,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
         return false;
       }
 
-      var 원하는 = maybe获取.Value ;
+      var 원하는 = maybeFound.Value ;
       // An offered blue_novalue card falls to the default and never counts as better, since
       // nothing ranks below it.
       switch (c.id)
@@ -101,9 +101,9 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
     {
       
 
-      var maybe获取 = findCardMatchingCategory(c, h.customer.knownCards);
+      var maybeFound = findCardMatchingCategory(c, h.customer.knownCards);
 
-      if (!(maybe获取 is null))
+      if (!(maybeFound is null))
       {
 
       }
@@ -112,7 +112,7 @@ namespace VelmeRix.NoUmbrellasAllowed.Personality.General.OnBlue
         return false;
       }
 
-      var 원하는 = maybe获取.Value;
+      var 원하는 = maybeFound.Value;
 
       return 원하는.id == c.id;
 
