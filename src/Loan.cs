@@ -166,11 +166,11 @@ namespace VelmeRix.NoUmbrellasAllowed
                 // = 2.
                 var term = (today - loanDate) / loan.cycle;
                 // On a zero-period repayment the interest is added once. Otherwise it is
-                // multiplied by the elapsed period count.
+                // multiplied by overdue (the missed payments), not by the elapsed period count.
                 if (term == 0)
                     return loan.debt + interest(loan);
                 else
-                    return loan.debt + interest(loan) * term;
+                    return loan.debt + interest(loan) * loan.overdue;
             }
             // Only Indebted loans have a repayment price. Any other status throws.
             throw new CoreException("빌리지도 않은 돈을 갚으려 하지 마십시오.");

@@ -236,7 +236,8 @@ namespace GameLogic.Tests
             // reimburse: principal plus one interest on the day taken; the next offer steps up
             DomainTypes.Pawnshop repaid = Loan.reimburseDebt(debt, p);
             Assert.Equal(5100 - 5100, repaid.balance);
-            Assert.Equal(5000 + 2 * 100, Loan.reimburseDebtPrice(debt, 5));   // two periods later: two interests
+            Assert.Equal(5000, Loan.reimburseDebtPrice(debt, 5));          // paydays paid: no interest again
+            Assert.Equal(5000 + 3 * 100, Loan.reimburseDebtPrice(broke.loans.First(l => l.creditor == "capital"), 5));   // three missed payments
             Assert.True(repaid.loans.First(l => l.id == "capital1").status.IsReimbursed);
             Assert.Contains(repaid.loans, l => l.id == "capital2" && l.debt == 8000 && l.status.IsSuggested);
             DomainTypes.Loan aborted = Loan.abortLoan(debt, 5);
